@@ -1,0 +1,164 @@
+using Braneza.Mnemosyne;
+using Braneza.Thalia.Globalization;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+
+namespace Braneza.Hephaestus.Data
+{
+    /// <summary>
+    /// Singleton cache of Log rows; the in-memory list is loaded once on first access and then
+    /// changed alongside each database write.
+    /// </summary>
+    public sealed class Logs : DBController<Log>
+    {
+        #region Singleton
+        private static Logs instance;
+
+        public static Logs Instance
+        {
+            get
+            {
+                if (instance == null)
+                    instance = new Logs();
+                return instance;
+            }
+            set
+            {
+                instance = value;
+            }
+        }
+        #endregion
+
+        private Logs()
+        {
+            Fill();
+        }
+
+        #region Inherited Methods
+        /// <summary>
+        /// On failure the list is replaced with an empty one, so callers always get a usable list;
+        /// the false result is the only sign the load failed.
+        /// </summary>
+        public override bool Fill()
+        {
+            try
+            {
+                list = LogDAL.SelectAll();
+                return true;
+            }
+            catch (Exception e)
+            {
+                list = new List<Log>();
+                return false;
+            }
+        }
+
+        public override Log Save(Log log)
+        {
+            Log l = LogDAL.Insert(log);
+
+            // An ID of -1 marks a failed insert, so only rows that reached the database are added
+            // to the cache.
+            if (l.ID != -1)
+                list.Insert(0, l);
+
+            return l;
+        }
+
+        public override void SaveAsync(Log log)
+        {
+            // Runs the insert on a new thread and returns at once; the result is not reported to
+            // the caller, and a failed insert leaves the list unchanged.
+            new System.Threading.Thread(() =>
+            {
+                Log l = LogDAL.Insert(log);
+
+                if (l.ID != -1)
+                    list.Insert(0, l);
+            }).Start();
+        }
+
+        public override bool Modify(Log item)
+        {
+            bool result = LogDAL.Update(item);
+            Log l = list.SingleOrDefault(log => log.ID == item.ID);
+
+            l = item;
+
+            return result;
+        }
+
+        protected override bool DeleteFromDB(Log item)
+        {
+            return LogDAL.Delete(item);
+        }
+
+        protected override bool DeleteFromDB(List<Log> items)
+        {
+            return LogDAL.Delete(items);
+        }
+
+        protected override bool DeleteFromDB(List<IDBTable> items)
+        {
+            // The batch is deleted only when every item is a Log; a mixed batch returns false
+            // without touching the database.
+            if (items.Count(table => table is Log) == items.Count)
+            {
+                return LogDAL.Delete(items.Select(table => (Log)table).ToList());
+            }
+            else
+                return false;
+        }
+        #endregion
+
+        public Log GetLastByType(LogTypes type)
+        {
+            return GetLastByType(type, false);
+        }
+
+        public Log GetLastByType(LogTypes type, bool ignoreClearLog)
+        {
+            return GetLastByType(type, ignoreClearLog, null);
+        }
+
+        public int GetCount(LogTypes type, bool ignoreCleerLog)
+        {
+            return LogDAL.SelectCount(type, ignoreCleerLog);
+        }
+
+        public Dictionary<Strings, int> GetReagentMeasurementCount(LogTypes type, int detID, int clnID, int lysID, DateTime effectiveDate)
+        {
+            return LogDAL.SelectReagentMeasurementCount(type, detID, clnID, lysID, effectiveDate);
+        }
+
+        /// <summary>
+        /// Reads the latest entry straight from the database through the stored command rather than
+        /// from the cached list.
+        /// </summary>
+        private Log GetLastByType(LogTypes type, bool ignoreClearLog, DBConnection dBConnection)
+        {
+            Log tmpLog;
+            using (Command cmd = new Command("Select_LastLogByType", dBConnection))
+            {
+                cmd.CreateParameter("type", DbType.Int32, (int)type);
+                cmd.CreateParameter("ignoreClearLog", DbType.Boolean, ignoreClearLog);
+
+                tmpLog = Convert(cmd.ExecuteReader<Log>());
+            }
+
+            return tmpLog;
+        }
+
+        public List<Log> GetItems(bool ignoreClearLog)
+        {
+            if (ignoreClearLog)
+            {
+                return LogDAL.SelectAll(ignoreClearLog);
+            }
+            else
+                return GetItems();
+        }
+    }
+}

@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+namespace Braneza.Hephaestus.Data
+{
+	public sealed class Reagents : DBController<Reagent>
+	{
+		/// <summary>
+		/// Loads the shared list as soon as the single instance is created.
+		/// </summary>
+		private Reagents()
+		{
+			bool flag = this.Fill();
+		}
+
+		/// <summary>
+		/// Created lazily on first read. The setter can replace or clear the shared instance.
+		/// </summary>
+		public static Reagents Instance
+		{
+			get
+			{
+				bool flag = Reagents._instance != null;
+				if (!flag)
+				{
+					Reagents._instance = new Reagents();
+				}
+				return Reagents._instance;
+			}
+			set
+			{
+				Reagents._instance = value;
+			}
+		}
+
+		/// <summary>
+		/// Replaces the shared list with what is read from storage. Any exception returns false and
+		/// keeps the previous list.
+		/// </summary>
+		public override bool Fill()
+		{
+			bool result;
+			try
+			{
+				DBController<Reagent>.list = new PersistedReagentList().Deserialize();
+				result = true;
+			}
+			catch (Exception)
+			{
+				result = false;
+			}
+			return result;
+		}
+
+		public override Reagent Save(Reagent reagent)
+		{
+			// Reloads after writing so the shared list reflects the stored state.
+			Reagent saved = base.Save(reagent, new PersistedReagentList(), DBOperation.Update);
+			bool flag = this.Fill();
+			return saved;
+		}
+
+		public override void SaveAsync(Reagent reagent)
+		{
+			// Starts a new thread on every call and gives no completion signal. Callers can't tell
+			// when the save and reload have finished.
+			new Thread(delegate()
+			{
+				Reagent saved = base.Save(reagent, new PersistedReagentList(), DBOperation.Update);
+				bool flag = this.Fill();
+			}).Start();
+		}
+
+		public override bool Modify(Reagent item)
+		{
+			bool result = base.Modify(item, new PersistedReagentList(), DBOperation.Update);
+			Reagent existing = DBController<Reagent>.list.SingleOrDefault((Reagent entry) => entry.ID == item.ID);
+			return result;
+		}
+
+		protected override bool DeleteFromDB(Reagent item)
+		{
+			return base.DeleteFromDB(item, new PersistedReagentList(), DBOperation.Update);
+		}
+
+		protected override bool DeleteFromDB(List<Reagent> items)
+		{
+			return base.DeleteFromDB(items, new PersistedReagentList(), DBOperation.Update);
+		}
+
+		protected override bool DeleteFromDB(List<IDBTable> items)
+		{
+			List<IDBTable> source = items;
+			Func<IDBTable, bool> isNotReagent;
+			// The lambdas are cached in static fields so they are only allocated once.
+			if ((isNotReagent = Reagents._isNotReagent) == null)
+			{
+				isNotReagent = (Reagents._isNotReagent = ((IDBTable entry) => !(entry is Reagent)));
+			}
+			// Returns false without deleting anything when no entry is a Reagent. Otherwise every
+			// entry is cast, so every entry must be a Reagent.
+			bool flag = source.Count(isNotReagent) == items.Count;
+			bool result;
+			if (flag)
+			{
+				result = false;
+			}
+			else
+			{
+				List<IDBTable> tables = items;
+				Func<IDBTable, Reagent> toReagent;
+				if ((toReagent = Reagents._toReagent) == null)
+				{
+					toReagent = (Reagents._toReagent = ((IDBTable entry) => (Reagent)entry));
+				}
+				result = base.DeleteFromDB(tables.Select(toReagent).ToList<Reagent>(), new PersistedReagentList(), DBOperation.Update);
+			}
+			return result;
+		}
+
+		public Reagent GetActive(ReagentTypes reagentType, ReagentContainerTypes containerType)
+		{
+			// Returns null when nothing matches. Throws if more than one entry matches the type
+			// and container pair.
+			return DBController<Reagent>.list.SingleOrDefault<Reagent>((Reagent entry) => entry.Property == reagentType && entry.ContainerType == containerType);
+		}
+
+		private static Reagents _instance;
+
+		private static Func<IDBTable, bool> _isNotReagent;
+
+		private static Func<IDBTable, Reagent> _toReagent;
+	}
+}

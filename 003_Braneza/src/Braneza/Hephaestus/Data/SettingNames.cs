@@ -1,0 +1,346 @@
+using Braneza.Thalia.Globalization;
+
+namespace Braneza.Hephaestus.Data
+{
+    /// <summary>
+    /// Every option the settings screen can edit is one member of this enum. The members take
+    /// implicit values counting up from None = 0, so inserting, removing or reordering a member
+    /// moves the value of every member after it. If the number is ever stored or compared, new
+    /// options go at the end only, which is why later variants such as MenuFormatNew and
+    /// DateFormatNew sit far from the members they replace.
+    /// </summary>
+    public enum SettingNames
+    {
+        /// <summary>
+        /// None holds value 0, so a SettingNames field that was never assigned reads as None rather
+        /// than as a real option.
+        /// </summary>
+        [Translate(Strings.NOTRANSLATION)]None,
+        [Translate(Strings.DBVersion)]DBVersion,
+        /// <summary>
+        /// CleanFrequency has no Translate or Setting attribute, so any code that looks up either
+        /// attribute on it gets nothing back and must handle that case.
+        /// </summary>
+        CleanFrequency,
+        [Translate(Strings.ShearValveCleanFrequency)]ShearValveCleanFrequency,
+        [Translate(Strings.WashingHeadCleanFrequency)]WashingHeadCleanFrequency,
+        [Translate(Strings.ProductName)]ProductName,
+        [Translate(Strings.ProductVersion)]ProductVersion,
+        [Translate(Strings.Manufacturer)]Manufacturer,
+        /// <summary>
+        /// Attribute order on a member has no effect; Distributor lists Translate before Setting
+        /// while most members list Setting first.
+        /// </summary>
+        [Translate(Strings.Distributor)][Setting(BindingPropertyTypes.Text)]Distributor,
+        /// <summary>
+        /// The first argument picks the editor binding: IsChecked for a checkbox, Text for a text
+        /// field, Selected for a choice list. With no level given, the attribute's default level
+        /// applies, which here reads as user-editable; Service and Factory are passed explicitly
+        /// where needed.
+        /// </summary>
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.AnimationReducedOption)]UseAnimationsExterior,
+        /// <summary>
+        /// NOTRANSLATION marks options that have no user-facing label of their own, so these
+        /// options fall back to whatever the caller shows for that marker.
+        /// </summary>
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.NOTRANSLATION)]CloseSubItemsExterior,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.NOTRANSLATION)]UseSoundsExterior,
+        /// <summary>
+        /// StandbyTimeFunctionality and ScreensaverTimeFunctionality carry no Setting attribute, so
+        /// they are not bound to any editor even though they have a label key.
+        /// </summary>
+        [Translate(Strings.NOTRANSLATION)]StandbyTimeFunctionality,
+        [Translate(Strings.NOTRANSLATION)]ScreensaverTimeFunctionality,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.PrintoutHeader01)]PrintoutHeaderMiscellaneous,
+        /// <summary>
+        /// For Selected bindings, SettingType names the type whose values fill the choice list; the
+        /// choice list for LanguageExterior comes from Languages.
+        /// </summary>
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(Languages))][Translate(Strings.Language)]LanguageExterior,
+        /// <summary>
+        /// The unit options UnitRBC through UnitHCT, and UnitPCT further down, all share the Units
+        /// type, so one set of choices serves every measured parameter.
+        /// </summary>
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(Units))][Translate(Strings.UnitRbc)]UnitRBC,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(Units))][Translate(Strings.UnitWbc)]UnitWBC,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(Units))][Translate(Strings.UnitPlt)]UnitPLT,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(Units))][Translate(Strings.UnitHgb)]UnitHGB,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(Units))][Translate(Strings.UnitMch)]UnitMCH,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(Units))][Translate(Strings.UnitHct)]UnitHCT,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.PrintoutComment01)]Comment1,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.PrintoutComment02)]Comment2,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.PrintoutComment03)]Comment3,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.AccountEmailAddressLABE)]RemoteEmailAddress,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.AccountEmailAddress)]LocalEmailAddress,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.AccountEmailPassword)]LocalEmailPassword,
+        /// <summary>
+        /// IsDemo is a checkbox that only service-level access may change.
+        /// </summary>
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.DemoModeLABE)]IsDemo,
+        /// <summary>
+        /// IsHycell is a factory-level checkbox with no translated label.
+        /// </summary>
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Factory)][Translate(Strings.NOTRANSLATION)]IsHycell,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.ToEmailAddress)]ToEmailAddress,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.CCEmail)]CCEmail,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.CleanCycleClosed)]CleanCycleClosed,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.CleanCycleOpen)]CleanCycleOpen,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.CleanCycleWashHead)]CleanCycleWashHead,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(Backgrounds))][Translate(Strings.SettingsBackground)]Background,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.CleanCycleRinse)]CleanCycleRinse,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.LyseVolume)]LyseVolume,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.SamplingTipTravelTime)]SamplingTipTravelTime,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.SettingsWIZARD)]SettingWizard,
+        /// <summary>
+        /// BindingPropertyTypes.None with a Setting attribute keeps the option in the settings set
+        /// while giving it no editor; FluidicsStatus, EnableHWCheck, LastPower, WarmReset and
+        /// RecommendedCleaningStatus follow this pattern.
+        /// </summary>
+        [Setting(BindingPropertyTypes.None)][Translate(Strings.NOTRANSLATION)]FluidicsStatus,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.ToggleNI2)]UseReagSensorsKI_Dil2,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.ToggleNI1)]UseReagSensorsNI_Dil1,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.ToggleLY)]UseReagSensorsLY,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(PrintoutHeaderAlignments))][Translate(Strings.PrintoutHeaderAlignment)]PrintoutHeaderAlignment,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(SoundVolumes))][Translate(Strings.SoundVolume)]SoundVolume,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(QCParameters))][Translate(Strings.QCParameters)]QCParameters,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(AutoRinseFrequencies))][Translate(Strings.AutoRinseFrequency)]AutoRinseFrequency,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(AutoFastblankFrequencies))][Translate(Strings.AutoFastblankFrequency)]AutoFastblankFrequency,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(ClosedCleanFrequencies))][Translate(Strings.ClosedCleanFrequency)]ClosedCleanFrequency,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(OpenCleanFrequencies))][Translate(Strings.OpenCleanFrequency)]OpenCleanFrequency,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(ClosedCleanCycles))][Translate(Strings.ClosedCleanCycle)]ClosedCleanCycle,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(OpenCleanCycles))][Translate(Strings.OpenCleanCycle)]OpenCleanCycle,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(DiagnosticalInformationFrequencies))][Translate(Strings.DiagnosticalInfFrequency)]DiagnosticalInfFrequency,
+        /// <summary>
+        /// DiagnosticalInfEmail and AutoRemoteTimeWindow have a Setting but no Translate attribute,
+        /// so label lookup must cope with a missing attribute and not only with NOTRANSLATION.
+        /// </summary>
+        [Setting(BindingPropertyTypes.Text)]DiagnosticalInfEmail,
+        [Setting(BindingPropertyTypes.Text)]AutoRemoteTimeWindow,
+        /// <summary>
+        /// The seven AutoRemote day checkboxes take labels Day1 to Day7 in order, with Day1 on
+        /// Monday; keep that pairing if the members are reordered or relabelled.
+        /// </summary>
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.Day1)]AutoRemoteMon,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.Day2)]AutoRemoteTue,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.Day3)]AutoRemoteWen,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.Day4)]AutoRemoteThu,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.Day5)]AutoRemoteFri,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.Day6)]AutoRemoteSat,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.Day7)]AutoRemoteSun,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.MachineID)]MachineID,
+        /// <summary>
+        /// LyseVolumeNew and NewLyseVolumeNew are separate options from LyseVolume and from each
+        /// other; each has its own value.
+        /// </summary>
+        [Setting(BindingPropertyTypes.Text)]LyseVolumeNew,
+        [Setting(BindingPropertyTypes.Text)]NewLyseVolumeNew,
+        /// <summary>
+        /// DateFormat is a free text field, while DateFormatNew further down is a choice list over
+        /// DateFormats; the two are separate options.
+        /// </summary>
+        [Setting(BindingPropertyTypes.Text)]DateFormat,
+        [Setting(BindingPropertyTypes.None)][Translate(Strings.NOTRANSLATION)]EnableHWCheck,
+        [Setting(BindingPropertyTypes.Text)]HL7IP,
+        [Setting(BindingPropertyTypes.Text)]HL7Port,
+        [Setting(BindingPropertyTypes.Text)]PrintServerIP,
+        [Setting(BindingPropertyTypes.Text)]PrintServerPort,
+        /// <summary>
+        /// SWVersion, like DBVersion, ProductName and ProductVersion, has a label but no Setting
+        /// attribute, so it is not bound to an editor.
+        /// </summary>
+        [Translate(Strings.SWVersion)]SWVersion,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.AutoLIS)]AutoLIS,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.AutoEmail)]AutoEmail,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.AutoPDF)]AutoPDF,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Factory)][Translate(Strings.SupportPhase)]SupportPhase,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.ClearLog_Logs)]ClearLog_Logs,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.ClearLog_Factors)]ClearLog_Factors,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.ClearLog_Results)]ClearLog_Results,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.ClearLog_DefaultSettings)]ClearLog_DefaultSettings,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.RepeatSID)]RepeatSID,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.AutoPrintout)]AutoPrint,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.PrintTechnicalData)]PrintTechnicalData,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.CalibrationPassword)]CalibrationPassword,
+        /// <summary>
+        /// ReagentConsumptionChanged has only a NOTRANSLATION label and no Setting attribute.
+        /// </summary>
+        [Translate(Strings.NOTRANSLATION)]ReagentConsumptionChanged,
+        [Setting(BindingPropertyTypes.Text)]OpenSampling,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.ThinSamplingTube)]ThinSamplingTube,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.PartnerProgramm1)]IsERMode,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.PrintoutSignatureLine1PDF)]PrintoutSignature1,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.PrintoutSignatureLine2PDF)]PrintoutSignature2,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.ERModeIsAutoIncrementHidden)]ERModeIsAutoIncrementHidden,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.ERModeForcedSampleID)]ERModeForcedSampleID,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.ERModeIsOpenModeHidden)]ERModeIsOpenModeHidden,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.ERModeForcedOperatorID)]ERModeForcedOperatorID,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.ERModeProfileHidden)]ERModeProfileHidden,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.ERModePreviousSampleIDHidden)]ERModePreviousSampleIDHidden,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.ERModeWBCDiffHidden)]ERModeWBCDiffHidden,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Factory)][Translate(Strings.NOTRANSLATION)]IsSpecialMode,
+        /// <summary>
+        /// HGBOffset is a text field restricted to service level and has no translated label.
+        /// </summary>
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]HGBOffset,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(HL7MessageVersions))][Translate(Strings.HL7MessageVersion)]HL7MessageVersion,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.ForcePosPrinter)]ForcePOSPrinter,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.UseStoryboard)]UseStoryboard,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Factory)][Translate(Strings.NewReagentType)]NewReagentType,
+        [Setting(BindingPropertyTypes.Text)]RemoteManagementIP,
+        [Setting(BindingPropertyTypes.Text)]UsedReagentLimit,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.AutoShutDown)]AutoShutdownTime,
+        [Setting(BindingPropertyTypes.Text)]UsedReagentValue,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.HL7KeepAlive)]KeepAliveHL7,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]OpenModeSamplingSteps,
+        [Setting(BindingPropertyTypes.Text)]RemoteManagementIPForced,
+        [Setting(BindingPropertyTypes.Text)]ReagentPackTestCounter,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.PrintoutHisto1)]PrintoutHistoHidden,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]FastblankRbcLimit,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]FastblankWbcLimit,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]FastblankPltLimit,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]TubeRotationCount,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]HeaterProportionalGain,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]LowAngleCenter,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]HighAngleCenter,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]HeaterTargetTemperature,
+        /// <summary>
+        /// HeaterTargetTemperatureNew is a separate option from HeaterTargetTemperature; both are
+        /// service-level text fields.
+        /// </summary>
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]HeaterTargetTemperatureNew,
+        [Setting(BindingPropertyTypes.Text)]RBCFilter,
+        [Setting(BindingPropertyTypes.Text)]Population_LX,
+        [Setting(BindingPropertyTypes.Text)]Population_LY,
+        [Setting(BindingPropertyTypes.Text)]Population_BX,
+        [Setting(BindingPropertyTypes.Text)]Population_BY,
+        [Setting(BindingPropertyTypes.Text)]Population_EX,
+        [Setting(BindingPropertyTypes.Text)]Population_EY,
+        [Setting(BindingPropertyTypes.Text)]Population_LM,
+        [Setting(BindingPropertyTypes.Text)]Population_MN,
+        [Setting(BindingPropertyTypes.Text)]Population_NE,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]StressRemainingCycle,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)][Translate(Strings.StressIsExtraSensitivityActive)]StressIsExtraSensitivityActive,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.Timeout)]HL7Timeout,
+        [Setting(BindingPropertyTypes.None)][Translate(Strings.NOTRANSLATION)]LastPower,
+        [Setting(BindingPropertyTypes.None)][Translate(Strings.NOTRANSLATION)]WarmReset,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)]StressBlank,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.ToggleFI)]UseReagSensorsFI,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.ToggleBI)]UseReagSensorsBI,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.ToggleRI)]UseReagSensorsRI,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.ToggleWI)]UseReagSensorsWI,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.ToggleSI)]UseReagSensorsSI,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.ToggleLI)]UseReagSensorsLI,
+        [Setting(BindingPropertyTypes.IsChecked)]AutoRemoteRawDataSending,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]DurabilityRemainingCycle,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)]PiercingTest,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Service)]VDFTest,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]PiercingCycle,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]VDFCycle,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.AutoIncrement)]MeasurementAutoIncrement,
+        /// <summary>
+        /// The LYMP, MONP, EOSP, NEO and PLT A/B pairs are factory-level text fields. NEO has only
+        /// an _A member.
+        /// </summary>
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]LYMP_A,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]LYMP_B,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]MONP_A,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]MONP_B,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]EOSP_A,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]EOSP_B,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]NEO_A,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]PLT_A,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]PLT_B,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]HGBWhaleReference,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]NewReagentStatistics,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.PrimeCleanerCycles)]PrimeCleanerCycles,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]StartupInitFrequency,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]BaseLineCompensation,
+         /// <summary>
+         /// MonochromeScatter and ScatterWeight are both user-level checkboxes.
+         /// </summary>
+         [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.MonochromeScatter)]MonochromeScatter,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.ScatterWeight)]ScatterWeight,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.ToggleCL1)]UseReagSensorsCleaner,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(KeyboardTypes))][Translate(Strings.KeyboardType)]KeyboardType,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.PrimeCleanerCheckedCycles)]PrimeCleanerCheckedCycles,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.FIXLymphGraphProcessing)]FixLymProcessing,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(EnergySavings))][Translate(Strings.EnergySaving)]EnergySaving,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(DisplayEnergySavings))][Translate(Strings.DisplayEnergySaving)]DisplayEnergySaving,
+        /// <summary>
+        /// The M-prefixed heater and fuzzy members are factory-level and separate from the
+        /// unprefixed heater options above. MFuzzyUsed is the checkbox among them; the X/Y pairs
+        /// are text fields.
+        /// </summary>
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]MHeaterTargetTemperature,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]MHeaterProportionalGain,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]MHeaterIntegralGain,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]MFuzzyX1,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]MFuzzyY1,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]MFuzzyX2,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]MFuzzyY2,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]MFuzzyX3,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Factory)]MFuzzyY3,
+        [Setting(BindingPropertyTypes.IsChecked, SettingLevels.Factory)]MFuzzyUsed,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(LISMessageVersions))][Translate(Strings.LISMessageVersion)]LISMessageVersion,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.ASTMServerActive)]ASTMServerActive,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.ASTMServerPort)]ASTMServerPort,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]ImpAmpGain,
+        /// <summary>
+        /// NeedleCleaningCount and NeedleCleaningFrequency pass both a level and SettingType, so
+        /// these choice lists are limited to service level.
+        /// </summary>
+        [Setting(BindingPropertyTypes.Selected, SettingLevels.Service, SettingType = typeof(NeedleCleaningCounts))][Translate(Strings.NeedleCleaningCount)]NeedleCleaningCount,
+        [Setting(BindingPropertyTypes.Selected, SettingLevels.Service, SettingType = typeof(NeedleCleaningFrequencies))][Translate(Strings.NeedleCleaningFrequency)]NeedleCleaningFrequency,
+        [Setting(BindingPropertyTypes.Text)]NetworkPrinterIP,
+        [Setting(BindingPropertyTypes.Text)]NetworkPrinterPort,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(PrinterLanguages))][Translate(Strings.NetworkPrinterLanguage)]NetworkPrinterLanguage,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]OptAmpGainLA,
+        [Setting(BindingPropertyTypes.Text, SettingLevels.Service)]OptAmpGainHA,
+        /// <summary>
+        /// MenuFormat and MenuFormatNew both use MenuFormats and the same MenuFormat label key, so
+        /// on screen only their position tells them apart.
+        /// </summary>
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(MenuFormats))][Translate(Strings.MenuFormat)]MenuFormat,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(DateFormats))][Translate(Strings.DateFormat)]DateFormatNew,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(TimeFormats))][Translate(Strings.TimeFormat)]TimeFormat,
+        /// <summary>
+        /// DefaultSpecies draws its choices from LimitTypes rather than from a type named for
+        /// species.
+        /// </summary>
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(LimitTypes))][Translate(Strings.DefaultSpecies)]DefaultSpecies,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.PltVetCorrection)]PltVetCorrection,
+        /// <summary>
+        /// The three PrintoutSchema choice lists give no SettingType, so their choices must come
+        /// from somewhere other than this attribute; code that reads SettingType for Selected
+        /// bindings has to allow it to be absent.
+        /// </summary>
+        [Setting(BindingPropertyTypes.Selected)][Translate(Strings.PrintoutSchemaWBC)]PrintoutSchemaWBC,
+        [Setting(BindingPropertyTypes.Selected)][Translate(Strings.PrintoutSchemaRBC)]PrintoutSchemaRBC,
+        [Setting(BindingPropertyTypes.Selected)][Translate(Strings.PrintoutSchemaPLT)]PrintoutSchemaPLT,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.PrintoutSchemaColor)]PrintoutPDFColor,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.HideTechnicalFlags)]PrintoutHideTechnicalFlags,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.ShowSignature1)]PrintoutShowSignature1,
+        [Setting(BindingPropertyTypes.IsChecked)][Translate(Strings.ShowSignature2)]PrintoutShowSignature2,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(PrintoutFormats))][Translate(Strings.PrintoutSchemaFormat)]PrintoutFormat,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.EmailServerHost)]EmailServerAddress,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.PortSMTP)]EmailServerPort,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(EmailServerSecurities))][Translate(Strings.EmailServerSecurity)]EmailServerSecurity,
+        /// <summary>
+        /// The four PrimaryNetwork options share PrimaryNetworkTypes, so remote access, email, LIS
+        /// and print each pick their network from the same set of choices.
+        /// </summary>
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(PrimaryNetworkTypes))][Translate(Strings.PrimaryNetworkRemoteLABE)]PrimaryNetworkRemoteAccess,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(PrimaryNetworkTypes))][Translate(Strings.PrimaryNetworkEmailLABE)]PrimaryNetworkEmail,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(PrimaryNetworkTypes))][Translate(Strings.PrimaryNetworkLISLABE)]PrimaryNetworkLIS,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(PrimaryNetworkTypes))][Translate(Strings.PrimaryNetworkPrintLABE)]PrimaryNetworkPrint,
+        [Setting(BindingPropertyTypes.Text)][Translate(Strings.PrintoutHeaderOffset)]PrintoutHeaderOffset,
+        [Setting(BindingPropertyTypes.None)][Translate(Strings.NOTRANSLATION)]RecommendedCleaningStatus,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(Units))][Translate(Strings.UnitPct)]UnitPCT,
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(LISServerTypes))][Translate(Strings.SendLISMessageTo)]LISServerType,
+        /// <summary>
+        /// MenuFormatNew is the last member, so it has the highest value; new options belong after
+        /// it.
+        /// </summary>
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(MenuFormats))][Translate(Strings.MenuFormat)]MenuFormatNew
+    }
+}

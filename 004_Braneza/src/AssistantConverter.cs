@@ -1,0 +1,9 @@
+using System;
+
+namespace Braneza
+{
+    internal class AssistantConverter : Exception
+    {
+        public AssistantConverter(String message) : base(message) { }
+    }
+}

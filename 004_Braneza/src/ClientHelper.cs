@@ -1,0 +1,13 @@
+using Braneza.Hephaestus.Data;
+using System;
+
+namespace Braneza
+{
+	/// <summary>
+	/// A static selector slot that is null until assigned.
+	/// </summary>
+	internal sealed class ClientHelper
+	{
+		internal static Func<Calibration, Braneza.Hephaestus.Data.Tuple<string, int, bool>> sessionInitialized;
+	}
+}

@@ -1,0 +1,13 @@
+using Braneza.Hephaestus.Data;
+using System.Collections.Generic;
+
+namespace Braneza
+{
+	/// <summary>
+	/// A static list slot that is null until it is created.
+	/// </summary>
+	internal sealed class ConnectionContext
+	{
+		internal static List<Tuple<string, string, string>> sessionInitialized;
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Braneza
+{
+    internal class FileList : Exception
+    {
+        public FileList(String message) : base(message) { }
+    }
+}

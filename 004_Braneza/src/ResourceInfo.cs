@@ -1,0 +1,12 @@
+using Braneza.Charon.Pneumatics;
+
+namespace Braneza
+{
+	internal sealed class ResourceInfo
+	{
+		/// <summary>
+		/// A static delegate slot that is null until assigned.
+		/// </summary>
+		internal static DebubblingDelegate sessionInitialized;
+	}
+}

@@ -1,0 +1,20 @@
+using Braneza.Zenrilin.User_Interface;
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Braneza
+{
+	/// <summary>
+	/// Holds no state; its one method only returns a type handle.
+	/// </summary>
+	internal sealed class SolutionTree
+	{
+		/// <summary>
+		/// Returns the runtime handle of GroupInfoView. The result is the same on every call.
+		/// </summary>
+		internal static RuntimeTypeHandle EnableReference()
+		{
+			return typeof(GroupInfoView).TypeHandle;
+		}
+	}
+}

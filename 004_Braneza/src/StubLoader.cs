@@ -1,0 +1,10 @@
+namespace Braneza
+{
+	internal sealed class StubLoader
+	{
+		/// <summary>
+		/// A static string slot that is null until assigned.
+		/// </summary>
+		internal static string sessionInitialized;
+	}
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+namespace Braneza
+{
+	/// <summary>
+	/// Holds no state; its one method only reads an array length.
+	/// </summary>
+	internal sealed class ToolbarSettings
+	{
+		/// <summary>
+		/// A null array throws NullReferenceException, and an empty array returns 0.
+		/// </summary>
+		internal static nuint EnableReference(PropertyInfo[] sessionInitialized)
+		{
+			return (nuint)sessionInitialized.Length;
+		}
+	}
+}

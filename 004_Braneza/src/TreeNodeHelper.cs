@@ -1,0 +1,20 @@
+using Braneza.Hephaestus.Data;
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Braneza
+{
+	/// <summary>
+	/// Holds no state; its one method only reads an array length.
+	/// </summary>
+	internal sealed class TreeNodeHelper
+	{
+		/// <summary>
+		/// A null array throws NullReferenceException, and an empty array returns 0.
+		/// </summary>
+		internal static nuint EnableReference(Parameters[] sessionInitialized)
+		{
+			return (nuint)sessionInitialized.Length;
+		}
+	}
+}

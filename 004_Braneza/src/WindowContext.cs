@@ -1,0 +1,13 @@
+using Braneza.Hephaestus.Data;
+using System.Collections.Generic;
+
+namespace Braneza
+{
+	internal sealed class WindowContext
+	{
+		/// <summary>
+		/// A static enumerator slot that must be disposed after use.
+		/// </summary>
+		internal static IEnumerator<Outcome> sessionInitialized;
+	}
+}

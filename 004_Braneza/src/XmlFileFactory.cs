@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Braneza
+{
+	/// <summary>
+	/// Holds no state; its one method only returns a type handle.
+	/// </summary>
+	internal sealed class XmlFileFactory
+	{
+		/// <summary>
+		/// Returns the runtime handle of DriveProvider. The result is the same on every call.
+		/// </summary>
+		internal static RuntimeTypeHandle EnableReference()
+		{
+			return typeof(DriveProvider).TypeHandle;
+		}
+	}
+}

@@ -1,0 +1,91 @@
+using System;
+
+using Braneza.Zenrilin.User_Interface;
+
+namespace Braneza.Zenrilin.MainPanels
+{
+    #region | Code |
+
+    public static partial class QCCalibration
+    {
+        #region | Constructs |
+
+        /// <summary>
+        /// Selects which calibration series a line chart plots; ALL plots the RBC, PLT and WBC
+        /// series together.
+        /// </summary>
+        public enum LineChartTypes
+        {
+            RBC,
+            PLT,
+            WBC,
+            ALL
+        }
+
+        #endregion
+    }
+
+    #endregion
+}
+
+namespace Braneza
+{
+    /// <summary>
+    /// Pairs a calibration data ID with the target value that calibration aims for. Both are plain
+    /// fields with no checks.
+    /// </summary>
+    internal class CalibrationTarget
+    {
+        private CalibrationDataIDs m_id;
+        private double m_target;
+
+        public CalibrationDataIDs ID
+        {
+            get
+            {
+                return m_id;
+            }
+            set
+            {
+                m_id = value;
+            }
+        }
+
+        public double Target
+        {
+            get
+            {
+                return m_target;
+            }
+            set
+            {
+                m_target = value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Separate exception types let callers tell a general calibration failure from bad data or an
+    /// out-of-limit result.
+    /// </summary>
+    internal class CalibrationException : Exception
+    {
+        public CalibrationException(string message) : base(message)
+        {
+        }
+    }
+
+    internal class CalibrationDataException : Exception
+    {
+        public CalibrationDataException(string message) : base(message)
+        {
+        }
+    }
+
+    internal class CalibrationLimitException : Exception
+    {
+        public CalibrationLimitException(string message) : base(message)
+        {
+        }
+    }
+}

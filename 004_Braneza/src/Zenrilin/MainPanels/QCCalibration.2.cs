@@ -1,0 +1,371 @@
+#region Imports
+
+using System;
+using System.Collections.Generic;
+using Braneza.Charon.Mathematics;
+using Braneza.Hephaestus.Data;
+using Braneza.Thalia.Globalization;
+using Braneza.Zenrilin.User_Interface;
+using System.Reflection;
+using System.Linq;
+using Windows.Data;
+using Athene.Forms;
+using Braneza.Hephaestus.StandardLib;
+using Braneza.Hephaestus.Data.BasicClasses;
+using Hephaestus.Utilitites;
+using Charon.Net;
+using Braneza.Charon.System;
+using System.Collections;
+
+#endregion
+
+namespace Braneza.Zenrilin.MainPanels
+{
+    public static partial class QCCalibration
+    {
+        #region Public
+
+        #region Methods
+
+        #region Static
+
+        public static bool AcceptCalibration(string calibrationFactorDemands)
+        {
+            List<ProcessStream> factors = new List<ProcessStream>();
+            // The sampling mode defaults to the one stored by StartCalibration and is used to
+            // choose the night or day factor level.
+            SamplingModes samplingMode = logLength;
+
+            #region Load calibration demands from string
+
+            if (!(string.IsNullOrEmpty(calibrationFactorDemands)))
+            {
+                foreach (string calibrationValueDemand in calibrationFactorDemands.Split(App.CURRENT_UNIT_PARAMETERS_DETAILS_SEPARATOR))
+                {
+                    string[] factorDetails = calibrationValueDemand.Split(App.FACTOR_DETAILS_SEPARATOR2);
+
+                    // Entries with two or more parts are read as an ID and a target. The else
+                    // branch can only see arrays shorter than two, so its Length == 2 test never
+                    // holds and the sampling mode is never taken from the string here.
+                    if (!(factorDetails.Length < 2))
+                    {
+                        // Enum.Parse ignores case, but throws on an unknown ID; double.Parse
+                        // throws on a bad number and follows the current culture's decimal
+                        // separator. A repeated ID adds a second entry, which makes the
+                        // SingleOrDefault lookups below throw.
+                        factors.Add(new ProcessStream() { ID = (CalibrationDataIDs)Enum.Parse(typeof(CalibrationDataIDs), factorDetails[0], true), Target = double.Parse(factorDetails[1]) });
+                    }
+                    else
+                    {
+                        if ((factorDetails.Length == 2) && (factorDetails[0].StartsWith(StreamEditor.SelectIcon(6023))))
+                        {
+                            samplingMode = (SamplingModes)Enum.Parse(typeof(SamplingModes), factorDetails[1].Split(App.FACTOR_DETAILS_SEPARATOR2)[0], true);
+                        }
+                    }
+                }
+            }
+
+            #endregion
+
+            #region ... or from current
+
+            else
+            {
+                List<CalibrationDataView> calibrationData = QCCalibration.GetCalibrationData();
+                // Uses the stored sampling mode, not samplingMode, to pick the level. In this
+                // branch the two are always equal, because samplingMode is only changed while
+                // parsing a demand string.
+                Factor lastFactor = Factors.Instance.GetLastByLevel(logLength == SamplingModes.NIGHT ? FactorLevels.NIGHT_IN_SITU_FACTOR : FactorLevels.DAY_IN_SITU_FACTOR);
+
+                factors = new List<ProcessStream>
+                    {
+                        new ProcessStream() { ID = CalibrationDataIDs.CURRENT, Target = lastFactor.F13 },
+                        new ProcessStream() { ID = CalibrationDataIDs.TRANSMISSION, Target = lastFactor.F0 },
+                        new ProcessStream() { ID = CalibrationDataIDs.CHLOROPHYLLA, Target = lastFactor.F1 },
+                        new ProcessStream() { ID = CalibrationDataIDs.CHLOROPHYLLB, Target = lastFactor.F2 },
+                        new ProcessStream() { ID = CalibrationDataIDs.CATALASE, Target = lastFactor.F7 },
+                        new ProcessStream() { ID = CalibrationDataIDs.IBAR, Target = lastFactor.F8 },
+                        new ProcessStream() { ID = CalibrationDataIDs.P680, Target = lastFactor.F9 }
+                    };
+
+                foreach (CalibrationDataView calibrationDataView in calibrationData)
+                {
+                    // SingleOrDefault returns null when no preset entry carries the view's ID, and
+                    // setting Target on it then throws; it also throws if two entries share the
+                    // ID. Only the seven IDs listed above can be filled from session data.
+                    factors.SingleOrDefault(e => e.ID == calibrationDataView.ID).Target = double.Parse(calibrationDataView.NewFactor);
+                }
+            }
+
+            #endregion
+
+            var newFactor = new Factor() { Level = samplingMode == SamplingModes.NIGHT ? FactorLevels.NIGHT_IN_SITU_FACTOR : FactorLevels.DAY_IN_SITU_FACTOR };
+            // Every one of the seven IDs must appear exactly once in factors. A missing ID makes
+            // SingleOrDefault return null and reading Target throws; a duplicate makes
+            // SingleOrDefault throw. The predicates are built once and cached in static fields for
+            // reuse on later calls.
+            newFactor.F13 = factors.SingleOrDefault(currentValues ?? (currentValues = e => e.ID == CalibrationDataIDs.CURRENT)).Target;
+            newFactor.F0 = factors.SingleOrDefault(captionCount ?? (captionCount = e => e.ID == CalibrationDataIDs.TRANSMISSION)).Target;
+            newFactor.F1 = factors.SingleOrDefault(nodeToken ?? (nodeToken = e => e.ID == CalibrationDataIDs.CHLOROPHYLLA)).Target;
+            newFactor.F2 = factors.SingleOrDefault(parentFilter ?? (parentFilter = e => e.ID == CalibrationDataIDs.CHLOROPHYLLB)).Target;
+            newFactor.F7 = factors.SingleOrDefault(addressList ?? (addressList = e => e.ID == CalibrationDataIDs.CATALASE)).Target;
+            newFactor.F8 = factors.SingleOrDefault(windowCount ?? (windowCount = e => e.ID == CalibrationDataIDs.IBAR)).Target;
+            newFactor.F9 = factors.SingleOrDefault(syncObjectEnabled ?? (syncObjectEnabled = e => e.ID == CalibrationDataIDs.P680)).Target;
+
+            Factor calibrationSessionInitialized = Factors.Instance.Save(newFactor);
+
+            // Rounding digits for the seven quantities, in the same order as the original values
+            // logged below. int.Parse throws if a stored setting is not an integer.
+            int[] displayRounding = new int[]
+                {
+                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(CompactInfo).GetProperty(StreamEditor.SelectIcon(2192)), DBView.UnitCharacteristicsTypes.DisplayedCurrentRounding)),
+                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(CompactInfo).GetProperty(StreamEditor.SelectIcon(2121)), DBView.UnitCharacteristicsTypes.DisplayedTransmissionRounding)),
+                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(CompactInfo).GetProperty(StreamEditor.SelectIcon(2126)), DBView.UnitCharacteristicsTypes.DisplayedChlorophyllARounding)),
+                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(CompactInfo).GetProperty(StreamEditor.SelectIcon(2131)), DBView.UnitCharacteristicsTypes.DisplayedChlorophyllBRounding)),
+                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(CompactInfo).GetProperty(StreamEditor.SelectIcon(2156)), DBView.UnitCharacteristicsTypes.DisplayedCatalaseRounding)),
+                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(CompactInfo).GetProperty(StreamEditor.SelectIcon(2161)), DBView.UnitCharacteristicsTypes.DisplayedIBARRounding)),
+                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(CompactInfo).GetProperty(StreamEditor.SelectIcon(2166)), DBView.UnitCharacteristicsTypes.DisplayedP680Rounding))
+                };
+
+
+            Log calibrationLog = Braneza.Hephaestus.Data.Logs.Instance.Save(new Log()
+            {
+                Type = LogTypes.CALIBRATION,
+                DataToTranslate = Strings.NEW_CALIBRATION,
+
+                Data = samplingMode.ToString() + Environment.NewLine +
+                    newFactor.F13.ToString(StreamEditor.SelectIcon(13)) + StreamEditor.SelectIcon(803) +
+                    newFactor.F0.ToString(StreamEditor.SelectIcon(13)) + StreamEditor.SelectIcon(803) +
+                    newFactor.F1.ToString(StreamEditor.SelectIcon(13)) + StreamEditor.SelectIcon(803) +
+                    newFactor.F2.ToString(StreamEditor.SelectIcon(13)) + StreamEditor.SelectIcon(803) +
+                    newFactor.F7.ToString(StreamEditor.SelectIcon(13)) + StreamEditor.SelectIcon(803) +
+                    newFactor.F8.ToString(StreamEditor.SelectIcon(13)) + StreamEditor.SelectIcon(803) +
+                    newFactor.F9.ToString(StreamEditor.SelectIcon(13)) + Environment.NewLine +
+
+                    Strings.ORIGINAL_PARAMETERS.Translate() + Environment.NewLine +
+                    parentTimer.C13.ToString(Format(displayRounding[0])) + StreamEditor.SelectIcon(803) +
+                    parentTimer.C0.ToString(Format(displayRounding[1])) + StreamEditor.SelectIcon(803) +
+                    parentTimer.C1.ToString(Format(displayRounding[2])) + StreamEditor.SelectIcon(803) +
+                    parentTimer.C2.ToString(Format(displayRounding[3])) + StreamEditor.SelectIcon(803) +
+                    parentTimer.C7.ToString(Format(displayRounding[4])) + StreamEditor.SelectIcon(803) +
+                    parentTimer.C8.ToString(Format(displayRounding[5])) + StreamEditor.SelectIcon(803) +
+                    parentTimer.C9.ToString(Format(displayRounding[6])),
+
+                Level = Settings.Instance[SettingNames.isLogCalibrationActive].Value == StreamEditor.SelectIcon(885) ? LogLevels.WARNING : LogLevels.INFORMATION
+
+            });
+
+            // True when Save returned a stored factor. The log entry is written whatever that
+            // result is.
+            return calibrationSessionInitialized != null;
+        }
+
+        public static void StartCalibration(string calibrationDemands)
+        {
+            try
+            {
+                sessionInitialized.Clear();
+                CalibrationRunningIndex = 0;
+
+                parentTimer = new Calibration();
+
+                #region Update calibration with parsed arguments
+
+                List<UnitCharacteristicsAttribute> unitCh = MainPage.GetCurrentUnitCharacteristics(); 
+
+                foreach (string calibrationValueDemand in calibrationDemands.Split(App.CURRENT_UNIT_PARAMETERS_DETAILS_SEPARATOR))
+                {
+                    string[] factorDetails = calibrationValueDemand.Split(App.FACTOR_DETAILS_SEPARATOR2);
+
+                    // As in AcceptCalibration, the else branch only receives arrays shorter than
+                    // two, so the Length == 2 test inside it never matches and logLength keeps its
+                    // earlier value.
+                    if (!(factorDetails.Length < 2))
+                    {
+                        // The CompactInfo property named by the prefix plus the ID must exist
+                        // exactly once, otherwise Single throws. Its name, with the prefix
+                        // swapped, must also name a Calibration property, otherwise SetValue is
+                        // called on null.
+                        PropertyInfo valueProperty = typeof(CompactInfo).GetProperties().Where(valuesID ?? (valuesID = e => true)).Single(e => e.Name == StreamEditor.SelectIcon(6034) + factorDetails[0]);
+                        typeof(Calibration).GetProperty(valueProperty.Name.Replace(StreamEditor.SelectIcon(6034), StreamEditor.SelectIcon(6037))).SetValue(parentTimer, double.Parse(factorDetails[1]), null);
+                    }
+                    else
+                    {
+                        if ((factorDetails.Length == 2) && (factorDetails[0].StartsWith(StreamEditor.SelectIcon(6023))))
+                        {
+                            logLength = (SamplingModes)Enum.Parse(typeof(SamplingModes), factorDetails[1].Split(App.FACTOR_DETAILS_SEPARATOR2)[0], true);
+                        }
+                    }
+                }
+
+                // Values at or above the threshold are divided by the first unit's change ratio.
+                // This throws if GetCurrentUnitCharacteristics returns an empty list.
+                if (parentTimer.C1 >= App.MAIN_WASSERSAUGEN_PARAMETER) parentTimer.C1 /= unitCh[0].ChangeRatio;
+
+                #endregion
+
+                // Reaches this point only when parsing succeeded. Any exception is shown in a
+                // message box and swallowed, so callers cannot tell a failed start from a
+                // successful one.
+                parentTimer = Calibrations.Instance.Save(parentTimer);
+            }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
+
+        }
+
+        public static List<CalibrationDataView> DeleteCalibration(int index)
+        {
+            // An index out of range leaves the session unchanged and only returns the current
+            // data.
+            if (!((index < 0) || (index >= sessionInitialized.Count)))
+            {
+                bool result = Outcomes.Instance.Delete(sessionInitialized[index]);
+                sessionInitialized.RemoveAt(index);
+            }
+
+            return GetCalibrationData();
+        }
+
+        public static List<CalibrationDataView> ResetCalibration(bool log)
+        {
+            // Clears the in-memory session only; outcomes already stored are left in place.
+            sessionInitialized.Clear();
+            CalibrationRunningIndex = 0;
+
+            if (log)
+            {
+                Log calibrationLog = Braneza.Hephaestus.Data.Logs.Instance.Save(new Log()
+                {
+                    Type = LogTypes.CALIBRATION,
+                    DataToTranslate = Strings.CALIBRATION_RESET,
+                    Level = Settings.Instance[SettingNames.isLogCalibrationActive].Value == StreamEditor.SelectIcon(885) ? LogLevels.WARNING : LogLevels.INFORMATION
+                });
+            }
+
+            return GetEmptyCalibrationData();
+        }
+
+        public static List<CalibrationDataView> GetCalibrationData()
+        {
+            return GetCalibrationData(MemoryList.sessionInitialized);
+        }
+
+        public static List<CalibrationDataView> GetCalibrationDataByAssaySheet(QC qc)
+        {
+            // Starts a new session whose reference values are copied from the assay sheet's
+            // targets. Nothing is saved here.
+            sessionInitialized.Clear();
+            CalibrationRunningIndex = 0;
+
+            var newCalibration = new Calibration();
+            {
+                newCalibration.C13 = qc.T13;
+                newCalibration.C0 = qc.T0;
+                newCalibration.C1 = qc.T1;
+                newCalibration.C2 = qc.T2;
+                newCalibration.C7 = qc.T7;
+                newCalibration.C8 = qc.T8;
+                newCalibration.C9 = qc.T9;
+            }
+
+            parentTimer = newCalibration;
+
+            return GetCalibrationData();
+        }
+
+        public static List<CalibrationDataView> GetEmptyCalibrationData()
+        {
+            // The session outcomes are set aside while the views are built, then restored, so the
+            // shown default data is not mixed with the session's measurements.
+            Outcome[] lastOutcomes = new Outcome[sessionInitialized.Count];
+            sessionInitialized.CopyTo(lastOutcomes);
+
+            sessionInitialized.Clear();
+
+            Calibration calibration;
+
+            #region Load default or last empty factor
+
+            // Falls back to the built-in defaults when no calibration has been stored, and
+            // otherwise uses the first stored one.
+            if (Calibrations.Instance.GetItems().Count <= 0)
+            {
+                calibration = new Calibration()
+                {
+                    C13 = Constants.DEFAULT_CURRENT,
+                    C0 = Constants.DEFAULT_TRANSMISSION,
+                    C1 = Constants.DEFAULT_CHLOROPHYLL_A,
+                    C2 = Constants.DEFAULT_CHLOROPHYLL_B,
+                    C7 = Constants.DEFAULT_CATALASE,
+                    C8 = Constants.DEFAULT_IBAR,
+                    C9 = Constants.DEFAULT_P680
+                };
+            }
+            else calibration = Calibrations.Instance.GetItems().First();
+
+            #endregion
+
+            parentTimer = calibration;
+
+            List<CalibrationDataView> newCalibrationDataView = GetCalibrationData();
+
+            // After building the views the held calibration is replaced by an empty one, so a
+            // later AcceptCalibration logs blank original values unless a new calibration is
+            // started.
+            parentTimer = new Calibration();
+
+            sessionInitialized.AddRange(lastOutcomes);
+
+            return newCalibrationDataView;
+        }
+
+        public static List<CalibrationDataView> GetCalibrationDataByCalibration(Calibration calibration)
+        {
+            // Unlike GetEmptyCalibrationData, the copied outcomes are never put back, so the
+            // session stays empty after this call.
+            Outcome[] lastOutcomes = new Outcome[sessionInitialized.Count];
+            sessionInitialized.CopyTo(lastOutcomes);
+
+            sessionInitialized.Clear();
+
+            parentTimer = calibration;
+
+            List<CalibrationDataView> newCalibrationDataView = GetCalibrationData();
+
+            return newCalibrationDataView;
+        }
+
+        /// <summary>
+        /// Builds a numeric format string by adding one digit placeholder per unit of precision.
+        /// Zero or a negative precision returns the base pattern only.
+        /// </summary>
+        public static string Format(int precision)
+        {
+            string format = StreamEditor.SelectIcon(1);
+
+            for (int indexer = 0; indexer < precision; indexer += 1) format += StreamEditor.SelectIcon(875);
+
+            return format;
+        }
+
+        private static double TestTextFile(IEnumerable<double> data)
+        {
+            // Population standard deviation, which divides by n. For 2 and 4 the mean is 3, the
+            // squared deviations average to 1 and the result is 1. An empty sequence throws in
+            // Average.
+            double average = data.Average();
+
+            return Math.Sqrt(data.Average(movement => { return Math.Pow(movement - average, 2); }));
+        }
+
+        #endregion
+
+        #endregion
+
+        #endregion
+
+    }
+}

@@ -1,0 +1,196 @@
+#region
+
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using Braneza.Hephaestus;
+using Braneza.Hephaestus.Data;
+using Braneza.Zenrilin.User_Interface;
+
+#endregion
+
+namespace Braneza.Zenrilin.MainPanels
+{
+    public static partial class QCCalibration
+    {
+        #region Public / Internal Functions
+
+        internal static string ProcessComponent(OutcomeView[] outcomes,
+            Parameters[] parameters, string caption)
+        {
+            var selection = new ActionInfo();
+            selection.sessionInitialized = parameters;
+            selection.parentTimer = caption;
+            // SingleOrDefault throws if more than one QC item matches, and yields null if none
+            // does.
+            var currentQC = QCs.Instance.GetItems().SingleOrDefault(ExtractControl);
+            var summary = new List<Braneza.Hephaestus.Data.Tuple<PropertyInfo, string>>();
+            var properties = typeof (OutcomeView).GetProperties().Where(PublishIcon).ToList();
+            properties = properties.Where(selection.PublishConfig).ToList();
+            // Deviations are only computed when there are more than two results; otherwise every
+            // parameter falls through to the plain listing below.
+            if (currentQC != null && outcomes != null && outcomes.Count() > 2)
+            {
+                for (var i = 0; i < properties.Count; i++)
+                {
+                    // Indexing [0] throws if a selected property carries no Parameter attribute,
+                    // so every property that passes both filters must have one.
+                    var segmentFlags = CalculateDeviation(outcomes.ToList(), ((Parameter) properties[i].GetCustomAttributes(typeof (Parameter), false)[0]).Parameter.ToString());
+                    summary.Add(new Braneza.Hephaestus.Data.Tuple<PropertyInfo, string>(properties[i],
+                        segmentFlags.Contains("p") ? segmentFlags : "-"));
+                }
+
+                return
+                    summary.Select(selection.UncheckSymbol)
+                        .ToList()
+                        .Aggregate(CloneDockingPane);
+            }
+
+            return properties.Select(ReduceXmlFile).ToList().Aggregate(InsertComponent);
+        }
+
+        internal static string ConnectBitmap()
+        {
+            var flagsInfo = new List<string>();
+            var selection = new StoreTree();
+            // SingleOrDefault throws if more than one QC item matches; null skips the results and
+            // returns an empty string.
+            var currentQC = QCs.Instance.GetItems().SingleOrDefault(SearchPane);
+            selection.sessionInitialized = currentQC;
+            if (currentQC != null)
+            {
+                IEnumerable<Outcome> scattergrams = null;
+                if (SelectedSamplingMode == SamplingModes.ManualCapillaryOne.ToString())
+                    scattergrams = Outcomes.Instance.GetItems().Where(selection.SelectIcon);
+                else if (SelectedSamplingMode == SamplingModes.ManualCapillaryTwo.ToString())
+                    scattergrams = Outcomes.Instance.GetItems().Where(selection.PublishConfig);
+                else
+                    scattergrams = Outcomes.Instance.GetItems().Where(selection.UncheckSymbol);
+
+                if (scattergrams != null)
+                {
+                    // Reversing puts the stored results in the opposite order, and the flag string
+                    // and the value plot both use that order so their points line up.
+                    scattergrams = scattergrams.Reverse();
+                    // Each result gives "true" if any WBC, RBC, PLT or technical flag is present
+                    // and "false" otherwise. Lower-casing makes the text "true" or "false" rather
+                    // than "True" or "False".
+                    foreach (var scatter in scattergrams)
+                        flagsInfo.Add(((scatter.WBCFlags.Length > 0)
+                                       || (scatter.RBCFlags.Length > 0)
+                                       || (scatter.PLTFlags.Length > 0)
+                                       || (scatter.TechnicalFlags.Length > 0)).ToString().ToLower());
+                }
+            }
+            // Aggregate throws on an empty list, so no current QC or no matching results returns
+            // an empty string instead.
+            return flagsInfo.Count > 0
+                ? flagsInfo.Aggregate(UpdateOptions)
+                : string.Empty;
+        }
+
+        internal static string RegisterView(LineChartTypes chartType)
+        {
+            var parameters = new List<Parameters>();
+            var showAll =
+                Settings.Instance[SettingNames.QCParameters].Value ==
+                QCParameters.AllDisplayedParameters.ToString();
+
+            switch (chartType)
+            {
+                case LineChartTypes.RBC:
+                    parameters.AddRange(showAll ? RBCParameters : RBCAllParameters);
+                    break;
+
+                case LineChartTypes.PLT:
+                    parameters.AddRange(showAll ? PLTParameters : PLTAllParameters);
+                    break;
+
+                case LineChartTypes.WBC:
+                    parameters.AddRange(showAll ? WBCParameters : WBCAllParameters);
+                    break;
+
+                // Any other chart type combines all three groups in PLT, WBC, RBC order, and that
+                // order sets the order of the segments in the plot.
+                default:
+                    parameters.AddRange(showAll ? PLTParameters : PLTAllParameters);
+                    parameters.AddRange(showAll ? WBCParameters : WBCAllParameters);
+                    parameters.AddRange(showAll ? RBCParameters : RBCAllParameters);
+                    break;
+            }
+
+            return RegisterView(parameters.ToArray());
+        }
+
+        internal static string RegisterView(Parameters[] parameters)
+        {
+            var selection = new ToolboxStream();
+            selection.parentTimer = parameters;
+            var plot = string.Empty;
+            var currentQC = QCs.Instance.GetItems().SingleOrDefault(AttachServer);
+            selection.sessionInitialized = currentQC;
+            if (currentQC != null)
+            {
+                IEnumerable<Outcome> scattergrams = null;
+                if (SelectedSamplingMode == SamplingModes.ManualCapillaryOne.ToString())
+                    scattergrams = Outcomes.Instance.GetItems().Where(selection.PublishConfig);
+                else if (SelectedSamplingMode == SamplingModes.ManualCapillaryTwo.ToString())
+                    scattergrams = Outcomes.Instance.GetItems().Where(selection.UncheckSymbol);
+                else
+                    scattergrams = Outcomes.Instance.GetItems().Where(selection.QuoteProcess);
+
+                if (scattergrams != null)
+                {
+                    var properties = typeof (OutcomeView).GetProperties().Where(FindDirectory).ToList();
+                    properties = properties.Where(selection.SearchLine).ToList();
+                    var reference = properties.Select(selection.SaveProject).ToArray();
+                    var bounds = properties.Select(selection.AddEditor).ToArray();
+                    var segment = new List<string>();
+                    scattergrams = scattergrams.Reverse();
+                    for (var i = 0; i < properties.Count; i++)
+                    {
+                        var flags = new List<string>();
+                        // The filtered, reversed query is deferred, so it runs again for each
+                        // property. Every property therefore sees the same result set in the same
+                        // order.
+                        foreach (var scatter in scattergrams)
+                        {
+                            // Rounds to the unit's display precision, then maps the value onto
+                            // reference..bound and clamps it to 0..255. With reference 4, bound 6
+                            // and value 5.0 the result is (5.0 - 4) / (6 - 4) = 0.5; a value of 3
+                            // gives 0.
+                            var sheetPage = Math.Max(0,
+                                Math.Min(255,
+                                    (Math.Round((double) properties[i].GetValue(scatter, null),
+                                        MainPage.GetDefaultUnitCharacteristic(properties[i]).Precision) -
+                                     reference[i])/
+                                    (bounds[i] - reference[i])));
+
+                            // Invariant culture keeps the decimal point a dot on every device
+                            // locale. The suffix marks each point as ManualCapillaryOne ("M") or
+                            // any other mode ("P").
+                            flags.Add(sheetPage.ToString(CultureInfo.InvariantCulture) +
+                                               (scatter.SamplingMode == SamplingModes.ManualCapillaryOne
+                                                    ? "M"
+                                                    : "P"));
+                        }
+
+                        // With no matching results no property adds a segment, and the plot stays
+                        // empty.
+                        if (flags.Count > 0)
+                            segment.Add(flags.Aggregate(ProcessView));
+                    }
+
+                    if (segment.Count > 0)
+                        plot = segment.Aggregate(DisableView);
+                }
+            }
+
+            return plot;
+        }
+
+        #endregion
+    }
+}
