@@ -10,7 +10,13 @@ namespace RemoteManagementMessage
     {
         V10,
         V10ACK,
-        V10NAK
+        V10NAK,
+        Data,
+        Reset,
+        Close,
+        UploadNameplate,
+        Heartbeat,
+        EstablishMessage
     };
 
     public enum HeaderContentIDs
@@ -251,6 +257,14 @@ namespace RemoteManagementMessage
             returnValue.Header.Length += returnValue.AddContent(HeaderContentIDs.ControlData, arg);
 
             return (returnValue);
+        }
+
+        /// <summary>
+        /// A control message whose arguments travel as one ControlData content, joined by ':'.
+        /// </summary>
+        public static Message CreateControlMessage(string id, string[] args)
+        {
+            return (CreateControlMessage(id, string.Join(":", args)));
         }
 
         public bool GetAsFluidicsMessage(out string xmlPath, out string xmlData)

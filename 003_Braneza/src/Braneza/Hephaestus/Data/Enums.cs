@@ -86,26 +86,6 @@ namespace Braneza.Hephaestus.Data
     {
         Blank = 0,
     }
-    /// <summary>
-    /// 장치에서 사용될 언어 타입을 정의한다.
-    /// </summary>
-    public enum Languages
-    {
-        [Translate(Strings.ENGLISH)]
-        Eng,
-
-        [Translate(Strings.KOREAN)]
-        Kor,
-
-        [Translate(Strings.CHINESE)]
-        Chn,
-
-        [Translate(Strings.PORTUGUESE)]
-        Por,
-
-        [Translate(Strings.VIETNAMESE)]
-        Vnm,
-    }
 
     /// <summary>
     /// 다루는 단위 타입을 정의한다.

@@ -1,12 +1,12 @@
 using System;
 
-namespace Thalia
+namespace Braneza.Thalia.Globalization
 {
-	internal class ToolbarSerializer : Attribute
+	public class StringAttribute : Attribute
 	{
 		string value;
 		
-		public ToolbarSerializer (string cancelList)
+		public StringAttribute (string cancelList)
 		{
 			// A null argument throws NullReferenceException, so the attribute always needs text.
 			Value = cancelList.ToString ();
