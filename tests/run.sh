@@ -1,15 +1,18 @@
 #!/bin/bash
-# Builds every project of the solution, then runs the tests under Mono with xunit's console runner.
+# Builds every project of the solution and the stand-ins of stubs/, then runs the tests under Mono
+# with xunit's console runner, under Xvfb and with the device's path stand-in (stubs/cepaths).
 set -euo pipefail
 cd "$(dirname "$0")/.."
-export MONO_IOMAP=all
 
 dotnet build Braneza.sln -nologo -v q
+bash stubs/build.sh
 
 packages="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')"
 results=tests/bin/results.xml
 status=0
-mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/Braneza.Tests.dll -xml "$results" || status=$?
+rm -f "$results"
+xvfb-run -a env LD_PRELOAD="$PWD/stubs/bin/libcepaths.so" \
+    mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/Braneza.Tests.dll -xml "$results" || status=$?
 
 # The closing line: counts of the runner's results.
 python3 - "$results" <<'PY'

@@ -41,6 +41,8 @@ namespace Braneza.Starter
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+            // The workers started below Invoke onto this form, which needs its window.
+            this.CreateHandle();
             this.Closing += new CancelEventHandler(Starter_Closing);
             background = Braneza.Starter.Properties.Resources.ResourceManager.GetObject("Background.png") as Bitmap;
             LabelCurrentVersion.Image = Braneza.Starter.Properties.Resources.ResourceManager.GetObject("BackgroundCV.png") as Bitmap;
@@ -329,7 +331,7 @@ namespace Braneza.Starter
 
 		private void timerProgress_Tick()
 		{
-            progressBar.Value = (progressBar.Value + progressStep) % 100;
+            progressBar.Value = (progressBar.Value + progressStep + 100) % 100;
 		}
 
         private void Starter_Closing(object sender, CancelEventArgs e)

@@ -1,0 +1,12 @@
+namespace Athene {
+	/// <summary>
+	/// The loader of the hidden-value tables that PathStream reads. The tables' resources and
+	/// their decoding are not part of this build: it returns no table and decodes nothing, so a
+	/// read of a hidden value fails.
+	/// </summary>
+	internal class ClientSet {
+		internal static byte[] ClearLine(long seed, System.IO.Stream stream) {
+			return null;
+		}
+	}
+}
