@@ -48,12 +48,12 @@ namespace Athene {
     
     internal sealed class ComponentSettings
     {
-        internal static IEnumerable<theFramework.Pulse> Value;
+        internal static IEnumerable<theFramework.Pulse> Empties;
     }
     
     internal sealed class ConditionCollection
     {
-        internal static theFramework.LogEventHandler5 Value;
+        internal static theFramework.LogEventHandler5 sessionInitialized;
     }
     
     internal sealed class ConnectionHelper
@@ -94,7 +94,7 @@ namespace Athene {
     
     internal sealed class IconManager
     {
-        internal static IEnumerable<IGrouping<int, theFramework.Pulse>> Value;
+        internal static IEnumerable<IGrouping<int, theFramework.Pulse>> Empties;
     }
     
     internal sealed class IconSite
@@ -104,7 +104,7 @@ namespace Athene {
     
     internal sealed class LineCollection
     {
-        internal static ReadOnlyCollection<int> Value;
+        internal static ReadOnlyCollection<int> Empties;
     }
     
     internal sealed class MenuHelper
@@ -212,7 +212,7 @@ namespace Athene {
     
     internal sealed class ToolbarInvoker
     {
-        internal static IEnumerable<IGrouping<Point, theFramework.Pulse>> Value;
+        internal static IEnumerable<IGrouping<Point, theFramework.Pulse>> Empties;
     }
     
     internal sealed class ToolboxOptions

@@ -232,7 +232,7 @@ namespace theFramework
                     evaluation.Disables = reference.Results.Disables;
 
                     /* Analyze firmware slicing within the raw file. */
-                    evaluation.Analyze(rawfile, calibration, 0);
+                    evaluation.Analyze(rawfile, calibration, reference.LevelOfConcern);
                     foreach (var parameter in reference.EvaluationParameters)
                     {
                         /* Compare the received evaluation parameter with the analysis result. */

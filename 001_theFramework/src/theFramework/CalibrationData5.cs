@@ -8,13 +8,13 @@ namespace theFramework
         /// Default factors come from configuration, passed in the same order as the parameters of
         /// the full constructor.
         /// </summary>
-        public CalibrationData5() : this(Midano.ConfigSite.SearchLine(21848), 
-            Midano.ConfigSite.SearchLine(21856), 
-            Midano.ConfigSite.SearchLine(21864),
-            Midano.ConfigSite.SearchLine(21872),
-            Midano.ConfigSite.SearchLine(21880),
-            Midano.ConfigSite.SearchLine(21888),
-            Midano.ConfigSite.SearchLine(21896))
+        public CalibrationData5() : this(Athene.ConfigSite.SearchLine(21848), 
+            Athene.ConfigSite.SearchLine(21856), 
+            Athene.ConfigSite.SearchLine(21864),
+            Athene.ConfigSite.SearchLine(21872),
+            Athene.ConfigSite.SearchLine(21880),
+            Athene.ConfigSite.SearchLine(21888),
+            Athene.ConfigSite.SearchLine(21896))
         {
         }
 
@@ -28,7 +28,7 @@ namespace theFramework
             CalibrationFactors.Add(CalibrationFactorNames5.RBC, rbcValue);
             CalibrationFactors.Add(CalibrationFactorNames5.HGB, hgbValue);
             CalibrationFactors.Add(CalibrationFactorNames5.MCV, mcvValue);
-            CalibrationFactors.Add(CalibrationFactorNames5.RDW_CV, rdwcvValue);
+            CalibrationFactors.Add(CalibrationFactorNames5.RDWcv, rdwcvValue);
             CalibrationFactors.Add(CalibrationFactorNames5.PLT, pltValue);
             CalibrationFactors.Add(CalibrationFactorNames5.MPV, mpvValue);
         }

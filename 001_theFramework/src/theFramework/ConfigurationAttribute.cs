@@ -119,7 +119,6 @@ namespace theFramework
             RBCLinearity = Athene.ConfigSite.PublishConfig(22204);
             AbnormalLimitLow = Athene.ConfigSite.PublishConfig(22208);
             AbnormalLimitHigh = Athene.ConfigSite.PublishConfig(22212);
-            AbnormalLimitHigh = Athene.ConfigSite.PublishConfig(22216);
             // The triple-underscore settings are loaded before the single- and double-underscore
             // ones. Their keys still run on in one unbroken ascending sequence.
             ___STEPS = Athene.ConfigSite.PublishConfig(22220);

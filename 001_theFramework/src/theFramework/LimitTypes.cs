@@ -70,6 +70,15 @@ namespace theFramework
 		/// </summary>
 		Mouse_RUO = 119,
         [Configuration(___BASELINE = 0, _LY = 25, _LX = 45, __MX = 15, __LX = 15, __NX = 60, RBCFilter = 30,__EY = 110, __EXV = -8, __UX = 80, _EY = 100, _EX = 100, __MY = 112, __LY = 60, __RX = 10, __NY = 120, __EYV = 0, __UY = 400, __EX = 108, __RY = 20, _NET = 140, Disables = 0x0000000, _NE = 100, __NXV = -10, AbnormalLimitHigh = 88, __MXV = -1, __NYV = 0, _MN = 0, __LXV = 0, __MYV = -3, _BY = 80, _BX = 40, _LM = 90, _NEY = 100, __LYV = -3, ___STEPS = 3, AbnormalLimitLow = 80)]
-        Camel = 120
+        Camel = 120,
+        /// <summary>
+        /// __Multiple stands for a measurement of several profiles; the four after it are the
+        /// profiles for which the analysis takes the limit constant 12 (004 MainPage).
+        /// </summary>
+        __Multiple = 121,
+        RBC_10K = 122,
+        HGB_50K = 123,
+        WBC_10K = 124,
+        PLT_30K = 125
     }
 }

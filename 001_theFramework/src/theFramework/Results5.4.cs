@@ -1,5 +1,5 @@
 using System;
-using Midano;
+using Athene;
 
 namespace theFramework
 {

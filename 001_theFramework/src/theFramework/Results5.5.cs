@@ -124,7 +124,7 @@ namespace theFramework
             // converted input unsmoothed. The weights 1, 2, 1 sum to 4, so a flat run stays flat.
             for (; n > 0; n -= 2)
             {
-                for (Int32 i = 1; i < buf1.Length - 1; i += 2)
+                for (Int32 i = 1; i < buf1.Length - 1; i++)
                     buf2[i] = (buf1[i - 1] + buf1[i] * 2 + buf1[i + 1]) / 4;
                 Double[] tmp = buf2;
                 buf2 = buf1;
@@ -147,7 +147,7 @@ namespace theFramework
             Double[] buf1 = x.ToArray(), buf2 = new Double[buf1.Length];
             for (; n > 0; n -= 2)
             {
-                for (Int32 i = 1; i < buf1.Length - 1; i += 2)
+                for (Int32 i = 1; i < buf1.Length - 1; i++)
                     buf2[i] = (buf1[i - 1] + buf1[i] * 2 + buf1[i + 1]) / 4;
                 Double[] tmp = buf2;
                 buf2 = buf1;
@@ -260,12 +260,12 @@ namespace theFramework
                     // filled flat.
                     Double rowAtom = initialPath.Count() >= 1 ? initialPath.Average() : 0;
                     Double uniformMessage = propFile.Count() >= 1 ? propFile.Average() : rowAtom;
-                    Int32 xsltError = publishConnection - fontInitialized - 1;
+                    Int32 xsltError = publishConnection - fontInitialized;
                     if (xsltError < 0)
                     {
                         break;
                     }
-                    if (xsltError == 0) parentTimer[fontInitialized] = (Int32)uniformMessage;
+                    if (xsltError == 1) parentTimer[fontInitialized] = (Int32)uniformMessage;
                     else
                         for (Int32 selectAddin = 0; selectAddin < xsltError; selectAddin += 2)
                             parentTimer[fontInitialized + selectAddin] = (Int32)(((xsltError - 1 - selectAddin) * uniformMessage + selectAddin * rowAtom) / (xsltError - 1));

@@ -87,7 +87,7 @@ namespace theFramework
             }
             return result != 0;
         }
-        private bool JoinToolbar(int sessionInitialized) => Shape(sessionInitialized) < __TresholdLowRbc;
+        private bool JoinToolbar(int sessionInitialized) => Shape(sessionInitialized) < ___TresholdLowRbc;
         private bool HideComponent(int sessionInitialized) => Peak(sessionInitialized) > RM1;
         private static int ClonePackage(int sessionInitialized) => Shape(sessionInitialized);
         private static int ToggleLine(int sessionInitialized) => Symmetry(sessionInitialized);

@@ -28,6 +28,8 @@ namespace theFramework
             HGBTemp = 1 << 12,
             HGBInterference = 1 << 14,
             PLTCoincCorr = 1 << 15,
+            Cluster = 1 << 16,
+            Count = 1 << 17,
             FLAGSDashParams = 1 << 18,
             FLAGSNoiseErrorOnly = 1 << 19,
             DiffCorrelationRotation = 1 << 20,
@@ -47,10 +49,10 @@ namespace theFramework
                 // the count test fails first.
                 bool isElephant = rootManager.OrderBy(x => x.Key)
                     .Where(x1 => x1.Key > data.Key)
-                    .Count() > Midano.ConfigSite.PublishConfig(22940)
+                    .Count() > Athene.ConfigSite.PublishConfig(22940)
                     && rootManager.OrderBy(x => x.Key)
                     .Where(x => x.Key > data.Key)
-                    .Max(x => x.Value) - fontInitialized / Midano.ConfigSite.PublishConfig(22944) > data.Value;
+                    .Max(x => x.Value) - fontInitialized / Athene.ConfigSite.PublishConfig(22944) > data.Value;
                 return isElephant;
             }
         }
@@ -161,7 +163,7 @@ namespace theFramework
                 set { length = value; }
             }
 
-            public byte[] LogHistogram = Midano.FunctionScope.EnableReference(Midano.ConfigSite.PublishConfig(22060));
+            public byte[] LogHistogram = Athene.FunctionScope.EnableReference(Athene.ConfigSite.PublishConfig(22060));
 
             private int gain;
 
@@ -192,14 +194,14 @@ namespace theFramework
         {
             // Packet count is the buffer size divided by a fixed packet size using integer
             // division, so a trailing partial packet is dropped.
-            int packetCount = (int)Midano.OutlineQueue.EnableReference(buf) / Midano.ConfigSite.PublishConfig(21932);
-            int[] packetPeaks = Midano.EditorService.EnableReference(packetCount);
-            for (int i = Midano.ConfigSite.PublishConfig(21936); i < packetCount; i += Midano.ConfigSite.PublishConfig(21944))
-                packetPeaks[i] = Results5.PacketToPulse(buf, i * Midano.ConfigSite.PublishConfig(21940));
+            int packetCount = (int)Athene.OutlineQueue.EnableReference(buf) / Athene.ConfigSite.PublishConfig(21932);
+            int[] packetPeaks = Athene.EditorService.EnableReference(packetCount);
+            for (int i = Athene.ConfigSite.PublishConfig(21936); i < packetCount; i += Athene.ConfigSite.PublishConfig(21944))
+                packetPeaks[i] = Results5.PacketToPulse(buf, i * Athene.ConfigSite.PublishConfig(21940));
 
             // The returned index splits the peaks into noise and the rest, judged by one byte of
             // each packet; callers take it as the count of noise packets.
-            noiseEnd = Results5.PartitionPulsesByIndex(packetPeaks, Midano.ConfigSite.PublishConfig(21948), (int)Midano.IconProvider.EnableReference(packetPeaks), x => buf[x * Midano.ConfigSite.PublishConfig(22992)] == Midano.ConfigSite.PublishConfig(22996));
+            noiseEnd = Results5.PartitionPulsesByIndex(packetPeaks, Athene.ConfigSite.PublishConfig(21948), (int)Athene.IconProvider.EnableReference(packetPeaks), x => buf[x * Athene.ConfigSite.PublishConfig(22992)] == Athene.ConfigSite.PublishConfig(22996));
             return packetPeaks;
         }
 
@@ -216,12 +218,12 @@ namespace theFramework
             // Peak and Width to whatever RunningStats5 reports for no data.
             RunningStats5 HistogramOfPeakAmplitudes = new RunningStats5().AddRange(packetPeaks.Skip(postStart).Take(postEnd - postStart).Select(Results5.Peak));
 
-            r.Peak = Math.Round(HistogramOfPeakAmplitudes.Mean, Midano.ConfigSite.PublishConfig(21952));
-            r.Width = Math.Round(HistogramOfPeakAmplitudes.SD * Midano.ConfigSite.SearchLine(21956), Midano.ConfigSite.PublishConfig(21964));
+            r.Peak = Math.Round(HistogramOfPeakAmplitudes.Mean, Athene.ConfigSite.PublishConfig(21952));
+            r.Width = Math.Round(HistogramOfPeakAmplitudes.SD * Athene.ConfigSite.SearchLine(21956), Athene.ConfigSite.PublishConfig(21964));
 
             // Unlike the statistics above, the histogram covers everything from postStart to
             // length, so rejected pulses still appear in it.
-            r.LogHistogram = Extensions.Histogram(packetPeaks.Skip(postStart).Take(length - postStart), Midano.EditorService.EnableReference(Midano.ConfigSite.PublishConfig(21968)), Results5.Peak)
+            r.LogHistogram = Extensions.Histogram(packetPeaks.Skip(postStart).Take(length - postStart), Athene.EditorService.EnableReference(Athene.ConfigSite.PublishConfig(21968)), Results5.Peak)
                 .Select(ToLogScale)
                 .Select(ClampToByte)
                 .ToArray();
@@ -241,39 +243,39 @@ namespace theFramework
             // MeasurePulses, not as a noise count.
             int[] pulsePackets = ReadPacketPeaks(pulse.GetPacketArray(), out c0PostEnd);
 
-            MeasurePulses(pulsePackets, Midano.ConfigSite.PublishConfig(21972), c0PostEnd, Channel0);
+            MeasurePulses(pulsePackets, Athene.ConfigSite.PublishConfig(21972), c0PostEnd, Channel0);
 
             // The higher of the two pressure readings is used, so one low recording cannot pull
             // the result down.
             int vbat = Math.Max(noise.Pressure, pulse.Pressure);
-            Pressure = Math.Round((Midano.ConfigSite.SearchLine(21976) * vbat / Midano.ConfigSite.SearchLine(21984) + Midano.ConfigSite.SearchLine(21992)) / Midano.ConfigSite.SearchLine(22000), Midano.ConfigSite.PublishConfig(22008));
+            Pressure = Math.Round((Athene.ConfigSite.SearchLine(21976) * vbat / Athene.ConfigSite.SearchLine(21984) + Athene.ConfigSite.SearchLine(21992)) / Athene.ConfigSite.SearchLine(22000), Athene.ConfigSite.PublishConfig(22008));
 
             Channel0.Gain = pulse.ImpAmpGain;
         }
 
         static bool IsAboveVoltageThreshold(int p)
         {
-            return p > Midano.ConfigSite.PublishConfig(22012);
+            return p > Athene.ConfigSite.PublishConfig(22012);
         }
 
         static bool IsPulseEnd(int i)
         {
-            return Results5.Peak(i) > Midano.ConfigSite.PublishConfig(22016) &&
-                Results5.Shape(i) < Midano.ConfigSite.PublishConfig(22020);
+            return Results5.Peak(i) > Athene.ConfigSite.PublishConfig(22016) &&
+                Results5.Shape(i) < Athene.ConfigSite.PublishConfig(22020);
         }
 
         static double ToLogScale(int cnt)
         {
             // Counts at or below the cutoff map to a fixed value, which also keeps Math.Log10 away
             // from zero, where it would return negative infinity.
-            return Midano.ConfigSite.SearchLine(22028) * (cnt <= Midano.ConfigSite.PublishConfig(22036) ? Midano.ConfigSite.SearchLine(22040) : Math.Log10(cnt) + Midano.ConfigSite.SearchLine(22048));
+            return Athene.ConfigSite.SearchLine(22028) * (cnt <= Athene.ConfigSite.PublishConfig(22036) ? Athene.ConfigSite.SearchLine(22040) : Math.Log10(cnt) + Athene.ConfigSite.SearchLine(22048));
         }
 
         static byte ClampToByte(double x)
         {
             // The (int) cast truncates toward zero before the upper clamp; negative inputs are not
             // clamped and wrap when cast to byte.
-            return (byte)Math.Min(Midano.ConfigSite.PublishConfig(22056), (int)x);
+            return (byte)Math.Min(Athene.ConfigSite.PublishConfig(22056), (int)x);
         }
 
         #endregion

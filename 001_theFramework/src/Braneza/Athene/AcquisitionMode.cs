@@ -5,5 +5,5 @@ namespace Braneza.Athene
     /// ones.
     /// </summary>
     public enum OutcomeTypes : int { Vet, Calibration, QC, Blank };
-    public enum SamplingModes : int { Open, Closed };
+    public enum SamplingModes : int { Open, Closed, STAT };
 }

@@ -191,6 +191,9 @@ namespace Braneza.Athene
 
                 // A floor of 10 keeps the scaling divisor away from zero on an empty histogram.
                 if (rbcPeak < minRbcPeak) rbcPeak = minRbcPeak;
+                // The discriminator estimate is done with: the moments below count the bins alone.
+                rbcMoment = 0.0;
+                rbcWeight = 0.0;
                 // Only the first 60 bins are written out and counted; the last four bins are left
                 // out.
                 for (channel = 0; channel < bins.Length - 4; channel++)
@@ -247,7 +250,7 @@ namespace Braneza.Athene
                 hgbAbsorbance = Math.Log10(reference / sample) * hgbFactor;
 
                 rbc *= rbcFactor;
-                hgbValue = logReference * hgbFactor;
+                hgbValue = hgbAbsorbance;
                 mcv *= mcvFactor;
                 // HCT is MCV × RBC / 1000; with MCV 90 and RBC 5, this gives 0.45.
                 hct = mcv * rbc / 1000.0;
