@@ -23,8 +23,8 @@ namespace QCCodeDetectorCompact
 		{
 			QRCodeFinderGrid finderGrid = new QRCodeFinderGrid((QRCodePoint)cornerA, (QRCodePoint)cornerB, (QRCodePoint)cornerC, (QRCodePoint)cornerD);
 			// Divides each side by 7 so each step is one module of the 7-module finder pattern.
-			FloatVector xStep = finderGrid.HorizontalAxis * finderGrid.meanWidth / (float)GetFloat3();
-			FloatVector yStep = finderGrid.VerticalAxis * finderGrid.meanHeight / (float)GetFloat3();
+			FloatVector xStep = finderGrid.widthDirection * finderGrid.meanWidth / (float)GetFloat3();
+			FloatVector yStep = finderGrid.heightDirection * finderGrid.meanHeight / (float)GetFloat3();
 			PerspectiveGrid grid = new PerspectiveGrid(finderGrid.GetCenter(), xStep, yStep);
 			// Samples rows 3 and 2 modules above and below centre: the outer ring must be dark and
 			// the inner ring light, with 0.3 and 0.7 margins.

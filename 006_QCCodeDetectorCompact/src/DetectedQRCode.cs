@@ -350,24 +350,24 @@ namespace QCCodeDetectorCompact
         /// </summary>
         private void AlignPattern(QRCodeFinderGrid pattern)
         {
-            float num = pattern.horizontalAxis * this.horizontalAxis;
+            float num = pattern.widthDirection * this.horizontalAxis;
             if (GeometryHelper.IsWithin(num, 0f, 0.5f))
             {
                 pattern.Rotate();
             }
-            num = pattern.horizontalAxis * this.horizontalAxis;
+            num = pattern.widthDirection * this.horizontalAxis;
             if (num < 0f)
             {
                 pattern.FinderPattern1.Swap(ref pattern.FinderPattern2);
                 pattern.FinderPattern3.Swap(ref pattern.FinderPattern4);
-                pattern.horizontalAxis *= -1f;
+                pattern.widthDirection *= -1f;
             }
-            float num2 = pattern.verticalAxis * this.verticalAxis;
+            float num2 = pattern.heightDirection * this.verticalAxis;
             if (num2 < 0f)
             {
                 pattern.FinderPattern1.Swap(ref pattern.FinderPattern3);
                 pattern.FinderPattern2.Swap(ref pattern.FinderPattern4);
-                pattern.verticalAxis *= -1f;
+                pattern.heightDirection *= -1f;
             }
         }
         private void Initialize(QRCodeFinderGrid first, QRCodeFinderGrid second, QRCodeFinderGrid third)

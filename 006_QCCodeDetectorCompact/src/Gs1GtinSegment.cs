@@ -25,7 +25,7 @@ namespace QCCodeDetectorCompact
 			});
 			// The general field starts at bit 44, right after the GTIN groups.
 			string generalField = DecodeGeneralField(44);
-			decodedInformation = "(01)" + remainder + generalField;
+			decodedInformation = "(01)" + remainder + CalculateCheckDigit(remainder) + generalField;
 		}
 	}
 }

@@ -24,7 +24,7 @@ namespace QCCodeDetectorCompact
 			{
 				"(01)",
 				this.remainder,
-				ExpandedDecoder.CalculateCheckDigit(this.remainder)
+				ExpandedDecoder.CalculateCheckDigit(this.remainder).ToString()
 			});
 			bool hasCurrency;
 			// Bit 5 marks a currency code; with it the general field starts after a 10-bit

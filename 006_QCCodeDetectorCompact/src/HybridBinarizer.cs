@@ -161,8 +161,7 @@ namespace QCCodeDetectorCompact
 					int dy = -2;
 					for (; dy <= 2; dy++)
 					{
-						// Rows with index 0 are skipped, yet the sum is still divided by 25.
-						if (centerY + dy >= 1 && centerX - 2 >= 0)
+						if (centerY + dy >= 0 && centerX - 2 >= 0)
 						{
 							int[] rowThresholds = meanLuminances[centerY + dy];
 							sum += rowThresholds[centerX - 2];

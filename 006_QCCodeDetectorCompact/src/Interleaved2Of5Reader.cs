@@ -103,7 +103,7 @@ namespace QCCodeDetectorCompact
 			{
 				num7 += runs[k];
 			}
-			if (this.ScanRows && !this.HasQuietZoneAfter(row, num + num7, start + num7))
+			if (this.ScanRows && !this.HasQuietZoneAfter(row, num, start + num7))
 			{
 				return null;
 			}

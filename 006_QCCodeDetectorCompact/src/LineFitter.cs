@@ -333,8 +333,8 @@ namespace QCCodeDetectorCompact
         public float DistanceToFirstLine(PointF point)
         {
             float result;
-            // Points flagged by Boolean_0 get the largest distance, so callers never accept them.
-            if (point.Boolean_0)
+            // Points flagged by IsUndefined get the largest distance, so callers never accept them.
+            if (point.IsUndefined)
             {
                 result = float.MaxValue;
             }
@@ -352,7 +352,7 @@ namespace QCCodeDetectorCompact
         public float DistanceToSecondLine(PointF point)
         {
             float result;
-            if (point.Boolean_0)
+            if (point.IsUndefined)
             {
                 result = float.MaxValue;
             }

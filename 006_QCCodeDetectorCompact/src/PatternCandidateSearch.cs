@@ -120,9 +120,9 @@ namespace QCCodeDetectorCompact
 			{
 				// With stopAtEnd false the search goes on past the stepper's end while the image
 				// still accepts the point.
-				return this.stepper.IsFinished() || !this.image.method_4(this.stepper.Current.X, this.stepper.Current.Y);
+				return this.stepper.IsFinished() || !this.image.IsInBounds(this.stepper.Current.X, this.stepper.Current.Y);
 			}
-			return !this.image.method_4(this.stepper.Current.X, this.stepper.Current.Y);
+			return !this.image.IsInBounds(this.stepper.Current.X, this.stepper.Current.Y);
 		}
 
 		public void Start(LineStepper stepper)
@@ -136,7 +136,7 @@ namespace QCCodeDetectorCompact
 			this.stopAtEnd = stopAtEnd;
 			this.startIndex = startIndex;
 			// Skips points the image rejects so the search begins on the first accepted point.
-			while (!stepper.IsFinished() && !this.image.method_4(stepper.Current.X, stepper.Current.Y))
+			while (!stepper.IsFinished() && !this.image.IsInBounds(stepper.Current.X, stepper.Current.Y))
 			{
 				stepper.StepForward();
 			}

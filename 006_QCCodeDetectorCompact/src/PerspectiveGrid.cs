@@ -48,15 +48,15 @@ namespace QCCodeDetectorCompact
             this.cornerD = cornerD;
             FloatVector firstSide = cornerB - cornerA;
             this.firstLength = firstSide.Diameter;
-            // Struct70_0 is scaled by the side length over rows, so each step spans one row of
+            // Normalized is scaled by the side length over rows, so each step spans one row of
             // that side; zero rows or columns yields infinite steps.
-            this.firstStep = firstSide.Struct70_0 * ((float)this.firstLength / rows);
+            this.firstStep = firstSide.Normalized * ((float)this.firstLength / rows);
             FloatVector secondSide = cornerD - cornerC;
             this.secondLength = secondSide.Diameter;
-            this.secondStep = secondSide.Struct70_0 * ((float)this.secondLength / rows);
+            this.secondStep = secondSide.Normalized * ((float)this.secondLength / rows);
             FloatVector crossSide = cornerC - cornerA;
             this.crossLength = crossSide.Diameter;
-            this.crossStep = crossSide.Struct70_0 * ((float)this.crossLength / columns);
+            this.crossStep = crossSide.Normalized * ((float)this.crossLength / columns);
             this.centerModules = centerModules;
         }
 

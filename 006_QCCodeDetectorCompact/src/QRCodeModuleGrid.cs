@@ -33,8 +33,8 @@ namespace QCCodeDetectorCompact
 			this.meanHeight = ((corner1 - corner3).Diameter + (corner2 - corner4).Diameter) / 2f;
 			// widthDirection points from corner1 to corner2, heightDirection from corner3 to
 			// corner1.
-			this.widthDirection = (corner2 - corner1).Struct70_0;
-			this.heightDirection = (corner1 - corner3).Struct70_0;
+			this.widthDirection = (corner2 - corner1).Normalized;
+			this.heightDirection = (corner1 - corner3).Normalized;
 			this.xResolution = this.meanWidth / (float)res;
 			this.yResolution = this.meanHeight / (float)res;
 			this.columnStep = this.widthDirection * this.xResolution;
@@ -119,7 +119,7 @@ namespace QCCodeDetectorCompact
 				else
 				{
 					firstStep = new GridVector(0, 1);
-					secondStep = new GridVector(0, -1);
+					secondStep = new GridVector(-1, 0);
 				}
 			}
 			EdgeTracer tracer = new EdgeTracer(sampler);
@@ -171,8 +171,8 @@ namespace QCCodeDetectorCompact
 			search.StartAt(stepper, true, -1);
 			while (search.MoveNext())
 			{
-				QRCodePoint candidateStart = search.Struct72_0;
-				QRCodePoint candidateEnd = search.Struct72_1;
+				QRCodePoint candidateStart = search.StartPoint;
+				QRCodePoint candidateEnd = search.EndPoint;
 				float length = (end - start).Length;
 				float length2 = (candidateEnd - candidateStart).Length;
 				if (GeometryHelper.IsWithin(length / length2, 1f, 0.3f))
@@ -196,7 +196,7 @@ namespace QCCodeDetectorCompact
 			bool dark = sampler.IsDark(start);
 			EdgeTracer tracer = new EdgeTracer(sampler);
 			tracer.FitEdge(start, step, moduleSize, dark);
-			FloatVector direction = tracer.GetLine().Direction().Struct70_0;
+			FloatVector direction = tracer.GetLine().Direction().Normalized;
 			// The direction is flipped when needed so it points against step; num then holds the
 			// absolute cosine used to lengthen the scan.
 			float num = direction * (FloatVector)step;
@@ -213,8 +213,8 @@ namespace QCCodeDetectorCompact
 			sideSearch.StartAt(stepper, true, 0);
 			while (sideSearch.MoveNext())
 			{
-				QRCodePoint candidateStart = sideSearch.Struct72_0;
-				QRCodePoint candidateEnd = sideSearch.Struct72_1;
+				QRCodePoint candidateStart = sideSearch.StartPoint;
+				QRCodePoint candidateEnd = sideSearch.EndPoint;
 				QRCodeModuleGrid grid = QRCodeModuleGrid.ScanForGrid(sampler, candidateStart, candidateEnd, gridSearch, gridSampler);
 				// A grid is only accepted if it encloses the given center point.
 				if (grid != null && grid.Contains(center))

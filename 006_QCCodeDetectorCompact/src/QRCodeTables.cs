@@ -59,7 +59,7 @@ namespace QCCodeDetectorCompact
 			// Finder patterns are 7 modules wide, so this gives the module size.
 			float num1 = code.ThirdMeanWidth / 7f;
 			float single = code.ThirdMeanHeight / 7f;
-			int num2 = QRCodeTables.ReadVersionBits(sampler, code.struct71_6, code.struct70_0 * num1, code.struct70_1 * single, false);
+			int num2 = QRCodeTables.ReadVersionBits(sampler, code.thirdCenter, code.horizontalAxis * num1, code.verticalAxis * single, false);
 			int num3 = 0;
 			int num4 = QRCodeTables.FindClosestCode(QRCodeTables.VersionCodes, num2, out num3);
 			if (num3 < 4)
@@ -67,7 +67,7 @@ namespace QCCodeDetectorCompact
 				// VersionCodes begins at version 7, so index 0 means version 7.
 				return num4 + 7;
 			}
-			num2 = QRCodeTables.ReadVersionBits(sampler, code.struct71_7, code.struct70_1 * num1, code.struct70_0 * num1, false);
+			num2 = QRCodeTables.ReadVersionBits(sampler, code.secondCenter, code.verticalAxis * num1, code.horizontalAxis * num1, false);
 			num4 = QRCodeTables.FindClosestCode(QRCodeTables.VersionCodes, num2, out num3);
 			if (num3 < 4)
 			{

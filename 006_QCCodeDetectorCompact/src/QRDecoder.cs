@@ -161,8 +161,8 @@ namespace QCCodeDetectorCompact
             // One module step along each axis is the finder pattern's mean size divided by 7,
             // because a finder pattern is 7 modules wide.
             var grid = new PerspectiveGrid(finderGrid.GetCenter(),
-                finderGrid.AxisX * finderGrid.meanWidth / 7f,
-                finderGrid.AxisY * finderGrid.meanHeight / 7f);
+                finderGrid.widthDirection * finderGrid.meanWidth / 7f,
+                finderGrid.heightDirection * finderGrid.meanHeight / 7f);
 
             int horizontalCount = 0;
             while (horizontalCount < 5)
@@ -249,26 +249,26 @@ namespace QCCodeDetectorCompact
 
             // Finder centers sit 3.5 modules in from each edge, so they are Dimension - 7 modules
             // apart.
-            code.moduleWidth = (code.topLeftCenter - code.topRightCenter).Diameter / (version.Dimension - 7);
-            code.moduleHeight = (code.topLeftCenter - code.bottomLeftCenter).Diameter / (version.Dimension - 7);
+            code.moduleWidth = (code.firstCenter - code.thirdCenter).Diameter / (version.Dimension - 7);
+            code.moduleHeight = (code.firstCenter - code.secondCenter).Diameter / (version.Dimension - 7);
             if (version.AlignmentPositions == null)
                 return null;
 
             int alignmentCount = version.AlignmentPositions.Length;
-            FloatVector firstX = code.firstPattern.AxisX * code.firstPattern.meanWidth / 7f;
-            FloatVector firstY = code.firstPattern.AxisY * code.firstPattern.meanHeight / 7f;
-            FloatVector secondX = code.secondPattern.AxisX * code.secondPattern.meanWidth / 7f;
-            FloatVector secondY = code.secondPattern.AxisY * code.secondPattern.meanHeight / 7f;
-            FloatVector thirdX = code.thirdPattern.AxisX * code.thirdPattern.meanWidth / 7f;
-            FloatVector thirdY = code.thirdPattern.AxisY * code.thirdPattern.meanHeight / 7f;
+            FloatVector firstX = code.firstPattern.widthDirection * code.firstPattern.meanWidth / 7f;
+            FloatVector firstY = code.firstPattern.heightDirection * code.firstPattern.meanHeight / 7f;
+            FloatVector secondX = code.secondPattern.widthDirection * code.secondPattern.meanWidth / 7f;
+            FloatVector secondY = code.secondPattern.heightDirection * code.secondPattern.meanHeight / 7f;
+            FloatVector thirdX = code.thirdPattern.widthDirection * code.thirdPattern.meanWidth / 7f;
+            FloatVector thirdY = code.thirdPattern.heightDirection * code.thirdPattern.meanHeight / 7f;
 
             // Without alignment patterns the fourth corner is taken as a parallelogram completion
             // of the other three and the whole symbol is sampled in one grid.
             if (alignmentCount == 0)
             {
-                PointF topLeft = code.topLeftCenter - firstX * 3.5f - firstY * 3.5f;
-                PointF bottomLeft = code.bottomLeftCenter - secondX * 3.5f + secondY * 3.5f;
-                PointF topRight = code.topRightCenter + thirdX * 3.5f - thirdY * 3.5f;
+                PointF topLeft = code.firstCenter - firstX * 3.5f - firstY * 3.5f;
+                PointF bottomLeft = code.secondCenter - secondX * 3.5f + secondY * 3.5f;
+                PointF topRight = code.thirdCenter + thirdX * 3.5f - thirdY * 3.5f;
                 PointF bottomRight = bottomLeft + (topRight - topLeft);
                 var grid = new PerspectiveGrid(version.Dimension, version.Dimension, topLeft, bottomLeft, topRight, bottomRight, true);
                 grid.SampleBlockInterpolated(sampler, version.Modules, new QRCodePoint(0, 0), new QRCodePoint(0, 0), version.Dimension, version.Dimension);
@@ -286,14 +286,14 @@ namespace QCCodeDetectorCompact
             }
 
             // Node (1, 1) lies 2.5 modules past the top-left finder center on both axes.
-            nodes[0][0] = code.topLeftCenter - firstX * 3.5f - firstY * 3.5f;
-            nodes[0][1] = code.topLeftCenter + firstX * 2.5f - firstY * 3.5f;
-            nodes[1][0] = code.topLeftCenter - firstX * 3.5f + firstY * 2.5f;
-            nodes[1][1] = code.topLeftCenter + firstX * 2.5f + firstY * 2.5f;
-            nodes[0][nodeCount - 1] = code.topRightCenter + thirdX * 3.5f - thirdY * 3.5f;
-            nodes[1][nodeCount - 1] = code.topRightCenter + thirdX * 3.5f + thirdY * 2.5f;
-            nodes[nodeCount - 1][0] = code.bottomLeftCenter - secondX * 3.5f + secondY * 3.5f;
-            nodes[nodeCount - 1][1] = code.bottomLeftCenter + secondX * 2.5f + secondY * 3.5f;
+            nodes[0][0] = code.firstCenter - firstX * 3.5f - firstY * 3.5f;
+            nodes[0][1] = code.firstCenter + firstX * 2.5f - firstY * 3.5f;
+            nodes[1][0] = code.firstCenter - firstX * 3.5f + firstY * 2.5f;
+            nodes[1][1] = code.firstCenter + firstX * 2.5f + firstY * 2.5f;
+            nodes[0][nodeCount - 1] = code.thirdCenter + thirdX * 3.5f - thirdY * 3.5f;
+            nodes[1][nodeCount - 1] = code.thirdCenter + thirdX * 3.5f + thirdY * 2.5f;
+            nodes[nodeCount - 1][0] = code.secondCenter - secondX * 3.5f + secondY * 3.5f;
+            nodes[nodeCount - 1][1] = code.secondCenter + secondX * 2.5f + secondY * 3.5f;
 
             int lastGap = version.Dimension - version.AlignmentPositions[alignmentCount - 1];
             // When the last alignment position is at most 11 modules from the far edge, the nodes
@@ -301,10 +301,10 @@ namespace QCCodeDetectorCompact
             if (lastGap <= 11)
             {
                 float offset = lastGap - 3.5f;
-                nodes[0][nodeCount - 2] = code.topRightCenter - thirdX * offset - thirdY * 3.5f;
-                nodes[1][nodeCount - 2] = code.topRightCenter - thirdX * offset + thirdY * 2.5f;
-                nodes[nodeCount - 2][0] = code.bottomLeftCenter - secondX * 3.5f - secondY * offset;
-                nodes[nodeCount - 2][1] = code.bottomLeftCenter + secondX * 2.5f - secondY * offset;
+                nodes[0][nodeCount - 2] = code.thirdCenter - thirdX * offset - thirdY * 3.5f;
+                nodes[1][nodeCount - 2] = code.thirdCenter - thirdX * offset + thirdY * 2.5f;
+                nodes[nodeCount - 2][0] = code.secondCenter - secondX * 3.5f - secondY * offset;
+                nodes[nodeCount - 2][1] = code.secondCenter + secondX * 2.5f - secondY * offset;
             }
 
             //top edge, weighted between both upper finder patterns
@@ -393,7 +393,7 @@ namespace QCCodeDetectorCompact
         //Looks for an alignment pattern near the predicted position
         private bool TryLocateAlignment(DetectedQRCode code, PointF predicted, QRCodePoint shift, float searchSize, out PointF located)
         {
-            PointF probe = predicted + code.AxisX * (code.moduleWidth * (0.5f + shift.X)) + code.AxisY * (code.moduleHeight * (0.5f + shift.Y));
+            PointF probe = predicted + code.horizontalAxis * (code.moduleWidth * (0.5f + shift.X)) + code.verticalAxis * (code.moduleHeight * (0.5f + shift.Y));
             QRCodePoint pixel = new QRCodePoint((int)Math.Floor((double)probe.X), (int)Math.Floor((double)probe.Y));
             // For example a search size of 12 pixels gives a tolerance of 12 / 3 / 2 rounded,
             // minus 1, which is 1.
@@ -401,10 +401,10 @@ namespace QCCodeDetectorCompact
             if (tolerance < 0)
                 tolerance = 0;
 
-            PointF top = sampler.FindTransition((PointF)pixel, -code.AxisY, tolerance);
-            PointF bottom = sampler.FindTransition((PointF)pixel, code.AxisY, tolerance);
-            PointF left = sampler.FindTransition((PointF)pixel, -code.AxisX, tolerance);
-            PointF right = sampler.FindTransition((PointF)pixel, code.AxisX, tolerance);
+            PointF top = sampler.FindTransition((PointF)pixel, -code.verticalAxis, tolerance);
+            PointF bottom = sampler.FindTransition((PointF)pixel, code.verticalAxis, tolerance);
+            PointF left = sampler.FindTransition((PointF)pixel, -code.horizontalAxis, tolerance);
+            PointF right = sampler.FindTransition((PointF)pixel, code.horizontalAxis, tolerance);
             float width = (left - right).Diameter;
             float height = (top - bottom).Diameter;
 
@@ -418,16 +418,16 @@ namespace QCCodeDetectorCompact
                 {
                     probe = left * 0.8333333f + right * 0.16666667f;
                     pixel = new QRCodePoint((int)Math.Floor((double)probe.X), (int)Math.Floor((double)probe.Y));
-                    top = sampler.FindTransition((PointF)pixel, -code.AxisY, tolerance);
-                    bottom = sampler.FindTransition((PointF)pixel, code.AxisY, tolerance);
+                    top = sampler.FindTransition((PointF)pixel, -code.verticalAxis, tolerance);
+                    bottom = sampler.FindTransition((PointF)pixel, code.verticalAxis, tolerance);
                     height = (top - bottom).Diameter;
                 }
                 else
                 {
                     probe = top * 0.8333333f + bottom * 0.16666667f;
                     pixel = new QRCodePoint((int)Math.Floor((double)probe.X), (int)Math.Floor((double)probe.Y));
-                    left = sampler.FindTransition((PointF)pixel, -code.AxisX, tolerance);
-                    right = sampler.FindTransition((PointF)pixel, code.AxisX, tolerance);
+                    left = sampler.FindTransition((PointF)pixel, -code.horizontalAxis, tolerance);
+                    right = sampler.FindTransition((PointF)pixel, code.horizontalAxis, tolerance);
                     width = (left - right).Diameter;
                 }
             }

@@ -64,7 +64,7 @@ namespace QCCodeDetectorCompact
 				// and three for mask pattern.
 				format ^= 21522;
 				format = (short)(format >> 10);
-				Level = QRCodeTables.ErrorLevels[format >> 3];
+				Level = QRCodeTables.ErrorCorrectionLevels[format >> 3];
 				MaskPattern = (byte)(format & 7);
 			}
 			else
@@ -73,7 +73,7 @@ namespace QCCodeDetectorCompact
 				// two-bit mask pattern.
 				format ^= 17477;
 				format = (short)(format >> 10);
-				Level = QRCodeTables.ErrorLevelsAlt[format >> 2];
+				Level = QRCodeTables.AltErrorCorrectionLevels[format >> 2];
 				MaskPattern = (byte)(format & 3);
 			}
 			// The Final level is accepted only for version 41.
@@ -87,7 +87,7 @@ namespace QCCodeDetectorCompact
 		}
 		private short ReadFormatBits()
 		{
-			QRCodePoint[] positions = ((VersionNumber <= 40) ? QRCodeTables.FormatInfoPositions : QRCodeTables.FormatInfoPositionsAlt);
+			QRCodePoint[] positions = ((VersionNumber <= 40) ? QRCodeTables.FormatInfoPoints : QRCodeTables.FinderSeparatorPoints);
 			int[] codes = ((VersionNumber <= 40) ? QRCodeTables.FormatBchCodes : QRCodeTables.FormatBchCodesAlt);
 			int bits = ReadBits(positions);
 			int distance;
@@ -133,7 +133,7 @@ namespace QCCodeDetectorCompact
 		private void Unmask()
 		{
 			// Modules are unmasked before codewords are read; the raw grid stays unchanged.
-			PixelPredicate mask = (IsHighVersion ? QRCodeTables.MaskPredicatesAlt[(int)MaskPattern] : QRCodeTables.MaskPredicates[(int)MaskPattern]);
+			PixelPredicate mask = (IsHighVersion ? QRCodeTables.AltDataMasks[(int)MaskPattern] : QRCodeTables.DataMasks[(int)MaskPattern]);
 			for (int y = 0; y < Dimension; y++)
 			{
 				for (int x = 0; x < Dimension; x++)
@@ -156,7 +156,7 @@ namespace QCCodeDetectorCompact
 				// These versions and levels have a codeword holding only four bits, so only bits
 				// 7..4 are filled.
 				bool isHalfCodeword = (VersionNumber == 41 && index == 2)
-					|| (VersionNumber == 43 && Level == ScanPhase.First && index == 10)
+					|| (VersionNumber == 43 && Level == ScanPhase.Initial && index == 10)
 					|| (VersionNumber == 43 && Level == ScanPhase.Second && index == 8);
 				if (isHalfCodeword)
 				{

@@ -7,7 +7,7 @@ namespace QCCodeDetectorCompact
     {
         public string Text;
 
-        public override SegmentMode Enum34_0
+        public override SegmentMode Mode
         {
             get
             {

@@ -178,6 +178,11 @@ namespace theFramework
             __UYV = Athene.ConfigSite.PublishConfig(22416);
         }
         /// <summary>
+        /// The application a profile's attribute is for; the analysis takes the attribute with 0,
+        /// which is every attribute that names none.
+        /// </summary>
+        public int Application { get; set; }
+        /// <summary>
         /// All properties are plain read/write pass-throughs with no range checks. A value set from
         /// code replaces the loaded one for this instance only.
         /// </summary>
