@@ -15,6 +15,10 @@ xvfb-run -a env LD_PRELOAD="$PWD/stubs/bin/libcepaths.so" \
     mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/Braneza.Tests.dll -xml "$results" || status=$?
 
 # The closing line: counts of the runner's results.
+if [ ! -f "$results" ]; then
+    echo "the test runner ended without results (exit $status)"
+    exit 1
+fi
 python3 - "$results" <<'PY'
 import sys, xml.etree.ElementTree as ET
 a = ET.parse(sys.argv[1]).getroot().find("assembly")

@@ -33,7 +33,7 @@ namespace Hephaestus
                     // add command
                     using (SqlCeCommand command = new SqlCeCommand(String.Concat(
 
-                        "INSERT INTO Log (ID, ",
+                        "INSERT INTO Log (",
                         item.DbField(_ => _.Date),
                         ", ",
                         item.DbField(_ => _.Type),
@@ -49,7 +49,7 @@ namespace Hephaestus
                         item.DbField(_ => _.DataToTranslate),
                         ", ",
                         item.DbField(_ => _.Level),
-                        ") VALUES(IDENT_CURRENT('Log'), @Date, @Type, @Data, @ReagentKey_Diluent, @ReagentKey_Cleaner, @ReagentKey_Lyse, @DataToTranslate, @Level);"), childName))
+                        ") VALUES(@Date, @Type, @Data, @ReagentKey_Diluent, @ReagentKey_Cleaner, @ReagentKey_Lyse, @DataToTranslate, @Level);"), childName))
                     {
                         // add the parameters
                         SqlCeParameter param;

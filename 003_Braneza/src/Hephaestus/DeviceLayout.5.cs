@@ -148,13 +148,13 @@ namespace Hephaestus
                         {
                             while (insert.Read())
                             {
-                                // Rows whose name in column 5 is not a defined SettingNames member
+                                // Rows whose name in column 4 is not a defined SettingNames member
                                 // are skipped rather than failing the whole read. The match is
                                 // case-sensitive, like the parse below.
-                                if (!Enum.IsDefined(typeof(SettingNames), insert.GetString(5)))
+                                if (!Enum.IsDefined(typeof(SettingNames), insert.GetString(4)))
                                     continue;
 
-                                concurrent.Add(new Setting {ID = insert.GetInt32(0), Date = insert.GetDateTime(1), Type = (SettingTypes)insert.GetInt16(2), Value = insert.GetString(3), Name = (SettingNames)Enum.Parse(typeof(SettingNames), insert.GetString(5), false) });
+                                concurrent.Add(new Setting {ID = insert.GetInt32(0), Date = insert.GetDateTime(1), Type = (SettingTypes)insert.GetInt16(2), Value = insert.GetString(3), Name = (SettingNames)Enum.Parse(typeof(SettingNames), insert.GetString(4), false) });
                             }
                             insert.Close();
                         }

@@ -1,8 +1,5 @@
-using Braneza.Architecture;
 using System;
 using System.Xml.Serialization;
-using Braneza.Architecture.Data;
-using System.Data.SqlClient;
 
 namespace Braneza.Hephaestus.Data
 {

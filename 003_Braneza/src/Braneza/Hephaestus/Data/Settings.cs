@@ -80,12 +80,11 @@ namespace Braneza.Hephaestus.Data
         }
         protected override bool DeleteFromDB(Setting item)
         {
-            return DeviceLayout.
-        NavigateCommand(item);
+            return DeviceLayout.ListMenu(new List<Setting> { item });
         }
         protected override bool DeleteFromDB(List<Setting> items)
         {
-            return DeviceLayout.NavigateCommand(items);
+            return DeviceLayout.ListMenu(items);
         }
         protected override bool DeleteFromDB(List<IDBTable> items)
         {
@@ -93,7 +92,7 @@ namespace Braneza.Hephaestus.Data
             // nothing is deleted and the result is true. Items that are not Setting become null
             // entries through AsSetting.
             if (items.Count(LoadNode) != items.Count)
-                return DeviceLayout.NavigateCommand(items.Select(AsSetting).ToList());
+                return DeviceLayout.ListMenu(items.Select(AsSetting).ToList());
             else
                 return true;
         }

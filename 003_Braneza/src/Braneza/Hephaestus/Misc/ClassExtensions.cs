@@ -13,7 +13,7 @@ namespace Braneza.Hephaestus.Misc
     /// <summary>
     /// Extension helpers that turn setting enum members and analyzer results into stored values.
     /// </summary>
-    public static class ClassExtensions
+    public static partial class ClassExtensions
     {
         #region Setting Extensions
         /// <summary>
