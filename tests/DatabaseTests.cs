@@ -1,6 +1,8 @@
 using System;
+using System.Data.SqlServerCe;
 using System.IO;
 using Braneza.Hephaestus.Data;
+using Braneza.Thalia.Globalization;
 using Xunit;
 
 namespace Braneza.Tests
@@ -20,6 +22,8 @@ namespace Braneza.Tests
             DBUtilities.Close();
             if (Directory.Exists(Folder))
                 Directory.Delete(Folder, true);
+            Settings.Instance = null;
+            Logs.Instance = null;
         }
 
         public void Dispose()
@@ -62,6 +66,87 @@ namespace Braneza.Tests
         public void AllowableSizeIsAHiddenValue()
         {
             Assert.Throws<NotSupportedException>(() => DBUtilities.AllowableSize());
+        }
+
+        static Setting SaveCleanFrequency(string value)
+        {
+            Assert.Equal(1, DBUtilities.DBInit(null));
+            return Settings.Instance.Save(new Setting { Name = SettingNames.CleanFrequency, Type = SettingTypes.String, Value = value });
+        }
+
+        [Fact]
+        public void ASavedSettingIsReadBackByName()
+        {
+            Setting saved = SaveCleanFrequency("7");
+            Assert.True(saved.ID > 0);
+            Settings.Instance = null;
+            Assert.Equal("7", Settings.Instance[SettingNames.CleanFrequency].Value);
+            Assert.Equal(saved.ID, Settings.Instance[SettingNames.CleanFrequency].ID);
+        }
+
+        [Fact]
+        public void ModifyWritesTheSetting()
+        {
+            SaveCleanFrequency("7");
+            Setting setting = Settings.Instance[SettingNames.CleanFrequency];
+            setting.Value = "9";
+            Assert.True(Settings.Instance.Modify(setting));
+            Settings.Instance = null;
+            Assert.Equal("9", Settings.Instance[SettingNames.CleanFrequency].Value);
+        }
+
+        [Fact]
+        public void DeleteRemovesTheSetting()
+        {
+            SaveCleanFrequency("7");
+            Assert.True(Settings.Instance.Delete(Settings.Instance[SettingNames.CleanFrequency]));
+            Assert.Null(Settings.Instance[SettingNames.CleanFrequency]);
+            Settings.Instance = null;
+            Assert.Null(Settings.Instance[SettingNames.CleanFrequency]);
+        }
+
+        /// <summary>
+        /// A Log row written past the code, whose insert stops at the hidden Database.Constants.
+        /// </summary>
+        static void InsertLog(LogTypes type, DateTime date, string data)
+        {
+            using (SqlCeConnection connection = new SqlCeConnection("Data Source=\"" + File_ + "\""))
+            {
+                connection.Open();
+                using (SqlCeCommand command = new SqlCeCommand("INSERT INTO [Log] ([Date], [Type], [Data], [ReagentKey_Detergent], [ReagentKey_Cleaner], [ReagentKey_Lyse], [DataToTranslate], [Level]) VALUES (@Date, @Type, @Data, 0, 0, 0, @Text, 0)", connection))
+                {
+                    command.Parameters.AddWithValue("@Date", date);
+                    command.Parameters.AddWithValue("@Type", (int)type);
+                    command.Parameters.AddWithValue("@Data", data);
+                    command.Parameters.AddWithValue("@Text", Strings.GeneralError.ToString());
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+
+        [Fact]
+        public void SavingALogStopsAtTheHiddenConstants()
+        {
+            Assert.Equal(1, DBUtilities.DBInit(null));
+            DatabaseException e = Assert.Throws<DatabaseException>(() => Logs.Instance.Save(new Log { Type = LogTypes.ErrorSystem }));
+            Assert.IsType<NotSupportedException>(e.InnerException);
+        }
+
+        [Fact]
+        public void LogsAreReadAndTheLastOfATypeFound()
+        {
+            Assert.Equal(1, DBUtilities.DBInit(null));
+            InsertLog(LogTypes.ErrorSystem, new DateTime(2024, 1, 1), "first");
+            InsertLog(LogTypes.InformationClearLog, new DateTime(2024, 1, 2), "clear");
+            InsertLog(LogTypes.ErrorSystem, new DateTime(2024, 1, 3), "second");
+
+            Assert.Equal(new[] { "second", "clear", "first" }, Logs.Instance.GetItems(true).ConvertAll(l => l.Data));
+            Log last = Logs.Instance.GetLastByType(LogTypes.ErrorSystem, true);
+            Assert.Equal("second", last.Data);
+            Assert.Equal(Strings.GeneralError, last.DataToTranslate);
+            // Without ignoring the clear-log entry, only the entries after it count.
+            Assert.Equal("second", Logs.Instance.GetLastByType(LogTypes.ErrorSystem).Data);
+            Assert.Null(Logs.Instance.GetLastByType(LogTypes.OperationStartup));
         }
     }
 }

@@ -627,6 +627,12 @@ namespace Braneza.Hephaestus.Data
         Service,
 
         Factory,
+
+        /// <summary>
+        /// The level of the error entries that the data layer writes (Serialization.cs); its
+        /// number is not in the repository, so it follows Factory.
+        /// </summary>
+        Error,
     }
 
     /// <summary>
@@ -756,7 +762,7 @@ namespace Braneza.Hephaestus.Data
         InformationReagentSensorStatistics = 1006,
 
         /// <summary>
-        /// Types in the Error group run from 2001 to 2007.
+        /// Types in the Error group run from 2001 to 2008.
         /// </summary>
         [Translate(Strings.ERROR)]
         ErrorMechanical = 2001,
@@ -778,6 +784,13 @@ namespace Braneza.Hephaestus.Data
 
         [Translate(Strings.ERROR)]
         ErrorMeander = 2007,
+
+        /// <summary>
+        /// The database errors that the data layer logs (Serialization.cs); its number is not in
+        /// the repository, so it follows ErrorMeander in the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Database = 2008,
 
         /// <summary>
         /// Calibration is 3001, inside the range of the Calibration group, which starts at 3000.
@@ -1927,5 +1940,11 @@ namespace Braneza.Hephaestus.Data
         Service,
 
         Factory,
+
+        /// <summary>
+        /// The level a SettingAttribute gets when none is named; its number is not in the
+        /// repository, so it follows Factory.
+        /// </summary>
+        Pod,
     }
 }

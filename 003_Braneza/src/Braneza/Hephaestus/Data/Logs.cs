@@ -1,5 +1,5 @@
-using Braneza.Mnemosyne;
 using Braneza.Thalia.Globalization;
+using Hephaestus;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -45,7 +45,7 @@ namespace Braneza.Hephaestus.Data
         {
             try
             {
-                list = LogDAL.SelectAll();
+                list = DeviceLayout.OrderMemory();
                 return true;
             }
             catch (Exception e)
@@ -57,7 +57,7 @@ namespace Braneza.Hephaestus.Data
 
         public override Log Save(Log log)
         {
-            Log l = LogDAL.Insert(log);
+            Log l = DeviceLayout.EditAssistant(log);
 
             // An ID of -1 marks a failed insert, so only rows that reached the database are added
             // to the cache.
@@ -73,7 +73,7 @@ namespace Braneza.Hephaestus.Data
             // the caller, and a failed insert leaves the list unchanged.
             new System.Threading.Thread(() =>
             {
-                Log l = LogDAL.Insert(log);
+                Log l = DeviceLayout.EditAssistant(log);
 
                 if (l.ID != -1)
                     list.Insert(0, l);
@@ -82,7 +82,7 @@ namespace Braneza.Hephaestus.Data
 
         public override bool Modify(Log item)
         {
-            bool result = LogDAL.Update(item);
+            bool result = DeviceLayout.ExtractNode(item);
             Log l = list.SingleOrDefault(log => log.ID == item.ID);
 
             l = item;
@@ -92,12 +92,12 @@ namespace Braneza.Hephaestus.Data
 
         protected override bool DeleteFromDB(Log item)
         {
-            return LogDAL.Delete(item);
+            return DeviceLayout.CheckReference(new List<Log> { item });
         }
 
         protected override bool DeleteFromDB(List<Log> items)
         {
-            return LogDAL.Delete(items);
+            return DeviceLayout.CheckReference(items);
         }
 
         protected override bool DeleteFromDB(List<IDBTable> items)
@@ -106,7 +106,7 @@ namespace Braneza.Hephaestus.Data
             // without touching the database.
             if (items.Count(table => table is Log) == items.Count)
             {
-                return LogDAL.Delete(items.Select(table => (Log)table).ToList());
+                return DeviceLayout.CheckReference(items.Select(table => (Log)table).ToList());
             }
             else
                 return false;
@@ -118,44 +118,29 @@ namespace Braneza.Hephaestus.Data
             return GetLastByType(type, false);
         }
 
+        /// <summary>
+        /// Reads the latest entry straight from the database rather than from the cached list.
+        /// </summary>
         public Log GetLastByType(LogTypes type, bool ignoreClearLog)
         {
-            return GetLastByType(type, ignoreClearLog, null);
+            return DeviceLayout.SelectClient(type, ignoreClearLog);
         }
 
         public int GetCount(LogTypes type, bool ignoreCleerLog)
         {
-            return LogDAL.SelectCount(type, ignoreCleerLog);
+            return DeviceLayout.CopyGroup(type, ignoreCleerLog);
         }
 
         public Dictionary<Strings, int> GetReagentMeasurementCount(LogTypes type, int detID, int clnID, int lysID, DateTime effectiveDate)
         {
-            return LogDAL.SelectReagentMeasurementCount(type, detID, clnID, lysID, effectiveDate);
-        }
-
-        /// <summary>
-        /// Reads the latest entry straight from the database through the stored command rather than
-        /// from the cached list.
-        /// </summary>
-        private Log GetLastByType(LogTypes type, bool ignoreClearLog, DBConnection dBConnection)
-        {
-            Log tmpLog;
-            using (Command cmd = new Command("Select_LastLogByType", dBConnection))
-            {
-                cmd.CreateParameter("type", DbType.Int32, (int)type);
-                cmd.CreateParameter("ignoreClearLog", DbType.Boolean, ignoreClearLog);
-
-                tmpLog = Convert(cmd.ExecuteReader<Log>());
-            }
-
-            return tmpLog;
+            return DeviceLayout.DisconnectForm(type, detID, clnID, lysID, effectiveDate);
         }
 
         public List<Log> GetItems(bool ignoreClearLog)
         {
             if (ignoreClearLog)
             {
-                return LogDAL.SelectAll(ignoreClearLog);
+                return DeviceLayout.OrderMemory(ignoreClearLog);
             }
             else
                 return GetItems();

@@ -251,7 +251,7 @@ namespace Braneza.Hephaestus.Data
             // instead of being logged.
             if (value == null)
             {
-                throw new Exception(Strings.ErrorSerializingEmptyObject);
+                throw new Exception(Strings.ErrorSerializingEmptyObject.Infuse());
             }
             try
             {
@@ -298,7 +298,7 @@ namespace Braneza.Hephaestus.Data
         {
             if (values == null)
             {
-                throw new Exception(Strings.ErrorSerializingEmptyList);
+                throw new Exception(Strings.ErrorSerializingEmptyList.Infuse());
             }
             try
             {

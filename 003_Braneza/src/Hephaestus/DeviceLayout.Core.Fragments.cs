@@ -1,0 +1,88 @@
+using System;
+
+using Braneza.Hephaestus.Data;
+
+namespace Hephaestus
+{
+    /// <summary>
+    /// The helpers that DeviceLayout.3 and DeviceLayout.5 call and no file in the build holds. Their
+    /// counterparts in DeviceLayout.11 join the fragments of hidden statements through
+    /// DataExtensions.Encrypt and Constants.Password, which are not in the repository; the
+    /// statements they feed are hidden values, read before any helper runs.
+    /// </summary>
+    internal static partial class DeviceLayout
+    {
+        /// <summary>
+        /// The cached selector of a limit's ID in SearchDeployment.
+        /// </summary>
+        static Func<Limit, int> pathDisposed;
+
+        /// <summary>
+        /// A limit's ID. DeviceLayout.11 holds this member too; this copy stands for it while that
+        /// file is out of the build.
+        /// </summary>
+        static int UncheckView(Limit sessionInitialized)
+        {
+            return sessionInitialized.ID;
+        }
+
+        /// <summary>
+        /// The insert of one limit, which SearchDeployment calls. No version of the code holds it,
+        /// and the Limit table is not in the schema, so it throws.
+        /// </summary>
+        static Limit CloneQueue(Limit sessionInitialized)
+        {
+            throw new NotSupportedException("The limit insert (DeviceLayout.CloneQueue) is not in the repository.");
+        }
+
+        /// <summary>
+        /// A log's fragment of the hidden delete of CheckReference; its form is not in the
+        /// repository, so it throws.
+        /// </summary>
+        static string JoinQueue(Log sessionInitialized)
+        {
+            throw new NotSupportedException("The fragment of the hidden log delete is not in the repository.");
+        }
+
+        /// <summary>
+        /// The joiner of CheckReference's fragments; its form is not in the repository, so it
+        /// throws.
+        /// </summary>
+        static string DeployPane(string sessionInitialized, string parentTimer)
+        {
+            throw new NotSupportedException("The joiner of the hidden log delete is not in the repository.");
+        }
+
+        /// <summary>
+        /// A calibration's fragment of the hidden delete of FreeGroup; its form is not in the
+        /// repository, so it throws.
+        /// </summary>
+        static string RemoveMenuItem(Calibration sessionInitialized)
+        {
+            throw new NotSupportedException("The fragment of the hidden calibration delete is not in the repository.");
+        }
+
+        /// <summary>
+        /// The joiner of FreeGroup's fragments. DeviceLayout.11 holds this member over
+        /// DataExtensions.Encrypt and Constants.Password, which are not in the repository; this
+        /// copy stands for it while that file is out of the build, and throws.
+        /// </summary>
+        static string ReducePackage(string sessionInitialized, string parentTimer)
+        {
+            throw new NotSupportedException("DataExtensions.Encrypt and Constants.Password are not in the repository.");
+        }
+    }
+
+    /// <summary>
+    /// The concatenation helper of InvokeMode.cs that DeviceLayout.3 calls; this copy stands for it
+    /// while that file is out of the build.
+    /// </summary>
+    internal sealed class DeviceList
+    {
+        internal static string EnableReference(string sessionInitialized, string parentTimer)
+        {
+            // Two-part concatenation in which null counts as empty.
+            return sessionInitialized + parentTimer;
+        }
+    }
+}
