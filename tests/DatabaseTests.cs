@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlServerCe;
 using System.IO;
 using Braneza.Hephaestus.Data;
+using Braneza.Thalia.CYSAFEN;
 using Braneza.Thalia.Globalization;
 using Xunit;
 
@@ -24,6 +25,7 @@ namespace Braneza.Tests
                 Directory.Delete(Folder, true);
             Settings.Instance = null;
             Logs.Instance = null;
+            Limits.Instance = null;
         }
 
         public void Dispose()
@@ -31,21 +33,79 @@ namespace Braneza.Tests
             DBUtilities.Close();
         }
 
+        /// <summary>
+        /// Opens the database through DBInit. The upgrade steps of a new database stop at step 15,
+        /// which needs the stored limits, and Limits.Fill reads them with DeviceLayout.PublishIcon,
+        /// whose statement is a hidden value; DBInit reports that as -1, and the database stays
+        /// open at version 14.
+        /// </summary>
+        static void Open()
+        {
+            Assert.Equal(-1, DBUtilities.DBInit(null));
+        }
+
+        static int LimitCount(string where)
+        {
+            DBUtilities.Close();
+            using (SqlCeConnection connection = new SqlCeConnection("Data Source=\"" + File_ + "\""))
+            {
+                connection.Open();
+                using (SqlCeCommand command = new SqlCeCommand("SELECT COUNT(*) FROM [LimitContainer] " + where, connection))
+                    return (int)command.ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void UpgradeStepsRunOnANewDatabaseUntilTheHiddenLimitRead()
+        {
+            Open();
+            Assert.Equal("14", Settings.Instance[SettingNames.DBVersion].Value);
+            // Step 11 saved its 14 default sets; Fill cannot read them back.
+            Assert.Empty(Limits.Instance.GetItems());
+            Assert.Equal(14, LimitCount(""));
+        }
+
+        [Fact]
+        public void LimitsDefaultsForASpecies()
+        {
+            Assert.Equal(LimitTypes.Dog, Limits.DogDefault.Type);
+            Assert.Equal(LimitTypes.Guinea_Pig, Limits.GuineaPigDefault.Type);
+            Assert.Equal(4.35, Limits.HumanDefault.L0);
+            Assert.Equal("GuineaPig", Limits.GetAvailableLimitTypeImages(new System.Collections.Generic.List<LimitTypes> { LimitTypes.Guinea_Pig })[0]);
+            // Foal always offers Human; Control only when asked for.
+            Assert.Contains(LimitTypes.Human, Limits.GetAvailableLimitTypes(IWNs.Foal, false));
+            Assert.DoesNotContain(LimitTypes.Control, Limits.GetAvailableLimitTypes(IWNs.Foal, false));
+            Assert.Contains(LimitTypes.Control, Limits.GetAvailableLimitTypes(IWNs.Foal, false, true));
+        }
+
+        [Fact]
+        public void LimitsSaveAndChangeAndTheDeleteStopsAtItsHiddenValue()
+        {
+            Open();
+            Limit limit = Limits.Instance.Save(new Limit { Type = LimitTypes.Camel, Name = "Mine", L0 = 1.5, B39 = 2 });
+            Assert.True(limit.ID > 14);
+            limit.Name = "Changed";
+            Assert.True(Limits.Instance.Modify(limit));
+            // The delete's statement (DeviceLayout.ExtractControl) is built from hidden values.
+            Assert.ThrowsAny<Exception>(() => Limits.Instance.Delete(limit));
+            Assert.Equal(1, LimitCount("WHERE [Name] = 'Changed' AND [L0] = 1.5 AND [B39] = 2 AND [Type] = " + ((int)LimitTypes.Camel).ToString()));
+        }
+
         [Fact]
         public void InitCreatesTheDatabaseInTheSettingsFolder()
         {
-            Assert.Equal(1, DBUtilities.DBInit(null));
+            Open();
             Assert.True(File.Exists(File_));
             Assert.Equal(new FileInfo(File_).Length, DBUtilities.Size());
             // A second start opens the existing file.
             DBUtilities.Close();
-            Assert.Equal(1, DBUtilities.DBInit(null));
+            Open();
         }
 
         [Fact]
         public void RepairShrinkAndMaintainKeepASoundDatabase()
         {
-            Assert.Equal(1, DBUtilities.DBInit(null));
+            Open();
             DBUtilities.Repair();
             DBUtilities.Shrink();
             DBUtilities.Maintain();
@@ -70,7 +130,7 @@ namespace Braneza.Tests
 
         static Setting SaveCleanFrequency(string value)
         {
-            Assert.Equal(1, DBUtilities.DBInit(null));
+            Open();
             return Settings.Instance.Save(new Setting { Name = SettingNames.CleanFrequency, Type = SettingTypes.String, Value = value });
         }
 
@@ -127,7 +187,7 @@ namespace Braneza.Tests
         [Fact]
         public void SavingALogStopsAtTheHiddenConstants()
         {
-            Assert.Equal(1, DBUtilities.DBInit(null));
+            Open();
             DatabaseException e = Assert.Throws<DatabaseException>(() => Logs.Instance.Save(new Log { Type = LogTypes.ErrorSystem }));
             Assert.IsType<NotSupportedException>(e.InnerException);
         }
@@ -135,7 +195,7 @@ namespace Braneza.Tests
         [Fact]
         public void LogsAreReadAndTheLastOfATypeFound()
         {
-            Assert.Equal(1, DBUtilities.DBInit(null));
+            Open();
             InsertLog(LogTypes.ErrorSystem, new DateTime(2024, 1, 1), "first");
             InsertLog(LogTypes.InformationClearLog, new DateTime(2024, 1, 2), "clear");
             InsertLog(LogTypes.ErrorSystem, new DateTime(2024, 1, 3), "second");

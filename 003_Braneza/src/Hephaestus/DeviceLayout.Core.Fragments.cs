@@ -5,7 +5,7 @@ using Braneza.Hephaestus.Data;
 namespace Hephaestus
 {
     /// <summary>
-    /// The helpers that DeviceLayout.3 and DeviceLayout.5 call and no file in the build holds. Their
+    /// The helpers that DeviceLayout.3, DeviceLayout.5 and DeviceLayout.6 call and no file in the build holds. Their
     /// counterparts in DeviceLayout.11 join the fragments of hidden statements through
     /// DataExtensions.Encrypt and Constants.Password, which are not in the repository; the
     /// statements they feed are hidden values, read before any helper runs.
@@ -27,12 +27,29 @@ namespace Hephaestus
         }
 
         /// <summary>
-        /// The insert of one limit, which SearchDeployment calls. No version of the code holds it,
-        /// and the Limit table is not in the schema, so it throws.
+        /// The cached selector and joiner of ExtractControl (DeviceLayout.6).
         /// </summary>
-        static Limit CloneQueue(Limit sessionInitialized)
+        static Func<Limit, string> firstSession;
+
+        static Func<string, string, string> propStoreToken;
+
+        /// <summary>
+        /// A limit's fragment of the hidden delete of ExtractControl; its form is not in the
+        /// repository, so it throws.
+        /// </summary>
+        static string SortRegistry(Limit sessionInitialized)
         {
-            throw new NotSupportedException("The limit insert (DeviceLayout.CloneQueue) is not in the repository.");
+            throw new NotSupportedException("The fragment of the hidden limit delete is not in the repository.");
+        }
+
+        /// <summary>
+        /// The joiner of ExtractControl's fragments. DeviceLayout.11 holds this member over
+        /// DataExtensions.Encrypt and Constants.Password, which are not in the repository; this
+        /// copy stands for it while that file is out of the build, and throws.
+        /// </summary>
+        static string UnregisterDeployment(string sessionInitialized, string parentTimer)
+        {
+            throw new NotSupportedException("DataExtensions.Encrypt and Constants.Password are not in the repository.");
         }
 
         /// <summary>
@@ -71,6 +88,15 @@ namespace Hephaestus
         {
             throw new NotSupportedException("DataExtensions.Encrypt and Constants.Password are not in the repository.");
         }
+    }
+
+    /// <summary>
+    /// The static slot of InvokeMode.cs that DeviceLayout.6 compares with; this copy stands for it
+    /// while that file is out of the build.
+    /// </summary>
+    internal sealed class DatabaseSite
+    {
+        internal static System.Collections.Generic.List<Braneza.Hephaestus.Data.Limit> sessionInitialized = null;
     }
 
     /// <summary>

@@ -6,6 +6,7 @@ using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 
 using Braneza.Hephaestus.Data;
 
@@ -50,6 +51,15 @@ namespace Hephaestus
                 folder = DefaultDatabaseFolder;
 
             return new FileInfo(Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder), DatabaseFileName));
+        }
+
+        /// <summary>
+        /// The database file's path as UTF-8 bytes, which SortTemplate (DeviceLayout.cs) decodes.
+        /// On the device these were a hidden value; here they name the file of the setting.
+        /// </summary>
+        internal static byte[] keywordsDisposed
+        {
+            get { return Encoding.UTF8.GetBytes(DatabaseFile().FullName); }
         }
 
         static string ConnectionString(FileInfo file)
@@ -320,5 +330,22 @@ namespace Hephaestus
             get { throw new NotSupportedException("The allowable database size is a hidden value of the connection string."); }
         }
         #endregion
+    }
+
+    /// <summary>
+    /// The holder of the device's template database, which SortTemplate (DeviceLayout.cs) writes
+    /// when the file is missing.
+    /// </summary>
+    internal static class PaneLayout
+    {
+        /// <summary>
+        /// The template's bytes were embedded in the program and are not in the repository, so
+        /// reading them throws; <see cref="DeviceLayout.ConnectStub"/> creates a new database with
+        /// <see cref="DeviceLayout.Schema"/> instead.
+        /// </summary>
+        internal static byte[] QuoteProcess
+        {
+            get { throw new NotSupportedException("The template database is not in the repository."); }
+        }
     }
 }

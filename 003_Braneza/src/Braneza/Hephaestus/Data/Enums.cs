@@ -1019,6 +1019,9 @@ namespace Braneza.Hephaestus.Data
         [Translate(Strings.VALUE_CAMEL)]
         [String("Camel")]
         Camel,
+
+        [String("None")]
+        DifR,
     }
 
     /// <summary>

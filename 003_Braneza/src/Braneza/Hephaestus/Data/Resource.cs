@@ -102,12 +102,17 @@ namespace Braneza.Hephaestus.Data
 	};
 	/// <summary>
 	/// NoNeed is 0, so an uninitialised value reads as "nothing was done" rather than as success or
-	/// error.
+	/// error. The upgrade steps name the same results AlreadyUpgraded and ConditionNotMet
+	/// (NoNeed), Failure and FailCannotUpgrade (Error).
 	/// </summary>
 	public enum DatabaseUpdateResults { 
 		NoNeed = 0, 
 		Success = 1, 
-		Error = 2
+		Error = 2,
+		AlreadyUpgraded = NoNeed,
+		ConditionNotMet = NoNeed,
+		Failure = Error,
+		FailCannotUpgrade = Error
 	}
 	/// <summary>
 	/// Format of the date

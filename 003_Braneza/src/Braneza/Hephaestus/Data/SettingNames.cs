@@ -338,9 +338,13 @@ namespace Braneza.Hephaestus.Data
         [Setting(BindingPropertyTypes.Selected, SettingType = typeof(Units))][Translate(Strings.UnitPct)]UnitPCT,
         [Setting(BindingPropertyTypes.Selected, SettingType = typeof(LISServerTypes))][Translate(Strings.SendLISMessageTo)]LISServerType,
         /// <summary>
-        /// MenuFormatNew is the last member, so it has the highest value; new options belong after
-        /// it.
+        /// New options belong after MenuFormatNew.
         /// </summary>
-        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(MenuFormats))][Translate(Strings.MenuFormat)]MenuFormatNew
+        [Setting(BindingPropertyTypes.Selected, SettingType = typeof(MenuFormats))][Translate(Strings.MenuFormat)]MenuFormatNew,
+        /// <summary>
+        /// Read by upgrade step 22 (DeviceLayout.RemoveSolution) from tSetting; like DBVersion it has
+        /// no Setting attribute.
+        /// </summary>
+        [Translate(Strings.NOTRANSLATION)]TimedUpdate
     }
 }

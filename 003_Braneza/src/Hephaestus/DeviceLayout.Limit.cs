@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlServerCe;
+using System.Linq;
+
+using Braneza.Hephaestus.Data;
+using Braneza.Hephaestus.Misc;
+
+namespace Hephaestus
+{
+    internal static partial class DeviceLayout
+    {
+        /// <summary>
+        /// The columns of a limit set after its ID, in the order of the readers PublishIcon and
+        /// CloneDockingPane: Date, L0-L39, H0-H39, Type, Name, A0-A39, B0-B39.
+        /// </summary>
+        static List<string> LimitColumns(Limit limit)
+        {
+            List<string> columns = new List<string> { limit.DbField(l => l.Date) };
+
+            foreach (string series in new[] { "L", "H" })
+                for (int index = 0; index < 40; index++)
+                    columns.Add(series + index.ToString());
+
+            columns.Add(limit.DbField(l => l.Type));
+            columns.Add(limit.DbField(l => l.Name));
+
+            foreach (string series in new[] { "A", "B" })
+                for (int index = 0; index < 40; index++)
+                    columns.Add(series + index.ToString());
+
+            return columns;
+        }
+
+        /// <summary>
+        /// Adds a parameter per column of <see cref="LimitColumns"/>, named after the column.
+        /// </summary>
+        static void AddLimitParameters(SqlCeCommand command, Limit limit, List<string> columns)
+        {
+            foreach (string column in columns)
+            {
+                SqlCeParameter parameter;
+
+                if (column == limit.DbField(l => l.Date))
+                    parameter = new SqlCeParameter("@" + column, SqlDbType.DateTime) { Value = limit.Date };
+                else if (column == limit.DbField(l => l.Type))
+                    parameter = new SqlCeParameter("@" + column, SqlDbType.SmallInt) { Value = (short)limit.Type };
+                else if (column == limit.DbField(l => l.Name))
+                    parameter = new SqlCeParameter("@" + column, SqlDbType.NVarChar) { Value = limit.Name };
+                else
+                    parameter = new SqlCeParameter("@" + column, SqlDbType.Real) { Value = (float)(double)typeof(Limit).GetProperty(column).GetValue(limit, null) };
+
+                command.Parameters.Add(parameter);
+            }
+        }
+
+        /// <summary>
+        /// Inserts one limit set into LimitContainer, the table of CloneDockingPane, and returns it
+        /// with its new ID. No version of the code holds this insert (DeviceLayout.5
+        /// SearchDeployment and Limits.Save call it).
+        /// </summary>
+        internal static Limit CloneQueue(Limit sessionInitialized)
+        {
+            List<string> columns = LimitColumns(sessionInitialized);
+
+            lock (childName)
+            {
+                try
+                {
+                    FreePciture();
+
+                    using (SqlCeCommand command = new SqlCeCommand("INSERT INTO [LimitContainer] ([" + string.Join("], [", columns.ToArray()) + "]) VALUES (@" + string.Join(", @", columns.ToArray()) + ")", childName))
+                    {
+                        AddLimitParameters(command, sessionInitialized, columns);
+                        command.ExecuteNonQuery();
+                    }
+
+                    using (SqlCeCommand command = new SqlCeCommand("SELECT @@IDENTITY", childName))
+                        sessionInitialized.ID = Convert.ToInt32(command.ExecuteScalar());
+                }
+                catch (Exception e)
+                {
+                    throw new DatabaseException("Error inserting the limit.", e);
+                }
+            }
+
+            return sessionInitialized;
+        }
+
+        /// <summary>
+        /// Updates the stored rows of the limits' IDs in LimitContainer (the operation of
+        /// MenuItemQueue.ToggleBuilder, whose SQL is a hidden value); true when a row was changed.
+        /// </summary>
+        internal static bool ToggleBuilder(List<Limit> activeVariable)
+        {
+            bool result = false;
+
+            if (activeVariable == null)
+                throw new Exception("The list of limits must not be null.");
+
+            lock (childName)
+            {
+                try
+                {
+                    FreePciture();
+
+                    foreach (Limit limit in activeVariable)
+                    {
+                        List<string> columns = LimitColumns(limit);
+
+                        using (SqlCeCommand command = new SqlCeCommand("UPDATE [LimitContainer] SET " + string.Join(", ", columns.Select(column => "[" + column + "] = @" + column).ToArray()) + " WHERE [" + limit.DbField(l => l.ID) + "] = @ID", childName))
+                        {
+                            AddLimitParameters(command, limit, columns);
+                            command.Parameters.Add(new SqlCeParameter("@ID", SqlDbType.Int) { Value = limit.ID });
+
+                            result = command.ExecuteNonQuery() > 0 || result;
+                        }
+                    }
+                }
+                catch (Exception e)
+                {
+                    throw new DatabaseException("Error updating the limits.", e);
+                }
+            }
+
+            return result;
+        }
+    }
+}
