@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlServerCe;
 using System.IO;
+using System.Linq;
 using Braneza.Hephaestus.Data;
 using Braneza.Thalia.CYSAFEN;
 using Braneza.Thalia.Globalization;
@@ -26,6 +27,8 @@ namespace Braneza.Tests
             Settings.Instance = null;
             Logs.Instance = null;
             Limits.Instance = null;
+            Factors.Instance = null;
+            Calibrations.Instance = null;
         }
 
         public void Dispose()
@@ -207,6 +210,69 @@ namespace Braneza.Tests
             // Without ignoring the clear-log entry, only the entries after it count.
             Assert.Equal("second", Logs.Instance.GetLastByType(LogTypes.ErrorSystem).Data);
             Assert.Null(Logs.Instance.GetLastByType(LogTypes.OperationStartup));
+        }
+    
+
+        /// <summary>
+        /// Runs a statement on the database past the code, for rows whose insert or read is not
+        /// in the repository.
+        /// </summary>
+        static object Scalar(string sql)
+        {
+            DBUtilities.Close();
+            using (SqlCeConnection connection = new SqlCeConnection("Data Source=\"" + File_ + "\""))
+            {
+                connection.Open();
+                using (SqlCeCommand command = new SqlCeCommand(sql, connection))
+                    return command.ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void FactorsChangeAndDeleteAndTheReadAndInsertStopAtTheMissingStrings()
+        {
+            Open();
+            Scalar("INSERT INTO [Factor] ([Date], [Level], " + string.Join(", ", Enumerable.Range(0, 40).Select(i => "[F" + i + "]")) + ") VALUES ('2024-01-01 00:00:00', 0, " + string.Join(", ", Enumerable.Repeat("1", 40)) + ")");
+            // The read, insert and read by level of DeviceLayout.4 take their SQL from the missing
+            // Thalia.DB.Strings; Fill swallows the failure.
+            Assert.Empty(Factors.Instance.GetItems());
+            Assert.Throws<NotSupportedException>(() => Factors.Instance.Save(new Factor()));
+            Assert.Throws<NotSupportedException>(() => Factors.Instance.GetLastByLevel(FactorLevels.FactoryOpen));
+
+            Factor factor = new Factor { ID = 1, Level = FactorLevels.UserOpen, F0 = 2.5, F39 = 3 };
+            Assert.True(Factors.Instance.Modify(factor));
+            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM [Factor] WHERE [Level] = 2 AND [F0] = 2.5 AND [F39] = 3 AND [F1] = 0")));
+            Assert.True(Factors.Instance.Delete(factor));
+            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM [Factor]")));
+            Assert.False(Factors.Instance.Modify(factor));
+        }
+
+        [Fact]
+        public void CalibrationsSaveAndChangeAndTheReadAndDeleteStopAtHiddenValues()
+        {
+            Open();
+            Calibration calibration = Calibrations.Instance.Save(new Calibration { C0 = 1.5, C39 = 4 });
+            Assert.True(calibration.ID > 0);
+            // The read of DeviceLayout.4 takes its SQL from the missing Thalia.DB.Strings, so the
+            // cache stays empty.
+            Assert.Empty(Calibrations.Instance.GetItems());
+            calibration.C0 = 2.5;
+            Assert.True(Calibrations.Instance.Modify(calibration));
+            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM [Calibration] WHERE [C0] = 2.5 AND [C39] = 4 AND [CalibrationID] = " + calibration.ID)));
+            // The delete of DeviceLayout.3 FreeGroup is built from hidden strings.
+            Assert.ThrowsAny<Exception>(() => Calibrations.Instance.Delete(calibration));
+        }
+
+        [Fact]
+        public void AFactorMakesTheXmlRoundTrip()
+        {
+            Factor factor = new Factor { ID = 7, Date = new DateTime(2024, 5, 6, 7, 8, 9), Level = FactorLevels.ServiceClosed, F0 = 1.25, F20 = -3, F39 = 1e6 };
+            string xml = XMLSerializer.Serialize(factor);
+            Factor back;
+            using (MemoryStream stream = new MemoryStream(System.Text.Encoding.Unicode.GetBytes(xml)))
+                back = XMLSerializer.Deserialize<Factor>(stream);
+            Assert.NotNull(back);
+            Assert.Equal(factor.ToString(';'), back.ToString(';'));
         }
     }
 }

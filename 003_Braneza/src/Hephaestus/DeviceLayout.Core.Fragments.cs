@@ -88,6 +88,33 @@ namespace Hephaestus
         {
             throw new NotSupportedException("DataExtensions.Encrypt and Constants.Password are not in the repository.");
         }
+
+        /// <summary>
+        /// The cached selector and joiner of AddPlugin (DeviceLayout.4).
+        /// </summary>
+        static Func<Factor, string> managerID;
+
+        static Func<string, string, string> pathEnabled;
+
+        /// <summary>
+        /// A factor's fragment of AddPlugin's statement. DeviceLayout.11 holds this member over
+        /// Constants.CleanString and Constants.Password, which are not in the repository; this copy
+        /// stands for it while that file is out of the build, and throws.
+        /// </summary>
+        static string DeletePlugin(Factor sessionInitialized)
+        {
+            throw new NotSupportedException("Constants.CleanString and Constants.Password are not in the repository.");
+        }
+
+        /// <summary>
+        /// The joiner of AddPlugin's fragments. DeviceLayout.11 holds this member over
+        /// DataExtensions.Encrypt and Constants.Password, which are not in the repository; this
+        /// copy stands for it while that file is out of the build, and throws.
+        /// </summary>
+        static string SaveCommand(string sessionInitialized, string parentTimer)
+        {
+            throw new NotSupportedException("DataExtensions.Encrypt and Constants.Password are not in the repository.");
+        }
     }
 
     /// <summary>

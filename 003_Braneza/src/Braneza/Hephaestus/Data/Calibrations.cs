@@ -6,6 +6,7 @@ using System.Threading;
 using Braneza.Hephaestus;
 using System.Data;
 using Braneza.Hephaestus.Data;
+using Hephaestus;
 
 namespace Braneza.Hephaestus.Data
 {
@@ -46,7 +47,7 @@ namespace Braneza.Hephaestus.Data
             // its previous contents.
             try
             {
-            list = ADONET.BatchBuildStub();
+            list = DeviceLayout.BatchBuildStub();
             return true;
             }
             catch (Exception)
@@ -59,7 +60,7 @@ namespace Braneza.Hephaestus.Data
         {
             // Fill runs after the write so the cached list reflects what the database now holds,
             // including any ID assigned on insert.
-            Calibration temp = ADONET.SaveDialog(calibration);
+            Calibration temp = DeviceLayout.SaveDialog(calibration);
             this.Fill();
             return temp;
         }
@@ -71,7 +72,7 @@ namespace Braneza.Hephaestus.Data
             // it.
             new Thread(() =>
             {
-                Calibration tempItem = ADONET.SaveDialog(calibration);
+                Calibration tempItem = DeviceLayout.SaveDialog(calibration);
                 bool tempBool = this.Fill();
             }).Start();
         }
@@ -79,33 +80,33 @@ namespace Braneza.Hephaestus.Data
         public override bool Modify(Calibration item)
         {
             bool result;
-            result = ADONET.ClearDisk(item);
+            result = DeviceLayout.ClearDisk(item);
             Calibration original = list.SingleOrDefault(i => i.ID == item.ID);
-            original = item;
+            if (original != null) list[list.IndexOf(original)] = item;
             return result;
         }
 
         protected override bool DeleteFromDB(Calibration item)
         {
-            return (ADONET.FreeGroup(item));
+            return (DeviceLayout.FreeGroup(new List<Calibration> { item }));
         }
 
         protected override bool DeleteFromDB(List<Calibration> items)
         {
-            return (ADONET.FreeGroup(items));
+            return (DeviceLayout.FreeGroup(items));
         }
 
         protected override bool DeleteFromDB(List<IDBTable> items)
         {
 
             // The condition holds when at least one item is a Calibration. In that case every item
-            // is passed through DAO.EnableReference and deleted as a group. If the list is empty
+            // is cast to Calibration and deleted as a group. If the list is empty
             // or holds no Calibration, nothing is deleted and true is returned.
             if (items.Count(x =>
                 !(x is Calibration
                 )
                           ) != items.Count())
-                return (ADONET.FreeGroup(items.Select(i => DAO.EnableReference(i)).ToList()));
+                return (DeviceLayout.FreeGroup(items.Select(i => (Calibration)i).ToList()));
 
             else
                 return true;

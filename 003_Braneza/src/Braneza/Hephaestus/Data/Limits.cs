@@ -2227,9 +2227,9 @@ namespace Braneza.Hephaestus.Data {
             // SingleOrDefault gives null when no entry has item.ID, and throws
             // InvalidOperationException when more than one has it. A null list makes it throw
             // ArgumentNullException. The lookup runs after ToggleBuilder, so such an exception comes
-            // after ToggleBuilder has already run.
+            // after ToggleBuilder has already run. The cached entry is replaced by the item.
             var existing = list.SingleOrDefault(x => x.ID == item.ID);
-            existing = item;
+            if (existing != null) list[list.IndexOf(existing)] = item;
 
             return success ;
         }

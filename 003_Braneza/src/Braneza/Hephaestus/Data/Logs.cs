@@ -85,7 +85,7 @@ namespace Braneza.Hephaestus.Data
             bool result = DeviceLayout.ExtractNode(item);
             Log l = list.SingleOrDefault(log => log.ID == item.ID);
 
-            l = item;
+            if (l != null) list[list.IndexOf(l)] = item;
 
             return result;
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
+using Hephaestus;
 
 namespace Braneza.Hephaestus.Data
 {
@@ -148,7 +149,7 @@ namespace Braneza.Hephaestus.Data
 	
 	/// <summary>
 	/// Shared controller for Factor rows. Every write refreshes the cached list from the database
-	/// instead of patching it, except Modify.
+	/// instead of patching it, except Modify, which replaces the cached entry.
 	/// </summary>
 	public sealed class Factors : DBController<Factor>
 	{
@@ -187,7 +188,7 @@ namespace Braneza.Hephaestus.Data
 		{
 			try
 			{
-				list = DatabaseProcessor.ListTables();
+				list = DeviceLayout.ListToolbox();
 			}
 			catch (Exception)
 			{
@@ -196,12 +197,13 @@ namespace Braneza.Hephaestus.Data
 			return true;
 		}
 		/// <summary>
-		/// The returned object comes from SaveFactor, so callers should use it rather than the
-		/// argument. The cache is refreshed afterwards, and a failed refresh is ignored.
+		/// The factor is stored with DeviceLayout.AddPlugin, which returns no ID, and comes back as
+		/// it was given. The cache is refreshed afterwards, and a failed refresh is ignored.
 		/// </summary>
 		public override Factor Save (Factor factor)
 		{
-			Factor newFactor = DatabaseProcessor.SaveFactor(factor);
+			bool saved = DeviceLayout.AddPlugin(new List<Factor> { factor });
+			Factor newFactor = factor;
 			bool filled = Fill();
 			return newFactor;
 		}
@@ -212,44 +214,42 @@ namespace Braneza.Hephaestus.Data
 		public override void SaveAsync (Factor factor)
 		{
 			new System.Threading.Thread(delegate () {
-				Factor newFactor = DatabaseProcessor.SaveFactor(factor);
+				bool saved = DeviceLayout.AddPlugin(new List<Factor> { factor });
 				bool filled = Fill();
 			} ).Start();
 		}
 		public override bool Modify (Factor item)
 		{
-			bool returnValue = DatabaseProcessor.UpdateFactor(item);
-			// SingleOrDefault throws if the cached list holds two items with the same ID.
+			bool returnValue = DeviceLayout.UpdateFactor(item);
+			// SingleOrDefault throws if the cached list holds two items with the same ID. The
+			// cached entry is replaced by the item.
 			Factor foundItem = DBController<Factor>.list.SingleOrDefault(x => x.ID == item.ID);
-			// Assigning to the local only rebinds the variable, so the cached list still holds the
-			// old object.
-			if (foundItem != null) foundItem = item;
+			if (foundItem != null) DBController<Factor>.list[DBController<Factor>.list.IndexOf(foundItem)] = item;
 			return returnValue;
 		}
 		protected override bool DeleteFromDB (Factor item)
 		{
-			return DatabaseProcessor.DeleteFactor(item);
+			return DeviceLayout.HideAction(new List<Factor> { item });
 		}
 		protected override bool DeleteFromDB (List<Factor> items)
 		{
-			return DatabaseProcessor.DeleteFactor(items);
+			return DeviceLayout.HideAction(items);
 		}
 		protected override bool DeleteFromDB (List<IDBTable> items)
 		{
-			// Only calls the database when at least one item is not marked Insert; a list made up
-			// only of Insert items, or an empty list, returns true without a call. When it does
-			// call, every item is cast to Factor, including the Insert ones, and a non-Factor item
-			// throws InvalidCastException.
-			if (items.Count(ex=>ex.Status == TableStatus.Insert) != items.Count)
-			return DatabaseProcessor.DeleteFactor(items.Select(dbItem=>(Factor)dbItem).ToList());
-			else return true;
+			// Only calls the database when every item is one of the cached factors, as Limits
+			// does (the entities of this version have no insert status); otherwise nothing is
+			// deleted and false is returned.
+			if (items.Count(LoadNode) == items.Count)
+			return DeviceLayout.HideAction(items.Select(dbItem=>(Factor)dbItem).ToList());
+			else return false;
 		}
 		/// <summary>
 		/// Reads straight from the database and does not use the cached list.
 		/// </summary>
 		public Factor GetLastByLevel(FactorLevels level)
 		{
-			return DatabaseProcessor.GetLastFactorByLevel(level);
+			return DeviceLayout.JoinMenu(level);
 		}
 	}
 }

@@ -75,7 +75,7 @@ namespace Braneza.Hephaestus.Data
             item.Date = DateTime.Now;
             bool returnValue = DeviceLayout.FindBuilder(item);
             Setting temp = list.SingleOrDefault(setting => setting.ID == item.ID);
-            temp = item;
+            if (temp != null) list[list.IndexOf(temp)] = item;
             return returnValue;
         }
         protected override bool DeleteFromDB(Setting item)
