@@ -56,14 +56,7 @@ namespace Hephaestus
                 {
                     FreePciture();
 
-                    using (SqlCeCommand command = new SqlCeCommand("INSERT INTO [Calibration] ([" + string.Join("], [", columns.ToArray()) + "]) VALUES (@" + string.Join(", @", columns.ToArray()) + ")", childName))
-                    {
-                        AddCalibrationParameters(command, calibration, columns);
-                        command.ExecuteNonQuery();
-                    }
-
-                    using (SqlCeCommand command = new SqlCeCommand("SELECT @@IDENTITY", childName))
-                        calibration.ID = Convert.ToInt32(command.ExecuteScalar());
+                    calibration.ID = InsertRow("Calibration", columns, command => AddCalibrationParameters(command, calibration, columns));
                 }
                 catch (Exception e)
                 {
@@ -94,13 +87,7 @@ namespace Hephaestus
                 {
                     FreePciture();
 
-                    using (SqlCeCommand command = new SqlCeCommand("UPDATE [Calibration] SET " + string.Join(", ", columns.Select(column => "[" + column + "] = @" + column).ToArray()) + " WHERE [" + calibration.DbField(c => c.ID) + "] = @ID", childName))
-                    {
-                        AddCalibrationParameters(command, calibration, columns);
-                        command.Parameters.Add(new SqlCeParameter("@ID", SqlDbType.Int) { Value = calibration.ID });
-
-                        result = command.ExecuteNonQuery() > 0;
-                    }
+                    result = UpdateRow("Calibration", columns, calibration.DbField(c => c.ID), calibration.ID, command => AddCalibrationParameters(command, calibration, columns));
                 }
                 catch (Exception e)
                 {

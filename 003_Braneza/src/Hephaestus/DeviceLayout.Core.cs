@@ -349,3 +349,42 @@ namespace Hephaestus
         }
     }
 }
+
+namespace Hephaestus
+{
+    internal static partial class DeviceLayout
+    {
+        /// <summary>
+        /// Inserts a row of the columns into the table, with parameters named after the columns
+        /// (addParameters adds them), and gives its new ID. The caller holds the lock on
+        /// childName.
+        /// </summary>
+        static int InsertRow(string table, List<string> columns, Action<SqlCeCommand> addParameters)
+        {
+            using (SqlCeCommand command = new SqlCeCommand("INSERT INTO [" + table + "] ([" + string.Join("], [", columns.ToArray()) + "]) VALUES (@" + string.Join(", @", columns.ToArray()) + ")", childName))
+            {
+                addParameters(command);
+                command.ExecuteNonQuery();
+            }
+
+            using (SqlCeCommand command = new SqlCeCommand("SELECT @@IDENTITY", childName))
+                return Convert.ToInt32(command.ExecuteScalar());
+        }
+
+        /// <summary>
+        /// Sets the columns of the table's row whose idColumn is id, with parameters named after
+        /// the columns (addParameters adds them); true when a row was changed. The caller holds
+        /// the lock on childName.
+        /// </summary>
+        static bool UpdateRow(string table, List<string> columns, string idColumn, int id, Action<SqlCeCommand> addParameters)
+        {
+            using (SqlCeCommand command = new SqlCeCommand("UPDATE [" + table + "] SET " + string.Join(", ", columns.Select(column => "[" + column + "] = @" + column).ToArray()) + " WHERE [" + idColumn + "] = @ID", childName))
+            {
+                addParameters(command);
+                command.Parameters.Add(new SqlCeParameter("@ID", SqlDbType.Int) { Value = id });
+
+                return command.ExecuteNonQuery() > 0;
+            }
+        }
+    }
+}

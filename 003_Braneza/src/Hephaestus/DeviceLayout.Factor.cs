@@ -44,7 +44,7 @@ namespace Hephaestus
                 {
                     FreePciture();
 
-                    using (SqlCeCommand command = new SqlCeCommand("UPDATE [Factor] SET " + string.Join(", ", columns.Select(column => "[" + column + "] = @" + column).ToArray()) + " WHERE [" + factor.DbField(f => f.ID) + "] = @ID", childName))
+                    result = UpdateRow("Factor", columns, factor.DbField(f => f.ID), factor.ID, command =>
                     {
                         foreach (string column in columns)
                         {
@@ -55,11 +55,7 @@ namespace Hephaestus
                             else
                                 command.Parameters.Add(new SqlCeParameter("@" + column, SqlDbType.Real) { Value = (float)(double)typeof(Factor).GetProperty(column).GetValue(factor, null) });
                         }
-
-                        command.Parameters.Add(new SqlCeParameter("@ID", SqlDbType.Int) { Value = factor.ID });
-
-                        result = command.ExecuteNonQuery() > 0;
-                    }
+                    });
                 }
                 catch (Exception e)
                 {

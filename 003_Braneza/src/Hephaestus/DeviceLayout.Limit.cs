@@ -70,14 +70,7 @@ namespace Hephaestus
                 {
                     FreePciture();
 
-                    using (SqlCeCommand command = new SqlCeCommand("INSERT INTO [LimitContainer] ([" + string.Join("], [", columns.ToArray()) + "]) VALUES (@" + string.Join(", @", columns.ToArray()) + ")", childName))
-                    {
-                        AddLimitParameters(command, sessionInitialized, columns);
-                        command.ExecuteNonQuery();
-                    }
-
-                    using (SqlCeCommand command = new SqlCeCommand("SELECT @@IDENTITY", childName))
-                        sessionInitialized.ID = Convert.ToInt32(command.ExecuteScalar());
+                    sessionInitialized.ID = InsertRow("LimitContainer", columns, command => AddLimitParameters(command, sessionInitialized, columns));
                 }
                 catch (Exception e)
                 {
@@ -109,13 +102,7 @@ namespace Hephaestus
                     {
                         List<string> columns = LimitColumns(limit);
 
-                        using (SqlCeCommand command = new SqlCeCommand("UPDATE [LimitContainer] SET " + string.Join(", ", columns.Select(column => "[" + column + "] = @" + column).ToArray()) + " WHERE [" + limit.DbField(l => l.ID) + "] = @ID", childName))
-                        {
-                            AddLimitParameters(command, limit, columns);
-                            command.Parameters.Add(new SqlCeParameter("@ID", SqlDbType.Int) { Value = limit.ID });
-
-                            result = command.ExecuteNonQuery() > 0 || result;
-                        }
+                        result = UpdateRow("LimitContainer", columns, limit.DbField(l => l.ID), limit.ID, command => AddLimitParameters(command, limit, columns)) || result;
                     }
                 }
                 catch (Exception e)
