@@ -264,6 +264,22 @@ namespace Braneza.Tests
         }
 
         [Fact]
+        public void ReagentsSaveAndChangeAndTheReadAndDeleteStopAtHiddenValues()
+        {
+            Open();
+            Reagent reagent = Reagents.Instance.Save(new Reagent { Lot = "L1", Pack = true, ContainerType = ReagentContainerTypes.Lyse, Volume = 500 });
+            Assert.True(reagent.ID > 0);
+            // The read of MenuItemQueue.EditEditor is a hidden statement, so the cache stays empty.
+            Assert.Empty(Reagents.Instance.GetItems());
+            reagent.UsedVolume = 20;
+            Assert.True(Reagents.Instance.Modify(reagent));
+            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM [Reagent] WHERE [Lot] = 'L1' AND [Pack] = 1 AND [ContainerType] = 2 AND [Volume] = 500 AND [UsedVolume] = 20 AND [ReagentID] = " + reagent.ID)));
+            Assert.Null(Reagents.Instance.GetActive(ReagentTypes.Pack, ReagentContainerTypes.Lyse));
+            // The delete of MenuItemQueue.DeployControl is a hidden statement.
+            Assert.Throws<NotSupportedException>(() => Reagents.Instance.Delete(reagent));
+        }
+
+        [Fact]
         public void AFactorMakesTheXmlRoundTrip()
         {
             Factor factor = new Factor { ID = 7, Date = new DateTime(2024, 5, 6, 7, 8, 9), Level = FactorLevels.ServiceClosed, F0 = 1.25, F20 = -3, F39 = 1e6 };

@@ -11,7 +11,9 @@ namespace Hephaestus
         /// the order they read; the tables' names are those of BookmarkManager.2's reads, since
         /// DeviceLayout.4's statements are not in the repository), tSetting and tLimit of the upgrade steps in
         /// DeviceLayout.cs, and LimitContainer of DeviceLayout.7 CloneDockingPane (in the order
-        /// that it and PublishIcon read; the limits' insert and update write it).
+        /// that it and PublishIcon read; the limits' insert and update write it), and Reagent of
+        /// BookmarkManager.UncheckXmlFile (in the order it reads; the table is named after the
+        /// entity and its ReagentID column, as the reagent statements are hidden).
         /// </summary>
         internal static readonly string[] Schema =
         {
@@ -290,6 +292,28 @@ namespace Hephaestus
                 [B37] real NOT NULL,
                 [B38] real NOT NULL,
                 [B39] real NOT NULL)",
+            @"CREATE TABLE [Reagent] (
+                [ReagentID] INTEGER PRIMARY KEY AUTOINCREMENT,
+                [Date] datetime NOT NULL,
+                [Header] nvarchar(100) NOT NULL,
+                [Lot] nvarchar(100) NOT NULL,
+                [ManufacturingDate] datetime NOT NULL,
+                [ExpirationDate] datetime NOT NULL,
+                [OEMCode] nvarchar(100) NOT NULL,
+                [SerialNumber] nvarchar(100) NOT NULL,
+                [QCID] nvarchar(100) NOT NULL,
+                [Active] bit NOT NULL,
+                [Volume] int NOT NULL,
+                [UsedVolume] int NOT NULL,
+                [Pack] bit NOT NULL,
+                [ContainerType] tinyint NOT NULL,
+                [Browsable] bit NOT NULL,
+                [OpenStability] int NOT NULL,
+                [MeasCountFastBlank] int NOT NULL,
+                [MeasCountCalibration] int NOT NULL,
+                [MeasCountQC] int NOT NULL,
+                [MeasCountVet] int NOT NULL,
+                [MeasCountStress] int NOT NULL)",
         };
         #endregion
     }

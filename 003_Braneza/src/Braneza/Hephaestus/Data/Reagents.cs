@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using Hephaestus;
 namespace Braneza.Hephaestus.Data
 {
 	public sealed class Reagents : DBController<Reagent>
@@ -43,7 +44,7 @@ namespace Braneza.Hephaestus.Data
 			bool result;
 			try
 			{
-				DBController<Reagent>.list = new PersistedReagentList().Deserialize();
+				DBController<Reagent>.list = DeviceLayout.EditEditor();
 				result = true;
 			}
 			catch (Exception)
@@ -56,7 +57,7 @@ namespace Braneza.Hephaestus.Data
 		public override Reagent Save(Reagent reagent)
 		{
 			// Reloads after writing so the shared list reflects the stored state.
-			Reagent saved = base.Save(reagent, new PersistedReagentList(), DBOperation.Update);
+			Reagent saved = DeviceLayout.InsertReagent(reagent);
 			bool flag = this.Fill();
 			return saved;
 		}
@@ -67,26 +68,28 @@ namespace Braneza.Hephaestus.Data
 			// when the save and reload have finished.
 			new Thread(delegate()
 			{
-				Reagent saved = base.Save(reagent, new PersistedReagentList(), DBOperation.Update);
+				Reagent saved = DeviceLayout.InsertReagent(reagent);
 				bool flag = this.Fill();
 			}).Start();
 		}
 
 		public override bool Modify(Reagent item)
 		{
-			bool result = base.Modify(item, new PersistedReagentList(), DBOperation.Update);
+			bool result = DeviceLayout.UpdateReagent(item);
+			// The cached entry is replaced by the item.
 			Reagent existing = DBController<Reagent>.list.SingleOrDefault((Reagent entry) => entry.ID == item.ID);
+			if (existing != null) DBController<Reagent>.list[DBController<Reagent>.list.IndexOf(existing)] = item;
 			return result;
 		}
 
 		protected override bool DeleteFromDB(Reagent item)
 		{
-			return base.DeleteFromDB(item, new PersistedReagentList(), DBOperation.Update);
+			return DeviceLayout.DeployControl(new List<Reagent> { item });
 		}
 
 		protected override bool DeleteFromDB(List<Reagent> items)
 		{
-			return base.DeleteFromDB(items, new PersistedReagentList(), DBOperation.Update);
+			return DeviceLayout.DeployControl(items);
 		}
 
 		protected override bool DeleteFromDB(List<IDBTable> items)
@@ -114,7 +117,7 @@ namespace Braneza.Hephaestus.Data
 				{
 					toReagent = (Reagents._toReagent = ((IDBTable entry) => (Reagent)entry));
 				}
-				result = base.DeleteFromDB(tables.Select(toReagent).ToList<Reagent>(), new PersistedReagentList(), DBOperation.Update);
+				result = DeviceLayout.DeployControl(tables.Select(toReagent).ToList<Reagent>());
 			}
 			return result;
 		}
@@ -122,8 +125,9 @@ namespace Braneza.Hephaestus.Data
 		public Reagent GetActive(ReagentTypes reagentType, ReagentContainerTypes containerType)
 		{
 			// Returns null when nothing matches. Throws if more than one entry matches the type
-			// and container pair.
-			return DBController<Reagent>.list.SingleOrDefault<Reagent>((Reagent entry) => entry.Property == reagentType && entry.ContainerType == containerType);
+			// and container pair. The type is the reagent's Pack flag (ReagentTypes: Pack is 0,
+			// Bulk is 1).
+			return DBController<Reagent>.list.SingleOrDefault<Reagent>((Reagent entry) => entry.Pack == (reagentType == ReagentTypes.Pack) && entry.ContainerType == containerType);
 		}
 
 		private static Reagents _instance;
