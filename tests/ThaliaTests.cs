@@ -19,7 +19,7 @@ namespace Braneza.Tests
         public void TextOfATranslateMarkedMemberComesFromItsAttribute()
         {
             // Units is 003's, Languages joined into Thalia from 003.
-            Assert.Equal("SI", Units.SI.GetTranslateAttribute().Translate());
+            Assert.Equal("kpL", Units.KilopuL.GetTranslateAttribute().Translate());
             Assert.Equal("KOREAN", TranslateExtension.Translate(Languages.Kor.GetTranslateAttribute()));
         }
 
@@ -27,7 +27,7 @@ namespace Braneza.Tests
         public void MemberWithoutTranslateAttributeGivesNone()
         {
             Assert.Same(TranslateAttribute.None, ParameterColumns.Disabled.GetTranslateAttribute());
-            Assert.Same(TranslateAttribute.None, ((Units)7).GetTranslateAttribute());
+            Assert.Same(TranslateAttribute.None, ((Units)99).GetTranslateAttribute());
         }
 
         [Fact]

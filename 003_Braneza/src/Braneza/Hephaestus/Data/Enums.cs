@@ -87,18 +87,6 @@ namespace Braneza.Hephaestus.Data
         Blank = 0,
     }
 
-    /// <summary>
-    /// 다루는 단위 타입을 정의한다.
-    /// </summary>
-    public enum Units
-    {
-        [Translate(Strings.SI, "#1100")]
-        SI,
-
-        [Translate(Strings.Metric, "#1101")]
-        Metric,
-    }
-
 
     /// <summary>
     /// 컬럼 정의 타입.

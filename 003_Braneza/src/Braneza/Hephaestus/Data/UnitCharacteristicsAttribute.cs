@@ -6,7 +6,7 @@ namespace Braneza.Hephaestus.Data
     /// One field may carry several of these, so reflection returns an array and readers must choose
     /// among the entries themselves.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property, AllowMultiple = true)]
     public class UnitCharacteristicsAttribute : Attribute
     {
         /// <summary>

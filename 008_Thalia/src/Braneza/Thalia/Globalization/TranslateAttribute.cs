@@ -18,14 +18,6 @@ namespace Braneza.Thalia.Globalization
             Parameter = parameter;
         }
 
-        /// <summary>
-        /// The code (such as "#1100") is taken as the callers write it; nothing reads it.
-        /// </summary>
-        public TranslateAttribute(Strings parameter, string code)
-            : this(parameter)
-        {
-        }
-
         public Strings Parameter { get; private set; }
     }
 }
