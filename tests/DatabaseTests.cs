@@ -29,6 +29,8 @@ namespace Braneza.Tests
             Limits.Instance = null;
             Factors.Instance = null;
             Calibrations.Instance = null;
+            Outcomes.Instance = null;
+            QCs.Instance = null;
         }
 
         public void Dispose()
@@ -277,6 +279,63 @@ namespace Braneza.Tests
             Assert.Null(Reagents.Instance.GetActive(ReagentTypes.Pack, ReagentContainerTypes.Lyse));
             // The delete of MenuItemQueue.DeployControl is a hidden statement.
             Assert.Throws<NotSupportedException>(() => Reagents.Instance.Delete(reagent));
+        }
+
+        [Fact]
+        public void OutcomesSaveReadChangeAndDeleteAndTheRecycleBinStopsAtTheMissingJoiner()
+        {
+            Open();
+            Outcome sent = Outcomes.Instance.Save(new Outcome(new DateTime(2024, 1, 2)) { SampleID = "S1", P0 = 4.5, SamplingMode = SamplingModes.Discrete, LISQueryDate = new DateTime(2024, 1, 3), RBCHisto = new byte[] { 1, 2, 3 } });
+            Outcome unsent = Outcomes.Instance.Save(new Outcome(new DateTime(2024, 1, 1)) { SampleID = "S2", Type = OutcomeTypes.QC });
+            Assert.True(sent.ID > 0);
+            Assert.Equal(new[] { "S2", "S1" }, Outcomes.Instance.GetItems().Select(o => o.SampleID));
+
+            Outcomes.Instance = null;
+            Outcomes.Instance.Fill();
+            Outcome read = Outcomes.Instance.GetItems().Single(o => o.ID == sent.ID);
+            Assert.Equal(4.5, read.P0);
+            Assert.Equal(SamplingModes.Discrete, read.SamplingMode);
+            Assert.Equal(new[] { "S2" }, Outcomes.Instance.GetLISUnsent().Select(o => o.SampleID));
+            // The curves come with FromRow (DeviceLayout.10 UnregisterPath).
+            read.RBCHisto = null;
+            Assert.Equal(new byte[] { 1, 2, 3 }, read.RBCHisto);
+
+            read.Comment1 = "changed";
+            Assert.True(Outcomes.Instance.Modify(read));
+            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM [ResultTable] WHERE [Comment1] = 'changed' AND [OutcomeID] = " + sent.ID)));
+
+            // The recycle bin and the list delete of DeviceLayout.9 join their fragments through
+            // CheckPackage and DeviceLayout.11, whose Constants and DataExtensions are not in the
+            // repository.
+            Assert.Throws<DatabaseException>(() => Outcomes.Instance.ModifyRecycleBin(new System.Collections.Generic.List<Outcome> { read }, RecycleBinStatuses.MoveToRecycleBin));
+            Assert.Equal(OutcomeTypes.Vet, read.Type);
+            Assert.Throws<DatabaseException>(() => Outcomes.Instance.Delete(new System.Collections.Generic.List<Outcome> { read }));
+
+            Assert.True(Outcomes.Instance.Delete(read));
+            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM [ResultTable]")));
+            // Outcome.Save packs the curves with Compress, whose form is not in the repository.
+            Assert.Throws<NotSupportedException>(() => unsent.Save());
+        }
+
+        [Fact]
+        public void QCsSaveReadChangeAndDelete()
+        {
+            Open();
+            QC qc = QCs.Instance.Save(new QC { Date = new DateTime(2024, 2, 3), T0 = 1.5, D39 = 2, QRCode = "Q", FactoryID = "F", Expiration = new DateTime(2025, 1, 1), NeuX = 3, NeuY = 4 });
+            Assert.True(qc.ID > 0);
+            QC read = QCs.Instance.GetItems().Single();
+            Assert.Equal(1.5, read.T0);
+            Assert.Equal(2, read.D39);
+            Assert.Equal("Q", read.QRCode);
+            Assert.Equal(4, read.NeuY);
+            read.T1 = 7;
+            Assert.True(QCs.Instance.Modify(read));
+            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM [QCTable] WHERE [T1] = 7 AND [QCID] = " + qc.ID)));
+            // The list delete joins its fragments through DeviceLayout.11's missing Constants.
+            Assert.Throws<DatabaseException>(() => QCs.Instance.Delete(new System.Collections.Generic.List<QC> { read }));
+            Assert.True(QCs.Instance.Delete(read));
+            Assert.Empty(QCs.Instance.GetItems());
+            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM [QCTable]")));
         }
 
         [Fact]

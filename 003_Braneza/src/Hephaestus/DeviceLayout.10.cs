@@ -28,9 +28,10 @@ namespace Hephaestus
                 try
                 {
                     // SELECT * ties every ordinal read below to the physical column order of the
-                    // Outcome table. Adding, dropping or reordering a column shifts all later
-                    // indices and reads the wrong field or throws a cast error.
-                    using (SqlCeCommand cmd = new SqlCeCommand(@"SELECT * FROM Outcome", childName))
+                    // ResultTable table, where DeviceLayout.9 moves and deletes the results.
+                    // Adding, dropping or reordering a column shifts all later indices and reads
+                    // the wrong field or throws a cast error.
+                    using (SqlCeCommand cmd = new SqlCeCommand(@"SELECT * FROM ResultTable", childName))
                     {
                         // Called before the reader is opened, on the same connection; the same
                         // order is kept in UnregisterPath.
@@ -164,8 +165,9 @@ namespace Hephaestus
             {
                 try
                 {
-                    // Column names come from DbField, so the SELECT follows property renames. The
-                    // ID is concatenated into the SQL text rather than passed as a parameter.
+                    // Column names come from DbField, so the SELECT follows property renames, the
+                    // ID's column too (OutcomeID, as DeviceLayout.9 deletes by). The ID is
+                    // concatenated into the SQL text rather than passed as a parameter.
                     using (SqlCeCommand cmd = new SqlCeCommand("SELECT " + sessionInitialized.DbField(e => e.RBCHisto) + ", " +
                                                                     sessionInitialized.DbField(e => e.PLTHisto) + ", " +
                                                                     sessionInitialized.DbField(e => e.RBCProbeV) + ", " +
@@ -178,7 +180,7 @@ namespace Hephaestus
                                                                     sessionInitialized.DbField(e => e.WbcDCLevel2) + ", " +
                                                                     sessionInitialized.DbField(e => e.WbcWhale) + ", " +
                                                                     sessionInitialized.DbField(e => e.WbcPressure) +
-                                                                    " FROM Outcome WHERE Outcome.ID = " + sessionInitialized.ID, childName))
+                                                                    " FROM ResultTable WHERE " + sessionInitialized.DbField(e => e.ID) + " = " + sessionInitialized.ID, childName))
                     {
                         // Called before the reader opens, the same order as in EnablePackage.
                         FreePciture();

@@ -232,10 +232,10 @@ namespace Hephaestus
                         case RecycleBinStatuses.MoveToRecycleBin:
                             if (firstCaption == null) firstCaption = CheckPackage;
                             if (outputCount == null) outputCount = FreeBitmap;
-                            // This sets RecycleBin to 0 and Type to the first item's Type for
-                            // every matched row. The constants are placed into the SQL text, not
-                            // bound as parameters.
-                            string parentSize = $@"UPDATE [ResultTable] SET [RecycleBin] = {0}, [Type] = {(int)outcomes[0].Type} WHERE {outcomes.Select(firstCaption).Aggregate(outputCount)}";
+                            // This sets Type to 0 and RecycleBin to the first item's Type for
+                            // every matched row, as Outcomes.ModifyRecycleBin does in memory. The
+                            // constants are placed into the SQL text, not bound as parameters.
+                            string parentSize = $@"UPDATE [ResultTable] SET [Type] = {0}, [RecycleBin] = {(int)outcomes[0].Type} WHERE {outcomes.Select(firstCaption).Aggregate(outputCount)}";
                             using (var sqlCommand = new SqlCeCommand(parentSize, childName))
                             {
                                 FreePciture();
@@ -245,10 +245,11 @@ namespace Hephaestus
                         case RecycleBinStatuses.RestoreFromRecycleBin:
                             if (lastLine == null) lastLine = ReduceNetwork;
                             if (versionList == null) versionList = DeleteAssembly;
-                            // When restoring, Type is set to the constant 1 and RecycleBin is
-                            // taken from the first item. Any status other than these two cases
-                            // matches no branch, so nothing runs and the method returns false.
-                            string parentColor = $@"UPDATE [ResultTable] SET [RecycleBin] = {(int)outcomes[0].RecycleBin}, [Type] = {1} WHERE {outcomes.Select(lastLine).Aggregate(versionList)}";
+                            // When restoring, RecycleBin is set to the constant 1 and Type is
+                            // taken from the first item's RecycleBin. Any status other than these
+                            // two cases matches no branch, so nothing runs and the method returns
+                            // false.
+                            string parentColor = $@"UPDATE [ResultTable] SET [Type] = {(int)outcomes[0].RecycleBin}, [RecycleBin] = {1} WHERE {outcomes.Select(lastLine).Aggregate(versionList)}";
                             using (var sqlCommand = new SqlCeCommand(parentColor, childName))
                             {
                                 FreePciture();

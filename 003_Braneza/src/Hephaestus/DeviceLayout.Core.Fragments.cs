@@ -5,10 +5,11 @@ using Braneza.Hephaestus.Data;
 namespace Hephaestus
 {
     /// <summary>
-    /// The helpers that DeviceLayout.3, DeviceLayout.5 and DeviceLayout.6 call and no file in the build holds. Their
-    /// counterparts in DeviceLayout.11 join the fragments of hidden statements through
-    /// DataExtensions.Encrypt and Constants.Password, which are not in the repository; the
-    /// statements they feed are hidden values, read before any helper runs.
+    /// The helpers that DeviceLayout.3, DeviceLayout.5, DeviceLayout.6 and DeviceLayout.9 call and no file in the build holds. Their
+    /// counterparts in DeviceLayout.11 join the fragments of statements through
+    /// DataExtensions.Encrypt and Constants.Password, which are not in the repository (stand-ins
+    /// below that throw); the statements of DeviceLayout.3 and DeviceLayout.6 they feed are hidden
+    /// values, read before any helper runs.
     /// </summary>
     internal static partial class DeviceLayout
     {
@@ -16,15 +17,6 @@ namespace Hephaestus
         /// The cached selector of a limit's ID in SearchDeployment.
         /// </summary>
         static Func<Limit, int> pathDisposed;
-
-        /// <summary>
-        /// A limit's ID. DeviceLayout.11 holds this member too; this copy stands for it while that
-        /// file is out of the build.
-        /// </summary>
-        static int UncheckView(Limit sessionInitialized)
-        {
-            return sessionInitialized.ID;
-        }
 
         /// <summary>
         /// The cached selector and joiner of ExtractControl (DeviceLayout.6).
@@ -40,16 +32,6 @@ namespace Hephaestus
         static string SortRegistry(Limit sessionInitialized)
         {
             throw new NotSupportedException("The fragment of the hidden limit delete is not in the repository.");
-        }
-
-        /// <summary>
-        /// The joiner of ExtractControl's fragments. DeviceLayout.11 holds this member over
-        /// DataExtensions.Encrypt and Constants.Password, which are not in the repository; this
-        /// copy stands for it while that file is out of the build, and throws.
-        /// </summary>
-        static string UnregisterDeployment(string sessionInitialized, string parentTimer)
-        {
-            throw new NotSupportedException("DataExtensions.Encrypt and Constants.Password are not in the repository.");
         }
 
         /// <summary>
@@ -80,16 +62,6 @@ namespace Hephaestus
         }
 
         /// <summary>
-        /// The joiner of FreeGroup's fragments. DeviceLayout.11 holds this member over
-        /// DataExtensions.Encrypt and Constants.Password, which are not in the repository; this
-        /// copy stands for it while that file is out of the build, and throws.
-        /// </summary>
-        static string ReducePackage(string sessionInitialized, string parentTimer)
-        {
-            throw new NotSupportedException("DataExtensions.Encrypt and Constants.Password are not in the repository.");
-        }
-
-        /// <summary>
         /// The cached selector and joiner of AddPlugin (DeviceLayout.4).
         /// </summary>
         static Func<Factor, string> managerID;
@@ -97,23 +69,67 @@ namespace Hephaestus
         static Func<string, string, string> pathEnabled;
 
         /// <summary>
-        /// A factor's fragment of AddPlugin's statement. DeviceLayout.11 holds this member over
-        /// Constants.CleanString and Constants.Password, which are not in the repository; this copy
-        /// stands for it while that file is out of the build, and throws.
+        /// The cached selectors and joiners of DeviceLayout.9 (the QC and result deletes and the
+        /// recycle bin) and the sort keys of UpdateOptions and EnablePackage (DeviceLayout.10).
         /// </summary>
-        static string DeletePlugin(Factor sessionInitialized)
-        {
-            throw new NotSupportedException("Constants.CleanString and Constants.Password are not in the repository.");
-        }
+        static Func<QC, string> pathCollection;
+
+        static Func<string, string, string> logHandle;
+
+        static Func<QC, int> firstMessage;
+
+        static Func<Outcome, string> firstCaption;
+
+        static Func<string, string, string> outputCount;
+
+        static Func<Outcome, string> lastLine;
+
+        static Func<string, string, string> versionList;
+
+        static Func<Outcome, string> currentAddress;
+
+        static Func<string, string, string> fontPosition;
+
+        static Func<Outcome, long> cancelCollection;
 
         /// <summary>
-        /// The joiner of AddPlugin's fragments. DeviceLayout.11 holds this member over
-        /// DataExtensions.Encrypt and Constants.Password, which are not in the repository; this
-        /// copy stands for it while that file is out of the build, and throws.
+        /// A result's fragment of the move to the recycle bin (DeviceLayout.9 ProcessView). No
+        /// version holds it; its siblings in DeviceLayout.11 go through Constants.CleanString and
+        /// Constants.Password, which are not in the repository, so it throws.
         /// </summary>
-        static string SaveCommand(string sessionInitialized, string parentTimer)
+        static string CheckPackage(Outcome sessionInitialized)
         {
-            throw new NotSupportedException("DataExtensions.Encrypt and Constants.Password are not in the repository.");
+            throw new NotSupportedException("The fragment of the recycle-bin move is not in the repository.");
+        }
+
+    }
+
+    /// <summary>
+    /// The joiner that DeviceLayout.11 hands the fragments of DeviceLayout's statements to. The
+    /// type is not in the repository, so it throws.
+    /// </summary>
+    internal static class DataExtensions
+    {
+        internal static string Encrypt(string sessionInitialized, string password, string parentTimer)
+        {
+            throw new NotSupportedException("DataExtensions.Encrypt is not in the repository.");
+        }
+    }
+
+    /// <summary>
+    /// The password and the fragment maker of DeviceLayout.11. The type and the password are not
+    /// in the repository, so both throw.
+    /// </summary>
+    internal static class Constants
+    {
+        internal static string Password
+        {
+            get { throw new NotSupportedException("Constants.Password is not in the repository."); }
+        }
+
+        internal static string CleanString(string column, string password, string value)
+        {
+            throw new NotSupportedException("Constants.CleanString is not in the repository.");
         }
     }
 

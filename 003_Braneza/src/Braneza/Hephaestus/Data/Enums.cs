@@ -1020,6 +1020,11 @@ namespace Braneza.Hephaestus.Data
         Open,
 
         Closed,
+
+        /// <summary>
+        /// The mode that DeviceLayout.10 EnablePackage reads for a set SamplingMode bit.
+        /// </summary>
+        Discrete,
     }
 
     /// <summary>
@@ -1223,7 +1228,12 @@ namespace Braneza.Hephaestus.Data
 
         Deleted,
 
-        Ordered
+        Ordered,
+
+        /// <summary>
+        /// The state of an outcome saved without one (Outcome.Save()).
+        /// </summary>
+        OK
     }
 
     /// <summary>

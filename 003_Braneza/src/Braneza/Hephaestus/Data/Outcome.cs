@@ -787,9 +787,15 @@ namespace Braneza.Hephaestus.Data
 
         public override string ToString()
         {
-            var result = base.ToString();
-            Reset();
-            return result;
+            return base.ToString();
+        }
+
+        /// <summary>
+        /// Loads the curves of the stored row (DeviceLayout.10 UnregisterPath).
+        /// </summary>
+        internal bool FromRow()
+        {
+            return global::Hephaestus.DeviceLayout.UnregisterPath(this);
         }
 
         /// <summary>

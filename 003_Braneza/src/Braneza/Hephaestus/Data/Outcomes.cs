@@ -2,12 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using Hephaestus;
 
 namespace Braneza.Hephaestus.Data
 {
     /// <summary>
     /// Keeps the records in date order in memory and mirrors every change to the database through
-    /// DAL.Outcomes.
+    /// DeviceLayout.
     /// </summary>
     public sealed class Outcomes : DBController<Outcome>
     {
@@ -55,7 +56,7 @@ namespace Braneza.Hephaestus.Data
             try
             {
                 // On any exception the list is left as it was and false is returned.
-                list = DAL.Outcomes.Instance.GetAll();
+                list = DeviceLayout.EnablePackage();
                 return true;
             }
             catch (Exception)
@@ -68,7 +69,7 @@ namespace Braneza.Hephaestus.Data
         #region Save
         public override Outcome Save(Outcome outcome)
         {
-            Outcome saved = DAL.Outcomes.Instance.Insert(outcome);
+            Outcome saved = DeviceLayout.InsertOutcome(outcome);
 
             // The record joins the list only if the database gave it an ID other than None.
             if (saved.ID != MyConstants.None)
@@ -104,7 +105,7 @@ namespace Braneza.Hephaestus.Data
         #region Modify
         public override bool Modify(Outcome item)
         {
-            bool dbRes = DAL.Outcomes.Instance.Modify(item);
+            bool dbRes = DeviceLayout.UpdateOutcome(item);
 
             // The list is updated even when the database update failed.
             list.RemoveAll(o => o.ID == item.ID);
@@ -131,7 +132,7 @@ namespace Braneza.Hephaestus.Data
             int count = MyConstants.TenTimesMore;
             for (int i = MyConstants.Zero; i < items.Count; i += count)
             {
-                bool dbRes = DAL.Outcomes.Instance.Modify(items.Skip(i).Take(count).ToList(), status);
+                bool dbRes = DeviceLayout.ProcessView(items.Skip(i).Take(count).ToList(), status);
 
                 // Earlier batches are already written, so reload to match the database.
                 if (dbRes == false)
@@ -163,7 +164,7 @@ namespace Braneza.Hephaestus.Data
 
         protected override bool DeleteFromDB(Outcome item)
         {
-            return DAL.Outcomes.Instance.Delete(item);
+            return DeviceLayout.DisableView(item);
         }
 
         protected override bool DeleteFromDB(List<Outcome> items)
@@ -177,7 +178,7 @@ namespace Braneza.Hephaestus.Data
             // Stops at the first failing batch; batches before it stay deleted.
             for (int i = MyConstants.Zero; i < items.Count; i += count)
             {
-                bool dbRes = DAL.Outcomes.Instance.Delete(items.Skip(i).Take(count).ToList());
+                bool dbRes = DeviceLayout.DisableView(items.Skip(i).Take(count).ToList());
 
                 if (dbRes == false)
                 {
@@ -201,7 +202,7 @@ namespace Braneza.Hephaestus.Data
                 int count = MyConstants.TenTimesMore;
                 for (int i = MyConstants.Zero; i < itemsAsOutcome.Count; i += count)
                 {
-                    bool dbRes = DAL.Outcomes.Instance.Delete(itemsAsOutcome.Skip(i).Take(count).ToList());
+                    bool dbRes = DeviceLayout.DisableView(itemsAsOutcome.Skip(i).Take(count).ToList());
 
                     if (dbRes == false)
                     {
