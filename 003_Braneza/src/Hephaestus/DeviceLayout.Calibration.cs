@@ -50,19 +50,7 @@ namespace Hephaestus
 
             List<string> columns = CalibrationColumns(calibration);
 
-            lock (childName)
-            {
-                try
-                {
-                    FreePciture();
-
-                    calibration.ID = InsertRow("Calibration", columns, command => AddCalibrationParameters(command, calibration, columns));
-                }
-                catch (Exception e)
-                {
-                    throw new DatabaseException("Error inserting the calibration.", e);
-                }
-            }
+            calibration.ID = OnConnection("Error inserting the calibration.", () => InsertRow("Calibration", columns, command => AddCalibrationParameters(command, calibration, columns)));
 
             return calibration;
         }
@@ -81,19 +69,7 @@ namespace Hephaestus
 
             List<string> columns = CalibrationColumns(calibration);
 
-            lock (childName)
-            {
-                try
-                {
-                    FreePciture();
-
-                    result = UpdateRow("Calibration", columns, calibration.DbField(c => c.ID), calibration.ID, command => AddCalibrationParameters(command, calibration, columns));
-                }
-                catch (Exception e)
-                {
-                    throw new DatabaseException("Error updating the calibration.", e);
-                }
-            }
+            result = OnConnection("Error updating the calibration.", () => UpdateRow("Calibration", columns, calibration.DbField(c => c.ID), calibration.ID, command => AddCalibrationParameters(command, calibration, columns)));
 
             return result;
         }

@@ -355,6 +355,26 @@ namespace Hephaestus
     internal static partial class DeviceLayout
     {
         /// <summary>
+        /// Runs the action on the shared connection, opened, under its lock; an error becomes a
+        /// DatabaseException with the failure's text.
+        /// </summary>
+        static T OnConnection<T>(string failure, Func<T> action)
+        {
+            lock (childName)
+            {
+                try
+                {
+                    FreePciture();
+                    return action();
+                }
+                catch (Exception e)
+                {
+                    throw new DatabaseException(failure, e);
+                }
+            }
+        }
+
+        /// <summary>
         /// Inserts a row of the columns into the table, with parameters named after the columns
         /// (addParameters adds them), and gives its new ID. The caller holds the lock on
         /// childName.

@@ -38,30 +38,18 @@ namespace Hephaestus
 
             List<string> columns = FactorColumns(factor);
 
-            lock (childName)
+            result = OnConnection("Error updating the factor.", () => UpdateRow("Factor", columns, factor.DbField(f => f.ID), factor.ID, command =>
             {
-                try
+                foreach (string column in columns)
                 {
-                    FreePciture();
-
-                    result = UpdateRow("Factor", columns, factor.DbField(f => f.ID), factor.ID, command =>
-                    {
-                        foreach (string column in columns)
-                        {
-                            if (column == factor.DbField(f => f.Date))
-                                command.Parameters.Add(new SqlCeParameter("@" + column, SqlDbType.DateTime) { Value = factor.Date });
-                            else if (column == factor.DbField(f => f.Level))
-                                command.Parameters.Add(new SqlCeParameter("@" + column, SqlDbType.SmallInt) { Value = (short)factor.Level });
-                            else
-                                command.Parameters.Add(new SqlCeParameter("@" + column, SqlDbType.Real) { Value = (float)(double)typeof(Factor).GetProperty(column).GetValue(factor, null) });
-                        }
-                    });
+                    if (column == factor.DbField(f => f.Date))
+                        command.Parameters.Add(new SqlCeParameter("@" + column, SqlDbType.DateTime) { Value = factor.Date });
+                    else if (column == factor.DbField(f => f.Level))
+                        command.Parameters.Add(new SqlCeParameter("@" + column, SqlDbType.SmallInt) { Value = (short)factor.Level });
+                    else
+                        command.Parameters.Add(new SqlCeParameter("@" + column, SqlDbType.Real) { Value = (float)(double)typeof(Factor).GetProperty(column).GetValue(factor, null) });
                 }
-                catch (Exception e)
-                {
-                    throw new DatabaseException("Error updating the factor.", e);
-                }
-            }
+            }));
 
             return result;
         }

@@ -64,19 +64,7 @@ namespace Hephaestus
         {
             List<string> columns = LimitColumns(sessionInitialized);
 
-            lock (childName)
-            {
-                try
-                {
-                    FreePciture();
-
-                    sessionInitialized.ID = InsertRow("LimitContainer", columns, command => AddLimitParameters(command, sessionInitialized, columns));
-                }
-                catch (Exception e)
-                {
-                    throw new DatabaseException("Error inserting the limit.", e);
-                }
-            }
+            sessionInitialized.ID = OnConnection("Error inserting the limit.", () => InsertRow("LimitContainer", columns, command => AddLimitParameters(command, sessionInitialized, columns)));
 
             return sessionInitialized;
         }

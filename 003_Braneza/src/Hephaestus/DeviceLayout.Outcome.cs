@@ -159,23 +159,11 @@ namespace Hephaestus
 
             List<SqlCeParameter> parameters = OutcomeParameters(outcome);
 
-            lock (childName)
+            outcome.ID = OnConnection("Error inserting the outcome.", () => InsertRow("ResultTable", parameters.Select(p => p.ParameterName.Substring(1)).ToList(), command =>
             {
-                try
-                {
-                    FreePciture();
-
-                    outcome.ID = InsertRow("ResultTable", parameters.Select(p => p.ParameterName.Substring(1)).ToList(), command =>
-                    {
-                        foreach (SqlCeParameter parameter in parameters)
-                            command.Parameters.Add(parameter);
-                    });
-                }
-                catch (Exception e)
-                {
-                    throw new DatabaseException("Error inserting the outcome.", e);
-                }
-            }
+                foreach (SqlCeParameter parameter in parameters)
+                    command.Parameters.Add(parameter);
+            }));
 
             return outcome;
         }
@@ -193,23 +181,11 @@ namespace Hephaestus
 
             List<SqlCeParameter> parameters = OutcomeParameters(outcome);
 
-            lock (childName)
+            result = OnConnection("Error updating the outcome.", () => UpdateRow("ResultTable", parameters.Select(p => p.ParameterName.Substring(1)).ToList(), outcome.DbField(o => o.ID), outcome.ID, command =>
             {
-                try
-                {
-                    FreePciture();
-
-                    result = UpdateRow("ResultTable", parameters.Select(p => p.ParameterName.Substring(1)).ToList(), outcome.DbField(o => o.ID), outcome.ID, command =>
-                    {
-                        foreach (SqlCeParameter parameter in parameters)
-                            command.Parameters.Add(parameter);
-                    });
-                }
-                catch (Exception e)
-                {
-                    throw new DatabaseException("Error updating the outcome.", e);
-                }
-            }
+                foreach (SqlCeParameter parameter in parameters)
+                    command.Parameters.Add(parameter);
+            }));
 
             return result;
         }

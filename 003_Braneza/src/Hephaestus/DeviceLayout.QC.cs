@@ -70,19 +70,7 @@ namespace Hephaestus
 
             List<string> columns = QCColumns(qc);
 
-            lock (childName)
-            {
-                try
-                {
-                    FreePciture();
-
-                    qc.ID = InsertRow("QCTable", columns, command => AddQCParameters(command, qc, columns));
-                }
-                catch (Exception e)
-                {
-                    throw new DatabaseException("Error inserting the QC record.", e);
-                }
-            }
+            qc.ID = OnConnection("Error inserting the QC record.", () => InsertRow("QCTable", columns, command => AddQCParameters(command, qc, columns)));
 
             return qc;
         }
@@ -100,19 +88,7 @@ namespace Hephaestus
 
             List<string> columns = QCColumns(qc);
 
-            lock (childName)
-            {
-                try
-                {
-                    FreePciture();
-
-                    result = UpdateRow("QCTable", columns, qc.DbField(q => q.ID), qc.ID, command => AddQCParameters(command, qc, columns));
-                }
-                catch (Exception e)
-                {
-                    throw new DatabaseException("Error updating the QC record.", e);
-                }
-            }
+            result = OnConnection("Error updating the QC record.", () => UpdateRow("QCTable", columns, qc.DbField(q => q.ID), qc.ID, command => AddQCParameters(command, qc, columns)));
 
             return result;
         }

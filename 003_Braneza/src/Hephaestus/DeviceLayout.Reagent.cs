@@ -74,23 +74,11 @@ namespace Hephaestus
 
             List<SqlCeParameter> parameters = ReagentParameters(reagent);
 
-            lock (childName)
+            reagent.ID = OnConnection("Error inserting the reagent.", () => InsertRow("Reagent", parameters.Select(p => p.ParameterName.Substring(1)).ToList(), command =>
             {
-                try
-                {
-                    FreePciture();
-
-                    reagent.ID = InsertRow("Reagent", parameters.Select(p => p.ParameterName.Substring(1)).ToList(), command =>
-                    {
-                        foreach (SqlCeParameter parameter in parameters)
-                            command.Parameters.Add(parameter);
-                    });
-                }
-                catch (Exception e)
-                {
-                    throw new DatabaseException("Error inserting the reagent.", e);
-                }
-            }
+                foreach (SqlCeParameter parameter in parameters)
+                    command.Parameters.Add(parameter);
+            }));
 
             return reagent;
         }
@@ -108,23 +96,11 @@ namespace Hephaestus
 
             List<SqlCeParameter> parameters = ReagentParameters(reagent);
 
-            lock (childName)
+            result = OnConnection("Error updating the reagent.", () => UpdateRow("Reagent", parameters.Select(p => p.ParameterName.Substring(1)).ToList(), reagent.DbField(r => r.ID), reagent.ID, command =>
             {
-                try
-                {
-                    FreePciture();
-
-                    result = UpdateRow("Reagent", parameters.Select(p => p.ParameterName.Substring(1)).ToList(), reagent.DbField(r => r.ID), reagent.ID, command =>
-                    {
-                        foreach (SqlCeParameter parameter in parameters)
-                            command.Parameters.Add(parameter);
-                    });
-                }
-                catch (Exception e)
-                {
-                    throw new DatabaseException("Error updating the reagent.", e);
-                }
-            }
+                foreach (SqlCeParameter parameter in parameters)
+                    command.Parameters.Add(parameter);
+            }));
 
             return result;
         }
