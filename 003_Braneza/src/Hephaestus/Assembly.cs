@@ -192,7 +192,7 @@ namespace Hephaestus
 	}
 	internal sealed class StreamEditor
 	{
-		internal static RuntimeTypeHandle ClearProject() => typeof(MenuItemQueue).TypeHandle;
+		internal static RuntimeTypeHandle ClearProject() => typeof(DeviceLayout).TypeHandle;
 	}
 	internal sealed class SymbolCollection
 	{

@@ -132,26 +132,4 @@ namespace Hephaestus
             throw new NotSupportedException("Constants.CleanString is not in the repository.");
         }
     }
-
-    /// <summary>
-    /// The static slot of InvokeMode.cs that DeviceLayout.6 compares with; this copy stands for it
-    /// while that file is out of the build.
-    /// </summary>
-    internal sealed class DatabaseSite
-    {
-        internal static System.Collections.Generic.List<Braneza.Hephaestus.Data.Limit> sessionInitialized = null;
-    }
-
-    /// <summary>
-    /// The concatenation helper of InvokeMode.cs that DeviceLayout.3 calls; this copy stands for it
-    /// while that file is out of the build.
-    /// </summary>
-    internal sealed class DeviceList
-    {
-        internal static string EnableReference(string sessionInitialized, string parentTimer)
-        {
-            // Two-part concatenation in which null counts as empty.
-            return sessionInitialized + parentTimer;
-        }
-    }
 }

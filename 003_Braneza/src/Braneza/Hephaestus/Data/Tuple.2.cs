@@ -66,6 +66,20 @@ namespace Braneza.Hephaestus.Data
 			return ((IStructuralEquatable)this).GetHashCode(EqualityComparer<object>.Default);
 		}
 
+		bool IStructuralEquatable.Equals(object other, IEqualityComparer comparer)
+		{
+			if (other == null)
+			{
+				return false;
+			}
+			Tuple<T1, T2, T3, T4> tuple = other as Tuple<T1, T2, T3, T4>;
+			if (tuple == null)
+			{
+				return false;
+			}
+			return comparer.Equals(this._item1, tuple._item1) && comparer.Equals(this._item2, tuple._item2) && comparer.Equals(this._item3, tuple._item3) && comparer.Equals(this._item4, tuple._item4);
+		}
+
 		int IStructuralComparable.CompareTo(object other, IComparer comparer)
 		{
 			return this.CompareItems(other, comparer);

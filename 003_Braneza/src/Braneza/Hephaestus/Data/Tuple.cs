@@ -28,6 +28,19 @@ namespace Braneza.Hephaestus.Data
 		{
 			return ((IStructuralEquatable)this).GetHashCode(System.Collections.Generic.EqualityComparer<object>.Default);
 		}
+		bool IStructuralEquatable.Equals (object other, IEqualityComparer comparer)
+		{
+			if (other == null)
+			{
+				return false;
+			}
+			Tuple<T1, T2> tuple = other as Tuple<T1, T2>;
+			if (tuple == null)
+			{
+				return false;
+			}
+			return comparer.Equals(_item1, tuple._item1) && comparer.Equals(_item2, tuple._item2);
+		}
 		int IStructuralComparable.CompareTo (object other, IComparer comparer)
 		{
 			return this.QuoteProcess(other, comparer);

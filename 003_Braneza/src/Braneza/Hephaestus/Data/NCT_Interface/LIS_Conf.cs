@@ -1,5 +1,3 @@
-using Braneza.Hephaestus.Data.NCT_Interface.ASTM;
-using Braneza.Hephaestus.Data.NCT_Interface.HL7;
 using System.Collections.Generic;
 using System.Linq;
 
