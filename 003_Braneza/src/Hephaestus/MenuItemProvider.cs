@@ -1,7 +1,7 @@
 namespace Hephaestus {
 	/// <summary>
-	/// The loader of the hidden-value tables of this part (ResourceStrings, ResourceConstants,
-	/// EditorEditor, GroupList, Braneza.Hephaestus.BranezaCoreApplication and LocalizationManager).
+	/// The loader of the hidden-value tables of this part (ResourceStrings and ResourceConstants,
+	/// which EditorEditor, GroupList, BranezaCoreApplication and LocalizationManager also read).
 	/// The tables' resources and their decoding are not part of this build: it returns no table
 	/// and decodes nothing, so a read of a hidden value fails.
 	/// </summary>
