@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading;
 using Braneza.Charon.Communication;
 using Braneza.Charon.Pneumatics;
-using Braneza.Charon.Machine;
 using Braneza.Charon;
 using Braneza.Hephaestus;
 
@@ -23,6 +22,7 @@ namespace Charon
         public DateTime fontInitialized;
         public Mutex categorySet;
         public Mutex currentId;
+        public int Validated;
 
         public TextFileHelper(string portName)
         {
@@ -58,9 +58,9 @@ namespace Charon
                 {
                     case SerialPortTypes.DCent:
                     case SerialPortTypes.Charon_as_DCent:
-                        // A threshold of 1 raises DataReceived as soon as any byte arrives.
-                        sessionInitialized.ReceivedBytesThreshold = 1;
-                        sessionInitialized.DataReceived += DataReceived;
+                        // Mono neither implements ReceivedBytesThreshold nor raises DataReceived:
+                        // a background thread polls the port and calls DataReceived instead.
+                        new Thread(() => { while (sessionInitialized.IsOpen) { if (sessionInitialized.BytesToRead > 0) DataReceived(sessionInitialized, null); else Thread.Sleep(1); } }) { IsBackground = true }.Start();
                         break;
                 }
             }
@@ -114,7 +114,7 @@ namespace Charon
 
         public void ResolveOutline()
         {
-            if (sessionInitialized == null || sessionInitialized.IsOpen == true)
+            if (sessionInitialized != null && sessionInitialized.IsOpen == true)
                 sessionInitialized.Close();
         }
 
@@ -211,7 +211,6 @@ namespace Charon
                 while (true)
                 {
                     this.sessionInitialized.Write(frame, 0, frame.Length);
-                    this.sessionInitialized.DiscardNull = false;
                     try
                     {
                         answerLength = SaveMemory(command, out answerCode);
@@ -283,6 +282,16 @@ namespace Charon
                 }
             }
             return value;
+        }
+
+        /// <summary>
+        /// Reads the answer header: the answer byte, which it hands out, and returns the number of
+        /// answer bytes that follow, the command's answer length (its FileToken).
+        /// </summary>
+        private int SaveMemory(DCentCommands command, out byte answerCode)
+        {
+            answerCode = UnregisterOptions();
+            return command.GetDescriptionValue();
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using Charon;
 
 namespace Braneza.Charon
 {
@@ -8,7 +9,8 @@ namespace Braneza.Charon
 	static class EnumExtensions
 	{
 		/// <summary>
-		/// Reads the value of the DescriptionAttribute attached to an enum member.
+		/// Reads the value of the FileToken attached to an enum member (the answer length of a
+		/// DCentCommands member).
 		/// </summary>
 		public static int GetDescriptionValue(this Enum e)
 		{
@@ -16,16 +18,16 @@ namespace Braneza.Charon
 			// the same default as a missing attribute.
 			try
 			{
-				var list = e.GetType().GetField(e.ToString()).GetCustomAttributes(typeof(DescriptionAttribute), false);
+				var list = e.GetType().GetField(e.ToString()).GetCustomAttributes(typeof(FileToken), false);
 				if (list.Length > 0)
-					return ((DescriptionAttribute)list[0]).Value;
+					return ((FileToken)list[0]).Value;
 				else
 					return 24910;
 			}
 			catch (Exception)
 			{
 			}
-			// Callers cannot tell a real DescriptionAttribute value equal to this default apart
+			// Callers cannot tell a real FileToken value equal to this default apart
 			// from a missing one.
 			return 24910;
 		}

@@ -4,25 +4,23 @@ using System.Collections.Generic;
 using Braneza.Hephaestus;
 using Braneza.Charon.Pneumatics;
 using System.Linq;
-using Braneza.Charon.IO;
-using Braneza.Thalia.Tools;
-using Braneza.Hephaestus.Helpers;
 using Braneza.Hephaestus.Data;
 using Microsoft.Win32;
+using Charon;
 
 namespace Braneza.Charon.Communication
 {
     public class DCent
     {
-        private static List<DCentDevice> Devices = new List<DCentDevice>();
+        private static List<TextFileHelper> Devices = new List<TextFileHelper>();
         public static List<string> log = new List<string>();
 
-        private static Action<DCentDevice> CloseDevice;
+        private static Action<TextFileHelper> CloseDevice;
 
-        private static Action<DCentDevice> ResetBuffersDevice;
+        private static Action<TextFileHelper> ResetBuffersDevice;
 
-        private static Func<DCentDevice, bool> isUSBDevice;
-        private static Action<DCentDevice> clearDeviceProgramInfo;
+        private static Func<TextFileHelper, bool> isUSBDevice;
+        private static Action<TextFileHelper> clearDeviceProgramInfo;
 
         static DCent()
         {
@@ -44,9 +42,9 @@ namespace Braneza.Charon.Communication
                 {
                     // The device is added before it is probed. Even a device whose probe throws
                     // stays in Devices with whatever Type it was constructed with.
-                    Devices.Add(new DCentDevice(l[i]));
+                    Devices.Add(new TextFileHelper(l[i]));
 
-                    DCentDevice device = Devices[i];
+                    TextFileHelper device = Devices[i];
 
                     try
                     {
@@ -54,7 +52,7 @@ namespace Braneza.Charon.Communication
                         // The IP probe sorts each device as USB or ETHERNET. A KO answer means the
                         // device's current guess is treated as wrong and is swapped, while an OK
                         // answer lets the ID query read the type directly.
-                        DCentAnswers r = device.SendToASIC(DCentCommands.DCENT_CMD_IP, null, out ipCtrlError);
+                        DCentAnswers r = device.RegisterDatabase(DCentCommands.DCENT_CMD_IP, null, out ipCtrlError);
                         if (r == DCentAnswers.ANSWER_KO)
                         {
                             // Devices 0 and 2 just flip their own type, together with Validated (0
@@ -65,14 +63,14 @@ namespace Braneza.Charon.Communication
                             {
                                 case 0:
                                 case 2:
-                                    switch (device.Type)
+                                    switch (device.DisconnectMenu)
                                     {
                                         case SerialPortTypes.ETHERNET:
-                                            device.Type = SerialPortTypes.USB;
+                                            device.DisconnectMenu = SerialPortTypes.USB;
                                             device.Validated = 0;
                                             break;
                                         case SerialPortTypes.USB:
-                                            device.Type = SerialPortTypes.ETHERNET;
+                                            device.DisconnectMenu = SerialPortTypes.ETHERNET;
                                             device.Validated = 1;
                                             break;
                                     }
@@ -81,18 +79,18 @@ namespace Braneza.Charon.Communication
                                     // Devices[0] is reassigned its own current type here. The
                                     // effect is to reassert the Validated flag that matches that
                                     // type.
-                                    switch (Devices[0].Type)
+                                    switch (Devices[0].DisconnectMenu)
                                     {
                                         case SerialPortTypes.ETHERNET:
-                                            Devices[0].Type = SerialPortTypes.ETHERNET;
+                                            Devices[0].DisconnectMenu = SerialPortTypes.ETHERNET;
                                             Devices[0].Validated = 1;
-                                            device.Type = SerialPortTypes.USB;
+                                            device.DisconnectMenu = SerialPortTypes.USB;
                                             device.Validated = 0;
                                             break;
                                         case SerialPortTypes.USB:
-                                            Devices[0].Type = SerialPortTypes.USB;
+                                            Devices[0].DisconnectMenu = SerialPortTypes.USB;
                                             Devices[0].Validated = 0;
-                                            device.Type = SerialPortTypes.ETHERNET;
+                                            device.DisconnectMenu = SerialPortTypes.ETHERNET;
                                             device.Validated = 1;
                                             break;
                                     }
@@ -103,7 +101,7 @@ namespace Braneza.Charon.Communication
                         {
                             // The ID query sends 15 parameter bytes. On anything but OK, this
                             // device keeps its constructed type and is not marked validated.
-                            r = device.SendToASIC(DCentCommands.DCENT_CMD_ID, CommTools.Parameters.ToArray(15), out ipCtrlError);
+                            r = device.RegisterDatabase(DCentCommands.DCENT_CMD_ID, CommTools.Parameters.ToArray(15), out ipCtrlError);
                             if (r != DCentAnswers.ANSWER_OK)
                             {
                                 continue;
@@ -111,7 +109,7 @@ namespace Braneza.Charon.Communication
                             // Bit 0 of answer byte 25 selects the link: set means ETHERNET, clear
                             // means USB. The answer must be at least 26 bytes long, or the index
                             // throws and only this device's error is logged.
-                            device.Type = (ipCtrlError[25] & 0x01) > 0 ? SerialPortTypes.ETHERNET : SerialPortTypes.USB;
+                            device.DisconnectMenu = (ipCtrlError[25] & 0x01) > 0 ? SerialPortTypes.ETHERNET : SerialPortTypes.USB;
                             device.Validated = 1;
 
                             continue;
@@ -174,7 +172,7 @@ namespace Braneza.Charon.Communication
                         oo != null && oo.ToString().Contains(@"DCENT"))
                     {
                         // Stripping " module 1200" turns a name such as "IO module 1200 (COM5)"
-                        // into "IO (COM5)". That shorter string is what each DCentDevice is built
+                        // into "IO (COM5)". That shorter string is what each TextFileHelper is built
                         // from.
                         devices.Add(o.ToString().Replace(@" module 1200", ""));
                     }
@@ -190,7 +188,7 @@ namespace Braneza.Charon.Communication
             // Dispatches by link type. Single throws when no device, or more than one device, has
             // that type. After a probe that leaves two devices on the same type, every call for
             // that type fails.
-            return Devices.Single(d => d.Type == type).SendToASIC(command, dataOut, out dataIn);
+            return Devices.Single(d => d.DisconnectMenu == type).RegisterDatabase(command, dataOut, out dataIn);
         }
 
         public static void Close()
@@ -218,7 +216,7 @@ namespace Braneza.Charon.Communication
 
             // Concatenates the Data of every device of the given type, in Devices order. The
             // result is empty when none match.
-            Devices.Where(d => d.Type == type).ToList().ForEach(v => data.AddRange(v.Data));
+            Devices.Where(d => d.DisconnectMenu == type).ToList().ForEach(v => data.AddRange(v.HideAssistant));
 
             return data;
         }
@@ -663,13 +661,13 @@ namespace Braneza.Charon.Communication
         {
             answer = null;
 
-            Devices.Single(d => d.Type == serialPortType).SendToLIN(address, command, b0, b1, b2, b3, b4, b5, out answer);
+            Devices.Single(d => d.DisconnectMenu == serialPortType).DeleteAddin(address, command, b0, b1, b2, b3, b4, b5, out answer);
         }
 
         private static void SendToLIN(SerialPortTypes type, LINAddresses address, byte command, byte b0, byte b1, byte b2, byte b3, byte b4, byte b5, out byte[] answer)
         {
             // Forwards to the device that owns the link, with the address as its byte value.
-            Devices.Single(d => d.Type == type).SendToLIN((byte)address, command, b0, b1, b2, b3, b4, b5, out answer);
+            Devices.Single(d => d.DisconnectMenu == type).DeleteAddin((byte)address, command, b0, b1, b2, b3, b4, b5, out answer);
         }
 
         public static void GetVersion(SerialPortTypes portType, out byte[] output)
@@ -691,7 +689,7 @@ namespace Braneza.Charon.Communication
                         // Copies exactly the declared answer length for the VERSION command. All
                         // errors, including a buffer shorter than that length, are swallowed, and
                         // output stays null.
-                        int l = DCentCommands.DCENT_CMD_VERSION.GetAnswerLength();
+                        int l = DCentCommands.DCENT_CMD_VERSION.GetDescriptionValue();
                         output = new byte[l];
                         Array.Copy(buffer, output, l);
                         break;
@@ -807,10 +805,9 @@ namespace Braneza.Charon.Communication
                         throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
 
                     case DCentAnswers.ANSWER_OK:
-                        // The copy length comes from DCENT_READ_ADVALUES, not from
-                        // DCENT_CMD_READ_ADVALUES, which is the command that was sent. Failures
-                        // are swallowed and leave output null.
-                        int resultLength = DCentCommands.DCENT_READ_ADVALUES.GetAnswerLength();
+                        // The copy length is the answer length of the command that was sent.
+                        // Failures are swallowed and leave output null.
+                        int resultLength = DCentCommands.DCENT_CMD_READ_ADVALUES.GetDescriptionValue();
                         output = new byte[resultLength];
                         Array.Copy(buffer, output, resultLength);
                         break;
@@ -969,18 +966,18 @@ namespace Braneza.Charon.Communication
             return false;
         }
 
-        private static void CloseDeviceConnection(DCentDevice d) => d.Close();
+        private static void CloseDeviceConnection(TextFileHelper d) => d.ResolveOutline();
 
-        private static void ClearDeviceBuffers(DCentDevice d) => d.ResetBuffers();
+        private static void ClearDeviceBuffers(TextFileHelper d) => d.ConnectConfig();
 
-        private static void ReadDeviceRawData(DCentDevice d)
+        private static void ReadDeviceRawData(TextFileHelper d)
         {
-            List<byte> data = d.Data;
+            List<byte> data = d.HideAssistant;
         }
 
         /// <summary>
         /// True for both link types, so every device typed as USB or ETHERNET passes this filter.
         /// </summary>
-        private static bool IsUsbOrEthernet(DCentDevice d) => d.Type == SerialPortTypes.USB || d.Type == SerialPortTypes.ETHERNET;
+        private static bool IsUsbOrEthernet(TextFileHelper d) => d.DisconnectMenu == SerialPortTypes.USB || d.DisconnectMenu == SerialPortTypes.ETHERNET;
     }
 }
