@@ -18,7 +18,7 @@ namespace Charon
         public int keywordsDisposed;
         List<byte> rootManager;
         bool keywordsInstance;
-        static DCentCommands childName = DCentCommands.Undefined;
+        static DCentCommands childName = DCentCommands.DCENT_NONE;
         public DateTime fontInitialized;
         public Mutex categorySet;
         public Mutex currentId;
@@ -26,7 +26,7 @@ namespace Charon
 
         public TextFileHelper(string portName)
         {
-            parentTimer = SerialPortTypes.USV;
+            parentTimer = SerialPortTypes.None;
             logLength = new List<byte>();
             keywordsDisposed = 0;
             rootManager = new List<byte>();
@@ -56,8 +56,8 @@ namespace Charon
                 parentTimer = value;
                 switch (parentTimer)
                 {
-                    case SerialPortTypes.DCent:
-                    case SerialPortTypes.Charon_as_DCent:
+                    case SerialPortTypes.DataRbc:
+                    case SerialPortTypes.DataWbc:
                         // Mono neither implements ReceivedBytesThreshold nor raises DataReceived:
                         // a background thread polls the port and calls DataReceived instead.
                         new Thread(() => { while (sessionInitialized.IsOpen) { if (sessionInitialized.BytesToRead > 0) DataReceived(sessionInitialized, null); else Thread.Sleep(1); } }) { IsBackground = true }.Start();
@@ -85,8 +85,8 @@ namespace Charon
         }
 
         /// <summary>
-        /// Reads the first received byte as the answer without removing it. Returns Undefined when
-        /// nothing has arrived.
+        /// Reads the first received byte as the answer without removing it. Returns
+        /// DCENTANSWER_NOTHING when nothing has arrived.
         /// </summary>
         public DCentAnswers EditStore
         {
@@ -100,7 +100,7 @@ namespace Charon
                     }
                     else
                     {
-                        return DCentAnswers.Undefined;
+                        return DCentAnswers.DCENTANSWER_NOTHING;
                     }
                 }
             }
@@ -170,7 +170,7 @@ namespace Charon
 
         /// <summary>
         /// Sends one command frame and reads its answer while holding categorySet. Throws
-        /// DataContentionTimeout if the mutex is not free in time, and
+        /// ProcessInProgress if the mutex is not free in time, and
         /// DCentAnswerOutOfRangeException if fewer answer bytes arrive than announced.
         /// </summary>
         internal DCentAnswers SaveWindow(DCentCommands command, byte[] data, out byte[] answer)
@@ -182,7 +182,7 @@ namespace Charon
             if (!categorySet.WaitOne(this.keywordsDisposed * factor + 10000, false ))
             {
                 PneuException error = new PneuException();
-                error.PneuErrorCode = PneuErrorCodes.DataContentionTimeout;
+                error.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 // Names both the command that is waiting and the last command that got the mutex,
                 // which is kept in the static childName.
                 error.PIPStatus = command + Resources.Undefined + childName + Resources.Undefined + keywordsDisposed;
@@ -334,7 +334,7 @@ namespace Charon
             if (!this.currentId.WaitOne(10000, false))
             {
                 PneuException error = new PneuException();
-                error.PneuErrorCode = PneuErrorCodes.DataContentionTimeout;
+                error.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw error;
             }
             try
@@ -346,16 +346,16 @@ namespace Charon
                 // Answers other than the two handled here return without error.
                 switch (answer)
                 {
-                    case DCentAnswers.Standard_ByteArray:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return;
-                    case DCentAnswers.Fehlercode:
-                        throw new PneuException(PneuErrorCodes.DeviceSaysNo);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
                 }
             }
             catch (Exception ex)
             {
                 PneuException error = new PneuException();
-                error.PneuErrorCode = PneuErrorCodes.ExceptionInM48NotHandled;
+                error.PneuErrorCode = PneuErrorCodes.LIN;
                 // Reads the first two response bytes big-endian, so 0x12 and 0x34 give 0x1234.
                 // 0xFFFFF marks that there was no response.
                 error.LINErrorCode = (uint)(response != null ? (response[0] << 8) + response[1] : 0XFFFFF);

@@ -1,8 +1,5 @@
 namespace Braneza.Charon.Pneumatics
 {
-    using Braneza.Exceptions;
-    using Braneza.Exceptions.BaseExceptions;
-    using Braneza.Logging.Logging;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -101,7 +98,7 @@ namespace Braneza.Charon.Pneumatics
         public PneuException()
         {
             contextStatuses = new List<ContextStatus>();
-            pneuErrorCode = PneuErrorCodes.NoError;
+            pneuErrorCode = PneuErrorCodes.OK;
             // The chained assignment sets all five controller values to 0, so unset values read as
             // zero and not as stale data.
             DCentLastMotorAddress = DCentLastWaitWayPoint = DCentLastWaitStatus = DCentLineCode = DCentErrorCode = 0;
@@ -246,9 +243,14 @@ namespace Braneza.Charon.Pneumatics
         {
             get
             {
-                // Message delegates to ToString; an override of ToString that reads Message would
-                // recurse without end.
-                return this.ToString();
+                // Built from the error code, the context statuses and the LIN response, not from
+                // ToString, which reads Message.
+                string message = pneuErrorCode.ToString();
+                if (contextStatuses != null)
+                    contextStatuses.ForEach(s => message = JoinWithNewLine(message, DescribeContextStatus(s)));
+                if (linResponse != null)
+                    message = linResponse.Aggregate(message, (m, b) => JoinWithSpace(m, ByteToHex(b)));
+                return message;
             }
         }
 
