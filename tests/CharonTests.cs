@@ -1,8 +1,11 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Xml.Serialization;
 using Braneza.Charon.Communication;
 using Braneza.Charon.Pneumatics;
+using Braneza.Hephaestus.Data;
 using Braneza.Thalia.Globalization;
 using Xunit;
 
@@ -50,6 +53,55 @@ namespace Braneza.Tests
             Assert.Equal(2, phases.Length);
             Assert.Equal(Strings.Service_expl_first, first.Header);
             Assert.Equal(Strings.Main_prime_dil_during, first.Description);
+        }
+
+        [Fact]
+        public void HydraXMLTableIsWrittenAndReadBack()
+        {
+            HydraXML table = new HydraXML { CommonTable = Convert.ToBase64String(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9 }), mercurialInfo = "r1" };
+            HydraXMLProgram program = new HydraXMLProgram { Name = "init" };
+            program.Contexts.Add(new HydraXMLContext { Name = "init_o", Index = 2, Value = Convert.ToBase64String(new byte[] { 0xAA, 0x55 }) });
+            table.Progams.Add(program);
+
+            XmlSerializer serializer = new XmlSerializer(typeof(HydraXML));
+            StringWriter writer = new StringWriter();
+            serializer.Serialize(writer, table);
+            Assert.Contains("<hydraXMLProgramList>", writer.ToString());
+            HydraXML read = (HydraXML)serializer.Deserialize(new StringReader(writer.ToString()));
+
+            Assert.Equal("r1", read.mercurialInfo);
+            Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9 }, read.CommonTableDecoded);
+            Assert.Equal("01:02:03:04 / 05:06:07:08", read.CommonTableVersion);
+            HydraXMLContext context = read.Progams.Single(p => p.Name == "init").Contexts.Single();
+            Assert.Equal("init_o", context.Name);
+            Assert.Equal(2, context.Index);
+            Assert.Equal(new byte[] { 0xAA, 0x55 }, context.ValueDecoded);
+        }
+
+        [Fact]
+        public void FluidicsAttributeNamesTheProgramAndDefaultsWithoutOne()
+        {
+            FluidicsAttribute init = FluidicsFunctions.Init.GetFluidicsAttribute();
+            Assert.Equal("init", init.ProgramName);
+            Assert.True(init.StartupInit);
+            Assert.Null(((FluidicsFunctions)(-1)).GetFluidicsAttribute().ProgramName);
+        }
+
+        [Fact]
+        public void ReagentConsumptionAttributeIsChosenByValveState()
+        {
+            ReagentConsumptionAttribute consumption = LINAddresses.Injector_SI.GetReagentConsumptionAttribute(0);
+            Assert.Equal(ReagentContainerTypes.Lyse, consumption.ContainerType);
+            Assert.Equal(1, consumption.Multiplier);
+            Assert.Null(LINAddresses.Injector_SI.GetReagentConsumptionAttribute(4));
+            Assert.Null(LINAddresses.DHGB.GetReagentConsumptionAttribute(0));
+        }
+
+        [Fact]
+        public void LINAttributeTypeIsThePortOrNone()
+        {
+            Assert.Equal(SerialPortTypes.ControlRbc, LINAddresses.DHGB.GetLINAttributeType());
+            Assert.Equal(SerialPortTypes.None, ((LINAddresses)99).GetLINAttributeType());
         }
     }
 }

@@ -16,16 +16,16 @@ namespace Braneza.Charon.Pneumatics
             try
             {
                 // GetField returns null for a value that is no named member (a combined or cast
-                // number), so the call throws and the catch returns N2.
+                // number), so the call throws and the catch returns None.
                 attrs = str.GetType().GetField(str.ToString()).GetCustomAttributes(typeof(LINAttribute), false);
                 if (attrs.Length > 0)
                     return ((LINAttribute)attrs[0]).DCentType;
                 else
-                    return SerialPortTypes.N2;
+                    return SerialPortTypes.None;
             }
             catch (Exception)
             {
-                return SerialPortTypes.N2;
+                return SerialPortTypes.None;
             }
         }
 

@@ -31,7 +31,7 @@ namespace Braneza.Charon.Pneumatics {
 		public byte[] Common0 { get; set; }
 		public byte[] Common1 { get; set; }
 		public int ExitCode { get; set; }
-		public Results Result { get; set; }
+		public Results5 Result { get; set; }
 		public bool IsDemo { get; set; }
 		public DateTime LogStart = DateTime.MinValue;
 		public bool IsReady {
