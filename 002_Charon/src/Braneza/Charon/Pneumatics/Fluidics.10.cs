@@ -72,6 +72,8 @@ namespace Braneza.Charon.Pneumatics
             return context.Index > 0;
         }
 
+        private static Func<HydraXML, bool> valuesToken;
+
         private static bool IsServiceType(HydraXML hydra)
         {
             return hydra.HydraType == HYDRATpyes.Service;
@@ -81,6 +83,8 @@ namespace Braneza.Charon.Pneumatics
         {
             childName.Remove(hydra);
         }
+
+        private static Action<System.Reflection.MemberInfo> activeKeywords;
 
         /// <summary>
         /// Turns the valve named by the member on, then off 35 ms later, and waits 500 ms before
@@ -105,6 +109,8 @@ namespace Braneza.Charon.Pneumatics
         {
             return hydra.HydraType == HYDRATpyes.Service;
         }
+
+        private static Func<HydraXMLProgram, bool> rootPath;
 
         private static bool IsCoreProgram(HydraXMLProgram hydraProgram)
         {

@@ -26,7 +26,7 @@ namespace Braneza.Charon.Pneumatics
                     PldChecksumTypes.FLUIDICS_FULL_STOP,
                     new byte[]
                         {
-                            ExitPlugin(inParam),
+                            GetReagentSensorFlags(inParam),
                         });
             }
             catch (System.Exception e)
@@ -63,13 +63,13 @@ namespace Braneza.Charon.Pneumatics
 
             try
             {
-                // The input bytes are kept on keywordsInstance so DoMeasurement sees the same exit
+                // The input bytes are kept on measurementOutParam so DoMeasurement sees the same exit
                 // byte, VAR04 and LimitType that were sent to the program.
-                keywordsInstance = new FluidicsOutParameter
+                measurementOutParam = new FluidicsOutParameter
                 {
                     MeasurementInVariables = new byte[]
                     {
-                        ExitPlugin(inParam),
+                        GetReagentSensorFlags(inParam),
                         inParam.VAR04,
                     },
                     LimitType = inParam.LimitType,
@@ -86,8 +86,8 @@ namespace Braneza.Charon.Pneumatics
                 result = ExecuteProgramWithProgressControl(HYDRATpyes.FLUIDICS_TYPE,
                     inParam.VAR04 == 0 ? FluidicsFunctions.SELFTEST1 : FluidicsFunctions.SELFTEST2,
                     PldChecksumTypes.FLUIDICS_SELFTEST1,
-                    keywordsInstance.MeasurementInVariables);
-                outParam = DoMeasurement(keywordsInstance);
+                    measurementOutParam.MeasurementInVariables);
+                outParam = DoMeasurement(measurementOutParam);
                 
                 // When DoMeasurement returns no output bytes, a copy of the program result is
                 // used, so callers get a non-null array whenever the run succeeded and returned a
@@ -132,7 +132,7 @@ namespace Braneza.Charon.Pneumatics
                     PldChecksumTypes.FLUIDICS_PNEUM_INIT,
                     new byte[]
                     {
-                        ExitPlugin(inParam),
+                        GetReagentSensorFlags(inParam),
                     });
             }
             catch (System.Exception e)
@@ -169,7 +169,7 @@ namespace Braneza.Charon.Pneumatics
                     PldChecksumTypes.FLUIDICS_SHIPMENT_WASH,
                     new byte[]
                     {
-                        ExitPlugin(inParam),
+                        GetReagentSensorFlags(inParam),
                     });
             }
             catch (System.Exception e)
@@ -207,7 +207,7 @@ namespace Braneza.Charon.Pneumatics
                     new byte[]
                     {
                         inParam.VAR00,
-                        ExitPlugin(inParam),
+                        GetReagentSensorFlags(inParam),
                     });
             }
             catch (System.Exception e)
@@ -248,7 +248,7 @@ namespace Braneza.Charon.Pneumatics
                     PldChecksumTypes.FLUIDICS_PRIME_DILUENT,
                     new byte[]
                     {
-                        ExitPlugin(inParam),
+                        GetReagentSensorFlags(inParam),
                         inParam.VAR04,
                     });
 
@@ -310,7 +310,7 @@ namespace Braneza.Charon.Pneumatics
                         inParam.VAR00,
                         inParam.VAR01,
                         inParam.VAR02,
-                        ExitPlugin(inParam),
+                        GetReagentSensorFlags(inParam),
                     });
             }
             catch (System.Exception e)
@@ -361,7 +361,7 @@ namespace Braneza.Charon.Pneumatics
                     {
                         inParam.VAR00,
                         inParam.VAR01,
-                        ExitPlugin(inParam),
+                        GetReagentSensorFlags(inParam),
                     });
             }
             catch (System.Exception e)
@@ -405,7 +405,7 @@ namespace Braneza.Charon.Pneumatics
                         inParam.VAR00,
                         inParam.VAR01,
                         inParam.VAR02,
-                        ExitPlugin(inParam),
+                        GetReagentSensorFlags(inParam),
                     });
                 // Probe voltages are only read when VAR02 is 0xFF at this point; ProbeV is null
                 // otherwise.
@@ -491,27 +491,27 @@ namespace Braneza.Charon.Pneumatics
             }
         }
         /// <summary>
-        /// Polls each of the nine valve nodes in order; PublishConfig fills
-        /// functionOption.sessionInitialized, which becomes the result. If any node fails, the
+        /// Polls each of the nine valve nodes in order; ReadIC fills
+        /// functionOption.result, which becomes the result. If any node fails, the
         /// exception is rethrown and the out array stays empty.
         /// </summary>
         public static void DoGetValves(out Valves[] valves)
         {
             LINAddresses[] lINAddresses;
-            Fluidics.DeviceTable deviceTable;
+            Fluidics.ICStateReader deviceTable;
             PneuException ex;
-            Fluidics.FunctionOptions functionOption;
+            Fluidics.ValveResult functionOption;
 
             valves = new Valves[] { };
 
-            functionOption = new Fluidics.FunctionOptions();
-            functionOption.sessionInitialized = new System.Collections.Generic.List<Valves>();
+            functionOption = new Fluidics.ValveResult();
+            functionOption.result = new System.Collections.Generic.List<Valves>();
 
             try
             {
 
-                deviceTable = new Fluidics.DeviceTable();
-                deviceTable.sessionInitialized = functionOption;
+                deviceTable = new Fluidics.ICStateReader();
+                deviceTable.result = functionOption;
 
                 lINAddresses = new LINAddresses[] {
                     LINAddresses.LIN_ADDRESS_VALVE_UC_1,
@@ -525,8 +525,8 @@ namespace Braneza.Charon.Pneumatics
                     LINAddresses.LIN_ADDRESS_VALVE_UC_9,
                 };
 
-                System.Linq.Enumerable.ToList(lINAddresses).ForEach(deviceTable.PublishConfig);
-                valves = functionOption.sessionInitialized.ToArray();
+                System.Linq.Enumerable.ToList(lINAddresses).ForEach(deviceTable.ReadIC);
+                valves = functionOption.result.ToArray();
             }
             catch (System.Exception e)
             {
@@ -554,26 +554,26 @@ namespace Braneza.Charon.Pneumatics
             {
                 // A request that matches the colour already stored for the node-centre or
                 // capping-target LED is skipped, so repeated calls send nothing.
-                @var = position != LEDPositions.NODE_CENTER || color != nodeToken;
+                @var = position != LEDPositions.NODE_CENTER || color != ledColor;
                 if (!@var) return;
 
-                @var = position != LEDPositions.CAPPING_TARGET || color != captionCount;
+                @var = position != LEDPositions.CAPPING_TARGET || color != ledColor2;
                 if (!@var) return;
 
-                // The cached colour is updated before ReduceRegistry is called, so if that call
+                // The cached colour is updated before SetLEDColor is called, so if that call
                 // fails the cache still holds the new colour and the next identical request is
                 // skipped.
                 if (position == LEDPositions.NODE_CENTER)
                 {
-                    nodeToken = color;
+                    ledColor = color;
                 }
 
                 if (position == LEDPositions.CAPPING_TARGET)
                 {
-                    captionCount = color;
+                    ledColor2 = color;
                 }
 
-                @var = ReduceRegistry(position, color);
+                @var = SetLEDColor(position, color);
             }
             catch (System.Exception)
             {

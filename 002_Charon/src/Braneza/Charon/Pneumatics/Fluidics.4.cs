@@ -576,7 +576,7 @@ namespace Braneza.Charon.Pneumatics
                 byte[] data = new byte[6] { 0, 0, 0, 0, 0, 0 };
 
                 // data
-                data[0] = ExitPlugin(inParam);
+                data[0] = GetReagentSensorFlags(inParam);
                 // The data bytes 0 and 1 carry the exit plugin selection and VAR04. The remaining
                 // four bytes stay zero.
                 data[1] = inParam.VAR04;

@@ -248,8 +248,8 @@ namespace Braneza.Charon.Pneumatics
 
                 // The event is raised only when the whole read succeeds; a bus failure is logged
                 // and no event is sent.
-                if (sessionInitialized != null)
-                    sessionInitialized.Invoke(null, new OptoEventArgs(optoStatus, lockState, last));
+                if (OptoEvent != null)
+                    OptoEvent.Invoke(null, new OptoEventArgs(optoStatus, lockState, last));
             }
             catch (PneuException e)
             {
@@ -297,8 +297,8 @@ namespace Braneza.Charon.Pneumatics
 
 
                 // Passing false gives the caller the list without notifying subscribers.
-                if (sessionInitialized != null && needEvent)
-                    sessionInitialized.Invoke(null, new OptoEventArgs(optoStatus, false, false));
+                if (OptoEvent != null && needEvent)
+                    OptoEvent.Invoke(null, new OptoEventArgs(optoStatus, false, false));
 
                 return optoStatus;
             }
@@ -371,12 +371,12 @@ namespace Braneza.Charon.Pneumatics
                 if (!end)
                     results[16] = (byte)0x00;
 
-                if (rootManager != null && results != null)
+                if (MilestoneEvent != null && results != null)
                 {
                     // A MaxMilestone of 0 is passed on as 1, so subscribers never get a zero
                     // milestone count.
                     byte capb = (byte)FluidicsExtension.GetFluidicsAttribute(ff).MaxMilestone;
-                    rootManager.Invoke(null, new MilestoneEventArgs(ff, results, (byte)(capb == 0 ? 1 : capb)));
+                    MilestoneEvent.Invoke(null, new MilestoneEventArgs(ff, results, (byte)(capb == 0 ? 1 : capb)));
                     // The shared last-milestone value is updated only after subscribers have run
                     // and only when the event has listeners.
                     MilestoneEventArgs.LastMilestone = results[10];

@@ -1,7 +1,5 @@
 using System;
 using System.Text;
-using Braneza.Charon.Error;
-using Braneza.Charon.Definition;
 using System.Threading;
 
 namespace Braneza.Charon.Pneumatics
@@ -203,7 +201,7 @@ namespace Braneza.Charon.Pneumatics
                 ReadHeaterTemperature(out heaterTemp, out heatSinkTemp, out insideTemp, out isProtection);
                 // The event carries the three temperatures but not the protection flag. A null
                 // sender is passed because the method is static.
-                if (categorySet != null) categorySet(null, new HeaterEventArgs(heaterTemp, heatSinkTemp, insideTemp));
+                if (HeaterEvent != null) HeaterEvent(null, new HeaterEventArgs(heaterTemp, heatSinkTemp, insideTemp));
             }
             catch (Exception e)
             {

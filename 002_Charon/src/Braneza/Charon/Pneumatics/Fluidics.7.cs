@@ -230,10 +230,10 @@ namespace Braneza.Charon.Pneumatics
                 var useDefaultPumpCoefficient = global::Charon.ComponentInfo.PublishConfig(6222);
 
                 // A fresh parameter block is requested for each call. Only the two slots below are
-                // filled from inParam, and ExitPlugin supplies one of them.
+                // filled from inParam, and GetReagentSensorFlags supplies one of them.
                 byte[] inParams = global::Charon.ProjectList.EnableReference(global::Charon.ComponentInfo.PublishConfig(6226));
                 inParams[global::Charon.ComponentInfo.PublishConfig(6230)] = inParam.VAR00;
-                inParams[global::Charon.ComponentInfo.PublishConfig(6234)] = ExitPlugin(inParam);
+                inParams[global::Charon.ComponentInfo.PublishConfig(6234)] = GetReagentSensorFlags(inParam);
 
                 byte[] retParams = ExecuteProgramWithProgressControl((HYDRATpyes)programType, (FluidicsFunctions)indCalibrationFixedParam,
                                                                     (byte)useDefaultPumpCoefficient, inParams);
@@ -283,7 +283,7 @@ namespace Braneza.Charon.Pneumatics
 
                 byte[] inParams = global::Charon.ProjectList.EnableReference(global::Charon.ComponentInfo.PublishConfig(6278));
 
-                inParams[global::Charon.ComponentInfo.PublishConfig(6282)] = ExitPlugin(inParam);
+                inParams[global::Charon.ComponentInfo.PublishConfig(6282)] = GetReagentSensorFlags(inParam);
 
                 byte[] retParams = ExecuteProgramWithProgressControl((HYDRATpyes)programType, (FluidicsFunctions)cleanWBCPathFixedParam,
                                                                     (byte)useDefaultPumpCoefficient, inParams);
@@ -338,7 +338,7 @@ namespace Braneza.Charon.Pneumatics
 
                 byte[] inParams = global::Charon.ProjectList.EnableReference(global::Charon.ComponentInfo.PublishConfig(6330));
                 inParams[global::Charon.ComponentInfo.PublishConfig(6334)] = inParam.VAR02;
-                inParams[global::Charon.ComponentInfo.PublishConfig(6338)] = ExitPlugin(inParam);
+                inParams[global::Charon.ComponentInfo.PublishConfig(6338)] = GetReagentSensorFlags(inParam);
 
                 byte[] currentTable = ExecuteProgramWithProgressControl((HYDRATpyes)programType, (FluidicsFunctions)cleanRBCPathFixedParam,
                                                                         (byte)useDefaultPumpCoefficient, inParams);
@@ -549,7 +549,7 @@ namespace Braneza.Charon.Pneumatics
                             inParams[global::Charon.ComponentInfo.PublishConfig(6574)] = inParam.VAR00;
                             inParams[global::Charon.ComponentInfo.PublishConfig(6578)] = inParam.VAR01;
                             inParams[global::Charon.ComponentInfo.PublishConfig(6582)] = inParam.VAR02;
-                            inParams[global::Charon.ComponentInfo.PublishConfig(6586)] = ExitPlugin(inParam);
+                            inParams[global::Charon.ComponentInfo.PublishConfig(6586)] = GetReagentSensorFlags(inParam);
                             inParams[global::Charon.ComponentInfo.PublishConfig(6590)] = inParam.VAR04;
                             inParams[global::Charon.ComponentInfo.PublishConfig(6594)] = inParam.VAR05;
                             inParams[global::Charon.ComponentInfo.PublishConfig(6598)] = inParam.VAR06;
@@ -575,7 +575,7 @@ namespace Braneza.Charon.Pneumatics
                             inParams2[global::Charon.ComponentInfo.PublishConfig(6638)] = inParam.VAR00;
                             inParams2[global::Charon.ComponentInfo.PublishConfig(6642)] = inParam.VAR01;
                             inParams2[global::Charon.ComponentInfo.PublishConfig(6646)] = inParam.VAR02;
-                            inParams2[global::Charon.ComponentInfo.PublishConfig(6650)] = ExitPlugin(inParam);
+                            inParams2[global::Charon.ComponentInfo.PublishConfig(6650)] = GetReagentSensorFlags(inParam);
                             inParams2[global::Charon.ComponentInfo.PublishConfig(6654)] = inParam.VAR04;
                             inParams2[global::Charon.ComponentInfo.PublishConfig(6658)] = inParam.VAR05;
                             inParams2[global::Charon.ComponentInfo.PublishConfig(6662)] = inParam.VAR06;
@@ -601,7 +601,7 @@ namespace Braneza.Charon.Pneumatics
                             inParams3[global::Charon.ComponentInfo.PublishConfig(6702)] = inParam.VAR00;
                             inParams3[global::Charon.ComponentInfo.PublishConfig(6706)] = inParam.VAR01;
                             inParams3[global::Charon.ComponentInfo.PublishConfig(6710)] = inParam.VAR02;
-                            inParams3[global::Charon.ComponentInfo.PublishConfig(6714)] = ExitPlugin(inParam);
+                            inParams3[global::Charon.ComponentInfo.PublishConfig(6714)] = GetReagentSensorFlags(inParam);
                             inParams3[global::Charon.ComponentInfo.PublishConfig(6718)] = inParam.VAR04;
                             inParams3[global::Charon.ComponentInfo.PublishConfig(6722)] = inParam.VAR05;
                             inParams3[global::Charon.ComponentInfo.PublishConfig(6726)] = inParam.VAR06;
@@ -665,7 +665,7 @@ namespace Braneza.Charon.Pneumatics
                 inParams[global::Charon.ComponentInfo.PublishConfig(6782)] = inParam.VAR00;
                 inParams[global::Charon.ComponentInfo.PublishConfig(6786)] = inParam.VAR01;
                 inParams[global::Charon.ComponentInfo.PublishConfig(6790)] = inParam.VAR02;
-                inParams[global::Charon.ComponentInfo.PublishConfig(6794)] = ExitPlugin(inParam);
+                inParams[global::Charon.ComponentInfo.PublishConfig(6794)] = GetReagentSensorFlags(inParam);
                 inParams[global::Charon.ComponentInfo.PublishConfig(6798)] = inParam.VAR04;
                 inParams[global::Charon.ComponentInfo.PublishConfig(6802)] = inParam.VAR05;
                 inParams[global::Charon.ComponentInfo.PublishConfig(6806)] = inParam.VAR06;

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
 using Braneza.Charon.Communication;
-using Braneza.Charon.Xml;
-using Braneza.Hephaestus.Commands;
 using Braneza.Hephaestus.Data;
 
 namespace Braneza.Charon.Pneumatics
@@ -34,14 +32,14 @@ namespace Braneza.Charon.Pneumatics
             try
             {
                 LoadTables(Settings.Default.FillInjector_Pneu_Type, function);
-                // Two argument bytes are passed: VAR01 and the ExitPlugin result, which is
+                // Two argument bytes are passed: VAR01 and the GetReagentSensorFlags result, which is
                 // truncated to a byte.
                 byte[] ret = ExecuteProgramWithProgressControl(Settings.Default.FillInjector_Pneu_Type, function,
                                                                (byte) Settings.Default.FillInjector_Partition_Begin,
                                                                new byte[2]
                                                                        {
                                                                            inParam.VAR01,
-                                                                           (byte) ExitPlugin(inParam)
+                                                                           (byte) GetReagentSensorFlags(inParam)
                                                                        });
             }
             catch (Exception ex)
@@ -372,9 +370,9 @@ namespace Braneza.Charon.Pneumatics
                         				                          commonTable.ToList().GetRange(Settings.Default.IsWBCTableActual_Not_Valve_Begin,
                         				                                                        Settings.Default.IsWBCTableActual_Not_Valve_Begin).ToArray());
 
-					if (!isTableActual)
+					if (isTableActual)
 					{
-						// When the tables differ, the decoded table is stored as
+						// When the tables match, the decoded table is stored as
 						// LastSentCommonTable. From then on, LoadTables sees the reference as
 						// equal and does not send it again.
 						HydraXML xProgram = childName.SingleOrDefault(hXml => hXml.HydraType == Settings.Default.IsWBCTableActual_Pneu_Type);
@@ -532,22 +530,22 @@ namespace Braneza.Charon.Pneumatics
 		{
             try
             {
-                var tableLine = new TableLineForLoadInput();
+                var tableLine = new ContextTableWriter();
                 // The port from settings is used only for device types not listed below.
-                tableLine.commPort = Settings.Default.LoadProgramTable_Comm_Port;
+                tableLine.commState = Settings.Default.LoadProgramTable_Comm_Port;
                 switch (type)
                 {
                     case HYDRATpyes.Hydra10green:
-                        tableLine.commPort = SerialPortTypes.MAIN;
+                        tableLine.commState = SerialPortTypes.MAIN;
                         break;
                     case HYDRATpyes.Hydra16green:
-                        tableLine.commPort = SerialPortTypes.WBC;
+                        tableLine.commState = SerialPortTypes.WBC;
                         break;
                 }
 
                 // Contexts are loaded in list order. An exception from any of them stops the load
                 // and is wrapped below, so LoadTables clears the program name.
-                xProgram.Contexts.ForEach(tableLine.LoadContext);
+                xProgram.Contexts.ForEach(tableLine.WriteContext);
                 return xProgram.Name;
             }
             catch (Exception ex)
@@ -580,9 +578,9 @@ namespace Braneza.Charon.Pneumatics
 
                     // 2) Обработка прежних копий таблицы
                     List<HydraXML> curItems = childName.Where(relDW => relDW.HydraType == type).ToList();
-                    // Existing entries for this type are passed to BatchBuildSolution before the
+                    // Existing entries for this type are passed to RemoveHydra before the
                     // new copy is added.
-                    curItems.ForEach(BatchBuildSolution);
+                    curItems.ForEach(RemoveHydra);
             
                     // 3) Обновление копии таблицы
                     childName.Add(localXML);

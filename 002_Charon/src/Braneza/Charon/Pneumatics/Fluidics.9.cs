@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Threading;
 using Braneza.Charon.Communication;
 
-using Braneza.Precision.Provider;
 
 namespace Braneza.Charon.Pneumatics
 {
@@ -222,8 +221,8 @@ namespace Braneza.Charon.Pneumatics
                         //Event Handler
                         if (cycleLimit < 100)
                         {
-                            if (parentTimer != null)
-                                parentTimer(parentFilter);
+                            if (HGBTestEvent != null)
+                                HGBTestEvent(parentFilter);
                         }
 
                         //Send Event in Test Pneumatic
@@ -294,8 +293,8 @@ namespace Braneza.Charon.Pneumatics
                     if (addressList.Count > 200)
                         addressList.RemoveRange(0, addressList.Count - 200);
 
-                    if (logLength != null)
-                        logLength(addressList);
+                    if (PrSensorTestEvent != null)
+                        PrSensorTestEvent(addressList);
 
                     Thread.Sleep(10);
                 } while (RunOptoTest);
@@ -394,8 +393,8 @@ namespace Braneza.Charon.Pneumatics
                     intPara.Add(intVoltDCValue[0] * 256 + intVoltDCValue[1]);
 
                     //Send Event in Test Pneumatic
-                    if (keywordsDisposed != null)
-                        keywordsDisposed(intPara);
+                    if (LaserDCTestEvent != null)
+                        LaserDCTestEvent(intPara);
 
                     // The listener is sent one set of three values about every 500 ms until
                     // RunOptoTest is cleared.
@@ -616,7 +615,7 @@ namespace Braneza.Charon.Pneumatics
                 ////Name and value 
                 var intValveList = typeof(Valves).GetMembers(BindingFlags.Public | BindingFlags.Static).ToList();
 
-                if (activeKeywords == null) activeKeywords = TestView;
+                if (activeKeywords == null) activeKeywords = PulseValve;
                 intValveList.ForEach(activeKeywords);
             }
             catch (Exception ex)
@@ -680,7 +679,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 List<HydraXML> hydraxmlList = childName;
                 if (valuesToken == null)
-                    valuesToken = OpenMethod;
+                    valuesToken = IsServiceType;
                 // SingleOrDefault throws when more than one entry matches. The catch turns that
                 // into 0 as well.
                 HydraXML hydraxml = hydraxmlList.SingleOrDefault(valuesToken);
@@ -689,7 +688,7 @@ namespace Braneza.Charon.Pneumatics
                 if (hydraxml == null) { return 0; }
 
                 List<HydraXMLProgram> xmlProgram = hydraxml.Progams;
-                if (rootPath == null) rootPath = ToggleToolbar;
+                if (rootPath == null) rootPath = IsCoreProgram;
                 HydraXMLProgram xmlSampleProgram = xmlProgram.SingleOrDefault(rootPath);
                 if (xmlSampleProgram == null) { return 0; }
 

@@ -4,20 +4,7 @@ using System.Linq;
 using System.Threading;
 using Braneza.Charon.Communication;
 using Braneza.Hephaestus.Data;
-using Braneza.Hephaestus.UI;
-using Braneza.Charon.Parameters;
 using Braneza.Thalia.Globalization;
-using Braneza.Charon.Devices;
-using Braneza.Hygeia.States;
-using Braneza.Charon.FileAccessWorker;
-using Braneza.Hephaestus.Tasks;
-using Braneza.Hephaestus.Controls.Mvvm;
-using Braneza.Hygeia;
-using Braneza.Hygeia.Models;
-using Braneza.Hygeia.Data;
-using Braneza.Hygeia.Samples;
-using Braneza.Hygeia.Parameters;
-using Braneza.Hephaestus.Exceptions;
 
 
 using Charon;
