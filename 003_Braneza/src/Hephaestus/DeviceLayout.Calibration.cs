@@ -62,16 +62,12 @@ namespace Hephaestus
         /// </summary>
         internal static bool ClearDisk(Calibration calibration)
         {
-            bool result = false;
-
             if (calibration == null)
                 throw new Exception("The calibration must not be null.");
 
             List<string> columns = CalibrationColumns(calibration);
 
-            result = OnConnection("Error updating the calibration.", () => UpdateRow("Calibration", columns, calibration.DbField(c => c.ID), calibration.ID, command => AddCalibrationParameters(command, calibration, columns)));
-
-            return result;
+            return OnConnection("Error updating the calibration.", () => UpdateRow("Calibration", columns, calibration.DbField(c => c.ID), calibration.ID, command => AddCalibrationParameters(command, calibration, columns)));
         }
     }
 }

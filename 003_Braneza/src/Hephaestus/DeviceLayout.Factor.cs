@@ -31,14 +31,12 @@ namespace Hephaestus
         /// </summary>
         internal static bool UpdateFactor(Factor factor)
         {
-            bool result = false;
-
             if (factor == null)
                 throw new Exception("The factor must not be null.");
 
             List<string> columns = FactorColumns(factor);
 
-            result = OnConnection("Error updating the factor.", () => UpdateRow("Factor", columns, factor.DbField(f => f.ID), factor.ID, command =>
+            return OnConnection("Error updating the factor.", () => UpdateRow("Factor", columns, factor.DbField(f => f.ID), factor.ID, command =>
             {
                 foreach (string column in columns)
                 {
@@ -50,8 +48,6 @@ namespace Hephaestus
                         command.Parameters.Add(new SqlCeParameter("@" + column, SqlDbType.Real) { Value = (float)(double)typeof(Factor).GetProperty(column).GetValue(factor, null) });
                 }
             }));
-
-            return result;
         }
 
         /// <summary>

@@ -174,20 +174,16 @@ namespace Hephaestus
         /// </summary>
         internal static bool UpdateOutcome(Outcome outcome)
         {
-            bool result = false;
-
             if (outcome == null)
                 throw new Exception("The outcome must not be null.");
 
             List<SqlCeParameter> parameters = OutcomeParameters(outcome);
 
-            result = OnConnection("Error updating the outcome.", () => UpdateRow("ResultTable", parameters.Select(p => p.ParameterName.Substring(1)).ToList(), outcome.DbField(o => o.ID), outcome.ID, command =>
+            return OnConnection("Error updating the outcome.", () => UpdateRow("ResultTable", parameters.Select(p => p.ParameterName.Substring(1)).ToList(), outcome.DbField(o => o.ID), outcome.ID, command =>
             {
                 foreach (SqlCeParameter parameter in parameters)
                     command.Parameters.Add(parameter);
             }));
-
-            return result;
         }
     }
 }

@@ -81,16 +81,12 @@ namespace Hephaestus
         /// </summary>
         internal static bool UpdateQC(QC qc)
         {
-            bool result = false;
-
             if (qc == null)
                 throw new Exception("The QC record must not be null.");
 
             List<string> columns = QCColumns(qc);
 
-            result = OnConnection("Error updating the QC record.", () => UpdateRow("QCTable", columns, qc.DbField(q => q.ID), qc.ID, command => AddQCParameters(command, qc, columns)));
-
-            return result;
+            return OnConnection("Error updating the QC record.", () => UpdateRow("QCTable", columns, qc.DbField(q => q.ID), qc.ID, command => AddQCParameters(command, qc, columns)));
         }
     }
 }

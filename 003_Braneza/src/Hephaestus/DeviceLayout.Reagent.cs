@@ -89,20 +89,16 @@ namespace Hephaestus
         /// </summary>
         internal static bool UpdateReagent(Reagent reagent)
         {
-            bool result = false;
-
             if (reagent == null)
                 throw new Exception("The reagent must not be null.");
 
             List<SqlCeParameter> parameters = ReagentParameters(reagent);
 
-            result = OnConnection("Error updating the reagent.", () => UpdateRow("Reagent", parameters.Select(p => p.ParameterName.Substring(1)).ToList(), reagent.DbField(r => r.ID), reagent.ID, command =>
+            return OnConnection("Error updating the reagent.", () => UpdateRow("Reagent", parameters.Select(p => p.ParameterName.Substring(1)).ToList(), reagent.DbField(r => r.ID), reagent.ID, command =>
             {
                 foreach (SqlCeParameter parameter in parameters)
                     command.Parameters.Add(parameter);
             }));
-
-            return result;
         }
     }
 }
