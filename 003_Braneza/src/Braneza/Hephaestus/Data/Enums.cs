@@ -1947,5 +1947,11 @@ namespace Braneza.Hephaestus.Data
         /// repository, so it follows Factory.
         /// </summary>
         Pod,
+
+        /// <summary>
+        /// The level GetSettingAttributeLevel gives a setting without a SettingAttribute; its
+        /// number is not in the repository either, so it follows Pod.
+        /// </summary>
+        Unchangeable,
     }
 }

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using Braneza.Hephaestus.Data;
-using ScatterSlice;
+using static Braneza.Hephaestus.Misc.ScatterSlice;
 using theFramework;
 
 namespace Braneza.Hephaestus.Misc
@@ -17,16 +17,16 @@ namespace Braneza.Hephaestus.Misc
     {
         #region Setting Extensions
         /// <summary>
-        /// Returns the Type named by the SettingInfoAttribute on this enum member, or an empty
+        /// Returns the Type named by the SettingAttribute on this enum member, or an empty
         /// string if the member has no such attribute or is not a defined field.
         /// </summary>
         public static string GetSettingAttribute(this SettingNames str)
         {
             try
             {
-                var attributes = str.GetType().GetField(str.ToString()).GetCustomAttributes(typeof(SettingInfoAttribute), false);
+                var attributes = str.GetType().GetField(str.ToString()).GetCustomAttributes(typeof(SettingAttribute), false);
 
-                return (attributes[0] as SettingInfoAttribute).Type.ToString();
+                return (attributes[0] as SettingAttribute).SettingType.ToString();
             }
             catch
             {
@@ -35,16 +35,16 @@ namespace Braneza.Hephaestus.Misc
         }
 
         /// <summary>
-        /// A member without a SettingInfoAttribute, or a value that is not a defined field, is
+        /// A member without a SettingAttribute, or a value that is not a defined field, is
         /// reported as Unchangeable.
         /// </summary>
         public static SettingLevels GetSettingAttributeLevel(this SettingNames str)
         {
             try
             {
-                var attributes = str.GetType().GetField(str.ToString()).GetCustomAttributes(typeof(SettingInfoAttribute), false);
+                var attributes = str.GetType().GetField(str.ToString()).GetCustomAttributes(typeof(SettingAttribute), false);
 
-                return ((SettingInfoAttribute)attributes[0]).Level;
+                return ((SettingAttribute)attributes[0]).SettingLevel;
             }
             catch
             {
@@ -249,16 +249,16 @@ namespace Braneza.Hephaestus.Misc
             // each matching list.
             foreach (var flag in results.Flags)
             {
-                if (Enum.IsDefined(typeof(ERBCFlags), flag.Key.ToString()) && flag.Value != 0)
+                if (Enum.IsDefined(typeof(FlagsRBC), flag.Key.ToString()) && flag.Value != 0)
                     rbcFlags += Braneza.Framework.StringKit.OrderedListItem(rbcFlags, flag.Key, flag.Value.ToString());
 
-                if (Enum.IsDefined(typeof(EWBCFlags), flag.Key.ToString()) && flag.Value != 0)
+                if (Enum.IsDefined(typeof(FlagsWBC), flag.Key.ToString()) && flag.Value != 0)
                     wbcFlags += Braneza.Framework.StringKit.OrderedListItem(wbcFlags, flag.Key, flag.Value.ToString());
 
-                if (Enum.IsDefined(typeof(EPLTFlags), flag.Key.ToString()) && flag.Value != 0)
+                if (Enum.IsDefined(typeof(FlagsPLT), flag.Key.ToString()) && flag.Value != 0)
                     pltFlags += Braneza.Framework.StringKit.OrderedListItem(pltFlags, flag.Key, flag.Value.ToString());
 
-                if (Enum.IsDefined(typeof(ETechnicalFlags), flag.Key.ToString()) && flag.Value != 0)
+                if (Enum.IsDefined(typeof(FlagsTechnical), flag.Key.ToString()) && flag.Value != 0)
                     techFlags += Braneza.Framework.StringKit.OrderedListItem(techFlags, flag.Key, flag.Value.ToString());
             }
 
