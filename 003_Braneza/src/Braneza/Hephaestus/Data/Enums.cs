@@ -1953,5 +1953,11 @@ namespace Braneza.Hephaestus.Data
         /// number is not in the repository either, so it follows Pod.
         /// </summary>
         Unchangeable,
+
+        /// <summary>
+        /// Settings of this level keep the device's own value when a backup is restored (004's
+        /// USB restore); its number is not in the repository, so it follows Unchangeable.
+        /// </summary>
+        Secret,
     }
 }

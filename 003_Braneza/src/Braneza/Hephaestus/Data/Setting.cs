@@ -7,6 +7,12 @@ namespace Braneza.Hephaestus.Data
     /// </summary>
     public class Setting : DBEntity<Setting>
     {
+        /// <summary>
+        /// A setting with no name and no value, which 004's Options hands back where an option is
+        /// refused or left unchanged. A field, so that XML and the columns pass it by.
+        /// </summary>
+        public static readonly Setting Empty = new Setting();
+
         int _settingID;
         [DatabaseField("SettingID")]
         [XmlAttribute(typeof(int))]
