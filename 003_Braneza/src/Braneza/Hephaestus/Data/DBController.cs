@@ -79,6 +79,18 @@ namespace Braneza.Hephaestus.Data
         }
 
         /// <summary>
+        /// Deletes rows handed over as tables (004's Management deletes filtered rows of several
+        /// stores this way) and, when that succeeds, removes them from the list.
+        /// </summary>
+        public bool Delete(List<IDBTable> items)
+        {
+            bool result = DeleteFromDB(items);
+            if (result)
+                list.RemoveAll(items.Contains);
+            return result;
+        }
+
+        /// <summary>
         /// True when the table is one of this controller's rows that is still cached.
         /// </summary>
         protected bool LoadNode(IDBTable table)
