@@ -42,7 +42,7 @@ namespace Braneza.Zenrilin.User_Interface {
             this.Mean = this.Warning = this.HighLimit = this.LowLimit = this.Unit = this.CV = this.Target = this.NewFactor = this.OldFactor = this.Name = string.Empty;
             // All seven calibration slots start from the same shared text rather than empty. A
             // slot that is never set is still written with that text.
-            this.CalibrationValue6 = this.CalibrationValue5 = this.CalibrationValue4 = this.CalibrationValue3 = this.CalibrationValue2 = this.CalibrationValue1 = this.CalibrationValue0 = Braneza.Zenrilin.External_Interfaces.StreamEditor.SelectIcon( 6700 );
+            this.CalibrationValue6 = this.CalibrationValue5 = this.CalibrationValue4 = this.CalibrationValue3 = this.CalibrationValue2 = this.CalibrationValue1 = this.CalibrationValue0 = StreamEditor.SelectIcon( 6700 );
         }
         [XmlAttribute]
         public CalibrationDataIDs ID {
@@ -200,7 +200,7 @@ namespace Braneza.Zenrilin.User_Interface {
             // name is built from the index, so the index must match an existing CalibrationValueN
             // property. Otherwise GetProperty returns null and SetValue is called on null.
             if((index < ProcessManager.PublishConfig( 25724 ) ? ProcessManager.PublishConfig( 25736 ) : ((index < ProcessManager.PublishConfig( 25728 ) ? 1 : 0) == ProcessManager.PublishConfig( 25732 ) ? 1 : 0)) == 0)
-                typeof( CalibrationDataView ).GetProperty( PaneEventArgs.EnableReference( Braneza.Zenrilin.External_Interfaces.StreamEditor.SelectIcon( 14918 ), index.ToString() ) ).SetValue( this, value, (null) );
+                typeof( CalibrationDataView ).GetProperty( PaneEventArgs.EnableReference( StreamEditor.SelectIcon( 14918 ), index.ToString() ) ).SetValue( this, value, (null) );
         }
     }
 }

@@ -2,7 +2,6 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using Braneza.Hephaestus.Data;
-using Braneza.Ikon;
 using Braneza.Thalia.Globalization;
 
 namespace Braneza.Zenrilin.User_Interface
@@ -15,8 +14,8 @@ namespace Braneza.Zenrilin.User_Interface
 			this.FactorMPV = this.FactorPLT = this.FactorRDW = this.FactorMCV = this.FactorHGB = this.FactorRBC = this.FactorWBC = string.Empty;
 			// Extended calibration takes the general default limits; otherwise the RBC gauge
 			// limits. The text is fixed at construction.
-			this.FactorLowLimit = isExtendCalibration ? ResourceService.GetString(Strings.default_value) : ResourceService.GetString(Strings.gauge_low_limit_rbc);
-			this.FactorHighLimit = isExtendCalibration ? ResourceService.GetString(Strings.default_value_wbc) : ResourceService.GetString(Strings.gauge_high_limit_rbc);
+			this.FactorLowLimit = isExtendCalibration ? Strings.default_value.Translate() : Strings.gauge_low_limit_rbc.Translate();
+			this.FactorHighLimit = isExtendCalibration ? Strings.default_value_wbc.Translate() : Strings.gauge_high_limit_rbc.Translate();
 		}
 
 		[XmlAttribute]

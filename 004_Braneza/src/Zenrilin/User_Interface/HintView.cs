@@ -94,7 +94,11 @@ namespace Braneza.Zenrilin.User_Interface
             // form.
             isTechnocratic = IsTechnocratic.ToString().ToLower();
 
-            Serialization<HintView>.Write(writer, this);
+            // Serialization<HintView>.Write would write the public typed twins (enum names) and
+            // skip these protected ones, so the [XmlAttribute] properties are written here.
+            foreach (var p in typeof(HintView).GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))
+                if (p.IsDefined(typeof(XmlAttributeAttribute), false))
+                    writer.WriteAttributeString(p.Name, (string)p.GetValue(this, null));
         }
         #endregion
     }

@@ -69,9 +69,27 @@ namespace Braneza.Zenrilin.User_Interface
             // so the same LimitKey must resolve to the same limit on every lookup.
             this.LimitNameTranslated = Limits.Instance[o.LimitKey].Type.GetTranslateAttribute() == TranslateAttribute.None ? Limits.Instance[o.LimitKey].Name : Limits.Instance[o.LimitKey].Type.GetTranslateAttribute().Translate();
         }
+
+        /// <summary>
+        /// A row that is not checked (Execution.7 sets IsChecked afterwards).
+        /// </summary>
+        public LISOrderView(Outcome o)
+            : this(o, false)
+        {
+        }
         #endregion
 
         #region Properties
+
+        /// <summary>
+        /// Sets Selected: a checked order is the selected row. Internal, so the writer, which
+        /// takes public properties only, does not emit it.
+        /// </summary>
+        internal bool IsChecked
+        {
+            get { return Selected == "true"; }
+            set { Selected = value.ToString().ToLower(); }
+        }
 
         /// <summary>
         /// The ID of the outcome as a string.
@@ -139,5 +157,10 @@ namespace Braneza.Zenrilin.User_Interface
 		[XmlAttribute(typeof(string))]
 		public string LimitNameTranslated { get => optionsToken; set => optionsToken = value; }
         #endregion
+
+        public override void WriteXml(XmlWriter writer)
+        {
+            Serialization<LISOrderView>.Write(writer, this);
+        }
     }
 }

@@ -63,11 +63,13 @@ namespace Braneza.Zenrilin.User_Interface
         /// </summary>
         private string ma8;
 
+        protected MaintenanceActionView() { }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="MaintenanceActionView"/> class.
         /// </summary>
         /// <param name="maList">The list of tuples to convert</param>
-        public MaintenanceActionView(List<Tuple<bool, bool, string[]>> maList)
+        public MaintenanceActionView(List<System.Tuple<bool, bool, string[]>> maList)
         {
             // The array position is the slot number: index 0 fills MA0 and so on. Each property is
             // found by name, so renaming one makes GetProperty return null and the constructor

@@ -19,7 +19,7 @@ namespace Braneza.Zenrilin.User_Interface
     [XmlIgnore]
     private PropertyInfo[] rootManager;
 
-    public ReagentGroupView(List<Tuple<string, string, string>> reagentGroups)
+    public ReagentGroupView(List<System.Tuple<string, string, string>> reagentGroups)
     {
       // Order fixes which slot each group fills. Each Settings name must match a property of this
       // class, or GetProperty yields null and SetValue throws.

@@ -2,7 +2,6 @@ using Braneza.Hephaestus.Data;
 using System.Xml;
 using System.Xml.Serialization;
 using System;
-using Braneza.Zenrilin.Properties;
 using System.Xml.Schema;
 
 namespace Braneza.Zenrilin.User_Interface

@@ -1,13 +1,6 @@
 using System;
-using Braneza.Zenrilin.Channels.RemoteInterface;
-using Braneza.Charon.ComponentView;
-using Braneza.Hephaestus.Data.DataContent;
 using Braneza.Charon;
 using Braneza.Thalia.Globalization;
-using Forms = System.Windows.Forms;
-using OpenNETCF.Windows.Forms;
-using Braneza.Charon.ComponentView.Reports;
-using Braneza.Zenrilin.Properties;
 
 namespace Braneza.Zenrilin.User_Interface
 {

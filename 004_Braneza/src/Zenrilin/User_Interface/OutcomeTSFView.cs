@@ -1,6 +1,5 @@
 namespace Braneza.Zenrilin.User_Interface
 {
-    using Braneza.Hephaestus.Connectivity.Fluidics;
     using Braneza.Hephaestus.Data;
     using Braneza.Thalia.Globalization;
     using System;

@@ -32,10 +32,10 @@ namespace Braneza.Zenrilin.User_Interface
                 // Only properties carrying TabSeparatedAttribute are kept, sorted by its Order.
                 // OrderBy is stable, so properties with equal Order keep the order GetProperties
                 // returned them in.
-                List<Tuple<PropertyInfo, TabSeparatedAttribute>> orderedProperties = properties.Where(
+                List<System.Tuple<PropertyInfo, TabSeparatedAttribute>> orderedProperties = properties.Where(
                     prop => prop.GetCustomAttributes(typeof (TabSeparatedAttribute), false).Length > 0).Select(
                         prop =>
-                        new Tuple<PropertyInfo, TabSeparatedAttribute>(prop,
+                        new System.Tuple<PropertyInfo, TabSeparatedAttribute>(prop,
                                                                        (TabSeparatedAttribute)
                                                                        prop.GetCustomAttributes(
                                                                            typeof (
@@ -71,10 +71,10 @@ namespace Braneza.Zenrilin.User_Interface
                 // The type is read with typeof, so the ov instance plays no part in building the
                 // header.
                 var properties = typeof (OutcomeTSFView).GetProperties();
-                List<Tuple<PropertyInfo, TabSeparatedAttribute>> orderedProperties = properties.Where(
+                List<System.Tuple<PropertyInfo, TabSeparatedAttribute>> orderedProperties = properties.Where(
                     prop => prop.GetCustomAttributes(typeof (TabSeparatedAttribute), false).Length > 0).Select(
                         prop =>
-                        new Tuple<PropertyInfo, TabSeparatedAttribute>(prop,
+                        new System.Tuple<PropertyInfo, TabSeparatedAttribute>(prop,
                                                                        (TabSeparatedAttribute)
                                                                        prop.GetCustomAttributes(
                                                                            typeof (
@@ -110,10 +110,10 @@ namespace Braneza.Zenrilin.User_Interface
                 var properties = typeof (OutcomeTSFView).GetProperties();
                 // The same selection and ordering as in both header methods. The three must stay
                 // identical so that values line up with their headers.
-                List<Tuple<PropertyInfo, TabSeparatedAttribute>> orderedProperties = properties.Where(
+                List<System.Tuple<PropertyInfo, TabSeparatedAttribute>> orderedProperties = properties.Where(
                     prop => prop.GetCustomAttributes(typeof (TabSeparatedAttribute), false).Length > 0).Select(
                         prop =>
-                        new Tuple<PropertyInfo, TabSeparatedAttribute>(prop,
+                        new System.Tuple<PropertyInfo, TabSeparatedAttribute>(prop,
                                                                        (TabSeparatedAttribute)
                                                                        prop.GetCustomAttributes(
                                                                            typeof (

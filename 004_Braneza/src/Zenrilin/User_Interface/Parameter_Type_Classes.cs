@@ -1,12 +1,6 @@
 using System;
-using System.Windows.Forms;
-using Athena.Drawing;
 using System.Drawing.Imaging;
-using RemoteManagementMessageCF;
-using Athena.Controls;
 
-using Braneza.Cyclops;
-using Braneza.Data;
 
 
 namespace Braneza.Zenrilin.User_Interface
@@ -53,7 +47,18 @@ namespace Braneza.Zenrilin.User_Interface
         /// alone.
         /// </summary>
         DisplayRangeLow,
-        DisplayRangeHigh
+        DisplayRangeHigh,
+
+        // Named by the callers in MainPanels; appended so the attributes above keep their values.
+        Excite,
+        G_Chart,
+        G_Label,
+        Infomation,
+        Move,
+        Sample,
+        TextBox,
+        UI_CHECK_ITEM,
+        UI_ITEM_LABEL
     }
 
     /// <summary>

@@ -1,16 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Schema;
 using Braneza.Hephaestus.Data;
-using Microsoft.Win32;
-using Braneza.Hephaestus.Services;
-using Braneza.Charon.Services;
 using System.Reflection;
 using System.IO;
-using Braneza.Hephaestus.Controllers;
-using Braneza.Hephaestus.Drawing;
 using System.Xml.Serialization;
 
 namespace Braneza.Zenrilin.User_Interface
@@ -54,7 +48,7 @@ namespace Braneza.Zenrilin.User_Interface
 
 		#region Constructors
 
-		public ProgramTableListView(List<FileInfo> fileInfoList, int currentPage, int allPage)
+		public ProgramTableListView(List<System.IO.FileInfo> fileInfoList, int currentPage, int allPage)
 		{
 
 			// The caller counts pages from zero and the screen counts from one, so currentPage 0
@@ -246,7 +240,7 @@ namespace Braneza.Zenrilin.User_Interface
 			throw new NotSupportedException();
 		}
 
-		public void WriteXml(XmlWriter writer)
+		public virtual void WriteXml(XmlWriter writer)
 		{
 			Serialization<ProgramTableListView>.Write(writer, this);
 		}

@@ -5,7 +5,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using Braneza.Thalia.Globalization;
 using Braneza.Hephaestus.Data;
-using Braneza.Miscellaneous;
 using System.Reflection;
 
 namespace Braneza.Zenrilin.User_Interface

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Xml;
 using Braneza.Hephaestus.Data;
 using Braneza.Hephaestus;
-using Braneza.Zenrilin.Data;
 
 namespace Braneza.Zenrilin.User_Interface
     {

@@ -20,11 +20,11 @@ namespace Braneza.Zenrilin.User_Interface
         #endregion
 
         /// <summary>
-        /// Defaults are NONE and empty strings, so a new instance never holds null text.
+        /// Defaults are None and empty strings, so a new instance never holds null text.
         /// </summary>
         public UIData()
         {
-            ID = UIDataIDs.NONE;
+            ID = UIDataIDs.None;
             DataMain = string.Empty;
             DataSub = string.Empty;
             DataDetail = string.Empty;
