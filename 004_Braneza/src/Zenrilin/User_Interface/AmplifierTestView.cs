@@ -43,6 +43,8 @@ namespace Braneza.Zenrilin.User_Interface
         public void WriteXml(System.Xml.XmlWriter writer) {     Serialization<AmplifierTestView>.Write(writer, this); }
         #endregion
 
+        private AmplifierTestView() { }
+
         /// <summary>
         /// Each reading is checked against its own lower and upper bound. Both channels use the
         /// same bounds.

@@ -167,7 +167,7 @@ namespace Braneza.Zenrilin.User_Interface {
         /// an attribute.
         /// </summary>
         [XmlIgnore]
-        public PropertyInfo PropertyInf {
+        internal PropertyInfo PropertyInf {
             get { return this.propertyInf; }
             set { this.propertyInf = value; }
         }
@@ -175,7 +175,7 @@ namespace Braneza.Zenrilin.User_Interface {
         /// Goes with PropertyInf and is likewise not written.
         /// </summary>
         [XmlIgnore]
-        public string PropertyInfParameter {
+        internal string PropertyInfParameter {
             get { return this.propertyInfParameter; }
             set { this.propertyInfParameter = value; }
         }

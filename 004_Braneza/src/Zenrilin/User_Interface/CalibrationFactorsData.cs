@@ -8,6 +8,8 @@ namespace Braneza.Zenrilin.User_Interface
 {
 	public class CalibrationFactorsData : IXmlSerializable
 	{
+		private CalibrationFactorsData() { }
+
 		public CalibrationFactorsData(bool isExtendCalibration)
 		{
 			// Factors start as empty strings rather than null, so unset ones are still written.

@@ -18,6 +18,8 @@ namespace Braneza.Zenrilin.User_Interface
         private string m_Minute;
         private string m_Second;
 
+        private DateTimeView() { }
+
         public DateTimeView(DateTime dt)
         {
             // "G" gives no padding: 9:05 becomes Hour "9" and Minute "5", not "09" and "05".

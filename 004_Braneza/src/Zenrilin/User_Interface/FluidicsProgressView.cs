@@ -19,6 +19,8 @@ namespace Braneza.Zenrilin.User_Interface
     {
         #region Constructors
 
+        private FluidicsProgressView() { }
+
         /// <summary>
         /// The chained constructor sets every flag to false first. The switch then marks at most
         /// one reagent or blank step as active. Any other state leaves all Active flags false.

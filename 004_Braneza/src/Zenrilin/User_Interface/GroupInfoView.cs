@@ -37,6 +37,8 @@ namespace Braneza.Zenrilin.User_Interface
 
         #region Constructors
 
+        private GroupInfoView() { }
+
         /// <summary>
         /// Create a new instance of the GroupInfoView class from the provided list.
         /// </summary>

@@ -47,6 +47,8 @@ namespace Braneza.Zenrilin.User_Interface
     [XmlAttribute(typeof(string))]
     public string TempAll { get; set; }
 
+    private HeaterView() { }
+
     public HeaterView(HeaterEventArgs args)
     {
       // DefaultIfEmpty lets Min and Max return 0 on an empty history instead of throwing; the text

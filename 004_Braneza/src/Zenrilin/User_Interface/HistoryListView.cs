@@ -41,6 +41,8 @@ namespace Braneza.Zenrilin.User_Interface
         [XmlAttribute(typeof(string))]
         public String ActualPage { get; set; }
 
+        private HistoryListView() { }
+
         public HistoryListView(List<Log> listItems, Int32 PageCount, Int32 ActualPageIndex) {
             // Property handles in display order, so index n of the entries fills HLn.
             this.lineProperties = new PropertyInfo[] {

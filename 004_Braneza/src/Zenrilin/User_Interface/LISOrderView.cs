@@ -37,6 +37,8 @@ namespace Braneza.Zenrilin.User_Interface
 
         #region Constructors
 
+        private LISOrderView() { }
+
         /// <summary>
         /// Create a new instance from the specified <see cref="Outcome"/>.
         /// </summary>

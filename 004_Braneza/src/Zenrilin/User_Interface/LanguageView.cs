@@ -10,6 +10,8 @@ namespace Braneza.Zenrilin.User_Interface
 {
     public class LanguageView : IXmlSerializable
     {
+        private LanguageView() { }
+
         public LanguageView(string path, List<UIData> list)
         {
             Path = path;

@@ -22,6 +22,8 @@ namespace Braneza.Zenrilin.User_Interface
 		[XmlAttribute(typeof(string))]
 		public string MG3 { get; set; }
 
+		private MaintenanceGroupView() { }
+
 		/// <summary>
 		/// Each tuple is Required, Completed and the detail lines of one group; only the first four
 		/// groups fill MG0 to MG3.

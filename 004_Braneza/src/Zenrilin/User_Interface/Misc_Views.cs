@@ -19,15 +19,17 @@ namespace Braneza.Zenrilin.User_Interface
     [XmlIgnore]
     private PropertyInfo[] rootManager;
 
+    private ReagentGroupView() { }
+
     public ReagentGroupView(List<System.Tuple<string, string, string>> reagentGroups)
     {
       // Order fixes which slot each group fills. Each Settings name must match a property of this
       // class, or GetProperty yields null and SetValue throws.
       rootManager = new PropertyInfo[]
       {
-        typeof(ReagentGroupView).GetProperty(Settings._RG0),
-        typeof(ReagentGroupView).GetProperty(Settings._RG1),
-        typeof(ReagentGroupView).GetProperty(Settings._RG2),
+        typeof(ReagentGroupView).GetProperty("RG0"),
+        typeof(ReagentGroupView).GetProperty("RG1"),
+        typeof(ReagentGroupView).GetProperty("RG2"),
       };
 
       // Only the first three groups are shown; slots with no matching group get an empty string,
@@ -69,17 +71,19 @@ namespace Braneza.Zenrilin.User_Interface
     [XmlIgnore]
     private PropertyInfo[] rootManager;
 
+    private HistoryGroupView() { }
+
     public HistoryGroupView(Dictionary<string, int> groupCounts)
     {
       // Each entry's Name is both the dictionary key looked up and the Strings member parsed
       // below, so property names must match both.
       rootManager = new PropertyInfo[]
       {
-        typeof(HistoryGroupView).GetProperty(Strings.InfoGroup.ToString()),
+        typeof(HistoryGroupView).GetProperty(Strings.Information.ToString()),
         typeof(HistoryGroupView).GetProperty(Strings.Operation.ToString()),
         typeof(HistoryGroupView).GetProperty(Strings.Error.ToString()),
         typeof(HistoryGroupView).GetProperty(Strings.Calibration.ToString()),
-        typeof(HistoryGroupView).GetProperty(Settings._All.ToString())
+        typeof(HistoryGroupView).GetProperty(Strings.All.ToString())
       };
 
       if (groupCounts != null)

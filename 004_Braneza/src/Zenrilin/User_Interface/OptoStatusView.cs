@@ -47,6 +47,8 @@ namespace Braneza.Zenrilin.User_Interface
 		[XmlAttribute]
 		public string IsChecked_LaserLock { get; set; }
 
+		private OptoStatusView() { }
+
 		/// <summary>
 		/// Each sensor reads "true" only when its Optos value is in OptoStates; absence gives
 		/// "false".

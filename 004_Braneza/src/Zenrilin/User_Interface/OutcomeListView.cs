@@ -42,6 +42,8 @@ namespace Braneza.Zenrilin.User_Interface
 		[XmlAttribute]
 		public string CheckedCount { get; set; }
 
+		private OutcomeListView() { }
+
 		public OutcomeListView(OutcomeListItemView[] ows, OutcomeInfo oi)
 		{
 			// The message reads as if null were required, but a null ows is what throws.

@@ -44,6 +44,8 @@ namespace Braneza.Zenrilin.User_Interface
         private string m_FlagIndicationsWBC;
         private string m_FlagIndicationsPLT;
 
+        private OutcomeQCView() { }
+
         /// <summary>
         /// コンストラクタ
         /// </summary>
@@ -133,13 +135,12 @@ namespace Braneza.Zenrilin.User_Interface
                 // limits go empty.
                 QC qc = QCs.Instance[o.QCKey];
                 QCKey = o.QCKey.ToString();
-                // Measured values take list entries in the order RBC, MCV, PLT, HGB, WBC, while
-                // limits and units below use RBC, HGB, MCV, PLT, WBC, so the same index can stand
-                // for different analytes.
+                // Measured values, limits and units all take the list entries in the order RBC,
+                // HGB, MCV, PLT, WBC.
                 RBC = GetPropertyValue(unitCharacteristicsProperties[0], o, typeof(Outcome).GetProperty("RBC"));
-                MCV = GetPropertyValue(unitCharacteristicsProperties[1], o, typeof(Outcome).GetProperty("MCV"));
-                PLT = GetPropertyValue(unitCharacteristicsProperties[2], o, typeof(Outcome).GetProperty("PLT"));
-                HGB = GetPropertyValue(unitCharacteristicsProperties[3], o, typeof(Outcome).GetProperty("HGB"));
+                MCV = GetPropertyValue(unitCharacteristicsProperties[2], o, typeof(Outcome).GetProperty("MCV"));
+                PLT = GetPropertyValue(unitCharacteristicsProperties[3], o, typeof(Outcome).GetProperty("PLT"));
+                HGB = GetPropertyValue(unitCharacteristicsProperties[1], o, typeof(Outcome).GetProperty("HGB"));
                 WBC = GetPropertyValue(unitCharacteristicsProperties[4], o, typeof(Outcome).GetProperty("WBC"));
 
                 if (qc != null)
@@ -173,8 +174,7 @@ namespace Braneza.Zenrilin.User_Interface
                     WBCH = PLTH = MCVH = HGBH = RBCH = string.Empty;
                 }
 
-                // Units come from the same list indexes as the limits, not those of the measured
-                // values.
+                // Units come from the same list indexes as the values and limits.
                 RBCUnit = GetUnitTranslated(unitCharacteristicsProperties[0]);
                 HGBUnit = GetUnitTranslated(unitCharacteristicsProperties[1]);
                 MCVUnit = GetUnitTranslated(unitCharacteristicsProperties[2]);

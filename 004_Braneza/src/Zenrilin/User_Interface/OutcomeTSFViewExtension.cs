@@ -6,9 +6,7 @@ namespace Braneza.Zenrilin.User_Interface
     using System.Linq.Expressions;
     using System.Reflection;
     using Hephaestus.Data;
-    using Hephaestus.Data.Builders;
     using Thalia.Globalization;
-    using STools = System.Environment;
 
 
 
@@ -53,7 +51,7 @@ namespace Braneza.Zenrilin.User_Interface
 
                 // Aggregate throws on an empty list, so with no marked properties the catch
                 // returns string.Empty. With one header, that header is returned unchanged.
-                return headers.Aggregate((i, j) => i + STools.NewLine + j);
+                return headers.Aggregate((i, j) => i + "\t" + j);
             }
             catch (Exception)
             { return string.Empty; }
@@ -92,7 +90,7 @@ namespace Braneza.Zenrilin.User_Interface
                     headers.Add(prop.Item2.Value.Translate());
                 }
 
-                return headers.Aggregate((i, j) => i + STools.NewLine + j);
+                return headers.Aggregate((i, j) => i + "\t" + j);
             }
             catch (Exception)
             { return string.Empty; }
@@ -127,18 +125,17 @@ namespace Braneza.Zenrilin.User_Interface
                 foreach (var prop in orderedProperties)
                 {
                     // The branch follows the Type declared on the attribute, not the property's
-                    // own type. A property marked with any other Type adds no value, so the value
-                    // list can be shorter than the header list.
-                    if(prop.Item2.Type == typeof (double))
+                    // own type: text and number columns as they are, curves as Base64.
+                    if(prop.Item2.Type == typeof (double) || prop.Item2.Type == typeof (string))
                         values.Add(prop.Item1.GetValue(ov, null).ToString());
                     else if (prop.Item2.Type == typeof(byte[]))
                         values.Add(Convert.ToBase64String((byte[])prop.Item1.GetValue(ov, null)));
                 }
 
                 // Aggregate throws on an empty list, so with no marked properties the catch
-                // returns string.Empty. Entries are joined with Environment.NewLine and no
-                // separator follows the last one.
-                return values.Aggregate((i, j) => string.Concat(i, STools.NewLine, j));
+                // returns string.Empty. Entries are joined with tabs, one line per outcome
+                // (Export.GetTabseparatedString), and no separator follows the last one.
+                return values.Aggregate((i, j) => string.Concat(i, "\t", j));
             }
             catch (Exception)
             { return string.Empty; }

@@ -712,7 +712,7 @@ namespace Braneza.Zenrilin.User_Interface
                             case FlagsTechnical.RBC:
                                 // This case also reads the next character, so the end-of-string
                                 // rule for parameterized flags applies here too.
-                                flags.Add(rawFlags[i + 1] == 1 ? (Strings.Persistence_DB_Conntectors_Outcome_TechnicalFlags_RBC_Single.Translate()) : (Strings.Persistence_DB_Conntectors_Outcome_TechnicalFlags_RBC_Double.Translate()));
+                                flags.Add(rawFlags[i + 1] == '1' ? (Strings.Persistence_DB_Conntectors_Outcome_TechnicalFlags_RBC_Single.Translate()) : (Strings.Persistence_DB_Conntectors_Outcome_TechnicalFlags_RBC_Double.Translate()));
                                 break;
                             case FlagsTechnical.MAINTENANCE:
                                 flags.Add((Strings.Persistence_DB_Conntectors_Outcome_TechnicalFlags_Maintenance.Translate()));

@@ -48,6 +48,8 @@ namespace Braneza.Zenrilin.User_Interface
 
 		#region Constructors
 
+		protected ProgramTableListView() { }
+
 		public ProgramTableListView(List<System.IO.FileInfo> fileInfoList, int currentPage, int allPage)
 		{
 

@@ -16,6 +16,8 @@ namespace Braneza.Zenrilin.User_Interface
     /// </summary>
     public class QCTargetView : DBView
     {
+        private QCTargetView() { }
+
         /// <summary>
         /// All work is done here, and the object is not recomputed afterwards. The properties on qc
         /// are reached by name through reflection, so renaming a QC property breaks this

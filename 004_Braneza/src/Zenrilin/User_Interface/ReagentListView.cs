@@ -88,6 +88,8 @@ namespace Braneza.Zenrilin.User_Interface
 		[XmlAttribute(AttributeName = "actualCount", DataType = "string")]
 		public string ActualCount { get; set; }
 
+		private ReagentListView() { }
+
 		/// <summary>
 		/// Constructor
 		/// </summary>
@@ -109,14 +111,14 @@ namespace Braneza.Zenrilin.User_Interface
                 // Date plus OpenStability days has passed, both compared against local time.
                 propertyCache[i].SetValue(this, reagents.Count > i ? 
                     "<a href='ExportEntryAll.aspx?id=" + WebUtility.HtmlEncode(WebUtility.UrlEncode(Convert.ToString(reagents[i].Lot))) + "' target='_blank' class='NVC-TableCommand'><div class='NVC-Table-Button' >" + 
-                    Strings.TextTranslation_ExistingData_Export + "</div></a>" + 
+                    Strings.TextTranslation_ExistingData_Export.Translate() + "</div></a>" + 
                     WebUtility.HtmlEncode(Convert.ToString(reagents[i].Lot)) + "</td><td>" + 
                     (reagents[i].MeasCountFastBlank + reagents[i].MeasCountCalibration + reagents[i].MeasCountQC + reagents[i].MeasCountVet) + "</td><td>" + 
 					(reagents[i].MeasCountStress) + "</td><td>" + 
-                    (reagents[i].ExpirationDate < DateTime.Now ? Strings.TextTranslation_Reagent_Expired : reagents[i].ExpirationDate.ToShortDateString())  + "</td><td>" + 
-                    (reagents[i].Active ? Strings.YesNo_Yes : Strings.YesNo_No)  + "</td><td>" + 
+                    (reagents[i].ExpirationDate < DateTime.Now ? Strings.TextTranslation_Reagent_Expired.Translate() : reagents[i].ExpirationDate.ToShortDateString())  + "</td><td>" + 
+                    (reagents[i].Active ? Strings.YesNo_Yes.Translate() : Strings.YesNo_No.Translate())  + "</td><td>" + 
 					(reagents[i].ExpirationDate < DateTime.Now 
-					|| reagents[i].Date.AddDays(reagents[i].OpenStability) < DateTime.Now ? Strings.YesNo_No : Strings.YesNo_Yes) : string.Empty, null);
+					|| reagents[i].Date.AddDays(reagents[i].OpenStability) < DateTime.Now ? Strings.YesNo_No.Translate() : Strings.YesNo_Yes.Translate()) : string.Empty, null);
             }
 			// Counts are sent as strings because every serialized attribute here is declared as a
 			// string.

@@ -14,6 +14,8 @@ namespace Braneza.Zenrilin.User_Interface
     public class StressListView
         : DBView
         {
+        private StressListView() { }
+
         /// <summary>
         /// Create a new list view of the specified Stress Results.
         /// </summary>
