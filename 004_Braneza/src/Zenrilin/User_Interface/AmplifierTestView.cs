@@ -172,14 +172,14 @@ namespace Braneza.Zenrilin.User_Interface
         /// </summary>
         internal bool FreeAspect()
         {
-            return !(this.Ch0Pulse.EndsWith("▪") || this.Ch0Pulse.EndsWith("↑") ||
-            this.Ch0Noise.EndsWith("▪") || this.Ch0Noise.EndsWith("↑") ||
-            this.Ch0PulseNoise.EndsWith("▪") || this.Ch0PulseNoise.EndsWith("↑") ||
-            this.Ch0Peak.EndsWith("▪") || this.Ch0Peak.EndsWith("↑") ||
-            this.Ch0Width.EndsWith("▪") || this.Ch0Width.EndsWith("↑") ||
-            this.Ch0Length.EndsWith("▪") || this.Ch0Length.EndsWith("↑") ||
-            this.Ch0V_min.EndsWith("▪") || this.Ch0V_min.EndsWith("↑") ||
-            this.Ch0V_max.EndsWith("▪") || this.Ch0V_max.EndsWith("↑"));
+            return !(this.Ch0Pulse.EndsWith("↓") || this.Ch0Pulse.EndsWith("↑") ||
+            this.Ch0Noise.EndsWith("↓") || this.Ch0Noise.EndsWith("↑") ||
+            this.Ch0PulseNoise.EndsWith("↓") || this.Ch0PulseNoise.EndsWith("↑") ||
+            this.Ch0Peak.EndsWith("↓") || this.Ch0Peak.EndsWith("↑") ||
+            this.Ch0Width.EndsWith("↓") || this.Ch0Width.EndsWith("↑") ||
+            this.Ch0Length.EndsWith("↓") || this.Ch0Length.EndsWith("↑") ||
+            this.Ch0V_min.EndsWith("↓") || this.Ch0V_min.EndsWith("↑") ||
+            this.Ch0V_max.EndsWith("↓") || this.Ch0V_max.EndsWith("↑"));
         }
     }
 }

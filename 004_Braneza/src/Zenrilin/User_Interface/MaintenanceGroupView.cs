@@ -39,7 +39,7 @@ namespace Braneza.Zenrilin.User_Interface
 					string.Empty :
 					$"{{Required:{mgList[i].Item1.ToString().ToLower()}," +
 					$"Completed:{mgList[i].Item2.ToString().ToLower()}," +
-					$"Detail:{(mgList[i].Item3.Length == 0 ? string.Empty : System.Linq.Enumerable.Aggregate(mgList[i].Item3, new System.Func<string, string, string>((t1, t2) => t1 + ", " + t2)))}", null);
+					$"Detail:{(mgList[i].Item3.Length == 0 ? string.Empty : System.Linq.Enumerable.Aggregate(mgList[i].Item3, new System.Func<string, string, string>((t1, t2) => t1 + ", " + t2)))}}}", null);
 			}
 		}
 

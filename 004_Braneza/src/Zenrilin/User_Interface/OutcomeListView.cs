@@ -71,7 +71,7 @@ namespace Braneza.Zenrilin.User_Interface
 					$"GroupInfo :{ows[i].GroupInfo}," +
 					$"IsChecked :{(((oi.CheckedItems >> (i & 0x1F)) & 1) > 0 ? "true" : "false")}," +
 					$"IsSelected :{(oi.SelectionStart == i ? "true" : "false")}," +
-					$"LimitNAME :{ows[i].LimitName}", null);
+					$"LimitNAME :{ows[i].LimitName}}}", null);
 			}
 			// Paging figures are sent as strings because every attribute on this view is a string.
 			this.PageCount = oi.PageCount.ToString();

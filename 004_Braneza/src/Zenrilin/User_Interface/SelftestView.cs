@@ -84,27 +84,27 @@ namespace Braneza.Zenrilin.User_Interface
             // Ends the first chain with no further assignment, so d still holds the looked-up text
             // until the next line.
             this.SV_Encoder0 = d;
-            // This resets d, so Test19 through Test01 all start as empty strings rather than the
+            // This resets d, so MAM18 through MAM0 all start as empty strings rather than the
             // looked-up text.
-            this.Test19 = d = string.Empty;
-			this.Test18 = d = d;
-			this.Test17 = d = d;
-			this.Test16 = d = d;
-			this.Test15 = d = d;
-			this.Test14 = d = d;
-			this.Test13 = d = d;
-			this.Test12 = d = d;
-			this.Test11 = d = d;
-			this.Test10 = d = d;
-			this.Test09 = d = d;
-			this.Test08 = d = d;
-			this.Test07 = d = d;
-			this.Test06 = d = d;
-			this.Test05 = d = d;
-			this.Test04 = d = d;
-			this.Test03 = d = d;
-			this.Test02 = d = d;
-			this.Test01 = d;
+            this.MAM18 = d = string.Empty;
+			this.MAM17 = d = d;
+			this.MAM16 = d = d;
+			this.MAM15 = d = d;
+			this.MAM14 = d = d;
+			this.MAM13 = d = d;
+			this.MAM12 = d = d;
+			this.MAM11 = d = d;
+			this.MAM10 = d = d;
+			this.MAM9 = d = d;
+			this.MAM8 = d = d;
+			this.MAM7 = d = d;
+			this.MAM6 = d = d;
+			this.MAM5 = d = d;
+			this.MAM4 = d = d;
+			this.MAM3 = d = d;
+			this.MAM2 = d = d;
+			this.MAM1 = d = d;
+			this.MAM0 = d;
         }
 
         /// <summary>
@@ -441,10 +441,11 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         /// <summary>
-        /// Test01 to Test19 are serialized, but ToString never prints them.
+        /// MAM0 to MAM18 are serialized, but ToString never prints them. MainPage.OpenConfig
+        /// writes the result of self-test step n into MAMn.
         /// </summary>
         [XmlAttribute(typeof(string))]
-        public string Test01
+        public string MAM0
         {
             get
             {
@@ -457,7 +458,7 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         [XmlAttribute(typeof(string))]
-        public string Test02
+        public string MAM1
         {
             get
             {
@@ -470,7 +471,7 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         [XmlAttribute(typeof(string))]
-        public string Test03
+        public string MAM2
         {
             get
             {
@@ -483,7 +484,7 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         [XmlAttribute(typeof(string))]
-        public string Test04
+        public string MAM3
         {
             get
             {
@@ -496,7 +497,7 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         [XmlAttribute(typeof(string))]
-        public string Test05
+        public string MAM4
         {
             get
             {
@@ -509,7 +510,7 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         [XmlAttribute(typeof(string))]
-        public string Test06
+        public string MAM5
         {
             get
             {
@@ -522,7 +523,7 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         [XmlAttribute(typeof(string))]
-        public string Test07
+        public string MAM6
         {
             get
             {
@@ -535,7 +536,7 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         [XmlAttribute(typeof(string))]
-        public string Test08
+        public string MAM7
         {
             get
             {
@@ -548,7 +549,7 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         [XmlAttribute(typeof(string))]
-        public string Test09
+        public string MAM8
         {
             get
             {
@@ -561,7 +562,7 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         [XmlAttribute(typeof(string))]
-        public string Test10
+        public string MAM9
         {
             get
             {
@@ -574,7 +575,7 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         [XmlAttribute(typeof(string))]
-        public string Test11
+        public string MAM10
         {
             get
             {
@@ -587,7 +588,7 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         [XmlAttribute(typeof(string))]
-        public string Test12
+        public string MAM11
         {
             get
             {
@@ -600,7 +601,7 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         [XmlAttribute(typeof(string))]
-        public string Test13
+        public string MAM12
         {
             get
             {
@@ -613,7 +614,7 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         [XmlAttribute(typeof(string))]
-        public string Test14
+        public string MAM13
         {
             get
             {
@@ -626,7 +627,7 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         [XmlAttribute(typeof(string))]
-        public string Test15
+        public string MAM14
         {
             get
             {
@@ -639,7 +640,7 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         [XmlAttribute(typeof(string))]
-        public string Test16
+        public string MAM15
         {
             get
             {
@@ -652,7 +653,7 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         [XmlAttribute(typeof(string))]
-        public string Test17
+        public string MAM16
         {
             get
             {
@@ -665,7 +666,7 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         [XmlAttribute(typeof(string))]
-        public string Test18
+        public string MAM17
         {
             get
             {
@@ -678,7 +679,7 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         [XmlAttribute(typeof(string))]
-        public string Test19
+        public string MAM18
         {
             get
             {
