@@ -43,6 +43,8 @@ namespace Braneza.Zenrilin.User_Interface
         public void WriteXml(System.Xml.XmlWriter writer) {     Serialization<AmplifierTestView>.Write(writer, this); }
         #endregion
 
+        private AmplifierTestView() { }
+
         /// <summary>
         /// Each reading is checked against its own lower and upper bound. Both channels use the
         /// same bounds.
@@ -170,14 +172,14 @@ namespace Braneza.Zenrilin.User_Interface
         /// </summary>
         internal bool FreeAspect()
         {
-            return !(this.Ch0Pulse.EndsWith("▪") || this.Ch0Pulse.EndsWith("↑") ||
-            this.Ch0Noise.EndsWith("▪") || this.Ch0Noise.EndsWith("↑") ||
-            this.Ch0PulseNoise.EndsWith("▪") || this.Ch0PulseNoise.EndsWith("↑") ||
-            this.Ch0Peak.EndsWith("▪") || this.Ch0Peak.EndsWith("↑") ||
-            this.Ch0Width.EndsWith("▪") || this.Ch0Width.EndsWith("↑") ||
-            this.Ch0Length.EndsWith("▪") || this.Ch0Length.EndsWith("↑") ||
-            this.Ch0V_min.EndsWith("▪") || this.Ch0V_min.EndsWith("↑") ||
-            this.Ch0V_max.EndsWith("▪") || this.Ch0V_max.EndsWith("↑"));
+            return !(this.Ch0Pulse.EndsWith("↓") || this.Ch0Pulse.EndsWith("↑") ||
+            this.Ch0Noise.EndsWith("↓") || this.Ch0Noise.EndsWith("↑") ||
+            this.Ch0PulseNoise.EndsWith("↓") || this.Ch0PulseNoise.EndsWith("↑") ||
+            this.Ch0Peak.EndsWith("↓") || this.Ch0Peak.EndsWith("↑") ||
+            this.Ch0Width.EndsWith("↓") || this.Ch0Width.EndsWith("↑") ||
+            this.Ch0Length.EndsWith("↓") || this.Ch0Length.EndsWith("↑") ||
+            this.Ch0V_min.EndsWith("↓") || this.Ch0V_min.EndsWith("↑") ||
+            this.Ch0V_max.EndsWith("↓") || this.Ch0V_max.EndsWith("↑"));
         }
     }
 }

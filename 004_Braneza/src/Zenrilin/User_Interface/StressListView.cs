@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Xml;
 using Braneza.Hephaestus.Data;
 using Braneza.Hephaestus;
-using Braneza.Zenrilin.Data;
 
 namespace Braneza.Zenrilin.User_Interface
     {
@@ -15,6 +14,8 @@ namespace Braneza.Zenrilin.User_Interface
     public class StressListView
         : DBView
         {
+        private StressListView() { }
+
         /// <summary>
         /// Create a new list view of the specified Stress Results.
         /// </summary>
