@@ -491,7 +491,7 @@ namespace Braneza
     {
         internal static RuntimeTypeHandle EnableReference() => typeof(Hephaestus.Data.AutoRinseFrequencies).TypeHandle;
     }
-    sealed class FormToken
+    sealed partial class FormToken
     {
         internal static Hephaestus.Data.Outcome[] EnableReference(int sessionInitialized) => new Hephaestus.Data.Outcome[sessionInitialized];
     }
@@ -631,7 +631,7 @@ namespace Braneza
         /// </summary>
         internal static bool EnableReference(global::System.DateTime sessionInitialized, DateTime parentTimer) => sessionInitialized >= parentTimer;
     }
-    sealed class NetworkInfo
+    sealed partial class NetworkInfo
     {
         internal static RuntimeTypeHandle EnableReference() => typeof(Thalia.Globalization.Languages).TypeHandle;
     }
