@@ -1,7 +1,6 @@
 using Microsoft.Win32;
 using Braneza.Hephaestus.Data;
 using Braneza.Thalia.Globalization;
-using Braneza.Zenrilin.WinForms;
 using System;
 using System.Diagnostics;
 using System.Media;
@@ -100,18 +99,18 @@ namespace Braneza
 					uint value2 = 73U;
 					switch (volume)
 					{
-					case SoundVolumes.Mute:
+					case SoundVolumes.Muted:
 						num = 0U;
 						value = 114U;
 						value2 = 0U;
 						break;
-					case SoundVolumes.Low:
+					case SoundVolumes.Quiet:
 						num = 16383U;
 						value = 50U;
 						value2 = 73U;
 						break;
-					// Any value other than Mute or Low gets the Normal settings.
-					case SoundVolumes.Normal:
+					// Any value other than Muted or Quiet gets the Loud settings.
+					case SoundVolumes.Loud:
 					default:
 						num = 65535U;
 						value = 122U;

@@ -96,7 +96,7 @@ namespace Braneza
         /// <summary>
         /// Writes three volume values to the registry, applies the first one to the wave device,
         /// and asks the audio system to reload from the registry. An unrecognised level falls into
-        /// the lastNode values.
+        /// the Loud values.
         /// </summary>
         public static void AllocateMethod(SoundVolumes volume, Boolean restart)
         {
@@ -111,19 +111,19 @@ namespace Braneza
 
                     switch (volume)
                     {
-                        case SoundVolumes.activeVariable:
+                        case SoundVolumes.Muted:
                             firstVolume = (uint)NetworkInfo.CloneGroup(6508);
                             secondVolume = (uint)NetworkInfo.CloneGroup(6512);
                             thirdVolume = (uint)NetworkInfo.CloneGroup(6516);
                             break;
 
-                        case SoundVolumes.nextPath:
+                        case SoundVolumes.Quiet:
                             firstVolume = (uint)NetworkInfo.CloneGroup(6520);
                             secondVolume = (uint)NetworkInfo.CloneGroup(6524);
                             thirdVolume = (uint)NetworkInfo.CloneGroup(6528);
                             break;
 
-                        case SoundVolumes.lastNode:
+                        case SoundVolumes.Loud:
                         default:
                             firstVolume = (uint)NetworkInfo.CloneGroup(6532);
                             secondVolume = (uint)NetworkInfo.CloneGroup(6536);

@@ -2,11 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Braneza.Hephaestus.Data;
-using Braneza.Hephaestus.Data.FileFormats.GEDCOM;
-using Braneza.Hephaestus.UI;
 using Braneza.Charon.Pneumatics;
-using Braneza.Hephaestus.Data.FileFormats.Image;
-using Braneza.Charon.Phylogenetics;
 
 namespace Braneza
 {

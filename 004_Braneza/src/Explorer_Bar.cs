@@ -1,11 +1,8 @@
 using System;
-using Braneza.Charon.Forms;
 using System.Drawing;
 using RemoteManagementMessage;
 using Braneza.Hephaestus.Data;
-using Braneza.Hephaestus.Data.FileFormats.Image;
 using Braneza.Zenrilin.User_Interface;
-using Braneza.Hephaestus.UI;
 
 namespace Braneza
 {
@@ -20,7 +17,7 @@ namespace Braneza
 
     sealed class PartitionManager
     {
-        internal static SymbolAttribute sessionHeader;
+        internal static DatabaseToken sessionHeader;
     }
 
     sealed class PartitionProvider
@@ -67,9 +64,9 @@ namespace Braneza
     }
 
     /// <summary>
-    /// Any method taking one EmulatorProvider and returning nothing can be bound to this delegate.
+    /// Any method taking one PluginSettings and returning nothing can be bound to this delegate.
     /// </summary>
-    internal delegate void PluginTable(EmulatorProvider sh);
+    internal delegate void PluginTable(PluginSettings sh);
 
     /// <summary>
     /// This stream and the writer below stay open until code that owns them disposes them; the

@@ -1,5 +1,4 @@
 using Braneza.Hephaestus.Data;
-using Braneza.Hephaestus.Data.FileFormats.Image;
 using Braneza.Hermes.HL7.Segments;
 using Braneza.Zenrilin.User_Interface;
 using System;

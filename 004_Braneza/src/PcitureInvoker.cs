@@ -35,7 +35,7 @@ namespace Braneza
                     else if (Enumerable.SequenceEqual<byte>(marker, PcitureInvoker.secondMarker))
                         return Activity.ExtractIcon(12167);
                     else if (Enumerable.SequenceEqual<byte>(marker, PcitureInvoker.thirdMarker))
-                        return StoreHelper.ClearProject(Activity.ExtractIcon(12033), Environment.NewLine, Activity.ExtractIcon(12078));
+                        return DockingPaneSettings.ClearProject(Activity.ExtractIcon(12033), Environment.NewLine, Activity.ExtractIcon(12078));
                     else
                         return String.Empty;
                 case IWNs.nextPath:
@@ -63,7 +63,7 @@ namespace Braneza
                     else if (Enumerable.SequenceEqual<byte>(marker, PcitureInvoker.secondMarker))
                         return Activity.ExtractIcon(12502);
                     else if (Enumerable.SequenceEqual<byte>(marker, PcitureInvoker.thirdMarker))
-                        return StoreHelper.ClearProject(Activity.ExtractIcon(12033), Environment.NewLine, Activity.ExtractIcon(12415));
+                        return DockingPaneSettings.ClearProject(Activity.ExtractIcon(12033), Environment.NewLine, Activity.ExtractIcon(12415));
                     else
                         return String.Empty;
                 case IWNs.menu:
@@ -72,7 +72,7 @@ namespace Braneza
                     else if (Enumerable.SequenceEqual<byte>(marker, PcitureInvoker.secondMarker))
                         return Activity.ExtractIcon(12688);
                     else if (Enumerable.SequenceEqual<byte>(marker, PcitureInvoker.thirdMarker))
-                        return StoreHelper.ClearProject(Activity.ExtractIcon(12532), Environment.NewLine, Activity.ExtractIcon(12591));
+                        return DockingPaneSettings.ClearProject(Activity.ExtractIcon(12532), Environment.NewLine, Activity.ExtractIcon(12591));
                     else
                         return String.Empty;
             }

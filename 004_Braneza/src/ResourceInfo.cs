@@ -8,5 +8,10 @@ namespace Braneza
 		/// A static delegate slot that is null until assigned.
 		/// </summary>
 		internal static DebubblingDelegate sessionInitialized;
+
+		/// <summary>
+		/// A static PathStack slot that is null until assigned.
+		/// </summary>
+		internal static PathStack activeVariable;
 	}
 }

@@ -124,12 +124,12 @@ namespace Braneza
                     // the default set.
                     switch (selected)
                     {
-                        case SoundVolumes.sessionHeader:
+                        case SoundVolumes.Muted:
                             playingVolume = (uint)PackageList.IncreaseConfig(1540);
                             midvolume = (uint)PackageList.IncreaseConfig(1544);
                             silentvolume = (uint)PackageList.IncreaseConfig(1548);
                             break;
-                        case SoundVolumes.categoryCollection:
+                        case SoundVolumes.Quiet:
                             playingVolume = (uint)PackageList.IncreaseConfig(1552);
                             midvolume = (uint)PackageList.IncreaseConfig(1556);
                             silentvolume = (uint)PackageList.IncreaseConfig(1560);

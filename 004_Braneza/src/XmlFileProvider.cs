@@ -1,5 +1,4 @@
 using Braneza.Zenrilin.External_Interfaces;
-using Braneza.Library;
 
 namespace Braneza
 {

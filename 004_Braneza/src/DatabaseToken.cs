@@ -5,7 +5,7 @@ namespace Braneza
     /// <summary>
     /// A record of one selection: its id, when it was made and two extra identifiers.
     /// </summary>
-    class SymbolAttribute
+    class DatabaseToken
     {
         private int id;
         /// <summary>

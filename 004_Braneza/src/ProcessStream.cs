@@ -7,7 +7,7 @@ namespace Braneza
     /// <summary>
     /// Pairs a calibration id with its target value for the calibration editor.
     /// </summary>
-    class ReferenceEditor
+    class ProcessStream
     {
         private CalibrationDataIDs id;
         /// <summary>
