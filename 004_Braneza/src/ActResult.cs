@@ -598,7 +598,7 @@ namespace Braneza
     }
     sealed class MenuItemContext
     {
-        internal static RuntimeTypeHandle EnableReference() => typeof(AcknowledgementCode).TypeHandle;
+        internal static RuntimeTypeHandle EnableReference() => typeof(Hermes.HL7.Segments.AcknowledgementCode).TypeHandle;
     }
     sealed class MenuItemConverter
     {

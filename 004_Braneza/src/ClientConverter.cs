@@ -7,6 +7,6 @@ namespace Braneza
         /// <summary>
         /// Shared completion handler slot; it is null until assigned.
         /// </summary>
-        internal static RunWorkerCompletedEventHandlerCE activeVariable;
+        internal static System.ComponentModel.RunWorkerCompletedEventHandlerCE activeVariable;
     }
 }

@@ -4,7 +4,7 @@ namespace Braneza {
 		/// Runtime handle for AcknowledgementCode.
 		/// </summary>
 		internal static System.RuntimeTypeHandle BatchBuildPciture() {
-			return typeof(AcknowledgementCode).TypeHandle;
+			return typeof(Hermes.HL7.Segments.AcknowledgementCode).TypeHandle;
 		}
 	}
 }
