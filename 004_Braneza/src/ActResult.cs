@@ -411,7 +411,11 @@ namespace Braneza
     {
         internal static RuntimeTypeHandle EnableReference() => typeof(Hephaestus.Data.Factor).TypeHandle;
     }
-    sealed class DirectoryInfo
+    /// <summary>
+    /// Named DirectoryInfo before; in namespace Braneza that name hid System.IO.DirectoryInfo from
+    /// all of Zenrilin.
+    /// </summary>
+    sealed class DirectoryInfoHandle
     {
         internal static RuntimeTypeHandle EnableReference() => typeof(Hephaestus.Data.Units).TypeHandle;
     }
