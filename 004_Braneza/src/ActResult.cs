@@ -48,6 +48,19 @@ namespace Braneza
             builder = builder.Append(StreamEditor.SelectIcon(56345));
             return builder.ToString();
         }
+        /// <summary>
+        /// Equal when the other value is a triple of the same types whose three values are equal by
+        /// their default comparers, as GetHashCode hashes them, so GroupBy makes one group per day.
+        /// </summary>
+        [global::System.Diagnostics.DebuggerHiddenAttribute]
+        public override bool Equals(object value)
+        {
+            var other = value as DeploymentInvoker<T0, T1, T2>;
+            return other != null
+                && global::System.Collections.Generic.EqualityComparer<T0>.Default.Equals(sessionInitialized, other.sessionInitialized)
+                && global::System.Collections.Generic.EqualityComparer<T1>.Default.Equals(parentTimer, other.parentTimer)
+                && global::System.Collections.Generic.EqualityComparer<T2>.Default.Equals(logLength, other.logLength);
+        }
         [global::System.Diagnostics.DebuggerHiddenAttribute]
         public override int GetHashCode()
         {
@@ -93,6 +106,18 @@ namespace Braneza
             // leaves the closing piece in the result.
             builder.Append(StreamEditor.SelectIcon(56345));
             return builder.ToString();
+        }
+        /// <summary>
+        /// Equal when the other value is a pair of the same types whose two values are equal by
+        /// their default comparers, as GetHashCode hashes them.
+        /// </summary>
+        [global::System.Diagnostics.DebuggerHiddenAttribute]
+        public override bool Equals(object value)
+        {
+            var other = value as ConfigManager<T0, T1>;
+            return other != null
+                && global::System.Collections.Generic.EqualityComparer<T0>.Default.Equals(sessionInitialized, other.sessionInitialized)
+                && global::System.Collections.Generic.EqualityComparer<T1>.Default.Equals(parentTimer, other.parentTimer);
         }
         [global::System.Diagnostics.DebuggerHiddenAttribute]
         public override int GetHashCode()

@@ -65,6 +65,20 @@ namespace Braneza
             return stringBuilder.ToString();
         }
 
+        /// <summary>
+        /// Equal when the other value is a triple of the same types whose three values are equal by
+        /// their default comparers, as GetHashCode hashes them.
+        /// </summary>
+        [System.Diagnostics.DebuggerHidden]
+        public override bool Equals(object value)
+        {
+            ContextCollection<TFirst, TSecond, TThird> other = value as ContextCollection<TFirst, TSecond, TThird>;
+            return other != null
+                && EqualityComparer<TFirst>.Default.Equals(this.activeVariable, other.activeVariable)
+                && EqualityComparer<TSecond>.Default.Equals(this.nextPath, other.nextPath)
+                && EqualityComparer<TThird>.Default.Equals(this.lastNode, other.lastNode);
+        }
+
         [System.Diagnostics.DebuggerHidden]
         public override int GetHashCode()
         {

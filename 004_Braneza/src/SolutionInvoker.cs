@@ -51,6 +51,19 @@ namespace Braneza
             return stringBuilder.ToString();
         }
 
+        /// <summary>
+        /// Equal when the other value is a pair of the same types whose two values are equal by
+        /// their default comparers, as GetHashCode hashes them.
+        /// </summary>
+        [System.Diagnostics.DebuggerHidden]
+        public override bool Equals(object value)
+        {
+            SolutionInvoker<TFirst, TSecond> other = value as SolutionInvoker<TFirst, TSecond>;
+            return other != null
+                && EqualityComparer<TFirst>.Default.Equals(this.activeVariable, other.activeVariable)
+                && EqualityComparer<TSecond>.Default.Equals(this.nextPath, other.nextPath);
+        }
+
         [System.Diagnostics.DebuggerHidden]
         public override int GetHashCode()
         {
