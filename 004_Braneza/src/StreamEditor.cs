@@ -42,5 +42,15 @@ namespace Braneza {
       // Interning makes repeated lookups of the same offset return one shared instance.
       return string.Intern(resourceString);
     }
+    /// <summary>
+    /// The text that a section of the globalization texts holds for a key and an entry
+    /// (Management.5 reads a LogTypes name by maintenance mode this way). The member comes from
+    /// another version of this class; neither those texts nor their layout are part of this
+    /// build, so there is no text to read: it returns null, and a caller that parses the result
+    /// fails there.
+    /// </summary>
+    internal static string Read(Thalia.Globalization.Strings section, string key, Thalia.Globalization.Strings entry) {
+      return null;
+    }
   }
 }
