@@ -321,7 +321,7 @@ namespace Braneza
 
                 Thread.Sleep(50);
 
-                if ((callClosedHandler || this.closedHandler != null) && this.closedHandler != null)
+                if (callClosedHandler && this.closedHandler != null)
                 {
                     this.closedHandler(this);
                 }
@@ -396,7 +396,7 @@ namespace Braneza
                             default:
                                 lock (this.socket)
                                 {
-                                    IntPtr buffer = Marshal.AllocHGlobal(4096);
+                                    IntPtr buffer;
                                     uint messageSize;
 
                                     listIn = FreeAspect(out buffer, out messageSize);
