@@ -181,7 +181,7 @@ namespace Braneza.Zenrilin.MainPanels
                 Braneza.Zenrilin.User_Interface.UIData uiData = new Braneza.Zenrilin.User_Interface.UIData();
                 uiData.ID = Braneza.Zenrilin.User_Interface.UIDataIDs.OutcomeListItemCount;
                 uiData.DataMain = final.Count() > 0 ? "Загружены" : "Пуст";
-                MainPanels.CyclopsInterface.PostMessage(sb, uiData);
+                CyclopsInterface.PostMessage(sb, uiData);
             }
             {
                 // Drops checks for orders no longer listed, such as removed, modified or recycled

@@ -50,16 +50,16 @@ namespace Braneza.Zenrilin.MainPanels
         }
 
         /// <summary>
-        /// Builds one OutcomeView per outcome. Every view receives the same parentTimer reference.
+        /// Builds one OutcomeView per outcome. Every view receives the same Units reference.
         /// </summary>
         private sealed class ToolboxResolver
         {
-            public TreeNodeOptions sessionInitialized;
-            public List<UnitCharacteristicsAttribute> parentTimer;
+            public TreeNodeOptions ResolveActivator;
+            public List<UnitCharacteristicsAttribute> Units;
 
-            public OutcomeView PublishConfig(Outcome outcome)
+            public OutcomeView DumpSplitter(Outcome outcome)
             {
-                return new OutcomeView(outcome, this.parentTimer);
+                return new OutcomeView(outcome, this.Units);
             }
         }
 

@@ -434,7 +434,8 @@ namespace Braneza.Zenrilin.MainPanels
             try
             {
                 //Is /Are Reagent(s) Valid
-                UIData formMain = QuoteTextFile();
+                int lessRemainingPercent;
+                UIData formMain = Reags.GetReagentState(out lessRemainingPercent);
                 // The reagent state comes as text and is parsed without regard to case. An unknown
                 // name throws ArgumentException, which is reported as a reagent operation failure.
                 ReagentStates reagentState = (ReagentStates)Enum.Parse(typeof(ReagentStates), formMain.DataMain, true);
@@ -450,7 +451,7 @@ namespace Braneza.Zenrilin.MainPanels
                 }
 
                 //same key assignment to outcome
-                var reagents = Reags.ReplaceOptions();
+                var reagents = Reags.GetCurrentReagents();
                 if (messageCollection == null)
                     messageCollection = new Func<Reagent, bool>(AllocateDatabase);
                 // Exactly one reagent must match each role. A missing or duplicated reagent makes

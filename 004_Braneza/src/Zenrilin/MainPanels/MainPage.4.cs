@@ -79,7 +79,7 @@ namespace Braneza.Zenrilin.MainPanels
                             DatabaseConverter _ReagentProcessorBulk = new DatabaseConverter();
 
                             String _AuxData;
-                            _ReagentProcessorBulk._ActionProperties = Reags.BatchBuildSolution(_MethodPath, out _AuxData);
+                            _ReagentProcessorBulk._ActionProperties = Reags.RegisterReagentBarcode(_MethodPath, out _AuxData);
 
                             IEnumerable<Reagent> _BulkSamples = Reagents.Instance.GetItems().Where(_ReagentProcessorBulk.SelectIcon);
 
@@ -109,7 +109,7 @@ namespace Braneza.Zenrilin.MainPanels
                             Reags.SetIndex(FirstRow);
                             //Show bulk list
                             if (!String.IsNullOrEmpty(_AuxData))
-                                Reags.OpenMethod(_AuxData);
+                                Reags.OpenReagentLot(_AuxData);
                             else
                             {
                                 // The bulk list is posted before the general reagent list, in that
@@ -207,7 +207,7 @@ namespace Braneza.Zenrilin.MainPanels
               //Compose string
             string _ReagentCode = string.Empty;
             // There are 26 slots, concatenated with no separator other than the QUESTION markers.
-            // The slot order defines the code layout that BatchBuildSolution parses, so slots must
+            // The slot order defines the code layout that RegisterReagentBarcode parses, so slots must
             // not be reordered or removed.
             string[] _ComposedString = new string[26];
 
@@ -259,14 +259,14 @@ namespace Braneza.Zenrilin.MainPanels
             String _AuxData;
 
             // The composed code goes to the same builder as a trimmed scanned plasma code. Any
-            // extra data it returns is passed to OpenMethod under the condition below.
-            Tuple<bool, Strings, String> _PrintActionProperties = Reags.BatchBuildSolution(_ReagentCode, out _AuxData);
+            // extra data it returns is passed to OpenReagentLot under the condition below.
+            Tuple<bool, Strings, String> _PrintActionProperties = Reags.RegisterReagentBarcode(_ReagentCode, out _AuxData);
             
             // Show hint
             SendHint(new HintView() { Type = HintType.Toast, Header = LogTypes.Information, DataToTranslate = _PrintActionProperties.Item2, Data = _PrintActionProperties.Item3, IsTechnocratic = false });
        
             if (_PrintActionProperties.Item1 != EnableTips)
-                Reags.OpenMethod(_AuxData);
+                Reags.OpenReagentLot(_AuxData);
 
             // Save log
             Log _Log = Logs.Instance.Save(new Log() { Type = _PrintActionProperties.Item1 ? LogTypes.Information : LogTypes.Error, DataToTranslate = _PrintActionProperties.Item2, Data = _PrintActionProperties.Item3, Level = Settings.Instance[SettingNames.EnableLog].Value == TrueString ? LogLevels.Debug : LogLevels.Release });

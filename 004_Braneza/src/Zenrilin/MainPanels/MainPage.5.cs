@@ -6,9 +6,9 @@ namespace Braneza.Zenrilin.MainPanels
     public static partial class MainPage
     {
         /// <summary>
-        /// Runs self-test step parentTimer (0 to 18) and returns Ok or Error. Any other value posts
-        /// the finish marker and returns Ok without writing a result property. Every step that
-        /// throws is caught below, marked as failed and reported as Error.
+        /// Runs self-test step parentTimer (0 to 18) and returns Passed or Failed. Any other value posts
+        /// the finish marker and returns Passed without writing a result property. Every step that
+        /// throws is caught below, marked as failed and reported as Failed.
         /// </summary>
         internal static TestState OpenConfig(ref Braneza.Zenrilin.User_Interface.SelftestView sessionInitialized,
             int parentTimer)
@@ -313,7 +313,7 @@ namespace Braneza.Zenrilin.MainPanels
                         bool fluidicsDone = ManageFluidics((Braneza.Charon.Pneumatics.FluidicsFunctions)blankFunction, blankParameter, out synParam);
                         check = fluidicsDone;
                         if (!check) throw new System.Exception(Braneza.Hephaestus.Globalization.Strings.Error);
-                        Braneza.Hephaestus.Data.Reagent[] reagents = Braneza.Hephaestus.Data.Reags.ReplaceOptions();
+                        Braneza.Hephaestus.Data.Reagent[] reagents = Reags.GetCurrentReagents();
                         // SingleOrDefault returns null when there is no match, and then the fixed
                         // IDs 11, 10 and 12 are used. It throws if more than one reagent matches,
                         // which fails the step.
@@ -322,7 +322,7 @@ namespace Braneza.Zenrilin.MainPanels
                         Braneza.Hephaestus.Data.Reagent reagentLyse = System.Linq.Enumerable.SingleOrDefault<Braneza.Hephaestus.Data.Reagent>(reagents, ListGroup);
                         Braneza.Hephaestus.Data.Outcome blankOutcome = new Braneza.Hephaestus.Data.Outcome()
                         {
-                            SampleID = Braneza.Zenrilin.Assistor.CyclopsInterface.Source,
+                            SampleID = Braneza.Zenrilin.CyclopsInterface.Source,
                             SamplingMode = Braneza.Hephaestus.Data.SamplingModes.IP,
                             Type = Braneza.Hephaestus.Data.OutcomeTypes.AutomatedTest,
                             ReagentKey_Diluent = reagentDiluent != null ? reagentDiluent.ID : 11,
@@ -401,7 +401,7 @@ namespace Braneza.Zenrilin.MainPanels
                         Braneza.Hermes.QRCode.LogEventHandler logHandler = new Braneza.Hermes.QRCode.LogEventHandler(UnregisterMenu);
                         Braneza.Hermes.QRCode.FormQRReader qrReader = new Braneza.Hermes.QRCode.FormQRReader(
                             logHandler,
-                            (int)Braneza.Thalia.CYSAFEN.CYSAFEN.Current, Braneza.Zenrilin.Supervision.LogLevel.ToString(),
+                            (int)Braneza.Thalia.CYSAFEN.CYSAFEN.Current, Supervision.LogLevel.ToString(),
                             true);
                         // The reader opens as a fixed 680 x 480 dialog at 180, 120.
                         qrReader.Size = new System.Drawing.Size(680, 480);
@@ -436,14 +436,14 @@ namespace Braneza.Zenrilin.MainPanels
                         PostSelftestMessage(valveStartData.ToString(), valveStartData);
                         currentValues = TestState.Running;
                         // The loop repeats until currentValues leaves Running. Inside this loop
-                        // only the catch changes it, to Error. Any other outcome, such as Ok, has
+                        // only the catch changes it, to Failed. Any other outcome, such as Passed, has
                         // to be set by code outside this method.
                         do
                         {
                             try
                             {
                                 System.Collections.Generic.List<System.Reflection.MemberInfo> valveTests = System.Linq.Enumerable.ToList<System.Reflection.MemberInfo>(
-                                    typeof(Braneza.Charon.Pneumatics.Fluidics).GetMembers(
+                                    typeof(Braneza.Charon.Pneumatics.Valves).GetMembers(
                                         System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static));
                                 valveTests.ForEach(SelectActivity);
                                 System.Threading.Thread.Sleep(1000);
@@ -459,21 +459,21 @@ namespace Braneza.Zenrilin.MainPanels
                             }
                             catch (System.Exception)
                             {
-                                currentValues = TestState.Error;
+                                currentValues = TestState.Failed;
                             }
                         } while (currentValues == TestState.Running);
-                        // The final state is recorded even on failure. Anything but Ok then
+                        // The final state is recorded even on failure. Anything but Passed then
                         // throws, so the result property gets the fail marker.
                         sessionInitialized.Valves = currentValues.ToString();
                         state = currentValues;
-                        if (state != TestState.Ok)
+                        if (state != TestState.Passed)
                             throw new System.Exception(Braneza.Hephaestus.Globalization.Strings.Error);
                         break;
                     case 14:
                         // Step 14 does not run anything. It re-checks the state that step 13 left,
                         // so running it before step 13 reads whatever value was there before.
                         state = currentValues;
-                        if (state != TestState.Ok)
+                        if (state != TestState.Passed)
                             throw new System.Exception(Braneza.Hephaestus.Globalization.Strings.Error);
                         break;
                     case 15:
@@ -500,13 +500,13 @@ namespace Braneza.Zenrilin.MainPanels
                         } while (keywordsInstance == TestState.Running);
                         sessionInitialized.Touch = keywordsInstance.ToString();
                         state = keywordsInstance;
-                        if (state != TestState.Ok)
+                        if (state != TestState.Passed)
                             throw new System.Exception(Braneza.Hephaestus.Globalization.Strings.Error);
                         break;
                     case 16:
                         // Step 16 only re-checks the touch state left by step 15.
                         state = keywordsInstance;
-                        if (state != TestState.Ok)
+                        if (state != TestState.Passed)
                             throw new System.Exception(Braneza.Hephaestus.Globalization.Strings.Error);
                         break;
                     case 17:
@@ -517,7 +517,7 @@ namespace Braneza.Zenrilin.MainPanels
                         };
                         PostSelftestMessage(ledStartData.ToString(), ledStartData);
                         // Same pattern as the valve loop: each pass runs the LED test and waits 2
-                        // s. Only an exception sets Error inside the loop, so the loop ends only
+                        // s. Only an exception sets Failed inside the loop, so the loop ends only
                         // when currentId is changed from Running elsewhere.
                         currentId = TestState.Running;
                         do
@@ -538,18 +538,18 @@ namespace Braneza.Zenrilin.MainPanels
                             }
                             catch (System.Exception)
                             {
-                                currentId = TestState.Error;
+                                currentId = TestState.Failed;
                             }
                         } while (currentId == TestState.Running);
                         sessionInitialized.LED = currentId.ToString();
                         state = currentId;
-                        if (state != TestState.Ok)
+                        if (state != TestState.Passed)
                             throw new System.Exception(Braneza.Hephaestus.Globalization.Strings.Error);
                         break;
                     case 18:
                         // Step 18 only re-checks the LED state left by step 17.
                         state = currentId;
-                        if (state != TestState.Ok)
+                        if (state != TestState.Passed)
                             throw new System.Exception(Braneza.Hephaestus.Globalization.Strings.Error);
                         break;
                     default:
@@ -559,7 +559,7 @@ namespace Braneza.Zenrilin.MainPanels
                             DataMain = "\x80"
                         };
                         PostSelftestMessage(messageKey, finishedData);
-                        return TestState.Ok;
+                        return TestState.Passed;
                 }
                 // The same pass marker is written to the step's result property and posted to the
                 // screen. If this write throws, the catch below marks the step as failed.
@@ -570,7 +570,7 @@ namespace Braneza.Zenrilin.MainPanels
                     DataMain = "\x94"
                 };
                 PostSelftestMessage(messageKey, passedData);
-                result = TestState.Ok;
+                result = TestState.Passed;
             }
             catch (System.Exception)
             {
@@ -584,7 +584,7 @@ namespace Braneza.Zenrilin.MainPanels
                     DataMain = "\x80"
                 };
                 PostSelftestMessage(messageKey, failedData);
-                result = TestState.Error;
+                result = TestState.Failed;
             }
             return result;
         }
@@ -612,7 +612,7 @@ namespace Braneza.Zenrilin.MainPanels
         /// </summary>
         private static void PostSelftestMessage(string messageKey, Braneza.Zenrilin.User_Interface.UIData data)
         {
-            Braneza.Zenrilin.Assistor.CyclopsInterface.PostMessage<Braneza.Zenrilin.User_Interface.UIData>(
+            Braneza.Zenrilin.CyclopsInterface.PostMessage<Braneza.Zenrilin.User_Interface.UIData>(
                 new System.Text.StringBuilder(messageKey), data);
         }
     }

@@ -173,31 +173,40 @@ namespace Braneza.Zenrilin.MainPanels
 
         private sealed class SymbolSerializer
         {
-            public Dictionary<string, string> index;
+            /// <summary>
+            /// True when the stored outcome carries the scanned code, so an outcome registered
+            /// earlier (for example from a LIS order) is measured instead of a new one.
+            /// </summary>
+            public bool PublishConfig(Outcome item)
+            {
+                return item.Barcode == this.parentTimer;
+            }
 
-            public string materialText;
+            public Dictionary<string, string> sessionInitialized;
+
+            public string parentTimer;
         }
 
         private sealed class DialogProvider
         {
-            public bool MatchesFactoryID(QC item)
+            public bool SelectIcon(QC item)
             {
                 // Both sides are trimmed so that surrounding spaces do not prevent a match. A null
                 // FactoryID throws here.
-                return EmulatorTable.EnableReference(item.FactoryID.Trim(), this.serDataDir.Trim());
+                return EmulatorTable.EnableReference(item.FactoryID.Trim(), this.sessionInitialized.Trim());
             }
 
-            public string serDataDir;
+            public string sessionInitialized;
         }
 
         private sealed class NodeScope
         {
-            public bool BelongsToQC(Outcome item)
+            public bool SelectIcon(Outcome item)
             {
-                return item.QCKey == this.qc.ID;
+                return item.QCKey == this.sessionInitialized.ID;
             }
 
-            public QC qc;
+            public QC sessionInitialized;
         }
 
         private sealed class StubEditor
@@ -269,13 +278,13 @@ namespace Braneza.Zenrilin.MainPanels
 
         private sealed class DatabaseConverter
         {
-            public bool MatchesLot(Reagent item)
+            public bool SelectIcon(Reagent item)
             {
                 // Only the third tuple item, the lot text, takes part in the match.
-                return EmulatorTable.EnableReference(item.Lot, this.from.Item3);
+                return EmulatorTable.EnableReference(item.Lot, this._ActionProperties.Item3);
             }
 
-            public Braneza.Hephaestus.Data.Tuple<bool, Strings, string> from;
+            public Braneza.Hephaestus.Data.Tuple<bool, Strings, string> _ActionProperties;
         }
     }
 }

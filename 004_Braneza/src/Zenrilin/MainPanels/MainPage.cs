@@ -141,7 +141,7 @@ namespace Braneza.Zenrilin.MainPanels
                         .ToList();
                 allMembers.Select(member => member.Name).ToList().ForEach(rawDat.PublishConfig);
 
-                var reags = Reags.ReplaceOptions();
+                var reags = Reags.GetCurrentReagents();
 
                 try
                 {

@@ -8,7 +8,7 @@ using Braneza.Zenrilin.User_Interface;
 
 namespace Braneza.Zenrilin.MainPanels
 {
-    public static class Management
+    public static partial class Management
     {
         /// <summary>
         /// Reads the main board first, then each module in a fixed order, and returns one row per

@@ -395,7 +395,7 @@ namespace Braneza.Zenrilin.MainPanels
                                                 // throws if the filter matches more than one
                                                 // reagent. When nothing matches, a configured
                                                 // fallback key is stored in place of the ID.
-                                                currentReagent = Reags.ReplaceOptions();
+                                                currentReagent = Reags.GetCurrentReagents();
                                                 reagDonor   = currentReagent.SingleOrDefault(FindBuilder);
                                                 reagCleaner = currentReagent.SingleOrDefault(NavigateCommand);
                                                 reagLyse    = currentReagent.SingleOrDefault(ClearAssistant);
@@ -595,7 +595,7 @@ namespace Braneza.Zenrilin.MainPanels
 
                                                 if (!(keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForGetOutValue, parameters, out blCount)))
                                                 {
-                                                    currentReagent = Reags.ReplaceOptions();
+                                                    currentReagent = Reags.GetCurrentReagents();
                                                     reagDonor   = currentReagent.SingleOrDefault(SearchDeployment);
                                                     reagCleaner = currentReagent.SingleOrDefault(CloneQueue);
                                                     reagLyse    = currentReagent.SingleOrDefault(SearchToolbox);
@@ -825,7 +825,7 @@ namespace Braneza.Zenrilin.MainPanels
 
                                             if (!(keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForGetOutValue, parameters, out blCount)))
                                             {
-                                                currentReagent = Reags.ReplaceOptions();
+                                                currentReagent = Reags.GetCurrentReagents();
                                                 reagDonor   = currentReagent.SingleOrDefault(ExtractControl);
                                                 reagCleaner = currentReagent.SingleOrDefault(PublishIcon);
                                                 reagLyse    = currentReagent.SingleOrDefault(CloneDockingPane);
@@ -1029,7 +1029,7 @@ namespace Braneza.Zenrilin.MainPanels
 
                                                 if (!(keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForGetOutValue, parameters, out blCount)))
                                                 {
-                                                    currentReagent = Reags.ReplaceOptions();
+                                                    currentReagent = Reags.GetCurrentReagents();
                                                     reagDonor   = currentReagent.SingleOrDefault(ReduceXmlFile);
                                                     reagCleaner = currentReagent.SingleOrDefault(InsertComponent);
                                                     reagLyse    = currentReagent.SingleOrDefault(SearchPane);

@@ -8,7 +8,7 @@ using Braneza.Zenrilin.User_Interface;
 
 namespace Braneza.Zenrilin.MainPanels
 {
-    public static class Options
+    public static partial class Options
     {
         public static Limit SavePatientProfile(String message)
         {

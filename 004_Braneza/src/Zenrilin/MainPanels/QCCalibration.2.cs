@@ -34,7 +34,7 @@ namespace Braneza.Zenrilin.MainPanels
             List<ProcessStream> factors = new List<ProcessStream>();
             // The sampling mode defaults to the one stored by StartCalibration and is used to
             // choose the night or day factor level.
-            SamplingModes samplingMode = logLength;
+            SamplingModes samplingMode = QCCalibration.samplingMode;
 
             #region Load calibration demands from string
 
@@ -75,7 +75,7 @@ namespace Braneza.Zenrilin.MainPanels
                 // Uses the stored sampling mode, not samplingMode, to pick the level. In this
                 // branch the two are always equal, because samplingMode is only changed while
                 // parsing a demand string.
-                Factor lastFactor = Factors.Instance.GetLastByLevel(logLength == SamplingModes.NIGHT ? FactorLevels.NIGHT_IN_SITU_FACTOR : FactorLevels.DAY_IN_SITU_FACTOR);
+                Factor lastFactor = Factors.Instance.GetLastByLevel(QCCalibration.samplingMode == SamplingModes.NIGHT ? FactorLevels.NIGHT_IN_SITU_FACTOR : FactorLevels.DAY_IN_SITU_FACTOR);
 
                 factors = new List<ProcessStream>
                     {
@@ -143,13 +143,13 @@ namespace Braneza.Zenrilin.MainPanels
                     newFactor.F9.ToString(StreamEditor.SelectIcon(13)) + Environment.NewLine +
 
                     Strings.ORIGINAL_PARAMETERS.Translate() + Environment.NewLine +
-                    parentTimer.C13.ToString(Format(displayRounding[0])) + StreamEditor.SelectIcon(803) +
-                    parentTimer.C0.ToString(Format(displayRounding[1])) + StreamEditor.SelectIcon(803) +
-                    parentTimer.C1.ToString(Format(displayRounding[2])) + StreamEditor.SelectIcon(803) +
-                    parentTimer.C2.ToString(Format(displayRounding[3])) + StreamEditor.SelectIcon(803) +
-                    parentTimer.C7.ToString(Format(displayRounding[4])) + StreamEditor.SelectIcon(803) +
-                    parentTimer.C8.ToString(Format(displayRounding[5])) + StreamEditor.SelectIcon(803) +
-                    parentTimer.C9.ToString(Format(displayRounding[6])),
+                    calibrationDemand.C13.ToString(Format(displayRounding[0])) + StreamEditor.SelectIcon(803) +
+                    calibrationDemand.C0.ToString(Format(displayRounding[1])) + StreamEditor.SelectIcon(803) +
+                    calibrationDemand.C1.ToString(Format(displayRounding[2])) + StreamEditor.SelectIcon(803) +
+                    calibrationDemand.C2.ToString(Format(displayRounding[3])) + StreamEditor.SelectIcon(803) +
+                    calibrationDemand.C7.ToString(Format(displayRounding[4])) + StreamEditor.SelectIcon(803) +
+                    calibrationDemand.C8.ToString(Format(displayRounding[5])) + StreamEditor.SelectIcon(803) +
+                    calibrationDemand.C9.ToString(Format(displayRounding[6])),
 
                 Level = Settings.Instance[SettingNames.isLogCalibrationActive].Value == StreamEditor.SelectIcon(885) ? LogLevels.WARNING : LogLevels.INFORMATION
 
@@ -164,10 +164,10 @@ namespace Braneza.Zenrilin.MainPanels
         {
             try
             {
-                sessionInitialized.Clear();
+                calibrationOutcomes.Clear();
                 CalibrationRunningIndex = 0;
 
-                parentTimer = new Calibration();
+                calibrationDemand = new Calibration();
 
                 #region Update calibration with parsed arguments
 
@@ -178,7 +178,7 @@ namespace Braneza.Zenrilin.MainPanels
                     string[] factorDetails = calibrationValueDemand.Split(App.FACTOR_DETAILS_SEPARATOR2);
 
                     // As in AcceptCalibration, the else branch only receives arrays shorter than
-                    // two, so the Length == 2 test inside it never matches and logLength keeps its
+                    // two, so the Length == 2 test inside it never matches and samplingMode keeps its
                     // earlier value.
                     if (!(factorDetails.Length < 2))
                     {
@@ -187,27 +187,27 @@ namespace Braneza.Zenrilin.MainPanels
                         // swapped, must also name a Calibration property, otherwise SetValue is
                         // called on null.
                         PropertyInfo valueProperty = typeof(CompactInfo).GetProperties().Where(valuesID ?? (valuesID = e => true)).Single(e => e.Name == StreamEditor.SelectIcon(6034) + factorDetails[0]);
-                        typeof(Calibration).GetProperty(valueProperty.Name.Replace(StreamEditor.SelectIcon(6034), StreamEditor.SelectIcon(6037))).SetValue(parentTimer, double.Parse(factorDetails[1]), null);
+                        typeof(Calibration).GetProperty(valueProperty.Name.Replace(StreamEditor.SelectIcon(6034), StreamEditor.SelectIcon(6037))).SetValue(calibrationDemand, double.Parse(factorDetails[1]), null);
                     }
                     else
                     {
                         if ((factorDetails.Length == 2) && (factorDetails[0].StartsWith(StreamEditor.SelectIcon(6023))))
                         {
-                            logLength = (SamplingModes)Enum.Parse(typeof(SamplingModes), factorDetails[1].Split(App.FACTOR_DETAILS_SEPARATOR2)[0], true);
+                            samplingMode = (SamplingModes)Enum.Parse(typeof(SamplingModes), factorDetails[1].Split(App.FACTOR_DETAILS_SEPARATOR2)[0], true);
                         }
                     }
                 }
 
                 // Values at or above the threshold are divided by the first unit's change ratio.
                 // This throws if GetCurrentUnitCharacteristics returns an empty list.
-                if (parentTimer.C1 >= App.MAIN_WASSERSAUGEN_PARAMETER) parentTimer.C1 /= unitCh[0].ChangeRatio;
+                if (calibrationDemand.C1 >= App.MAIN_WASSERSAUGEN_PARAMETER) calibrationDemand.C1 /= unitCh[0].ChangeRatio;
 
                 #endregion
 
                 // Reaches this point only when parsing succeeded. Any exception is shown in a
                 // message box and swallowed, so callers cannot tell a failed start from a
                 // successful one.
-                parentTimer = Calibrations.Instance.Save(parentTimer);
+                calibrationDemand = Calibrations.Instance.Save(calibrationDemand);
             }
             catch (Exception ex)
             {
@@ -220,10 +220,10 @@ namespace Braneza.Zenrilin.MainPanels
         {
             // An index out of range leaves the session unchanged and only returns the current
             // data.
-            if (!((index < 0) || (index >= sessionInitialized.Count)))
+            if (!((index < 0) || (index >= calibrationOutcomes.Count)))
             {
-                bool result = Outcomes.Instance.Delete(sessionInitialized[index]);
-                sessionInitialized.RemoveAt(index);
+                bool result = Outcomes.Instance.Delete(calibrationOutcomes[index]);
+                calibrationOutcomes.RemoveAt(index);
             }
 
             return GetCalibrationData();
@@ -232,7 +232,7 @@ namespace Braneza.Zenrilin.MainPanels
         public static List<CalibrationDataView> ResetCalibration(bool log)
         {
             // Clears the in-memory session only; outcomes already stored are left in place.
-            sessionInitialized.Clear();
+            calibrationOutcomes.Clear();
             CalibrationRunningIndex = 0;
 
             if (log)
@@ -257,7 +257,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             // Starts a new session whose reference values are copied from the assay sheet's
             // targets. Nothing is saved here.
-            sessionInitialized.Clear();
+            calibrationOutcomes.Clear();
             CalibrationRunningIndex = 0;
 
             var newCalibration = new Calibration();
@@ -271,7 +271,7 @@ namespace Braneza.Zenrilin.MainPanels
                 newCalibration.C9 = qc.T9;
             }
 
-            parentTimer = newCalibration;
+            calibrationDemand = newCalibration;
 
             return GetCalibrationData();
         }
@@ -280,10 +280,10 @@ namespace Braneza.Zenrilin.MainPanels
         {
             // The session outcomes are set aside while the views are built, then restored, so the
             // shown default data is not mixed with the session's measurements.
-            Outcome[] lastOutcomes = new Outcome[sessionInitialized.Count];
-            sessionInitialized.CopyTo(lastOutcomes);
+            Outcome[] lastOutcomes = new Outcome[calibrationOutcomes.Count];
+            calibrationOutcomes.CopyTo(lastOutcomes);
 
-            sessionInitialized.Clear();
+            calibrationOutcomes.Clear();
 
             Calibration calibration;
 
@@ -308,16 +308,16 @@ namespace Braneza.Zenrilin.MainPanels
 
             #endregion
 
-            parentTimer = calibration;
+            calibrationDemand = calibration;
 
             List<CalibrationDataView> newCalibrationDataView = GetCalibrationData();
 
             // After building the views the held calibration is replaced by an empty one, so a
             // later AcceptCalibration logs blank original values unless a new calibration is
             // started.
-            parentTimer = new Calibration();
+            calibrationDemand = new Calibration();
 
-            sessionInitialized.AddRange(lastOutcomes);
+            calibrationOutcomes.AddRange(lastOutcomes);
 
             return newCalibrationDataView;
         }
@@ -326,12 +326,12 @@ namespace Braneza.Zenrilin.MainPanels
         {
             // Unlike GetEmptyCalibrationData, the copied outcomes are never put back, so the
             // session stays empty after this call.
-            Outcome[] lastOutcomes = new Outcome[sessionInitialized.Count];
-            sessionInitialized.CopyTo(lastOutcomes);
+            Outcome[] lastOutcomes = new Outcome[calibrationOutcomes.Count];
+            calibrationOutcomes.CopyTo(lastOutcomes);
 
-            sessionInitialized.Clear();
+            calibrationOutcomes.Clear();
 
-            parentTimer = calibration;
+            calibrationDemand = calibration;
 
             List<CalibrationDataView> newCalibrationDataView = GetCalibrationData();
 

@@ -33,21 +33,21 @@ namespace Braneza.Zenrilin.MainPanels
 
             // The outcome list is kept in static state. It is both counted here and used for the
             // warning and measure checks below.
-            sessionInitialized = Outcomes.Instance.GetItems().Where(service.PublishConfig).ToList();
+            calibrationOutcomes = Outcomes.Instance.GetItems().Where(service.PublishConfig).ToList();
             if (logAvailable == null)
                 logAvailable = JoinMenu;
-            int runningText = sessionInitialized.Count(logAvailable);
+            int runningText = calibrationOutcomes.Count(logAvailable);
 
             // The limit is inclusive: exactly QC_MAX_WARNINGS warnings still passes.
             if (!(runningText <= CalibrationConsts.QC_MAX_WARNINGS))
                 throw new CalibrationWarningsException(Strings.Calibration_ExceedMaximumWarnings);
 
             // The minimum is inclusive: exactly QC_MIN_MEASURES outcomes is enough.
-            if (!(sessionInitialized.Count >= CalibrationConsts.QC_MIN_MEASURES))
+            if (!(calibrationOutcomes.Count >= CalibrationConsts.QC_MIN_MEASURES))
                 throw new CalibrationMeasuresException(Strings.Calibration_NoEnoughMeasures);
 
             // Count with an always-true predicate equals the plain list count.
-            CalibrationRunningIndex = sessionInitialized.Count(i => true);
+            CalibrationRunningIndex = calibrationOutcomes.Count(i => true);
 
             // Each C value is copied from the T value of the same number on the selected QC.
             newCalibration = new Calibration
@@ -62,8 +62,8 @@ namespace Braneza.Zenrilin.MainPanels
             };
             // The new calibration and the sampling mode are stored before GetCalibrationData runs,
             // and the factors are computed after these assignments.
-            parentTimer = newCalibration;
-            logLength = service.parentTimer;
+            calibrationDemand = newCalibration;
+            samplingMode = service.parentTimer;
             newFactors = GetCalibrationData();
             // The base factor must be within 0.001 of 1.00, inclusive. For example, 1.0008 passes
             // and 1.0012 throws. The threshold is passed to the message as text, so keep it in
