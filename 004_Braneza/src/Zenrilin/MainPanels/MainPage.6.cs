@@ -92,9 +92,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public void WriteRawFile()
             {
-                // FileMode.Open throws if the file is missing, so NextRawName must return an
-                // existing path.
-                using (FileStream stream = new FileStream(MainPage.NextRawName("", this.rawFile.Time), FileMode.Open, FileAccess.Write))
+                using (FileStream stream = new FileStream(MainPage.NextRawName("", this.rawFile.Time), FileMode.Create, FileAccess.Write))
                 {
                     this.rawFile.WriteAll(stream);
                 }
@@ -222,13 +220,13 @@ namespace Braneza.Zenrilin.MainPanels
             /// </summary>
             public void WriteResults()
             {
-                using (FileStream stream = new FileStream(MainPage.NextRawName("", this.full.data.Time), FileMode.Open, FileAccess.Write))
+                using (FileStream stream = new FileStream(MainPage.NextRawName("", this.full.data.Time), FileMode.Create, FileAccess.Write))
                 {
                     this.full.data.WriteAll(stream);
                 }
                 if (this.stub.outcome.TechnicalFlags.Contains(StreamEditor.SelectIcon(11660)))
                 {
-                    using (FileStream stream2 = new FileStream(MainPage.NextRawName("-f1", this.full.data.Time), FileMode.Open, FileAccess.Write))
+                    using (FileStream stream2 = new FileStream(MainPage.NextRawName("-f1", this.full.data.Time), FileMode.Create, FileAccess.Write))
                     {
                         this.full.data.WriteAll(stream2);
                     }
@@ -247,7 +245,7 @@ namespace Braneza.Zenrilin.MainPanels
             /// </summary>
             public void WriteRawFile()
             {
-                using (FileStream stream = new FileStream(MainPage.NextRawName("-f2", this.rawFile.Time), FileMode.Open, FileAccess.Write))
+                using (FileStream stream = new FileStream(MainPage.NextRawName("-f2", this.rawFile.Time), FileMode.Create, FileAccess.Write))
                 {
                     this.rawFile.WriteAll(stream);
                 }
@@ -255,7 +253,7 @@ namespace Braneza.Zenrilin.MainPanels
 
             public void WriteCalibrationFile()
             {
-                using (FileStream stream = new FileStream(MainPage.NextRawName("-f3", this.calFile.Time), FileMode.Open, FileAccess.Write))
+                using (FileStream stream = new FileStream(MainPage.NextRawName("-f3", this.calFile.Time), FileMode.Create, FileAccess.Write))
                 {
                     this.calFile.WriteAll(stream);
                 }

@@ -222,7 +222,7 @@ namespace Braneza.Zenrilin.MainPanels
 		/// dropped, so a caller cannot tell whether the function failed. The boolean result is also
 		/// ignored.
 		/// </summary>
-		private static void ViewProject() { try { int function=ProcessManager.PublishConfig(9828); Braneza.Charon.Pneumatics.FluidicsOutParameter output; Braneza.Charon.Pneumatics.FluidicsInParameter input=new Braneza.Charon.Pneumatics.FluidicsInParameter();input.IsService=ProcessManager.PublishConfig(9832)!=0; bool result=ManageFluidics((Braneza.Charon.Pneumatics.FluidicsFunctions)function,input,out output); } catch(System.Exception) { } }
+		internal static void ViewProject() { try { int function=ProcessManager.PublishConfig(9828); Braneza.Charon.Pneumatics.FluidicsOutParameter output; Braneza.Charon.Pneumatics.FluidicsInParameter input=new Braneza.Charon.Pneumatics.FluidicsInParameter();input.IsService=ProcessManager.PublishConfig(9832)!=0; bool result=ManageFluidics((Braneza.Charon.Pneumatics.FluidicsFunctions)function,input,out output); } catch(System.Exception) { } }
 		private static string ExtractToolbox(string first,string second) { return ContextLoader.EnableReference(first,StreamEditor.SelectIcon(907),second);
 		}
 		/// <summary>

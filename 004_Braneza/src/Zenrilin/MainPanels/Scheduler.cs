@@ -598,11 +598,11 @@ namespace Braneza.Zenrilin.MainPanels
                             MainPage.SetLED((Braneza.Charon.Pneumatics.LEDPositions)ProcessManager.PublishConfig(37860), (Braneza.Charon.Pneumatics.LEDColors)ProcessManager.PublishConfig(37864));
 
                             // When the fluidics cannot reach the requested state the machine is
-                            // not switched off and a different page action runs.
+                            // not switched off; a fluidics function runs instead.
                             condition = (Options.ClearDisk((Options.FluidicsState)ProcessManager.PublishConfig(37868)) ? 1 : 0) == ProcessManager.PublishConfig(37872);
                             if (!condition)
                             {
-                                MainPage.SortBookmark();
+                                MainPage.ViewProject();
                             }
                             else
                             {
