@@ -85,7 +85,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public int sessionInitialized;
 
-            public bool SelectIcon(DatabaseToken token)
+            public bool SelectIcon(SymbolAttribute token)
             {
                 return token.ID == this.sessionInitialized;
             }
@@ -95,7 +95,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public int sessionInitialized;
 
-            public bool SelectIcon(DatabaseToken token)
+            public bool SelectIcon(SymbolAttribute token)
             {
                 return token.ID == this.sessionInitialized;
             }
@@ -105,7 +105,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public int sessionInitialized;
 
-            public bool SelectIcon(DatabaseToken token)
+            public bool SelectIcon(SymbolAttribute token)
             {
                 return token.ID == this.sessionInitialized;
             }
@@ -118,7 +118,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public IEnumerable<int> sessionInitialized;
 
-            public bool SelectIcon(DatabaseToken token)
+            public bool SelectIcon(SymbolAttribute token)
             {
                 // Membership is turned into 1 or 0 and compared with the value from
                 // ProcessManager. Depending on that value, this matches either members or
@@ -135,7 +135,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public Outcome sessionInitialized;
 
-            public bool SelectIcon(DatabaseToken token)
+            public bool SelectIcon(SymbolAttribute token)
             {
                 return token.ID == this.sessionInitialized.ID;
             }
@@ -145,7 +145,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public int sessionInitialized;
 
-            public bool SelectIcon(DatabaseToken token)
+            public bool SelectIcon(SymbolAttribute token)
             {
                 return token.ID == this.sessionInitialized;
             }
@@ -155,7 +155,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public int sessionInitialized;
 
-            public bool SelectIcon(DatabaseToken token)
+            public bool SelectIcon(SymbolAttribute token)
             {
                 return token.ID == this.sessionInitialized;
             }
