@@ -23,6 +23,16 @@ namespace Braneza.Zenrilin.MainPanels
 {
     public static partial class QCCalibration
     {
+        // Factor lookups cached on first use by AcceptCalibration.
+        private static Func<CalibrationTarget, bool> currentValues;
+        private static Func<CalibrationTarget, bool> captionCount;
+        private static Func<CalibrationTarget, bool> nodeToken;
+        private static Func<CalibrationTarget, bool> parentFilter;
+        private static Func<CalibrationTarget, bool> addressList;
+        private static Func<CalibrationTarget, bool> windowCount;
+        private static Func<CalibrationTarget, bool> syncObjectEnabled;
+        private static Func<PropertyInfo, bool> valuesID;
+
         #region Public
 
         #region Methods
@@ -31,7 +41,7 @@ namespace Braneza.Zenrilin.MainPanels
 
         public static bool AcceptCalibration(string calibrationFactorDemands)
         {
-            List<ProcessStream> factors = new List<ProcessStream>();
+            List<CalibrationTarget> factors = new List<CalibrationTarget>();
             // The sampling mode defaults to the one stored by StartCalibration and is used to
             // choose the night or day factor level.
             SamplingModes samplingMode = QCCalibration.samplingMode;
@@ -53,7 +63,7 @@ namespace Braneza.Zenrilin.MainPanels
                         // throws on a bad number and follows the current culture's decimal
                         // separator. A repeated ID adds a second entry, which makes the
                         // SingleOrDefault lookups below throw.
-                        factors.Add(new ProcessStream() { ID = (CalibrationDataIDs)Enum.Parse(typeof(CalibrationDataIDs), factorDetails[0], true), Target = double.Parse(factorDetails[1]) });
+                        factors.Add(new CalibrationTarget() { ID = (CalibrationDataIDs)Enum.Parse(typeof(CalibrationDataIDs), factorDetails[0], true), Target = double.Parse(factorDetails[1]) });
                     }
                     else
                     {
@@ -77,15 +87,15 @@ namespace Braneza.Zenrilin.MainPanels
                 // parsing a demand string.
                 Factor lastFactor = Factors.Instance.GetLastByLevel(QCCalibration.samplingMode == SamplingModes.NIGHT ? FactorLevels.NIGHT_IN_SITU_FACTOR : FactorLevels.DAY_IN_SITU_FACTOR);
 
-                factors = new List<ProcessStream>
+                factors = new List<CalibrationTarget>
                     {
-                        new ProcessStream() { ID = CalibrationDataIDs.CURRENT, Target = lastFactor.F13 },
-                        new ProcessStream() { ID = CalibrationDataIDs.TRANSMISSION, Target = lastFactor.F0 },
-                        new ProcessStream() { ID = CalibrationDataIDs.CHLOROPHYLLA, Target = lastFactor.F1 },
-                        new ProcessStream() { ID = CalibrationDataIDs.CHLOROPHYLLB, Target = lastFactor.F2 },
-                        new ProcessStream() { ID = CalibrationDataIDs.CATALASE, Target = lastFactor.F7 },
-                        new ProcessStream() { ID = CalibrationDataIDs.IBAR, Target = lastFactor.F8 },
-                        new ProcessStream() { ID = CalibrationDataIDs.P680, Target = lastFactor.F9 }
+                        new CalibrationTarget() { ID = CalibrationDataIDs.CURRENT, Target = lastFactor.F13 },
+                        new CalibrationTarget() { ID = CalibrationDataIDs.TRANSMISSION, Target = lastFactor.F0 },
+                        new CalibrationTarget() { ID = CalibrationDataIDs.CHLOROPHYLLA, Target = lastFactor.F1 },
+                        new CalibrationTarget() { ID = CalibrationDataIDs.CHLOROPHYLLB, Target = lastFactor.F2 },
+                        new CalibrationTarget() { ID = CalibrationDataIDs.CATALASE, Target = lastFactor.F7 },
+                        new CalibrationTarget() { ID = CalibrationDataIDs.IBAR, Target = lastFactor.F8 },
+                        new CalibrationTarget() { ID = CalibrationDataIDs.P680, Target = lastFactor.F9 }
                     };
 
                 foreach (CalibrationDataView calibrationDataView in calibrationData)

@@ -10,6 +10,16 @@ namespace Braneza.Zenrilin.MainPanels
 {
     public static partial class QCCalibration
     {
+        // Predicates cached on first use.
+        private static Func<QC, bool> lastWrapper;
+        private static Func<QC, bool> captionID;
+        private static Func<Outcome, bool> logAvailable;
+
+        /// <summary>
+        /// Start offset of the QC lot page; it starts at the first lot and moves by whole pages.
+        /// </summary>
+        private static int rootManager;
+
         /// <summary>
         /// Takes the single selected QC and the outcomes that match it. It enforces the warning and
         /// measure counts, builds a calibration from the QC's values, and checks the base factor
@@ -167,11 +177,11 @@ namespace Braneza.Zenrilin.MainPanels
         {
             get
             {
-                return keywordsInstance;
+                return currentText;
             }
             set
             {
-                keywordsInstance = value;
+                currentText = value;
             }
         }
 
