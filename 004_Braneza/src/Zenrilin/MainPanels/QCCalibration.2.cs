@@ -43,7 +43,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             List<CalibrationTarget> factors = new List<CalibrationTarget>();
             // The sampling mode defaults to the one stored by StartCalibration and is used to
-            // choose the night or day factor level.
+            // choose the CBC or DIFF factor level.
             SamplingModes samplingMode = QCCalibration.samplingMode;
 
             #region Load calibration demands from string
@@ -85,17 +85,17 @@ namespace Braneza.Zenrilin.MainPanels
                 // Uses the stored sampling mode, not samplingMode, to pick the level. In this
                 // branch the two are always equal, because samplingMode is only changed while
                 // parsing a demand string.
-                Factor lastFactor = Factors.Instance.GetLastByLevel(QCCalibration.samplingMode == SamplingModes.NIGHT ? FactorLevels.NIGHT_IN_SITU_FACTOR : FactorLevels.DAY_IN_SITU_FACTOR);
+                Factor lastFactor = Factors.Instance.GetLastByLevel(QCCalibration.samplingMode == SamplingModes.CBC ? FactorLevels.CBC : FactorLevels.DIFF);
 
                 factors = new List<CalibrationTarget>
                     {
-                        new CalibrationTarget() { ID = CalibrationDataIDs.CURRENT, Target = lastFactor.F13 },
-                        new CalibrationTarget() { ID = CalibrationDataIDs.TRANSMISSION, Target = lastFactor.F0 },
-                        new CalibrationTarget() { ID = CalibrationDataIDs.CHLOROPHYLLA, Target = lastFactor.F1 },
-                        new CalibrationTarget() { ID = CalibrationDataIDs.CHLOROPHYLLB, Target = lastFactor.F2 },
-                        new CalibrationTarget() { ID = CalibrationDataIDs.CATALASE, Target = lastFactor.F7 },
-                        new CalibrationTarget() { ID = CalibrationDataIDs.IBAR, Target = lastFactor.F8 },
-                        new CalibrationTarget() { ID = CalibrationDataIDs.P680, Target = lastFactor.F9 }
+                        new CalibrationTarget() { ID = CalibrationDataIDs.WBC, Target = lastFactor.F13 },
+                        new CalibrationTarget() { ID = CalibrationDataIDs.RBC, Target = lastFactor.F0 },
+                        new CalibrationTarget() { ID = CalibrationDataIDs.HGB, Target = lastFactor.F1 },
+                        new CalibrationTarget() { ID = CalibrationDataIDs.MCV, Target = lastFactor.F2 },
+                        new CalibrationTarget() { ID = CalibrationDataIDs.RDWcv, Target = lastFactor.F7 },
+                        new CalibrationTarget() { ID = CalibrationDataIDs.PLT, Target = lastFactor.F8 },
+                        new CalibrationTarget() { ID = CalibrationDataIDs.MPV, Target = lastFactor.F9 }
                     };
 
                 foreach (CalibrationDataView calibrationDataView in calibrationData)
@@ -109,18 +109,18 @@ namespace Braneza.Zenrilin.MainPanels
 
             #endregion
 
-            var newFactor = new Factor() { Level = samplingMode == SamplingModes.NIGHT ? FactorLevels.NIGHT_IN_SITU_FACTOR : FactorLevels.DAY_IN_SITU_FACTOR };
+            var newFactor = new Factor() { Level = samplingMode == SamplingModes.CBC ? FactorLevels.CBC : FactorLevels.DIFF };
             // Every one of the seven IDs must appear exactly once in factors. A missing ID makes
             // SingleOrDefault return null and reading Target throws; a duplicate makes
             // SingleOrDefault throw. The predicates are built once and cached in static fields for
             // reuse on later calls.
-            newFactor.F13 = factors.SingleOrDefault(currentValues ?? (currentValues = e => e.ID == CalibrationDataIDs.CURRENT)).Target;
-            newFactor.F0 = factors.SingleOrDefault(captionCount ?? (captionCount = e => e.ID == CalibrationDataIDs.TRANSMISSION)).Target;
-            newFactor.F1 = factors.SingleOrDefault(nodeToken ?? (nodeToken = e => e.ID == CalibrationDataIDs.CHLOROPHYLLA)).Target;
-            newFactor.F2 = factors.SingleOrDefault(parentFilter ?? (parentFilter = e => e.ID == CalibrationDataIDs.CHLOROPHYLLB)).Target;
-            newFactor.F7 = factors.SingleOrDefault(addressList ?? (addressList = e => e.ID == CalibrationDataIDs.CATALASE)).Target;
-            newFactor.F8 = factors.SingleOrDefault(windowCount ?? (windowCount = e => e.ID == CalibrationDataIDs.IBAR)).Target;
-            newFactor.F9 = factors.SingleOrDefault(syncObjectEnabled ?? (syncObjectEnabled = e => e.ID == CalibrationDataIDs.P680)).Target;
+            newFactor.F13 = factors.SingleOrDefault(currentValues ?? (currentValues = e => e.ID == CalibrationDataIDs.WBC)).Target;
+            newFactor.F0 = factors.SingleOrDefault(captionCount ?? (captionCount = e => e.ID == CalibrationDataIDs.RBC)).Target;
+            newFactor.F1 = factors.SingleOrDefault(nodeToken ?? (nodeToken = e => e.ID == CalibrationDataIDs.HGB)).Target;
+            newFactor.F2 = factors.SingleOrDefault(parentFilter ?? (parentFilter = e => e.ID == CalibrationDataIDs.MCV)).Target;
+            newFactor.F7 = factors.SingleOrDefault(addressList ?? (addressList = e => e.ID == CalibrationDataIDs.RDWcv)).Target;
+            newFactor.F8 = factors.SingleOrDefault(windowCount ?? (windowCount = e => e.ID == CalibrationDataIDs.PLT)).Target;
+            newFactor.F9 = factors.SingleOrDefault(syncObjectEnabled ?? (syncObjectEnabled = e => e.ID == CalibrationDataIDs.MPV)).Target;
 
             Factor calibrationSessionInitialized = Factors.Instance.Save(newFactor);
 

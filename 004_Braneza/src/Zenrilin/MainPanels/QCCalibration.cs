@@ -210,13 +210,13 @@ namespace Braneza.Zenrilin.MainPanels
 				{
 					switch (cvd.ID)
 					{
-						case CalibrationDataIDs.WBCDefaultFactor: ret.FactorWBC = cvd.NewFactor; break;
-						case CalibrationDataIDs.RBCDefaultFactor: ret.FactorRBC = cvd.NewFactor; break;
-						case CalibrationDataIDs.HGBDefaultFactor: ret.FactorHGB = cvd.NewFactor; break;
-						case CalibrationDataIDs.MCVDefaultFactor: ret.FactorMCV = cvd.NewFactor; break;
-						case CalibrationDataIDs.RDWDefaultFactor: ret.FactorRDW = cvd.NewFactor; break;
-						case CalibrationDataIDs.PLTDefaultFactor: ret.FactorPLT = cvd.NewFactor; break;
-						case CalibrationDataIDs.MPVDefaultFactor: ret.FactorMPV = cvd.NewFactor; break;
+						case CalibrationDataIDs.WBC: ret.FactorWBC = cvd.NewFactor; break;
+						case CalibrationDataIDs.RBC: ret.FactorRBC = cvd.NewFactor; break;
+						case CalibrationDataIDs.HGB: ret.FactorHGB = cvd.NewFactor; break;
+						case CalibrationDataIDs.MCV: ret.FactorMCV = cvd.NewFactor; break;
+						case CalibrationDataIDs.RDWcv: ret.FactorRDW = cvd.NewFactor; break;
+						case CalibrationDataIDs.PLT: ret.FactorPLT = cvd.NewFactor; break;
+						case CalibrationDataIDs.MPV: ret.FactorMPV = cvd.NewFactor; break;
 					}
 				}
 			}
