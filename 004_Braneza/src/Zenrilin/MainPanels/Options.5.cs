@@ -536,5 +536,39 @@ namespace Braneza.Zenrilin.MainPanels
 
             return items;
         }
+
+        // Delegates cached on first use by SelectClient and DeployBitmap.
+        private static Func<System.Reflection.MemberInfo, RecommendedCleanings> firstContainer;
+        private static Func<RecommendedCleanings, Strings> syncObjectAvailable;
+
+        /// <summary>
+        /// The cleaning a member of RecommendedCleanings names.
+        /// </summary>
+        private static RecommendedCleanings SortRegistry(System.Reflection.MemberInfo member)
+        {
+            return (RecommendedCleanings)Enum.Parse(typeof(RecommendedCleanings), member.Name);
+        }
+
+        /// <summary>
+        /// The notification text of a cleaning: the Strings of its Translate attribute.
+        /// </summary>
+        private static Strings UnregisterDeployment(RecommendedCleanings cleaning)
+        {
+            return cleaning.GetTranslateAttribute().Parameter;
+        }
+
+        /// <summary>
+        /// Collects the cleanings whose counter says they are due.
+        /// </summary>
+        private sealed class ControlList
+        {
+            public System.Collections.Generic.List<RecommendedCleanings> sessionInitialized;
+
+            public void SelectIcon(RecommendedCleanings cleaning)
+            {
+                if (Options.ExtractNode(cleaning))
+                    this.sessionInitialized.Add(cleaning);
+            }
+        }
     }
 }

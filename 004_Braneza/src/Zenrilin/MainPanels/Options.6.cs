@@ -172,4 +172,19 @@ namespace Braneza.Zenrilin.MainPanels
         }
     }
 
+    /// <summary>
+    /// An integer carried by an enum member, read with GetIntegerAttribute; for the recommended
+    /// cleanings it is the counter limit of the cleaning.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Field)]
+    public class IntegerAttribute : Attribute
+    {
+        public IntegerAttribute(int value)
+        {
+            Value = value;
+        }
+
+        public int Value { get; private set; }
+    }
+
 }
