@@ -64,7 +64,7 @@ namespace Braneza.Zenrilin.MainPanels
             // shows the step as starting before any fluidics call runs.
             MaintenanceWizardView maintenanceWizardView = new MaintenanceWizardView(ManageMaintenanceModes(maintenanceMode.GetType().GetField(maintenanceMode.ToString()),(int)PrimeDrainSubModes.Starting));
             maintenanceWizardView.Header = TranslateExtension.Translate(maintenanceMode.GetTranslateAttribute());
-            maintenanceWizardView.MaintenanceMode = MaintenanceModes.PrimeAndDrain.ToString();
+            maintenanceWizardView.MaintenanceMode = MaintenanceModes.PrimeDrain.ToString();
             maintenanceWizardView.MaintenanceSubMode = Convert.ToInt32(maintenanceMode).ToString();
             maintenanceWizardView.ProcessingPhase = phase.ToString();
             CyclopsInterface.PostMessage<MaintenanceWizardView>(messageNet, maintenanceWizardView);
@@ -265,7 +265,7 @@ namespace Braneza.Zenrilin.MainPanels
             // as R, phase 3 gives 3 + R. On failure, or in a check-only phase, it is Starting.
             maintenanceWizardView = new MaintenanceWizardView(ManageMaintenanceModes(maintenanceMode.GetType().GetField(maintenanceMode.ToString()), executable ? phase + (int)PrimeDrainSubModes.Running : (int)PrimeDrainSubModes.Starting));
             maintenanceWizardView.Header = TranslateExtension.Translate(maintenanceMode.GetTranslateAttribute());
-            maintenanceWizardView.MaintenanceMode = MaintenanceModes.PrimeAndDrain.ToString();
+            maintenanceWizardView.MaintenanceMode = MaintenanceModes.PrimeDrain.ToString();
             maintenanceWizardView.MaintenanceSubMode = Convert.ToInt32(maintenanceMode).ToString();
             // Posts the phase as it stands after the switch, which is the rewritten value for the
             // check-only phase.

@@ -87,7 +87,7 @@ namespace Braneza.Zenrilin.MainPanels
                     // is the numeric value of the mode.
                     failedWizard = new MaintenanceWizardView(ManageMaintenanceModes(primaryCat.GetType().GetField(primaryCat.ToString()), ProcessManager.PublishConfig(45140)));
                     failedWizard.Header = TranslateExtension.Translate(TranslateExtension.GetTranslateAttribute(primaryCat));
-                    failedWizard.MaintenanceMode = MaintenanceModes.Function.ToString();
+                    failedWizard.MaintenanceMode = MaintenanceModes.Clean.ToString();
                     failedWizard.MaintenanceSubMode = ((int)primaryCat).ToString();
                     failedWizard.ProcessingPhase = completionStatus.ToString();
 
@@ -376,7 +376,7 @@ namespace Braneza.Zenrilin.MainPanels
                                         // after this second attempt fails, and again no retry is
                                         // allowed, does the measurement step below run. The
                                         // measurement block is entered when DoForGetOutValue
-                                        // returns false.
+                                        // returns true.
                                         if (!(keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForEmptySyringe_Part2, parameters, out result, true, out foldingCount)))
                                         {
                                             if (foldingCount != null && foldingCount.Count > ProcessManager.PublishConfig(45652) && Management.sessionInitialized < ProcessManager.PublishConfig(45656))
@@ -389,7 +389,7 @@ namespace Braneza.Zenrilin.MainPanels
                                             // same variable is reused for the second measurement,
                                             // so the first one must be processed before the call
                                             // further down.
-                                            if (!(keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForGetOutValue, parameters, out blCount)))
+                                            if (keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForGetOutValue, parameters, out blCount))
                                             {
                                                 // Each reagent lookup uses SingleOrDefault, which
                                                 // throws if the filter matches more than one
@@ -417,7 +417,7 @@ namespace Braneza.Zenrilin.MainPanels
                                                     ProcessManager.PublishConfig(45704));
                                                 if (processedOutcome != null) processedOutcome.Save();
 
-                                                if (!(keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForGetOutValue, parameters, out blCount)))
+                                                if (keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForGetOutValue, parameters, out blCount))
                                                 {
                                                     // nextBound held the phase token from the command
                                                     // text. It is cleared here so that the hint shows
@@ -593,7 +593,7 @@ namespace Braneza.Zenrilin.MainPanels
                                                     break;
                                                 }
 
-                                                if (!(keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForGetOutValue, parameters, out blCount)))
+                                                if (keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForGetOutValue, parameters, out blCount))
                                                 {
                                                     currentReagent = Reags.GetCurrentReagents();
                                                     reagDonor   = currentReagent.SingleOrDefault(SearchDeployment);
@@ -635,7 +635,7 @@ namespace Braneza.Zenrilin.MainPanels
                                                         // outcome passes the gain check. If the check fails,
                                                         // the code skips straight to saving and the hint,
                                                         // which then shows only the first result.
-                                                        if (!(keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForGetOutValue, parameters, out blCount)))
+                                                        if (keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForGetOutValue, parameters, out blCount))
                                                         {
                                                             oldestOutcome = new Outcome
                                                             {
@@ -823,7 +823,7 @@ namespace Braneza.Zenrilin.MainPanels
                                                 break;
                                             }
 
-                                            if (!(keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForGetOutValue, parameters, out blCount)))
+                                            if (keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForGetOutValue, parameters, out blCount))
                                             {
                                                 currentReagent = Reags.GetCurrentReagents();
                                                 reagDonor   = currentReagent.SingleOrDefault(ExtractControl);
@@ -844,7 +844,7 @@ namespace Braneza.Zenrilin.MainPanels
                                                     ProcessManager.PublishConfig(46704));
                                                 if (processedOutcome != null) processedOutcome.Save();
 
-                                                if (!(keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForGetOutValue, parameters, out blCount)))
+                                                if (keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForGetOutValue, parameters, out blCount))
                                                 {
                                                     // As in Multi, only the second outcome reaches the
                                                     // hint here. The first is saved but not shown.
@@ -1027,7 +1027,7 @@ namespace Braneza.Zenrilin.MainPanels
                                                     break;
                                                 }
 
-                                                if (!(keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForGetOutValue, parameters, out blCount)))
+                                                if (keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForGetOutValue, parameters, out blCount))
                                                 {
                                                     currentReagent = Reags.GetCurrentReagents();
                                                     reagDonor   = currentReagent.SingleOrDefault(ReduceXmlFile);
@@ -1064,7 +1064,7 @@ namespace Braneza.Zenrilin.MainPanels
                                                         && !double.IsNaN(processedOutcome.P13) && !double.IsNaN(processedOutcome.P0) && !double.IsNaN(processedOutcome.P8) && !(processedOutcome.P13 > p13Limit)
                                                         && !(processedOutcome.P0 > p0Limit) && !(processedOutcome.P8 > p8Limit) && processedOutcome.WBCFlags.Length <= 0 && processedOutcome.RBCFlags.Length <= 0 && processedOutcome.PLTFlags.Length <= 0 && processedOutcome.TechnicalFlags.Length <= 0)
                                                     {
-                                                        if (!(keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForGetOutValue, parameters, out blCount)))
+                                                        if (keepCurrentPhase = MainPage.ManageFluidics(FluidicsFunctions.DoForGetOutValue, parameters, out blCount))
                                                         {
                                                             oldestOutcome = new Outcome
                                                             {
@@ -1126,7 +1126,7 @@ namespace Braneza.Zenrilin.MainPanels
                     orderedWizard = new MaintenanceWizardView(ManageMaintenanceModes(primaryCat.GetType().GetField(primaryCat.ToString()), 
                         keepCurrentPhase ? (completionStatus + 1) : (-1)));
                     orderedWizard.Header = TranslateExtension.Translate(TranslateExtension.GetTranslateAttribute(primaryCat));
-                    orderedWizard.MaintenanceMode = MaintenanceModes.Function.ToString();
+                    orderedWizard.MaintenanceMode = MaintenanceModes.Clean.ToString();
                     orderedWizard.MaintenanceSubMode = ((int)primaryCat).ToString();
                     orderedWizard.ProcessingPhase = 0.ToString();
 
