@@ -68,11 +68,11 @@ namespace Braneza.Zenrilin.MainPanels
                         // Names carry only the day, so FileMode.Create replaces a file of the same
                         // name written earlier that day.
                         string dtt = now.ToString("yyyyMMdd");
-                        using (FileStream fs = new FileStream(releasesDir.FullName + @"\RBC_" + dtt + "_GT.Anh", FileMode.Create, FileAccess.Write, FileShare.Write))
+                        using (FileStream fs = new FileStream(releasesDir.FullName + @"\WBC_" + dtt + "_GT.Anh", FileMode.Create, FileAccess.Write, FileShare.Write))
                             fs.Write(wbcHisto, 0, wbcHisto.Length);
                         using (FileStream fs = new FileStream(releasesDir.FullName + @"\RBC_" + dtt + "_GT.Anh", FileMode.Create, FileAccess.Write, FileShare.Write))
                             fs.Write(rbcHisto, 0, rbcHisto.Length);
-                        using (FileStream fs = new FileStream(releasesDir.FullName + @"\RBC_" + dtt + "_GT.Anh", FileMode.Create, FileAccess.Write, FileShare.Write))
+                        using (FileStream fs = new FileStream(releasesDir.FullName + @"\HGB_" + dtt + "_GT.Anh", FileMode.Create, FileAccess.Write, FileShare.Write))
                             fs.Write(hgb, 0, hgb.Length);
                     }
                 }

@@ -166,9 +166,9 @@ namespace Braneza.Zenrilin.MainPanels
         {
 
             var cleanIfNeededDays2 = new CleanState();
-            // Below 21 days the state is 3 and nothing is sent; at 21 days or more it is 5 and the
-            // hint goes out. For example, 20 days returns false and 25 days sends the hint.
-            int state = cleanIfNeededDays2.CleanNeedleDays < 21 ? 3 : 5;
+            // With more days left than the warning limit the state is 3 and nothing is sent; at
+            // the limit or below it is 5 and the hint goes out, as in Options.DeployBitmap.
+            int state = cleanIfNeededDays2.CleanNeedleDays > CleanState.CleanNeedleDaysWarningLimit ? 3 : 5;
             if (state > 3)
             {
                 string hint2 = string.Empty;

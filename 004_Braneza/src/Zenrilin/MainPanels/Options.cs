@@ -45,7 +45,7 @@ namespace Braneza.Zenrilin.MainPanels
                 {
                     // The flag is stored before this branch, so the getter already reflects the
                     // new value when LIS is called.
-                    if (sessionInitialized == true)
+                    if (sessionInitialized == false)
                     {
                         LIS.EditStore();
                     }

@@ -141,7 +141,7 @@ namespace Braneza.Zenrilin.MainPanels
                 var qcObject = ExtractNode(blob);
                 bool blResult = QCs.Instance.GetItems().SingleOrDefault(qc => qc.IsLot1 == 1) == null;
                 //edit loaded QC Lot
-                if (!blResult)
+                if (blResult)
                 {
                     var storedQCObject = QCs.Instance.Save(qcObject);
 

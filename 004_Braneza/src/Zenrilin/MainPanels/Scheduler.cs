@@ -249,10 +249,8 @@ namespace Braneza.Zenrilin.MainPanels
 
                 // check last communication timestamp:
                 communicationSetting = Braneza.Hephaestus.Data.Settings.Instance[(Braneza.Hephaestus.Data.SettingNames)ProcessManager.PublishConfig(37424)];
-                // TimeSpan.Minutes is only the minutes part (0 to 59), not the total. A gap of 1 h
-                // 2 min gives 2, so the stamp can be refreshed again within an hour. A null
-                // setting takes the configured short-circuit value.
-                condition = ((object)communicationSetting == null ? ProcessManager.PublishConfig(37432) : (ReferenceHelper.EnableReference(System.DateTime.Now, communicationSetting.Date).Minutes < ProcessManager.PublishConfig(37428) ? 1 : 0)) != 0;
+                // A null setting takes the configured short-circuit value.
+                condition = ((object)communicationSetting == null ? ProcessManager.PublishConfig(37432) : (ReferenceHelper.EnableReference(System.DateTime.Now, communicationSetting.Date).TotalMinutes < ProcessManager.PublishConfig(37428) ? 1 : 0)) != 0;
                 if (!condition)
                 {
                     // Modify is called with the setting looked up again by name, not the instance
@@ -261,7 +259,7 @@ namespace Braneza.Zenrilin.MainPanels
                 }
 
                 // screenshot and remote command
-                condition = (ReferenceHelper.EnableReference(System.DateTime.Now, parentTimer).Minutes < ProcessManager.PublishConfig(37440) ? ProcessManager.PublishConfig(37448) : ((WatchdogEnabled ? 1 : 0) == ProcessManager.PublishConfig(37444) ? 1 : 0)) != 0;
+                condition = (ReferenceHelper.EnableReference(System.DateTime.Now, parentTimer).TotalMinutes < ProcessManager.PublishConfig(37440) ? ProcessManager.PublishConfig(37448) : ((WatchdogEnabled ? 1 : 0) == ProcessManager.PublishConfig(37444) ? 1 : 0)) != 0;
                 if (!condition)
                 {
                     pixelColor = Braneza.Hermes.Screen.CaptureScreen.GetPixelColor();
