@@ -422,10 +422,64 @@ namespace Braneza.Zenrilin.MainPanels
             }
         }
 
+        /// <summary>
+        /// The date groups of the results list, in display order.
+        /// </summary>
+        private enum DateBands
+        {
+            Today,
+            Yesterday,
+            TwoDaysAgo,
+            WithinWeek,
+            WithinLastWeek,
+            WithinMonth,
+            WithinLastMonth,
+            Longtime
+        }
+
+        /// <summary>
+        /// The date band of an outcome date, by the same rules as the group labels of
+        /// BatchBuildClient: current is today, forward its day of the week (Sunday is 0). Null when
+        /// the date falls in no band.
+        /// </summary>
+        private static DateBands? DateBand(DateTime current, int forward, DateTime date)
+        {
+            int days = (current - date.Date).Days;
+            if (days < ProcessManager.PublishConfig(23824))
+                return DateBands.Today;
+            if (days == ProcessManager.PublishConfig(23836))
+                return DateBands.Yesterday;
+            if (days == ProcessManager.PublishConfig(23848))
+                return DateBands.TwoDaysAgo;
+            if ((forward > ProcessManager.PublishConfig(23860) || forward == 0) && days < forward && days > ProcessManager.PublishConfig(23864))
+                return DateBands.WithinWeek;
+            if (days < forward + ProcessManager.PublishConfig(23880) && days >= forward)
+                return DateBands.WithinLastWeek;
+            if (current.Year - date.Year == 0 && current.Month - date.Month == 0 && days >= forward + ProcessManager.PublishConfig(23892) && days > ProcessManager.PublishConfig(23896))
+                return DateBands.WithinMonth;
+            if ((current.Year - date.Year == 0 && current.Month - date.Month == ProcessManager.PublishConfig(23912) || current.Year - date.Year == ProcessManager.PublishConfig(23916) && current.Month - date.Month == ProcessManager.PublishConfig(23920)) && days >= forward + ProcessManager.PublishConfig(23924))
+                return DateBands.WithinLastMonth;
+            if ((current.Year - date.Year == 0 && current.Month - date.Month > ProcessManager.PublishConfig(23936)) || (current.Year - date.Year == ProcessManager.PublishConfig(23940) && current.Month - date.Month > ProcessManager.PublishConfig(23944)) || current.Year - date.Year > ProcessManager.PublishConfig(23948))
+                return DateBands.Longtime;
+            return null;
+        }
+
+        /// <summary>
+        /// Date-band predicates of the grouped results, one per group from today to the last
+        /// month; parentTimer is the day of the week of sessionInitialized.
+        /// </summary>
         private sealed class SymbolContext
         {
             public DateTime sessionInitialized;
             public int parentTimer;
+
+            public bool PublishConfig(Outcome outcome) { return DateBand(this.sessionInitialized, this.parentTimer, outcome.Date) == DateBands.Today; }
+            public bool UncheckSymbol(Outcome outcome) { return DateBand(this.sessionInitialized, this.parentTimer, outcome.Date) == DateBands.Yesterday; }
+            public bool QuoteProcess(Outcome outcome) { return DateBand(this.sessionInitialized, this.parentTimer, outcome.Date) == DateBands.TwoDaysAgo; }
+            public bool SearchLine(Outcome outcome) { return DateBand(this.sessionInitialized, this.parentTimer, outcome.Date) == DateBands.WithinWeek; }
+            public bool SaveProject(Outcome outcome) { return DateBand(this.sessionInitialized, this.parentTimer, outcome.Date) == DateBands.WithinLastWeek; }
+            public bool AddEditor(Outcome outcome) { return DateBand(this.sessionInitialized, this.parentTimer, outcome.Date) == DateBands.WithinMonth; }
+            public bool EnableOptions(Outcome outcome) { return DateBand(this.sessionInitialized, this.parentTimer, outcome.Date) == DateBands.WithinLastMonth; }
         }
 
         private sealed class DeploymentLayout
@@ -488,18 +542,43 @@ namespace Braneza.Zenrilin.MainPanels
             }
         }
 
+        /// <summary>
+        /// Date-band predicates of the group info, one per group from today to long ago;
+        /// logLength is the day of the week of parentTimer.
+        /// </summary>
         private sealed class QueueTree
         {
             public BuilderEventArgs sessionInitialized;
             public DateTime parentTimer;
             public int logLength;
+
+            public bool UncheckSymbol(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.Today; }
+            public bool QuoteProcess(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.Yesterday; }
+            public bool SearchLine(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.TwoDaysAgo; }
+            public bool SaveProject(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.WithinWeek; }
+            public bool AddEditor(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.WithinLastWeek; }
+            public bool EnableOptions(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.WithinMonth; }
+            public bool ClearLine(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.WithinLastMonth; }
+            public bool DisconnectMenu(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.Longtime; }
         }
 
+        /// <summary>
+        /// The same date bands as QueueTree, for the CALCULATIONS list.
+        /// </summary>
         private sealed class ToolboxScope
         {
             public BuilderEventArgs sessionInitialized;
             public DateTime parentTimer;
             public int logLength;
+
+            public bool UncheckSymbol(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.Today; }
+            public bool QuoteProcess(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.Yesterday; }
+            public bool SearchLine(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.TwoDaysAgo; }
+            public bool SaveProject(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.WithinWeek; }
+            public bool AddEditor(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.WithinLastWeek; }
+            public bool EnableOptions(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.WithinMonth; }
+            public bool ClearLine(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.WithinLastMonth; }
+            public bool DisconnectMenu(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.Longtime; }
         }
 
         private sealed class ComponentSite
