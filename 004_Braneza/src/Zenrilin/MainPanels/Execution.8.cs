@@ -383,6 +383,14 @@ namespace Braneza.Zenrilin.MainPanels
             {
                 return this.sessionInitialized.Contains(outcome.ID);
             }
+
+            /// <summary>
+            /// An outcome not yet checked from a day of the checked ones.
+            /// </summary>
+            public bool UncheckSymbol(Outcome outcome)
+            {
+                return !this.sessionInitialized.Contains(outcome.ID) && this.parentTimer.Contains(outcome.Date.Date);
+            }
         }
 
         private sealed class ImageEventArgs
@@ -393,6 +401,14 @@ namespace Braneza.Zenrilin.MainPanels
             public bool PublishConfig(Outcome outcome)
             {
                 return this.sessionInitialized.Contains(outcome.ID);
+            }
+
+            /// <summary>
+            /// An outcome not yet checked with a sample ID of the checked ones.
+            /// </summary>
+            public bool UncheckSymbol(Outcome outcome)
+            {
+                return !this.sessionInitialized.Contains(outcome.ID) && this.parentTimer.Contains(outcome.SampleID);
             }
         }
 

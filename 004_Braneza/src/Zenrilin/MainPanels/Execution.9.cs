@@ -72,6 +72,11 @@ namespace Braneza.Zenrilin.MainPanels
             public List<Outcome> sessionInitialized;
             public List<UnitCharacteristicsAttribute> parentTimer;
 
+            public bool PublishConfig(Outcome outcome)
+            {
+                return this.sessionInitialized.Contains(outcome);
+            }
+
             public OutcomeView UncheckSymbol(Outcome outcome)
             {
                 return new OutcomeView(outcome, this.parentTimer);
