@@ -1017,6 +1017,11 @@ namespace Braneza.Zenrilin.MainPanels
             /// the grouping key.
             /// </summary>
             public bool IsCurrentDay(IGrouping<DeploymentInvoker<int, int, int>, Outcome> group) { return group.Key.y == CurrentDay.y && group.Key.m == CurrentDay.m && group.Key.d == CurrentDay.d; }
+
+            /// <summary>
+            /// An outcome measured within the consumption period, StartDate to EndDate.
+            /// </summary>
+            public bool SearchLine(Outcome outcome) { return outcome.Date >= StartDate && outcome.Date <= EndDate; }
         }
     }
 }

@@ -860,10 +860,10 @@ namespace Braneza.Zenrilin.MainPanels
                     // A new session is created only when none is open. Its handlers are attached
                     // before the login, so events raised during the login are seen.
                     SolutionList.firstMessage = new RemoteManagement.RemoteManagement(Braneza.Hephaestus.Data.Settings.Instance[(Braneza.Hephaestus.Data.SettingNames)ProcessManager.PublishConfig(38116)].Value.Trim(), Braneza.Hephaestus.Data.Settings.Instance[(Braneza.Hephaestus.Data.SettingNames)ProcessManager.PublishConfig(38120)].Value.Trim(), Braneza.Hephaestus.Data.Settings.Instance[(Braneza.Hephaestus.Data.SettingNames)ProcessManager.PublishConfig(38124)].Value.Trim());
-                    SolutionList.firstMessage.logLength += new EmulatorManager(SolutionList.BuildStream);
-                    SolutionList.firstMessage.parentTimer += new MemoryScope(SolutionList.GenerateDevice);
+                    SolutionList.firstMessage.ExceptionThrower += new EmulatorManager(SolutionList.BuildStream);
+                    SolutionList.firstMessage.m_updateConfig += new MemoryScope(SolutionList.GenerateDevice);
 
-                    condition = (SolutionList.firstMessage.EditStore(BookmarkProvider.sessionInitialized) ? 1 : 0) == ProcessManager.PublishConfig(38128);
+                    condition = (SolutionList.firstMessage.UpdateWindow(BookmarkProvider.sessionInitialized) ? 1 : 0) == ProcessManager.PublishConfig(38128);
                     if (!condition)
                     {
                         System.Text.StringBuilder sb3 = new System.Text.StringBuilder(StreamEditor.SelectIcon(806));
@@ -926,8 +926,8 @@ namespace Braneza.Zenrilin.MainPanels
                         // The handlers are removed before Close so no late event reaches the UI.
                         // The shared reference is then reset, so the next pass can open a new
                         // session.
-                        SolutionList.firstMessage.logLength -= new EmulatorManager(SolutionList.BuildStream);
-                        SolutionList.firstMessage.parentTimer -= new MemoryScope(SolutionList.GenerateDevice);
+                        SolutionList.firstMessage.ExceptionThrower -= new EmulatorManager(SolutionList.BuildStream);
+                        SolutionList.firstMessage.m_updateConfig -= new MemoryScope(SolutionList.GenerateDevice);
                         SolutionList.firstMessage.Close();
                         SolutionList.firstMessage = ClientService.sessionInitialized;
                         CyclopsInterface.RemoteUserinterface = SolutionList.firstMessage;
@@ -1065,6 +1065,14 @@ namespace Braneza.Zenrilin.MainPanels
             /// Date of the latest idle log for the current pass. It is MinValue when there is none.
             /// </summary>
             public System.DateTime sessionInitialized;
+
+            /// <summary>
+            /// A log written after the latest idle log.
+            /// </summary>
+            public bool SelectIcon(Braneza.Hephaestus.Data.Log log)
+            {
+                return log.Date > this.sessionInitialized;
+            }
         }
     }
 }
