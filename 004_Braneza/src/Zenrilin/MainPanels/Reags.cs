@@ -121,8 +121,7 @@ namespace Braneza.Zenrilin.MainPanels
             var prevIND = reagentIndex;
             var tempReags = Reagents.Instance.GetItems().Where(RemoveServer);
             // Moves forward only when a further page exists. With 12 lots and pageSize 5, cursor 5
-            // becomes 10, and cursor 10 stays. The count here uses the RemoveServer filter rather
-            // than the one the page is cut from.
+            // becomes 10, and cursor 10 stays.
             if (prevIND < tempReags.Distinct(new QueueToken(r => r.Lot)).Count() - pageSize) reagentIndex += pageSize;
             return GetReagentListPage();
         }
@@ -241,6 +240,21 @@ namespace Braneza.Zenrilin.MainPanels
             var tempReags = Reagents.Instance.GetItems();
             return tempReags.Where(ExitAddin).ToArray();
         }
+
+        /// <summary>
+        /// Rows of the general reagent list: visible reagents that are not bulk (Pack) bottles.
+        /// </summary>
+        private static bool RegisterRegistry(Reagent r) { return r.Browsable && r.Pack == false; }
+
+        /// <summary>
+        /// Same filter as RegisterRegistry, for the paging of the general list.
+        /// </summary>
+        private static bool RemoveServer(Reagent r) { return r.Browsable && r.Pack == false; }
+
+        /// <summary>
+        /// The reagents in use: those OpenReagentLot made active.
+        /// </summary>
+        private static bool ExitAddin(Reagent r) { return r.Active; }
 
         #endregion
 
@@ -698,6 +712,22 @@ namespace Braneza.Zenrilin.MainPanels
 
             // 인디비주얼 시약은 추가로 표시하지 않음
             return new ReagentGroupView(statistics);
+        }
+
+        /// <summary>
+        /// The state of one reagent by the rules of the set state below: expired (past its expiry
+        /// date or its open stability), finished (fully used), short of stock (less volume left
+        /// than the percentage limit) or normal.
+        /// </summary>
+        internal static ReagentStates GetReagentState(Reagent reagent)
+        {
+            if (!(reagent.ExpirationDate > DateTime.Now && reagent.Date.AddDays(reagent.OpenStability) > DateTime.Now))
+                return ReagentStates.Expire;
+            if (reagent.UsedVolume == reagent.Volume)
+                return ReagentStates.Finish;
+            if ((reagent.Volume - reagent.UsedVolume) * 100.0 / reagent.Volume < ProcessManager.PublishConfig(62160))
+                return ReagentStates.Stock_Break;
+            return ReagentStates.Normal;
         }
 
         /// 시약의 상태를 판단하고 UI 패킷으로 반환
