@@ -29,8 +29,8 @@ namespace Braneza.Zenrilin.MainPanels
             var returnVal = new List<Braneza.Hephaestus.Data.Tuple<bool, bool, int, string[]>>();
             var attributes = new List<PhaseAttribute>();
             var activeArray =
-                (CheckBoxSetting[])
-                    fi.GetCustomAttributes(typeof (CheckBoxSetting), false);
+                (PhaseAttribute[])
+                    fi.GetCustomAttributes(typeof (PhaseAttribute), false);
 
             // Attributes are sorted by Order first, so the list position, and with it the edit
             // match below, follows Order rather than declaration order.
@@ -50,14 +50,14 @@ namespace Braneza.Zenrilin.MainPanels
                 // A null entry keeps the defaults: enabled, not editing, order 0 and empty texts.
                 if (attributes[i] != null)
                 {
-                    state = ((CheckBoxSetting)attributes[i]).State;
+                    state = ((PhaseAttribute)attributes[i]).State;
                     // The id is 1-based against the sorted position. An id of zero, or one past
                     // the count, leaves every entry not in edit mode.
                     editState = ((i + 1) == id);
-                    header = ((CheckBoxSetting)attributes[i]).Header.Translate();
-                    description = ((CheckBoxSetting)attributes[i]).Description.Translate();
-                    displayOrder = ((CheckBoxSetting)attributes[i]).Order;
-                    imagePath = ((CheckBoxSetting)attributes[i]).ImagePath;
+                    header = ((PhaseAttribute)attributes[i]).Header.Translate();
+                    description = ((PhaseAttribute)attributes[i]).Description.Translate();
+                    displayOrder = ((PhaseAttribute)attributes[i]).Order;
+                    imagePath = ((PhaseAttribute)attributes[i]).ImagePath;
                 }
 
                 // The string array is always header, description, image path, and callers index it

@@ -206,22 +206,22 @@ namespace Braneza.Zenrilin.MainPanels
         #region Filters
 
 		/// <summary>
-		/// Matches a ProcessStream by its numeric ID. The helpers below differ only in the ID
+		/// Matches a CalibrationTarget by its numeric ID. The helpers below differ only in the ID
 		/// value.
 		/// </summary>
-		private static bool DeployBitmap(ProcessStream createcomponent) { return (int)createcomponent.ID == 2; }
+		private static bool DeployBitmap(CalibrationTarget createcomponent) { return (int)createcomponent.ID == 2; }
 
-		private static bool CopyGroup(ProcessStream createcomponent) { return (int)createcomponent.ID == 3; }
+		private static bool CopyGroup(CalibrationTarget createcomponent) { return (int)createcomponent.ID == 3; }
 
-		private static bool SaveDialog(ProcessStream createcomponent) { return (int)createcomponent.ID == 21; }
+		private static bool SaveDialog(CalibrationTarget createcomponent) { return (int)createcomponent.ID == 21; }
 
-		private static bool ClearDisk(ProcessStream createcomponent) { return (int)createcomponent.ID == 22; }
+		private static bool ClearDisk(CalibrationTarget createcomponent) { return (int)createcomponent.ID == 22; }
 
-		private static bool FreeGroup(ProcessStream createcomponent) { return (int)createcomponent.ID == 23; }
+		private static bool FreeGroup(CalibrationTarget createcomponent) { return (int)createcomponent.ID == 23; }
 
-		private static bool BatchBuildStub(ProcessStream createcomponent) { return (int)createcomponent.ID == 24; }
+		private static bool BatchBuildStub(CalibrationTarget createcomponent) { return (int)createcomponent.ID == 24; }
 
-		private static bool ProcessDevice(ProcessStream createcomponent) { return (int)createcomponent.ID == 25; }
+		private static bool ProcessDevice(CalibrationTarget createcomponent) { return (int)createcomponent.ID == 25; }
 
 		private static bool GenerateMemory(PropertyInfo search)
 		{
