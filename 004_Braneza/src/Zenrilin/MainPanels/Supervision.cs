@@ -1031,6 +1031,21 @@ namespace Braneza.Zenrilin.MainPanels
                 LINClasses.Add(new LINClass() { Address = lineAddress, Version = string.Empty });
         }
 
+        /// <summary>
+        /// Asks every LIN module of LINClasses for its firmware version, over the link its address
+        /// belongs to. A module that does not answer keeps its empty version.
+        /// </summary>
+        private static void GetVersions()
+        {
+            foreach (LINClass linClass in LINClasses)
+            {
+                string version;
+                byte[] answer;
+                if (Fluidics.DoGetVersion(linClass.Address.GetLINAttributeType(), (byte)linClass.Address, out version, out answer))
+                    linClass.Version = version;
+            }
+        }
+
         private static void ReportSendingProgress(int progress)
         {
             StringBuilder processProgressSb = new StringBuilder(StreamEditor.SelectIcon(806));
