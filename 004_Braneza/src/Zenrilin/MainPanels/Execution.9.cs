@@ -50,16 +50,16 @@ namespace Braneza.Zenrilin.MainPanels
         }
 
         /// <summary>
-        /// Builds one OutcomeView per outcome. Every view receives the same parentTimer reference.
+        /// Builds one OutcomeView per outcome. Every view receives the same Units reference.
         /// </summary>
         private sealed class ToolboxResolver
         {
-            public TreeNodeOptions sessionInitialized;
-            public List<UnitCharacteristicsAttribute> parentTimer;
+            public TreeNodeOptions ResolveActivator;
+            public List<UnitCharacteristicsAttribute> Units;
 
-            public OutcomeView PublishConfig(Outcome outcome)
+            public OutcomeView DumpSplitter(Outcome outcome)
             {
-                return new OutcomeView(outcome, this.parentTimer);
+                return new OutcomeView(outcome, this.Units);
             }
         }
 
@@ -71,6 +71,11 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public List<Outcome> sessionInitialized;
             public List<UnitCharacteristicsAttribute> parentTimer;
+
+            public bool PublishConfig(Outcome outcome)
+            {
+                return this.sessionInitialized.Contains(outcome);
+            }
 
             public OutcomeView UncheckSymbol(Outcome outcome)
             {
@@ -85,7 +90,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public int sessionInitialized;
 
-            public bool SelectIcon(DatabaseToken token)
+            public bool SelectIcon(SymbolAttribute token)
             {
                 return token.ID == this.sessionInitialized;
             }
@@ -95,7 +100,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public int sessionInitialized;
 
-            public bool SelectIcon(DatabaseToken token)
+            public bool SelectIcon(SymbolAttribute token)
             {
                 return token.ID == this.sessionInitialized;
             }
@@ -105,7 +110,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public int sessionInitialized;
 
-            public bool SelectIcon(DatabaseToken token)
+            public bool SelectIcon(SymbolAttribute token)
             {
                 return token.ID == this.sessionInitialized;
             }
@@ -118,7 +123,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public IEnumerable<int> sessionInitialized;
 
-            public bool SelectIcon(DatabaseToken token)
+            public bool SelectIcon(SymbolAttribute token)
             {
                 // Membership is turned into 1 or 0 and compared with the value from
                 // ProcessManager. Depending on that value, this matches either members or
@@ -135,7 +140,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public Outcome sessionInitialized;
 
-            public bool SelectIcon(DatabaseToken token)
+            public bool SelectIcon(SymbolAttribute token)
             {
                 return token.ID == this.sessionInitialized.ID;
             }
@@ -145,7 +150,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public int sessionInitialized;
 
-            public bool SelectIcon(DatabaseToken token)
+            public bool SelectIcon(SymbolAttribute token)
             {
                 return token.ID == this.sessionInitialized;
             }
@@ -155,7 +160,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public int sessionInitialized;
 
-            public bool SelectIcon(DatabaseToken token)
+            public bool SelectIcon(SymbolAttribute token)
             {
                 return token.ID == this.sessionInitialized;
             }

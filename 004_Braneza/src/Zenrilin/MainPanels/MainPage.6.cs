@@ -92,9 +92,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public void WriteRawFile()
             {
-                // FileMode.Open throws if the file is missing, so NextRawName must return an
-                // existing path.
-                using (FileStream stream = new FileStream(MainPage.NextRawName("", this.rawFile.Time), FileMode.Open, FileAccess.Write))
+                using (FileStream stream = new FileStream(MainPage.NextRawName("", this.rawFile.Time), FileMode.Create, FileAccess.Write))
                 {
                     this.rawFile.WriteAll(stream);
                 }
@@ -173,31 +171,40 @@ namespace Braneza.Zenrilin.MainPanels
 
         private sealed class SymbolSerializer
         {
-            public Dictionary<string, string> index;
+            /// <summary>
+            /// True when the stored outcome carries the scanned code, so an outcome registered
+            /// earlier (for example from a LIS order) is measured instead of a new one.
+            /// </summary>
+            public bool PublishConfig(Outcome item)
+            {
+                return item.Barcode == this.parentTimer;
+            }
 
-            public string materialText;
+            public Dictionary<string, string> sessionInitialized;
+
+            public string parentTimer;
         }
 
         private sealed class DialogProvider
         {
-            public bool MatchesFactoryID(QC item)
+            public bool SelectIcon(QC item)
             {
                 // Both sides are trimmed so that surrounding spaces do not prevent a match. A null
                 // FactoryID throws here.
-                return EmulatorTable.EnableReference(item.FactoryID.Trim(), this.serDataDir.Trim());
+                return EmulatorTable.EnableReference(item.FactoryID.Trim(), this.sessionInitialized.Trim());
             }
 
-            public string serDataDir;
+            public string sessionInitialized;
         }
 
         private sealed class NodeScope
         {
-            public bool BelongsToQC(Outcome item)
+            public bool SelectIcon(Outcome item)
             {
-                return item.QCKey == this.qc.ID;
+                return item.QCKey == this.sessionInitialized.ID;
             }
 
-            public QC qc;
+            public QC sessionInitialized;
         }
 
         private sealed class StubEditor
@@ -213,13 +220,13 @@ namespace Braneza.Zenrilin.MainPanels
             /// </summary>
             public void WriteResults()
             {
-                using (FileStream stream = new FileStream(MainPage.NextRawName("", this.full.data.Time), FileMode.Open, FileAccess.Write))
+                using (FileStream stream = new FileStream(MainPage.NextRawName("", this.full.data.Time), FileMode.Create, FileAccess.Write))
                 {
                     this.full.data.WriteAll(stream);
                 }
                 if (this.stub.outcome.TechnicalFlags.Contains(StreamEditor.SelectIcon(11660)))
                 {
-                    using (FileStream stream2 = new FileStream(MainPage.NextRawName("-f1", this.full.data.Time), FileMode.Open, FileAccess.Write))
+                    using (FileStream stream2 = new FileStream(MainPage.NextRawName("-f1", this.full.data.Time), FileMode.Create, FileAccess.Write))
                     {
                         this.full.data.WriteAll(stream2);
                     }
@@ -238,7 +245,7 @@ namespace Braneza.Zenrilin.MainPanels
             /// </summary>
             public void WriteRawFile()
             {
-                using (FileStream stream = new FileStream(MainPage.NextRawName("-f2", this.rawFile.Time), FileMode.Open, FileAccess.Write))
+                using (FileStream stream = new FileStream(MainPage.NextRawName("-f2", this.rawFile.Time), FileMode.Create, FileAccess.Write))
                 {
                     this.rawFile.WriteAll(stream);
                 }
@@ -246,7 +253,7 @@ namespace Braneza.Zenrilin.MainPanels
 
             public void WriteCalibrationFile()
             {
-                using (FileStream stream = new FileStream(MainPage.NextRawName("-f3", this.calFile.Time), FileMode.Open, FileAccess.Write))
+                using (FileStream stream = new FileStream(MainPage.NextRawName("-f3", this.calFile.Time), FileMode.Create, FileAccess.Write))
                 {
                     this.calFile.WriteAll(stream);
                 }
@@ -269,13 +276,13 @@ namespace Braneza.Zenrilin.MainPanels
 
         private sealed class DatabaseConverter
         {
-            public bool MatchesLot(Reagent item)
+            public bool SelectIcon(Reagent item)
             {
                 // Only the third tuple item, the lot text, takes part in the match.
-                return EmulatorTable.EnableReference(item.Lot, this.from.Item3);
+                return EmulatorTable.EnableReference(item.Lot, this._ActionProperties.Item3);
             }
 
-            public Braneza.Hephaestus.Data.Tuple<bool, Strings, string> from;
+            public Braneza.Hephaestus.Data.Tuple<bool, Strings, string> _ActionProperties;
         }
     }
 }

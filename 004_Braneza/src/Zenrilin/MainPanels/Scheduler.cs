@@ -249,10 +249,8 @@ namespace Braneza.Zenrilin.MainPanels
 
                 // check last communication timestamp:
                 communicationSetting = Braneza.Hephaestus.Data.Settings.Instance[(Braneza.Hephaestus.Data.SettingNames)ProcessManager.PublishConfig(37424)];
-                // TimeSpan.Minutes is only the minutes part (0 to 59), not the total. A gap of 1 h
-                // 2 min gives 2, so the stamp can be refreshed again within an hour. A null
-                // setting takes the configured short-circuit value.
-                condition = ((object)communicationSetting == null ? ProcessManager.PublishConfig(37432) : (ReferenceHelper.EnableReference(System.DateTime.Now, communicationSetting.Date).Minutes < ProcessManager.PublishConfig(37428) ? 1 : 0)) != 0;
+                // A null setting takes the configured short-circuit value.
+                condition = ((object)communicationSetting == null ? ProcessManager.PublishConfig(37432) : (ReferenceHelper.EnableReference(System.DateTime.Now, communicationSetting.Date).TotalMinutes < ProcessManager.PublishConfig(37428) ? 1 : 0)) != 0;
                 if (!condition)
                 {
                     // Modify is called with the setting looked up again by name, not the instance
@@ -261,7 +259,7 @@ namespace Braneza.Zenrilin.MainPanels
                 }
 
                 // screenshot and remote command
-                condition = (ReferenceHelper.EnableReference(System.DateTime.Now, parentTimer).Minutes < ProcessManager.PublishConfig(37440) ? ProcessManager.PublishConfig(37448) : ((WatchdogEnabled ? 1 : 0) == ProcessManager.PublishConfig(37444) ? 1 : 0)) != 0;
+                condition = (ReferenceHelper.EnableReference(System.DateTime.Now, parentTimer).TotalMinutes < ProcessManager.PublishConfig(37440) ? ProcessManager.PublishConfig(37448) : ((WatchdogEnabled ? 1 : 0) == ProcessManager.PublishConfig(37444) ? 1 : 0)) != 0;
                 if (!condition)
                 {
                     pixelColor = Braneza.Hermes.Screen.CaptureScreen.GetPixelColor();
@@ -598,11 +596,11 @@ namespace Braneza.Zenrilin.MainPanels
                             MainPage.SetLED((Braneza.Charon.Pneumatics.LEDPositions)ProcessManager.PublishConfig(37860), (Braneza.Charon.Pneumatics.LEDColors)ProcessManager.PublishConfig(37864));
 
                             // When the fluidics cannot reach the requested state the machine is
-                            // not switched off and a different page action runs.
+                            // not switched off; a fluidics function runs instead.
                             condition = (Options.ClearDisk((Options.FluidicsState)ProcessManager.PublishConfig(37868)) ? 1 : 0) == ProcessManager.PublishConfig(37872);
                             if (!condition)
                             {
-                                MainPage.SortBookmark();
+                                MainPage.ViewProject();
                             }
                             else
                             {
@@ -862,10 +860,10 @@ namespace Braneza.Zenrilin.MainPanels
                     // A new session is created only when none is open. Its handlers are attached
                     // before the login, so events raised during the login are seen.
                     SolutionList.firstMessage = new RemoteManagement.RemoteManagement(Braneza.Hephaestus.Data.Settings.Instance[(Braneza.Hephaestus.Data.SettingNames)ProcessManager.PublishConfig(38116)].Value.Trim(), Braneza.Hephaestus.Data.Settings.Instance[(Braneza.Hephaestus.Data.SettingNames)ProcessManager.PublishConfig(38120)].Value.Trim(), Braneza.Hephaestus.Data.Settings.Instance[(Braneza.Hephaestus.Data.SettingNames)ProcessManager.PublishConfig(38124)].Value.Trim());
-                    SolutionList.firstMessage.logLength += new EmulatorManager(SolutionList.BuildStream);
-                    SolutionList.firstMessage.parentTimer += new MemoryScope(SolutionList.GenerateDevice);
+                    SolutionList.firstMessage.ExceptionThrower += new EmulatorManager(SolutionList.BuildStream);
+                    SolutionList.firstMessage.m_updateConfig += new MemoryScope(SolutionList.GenerateDevice);
 
-                    condition = (SolutionList.firstMessage.EditStore(BookmarkProvider.sessionInitialized) ? 1 : 0) == ProcessManager.PublishConfig(38128);
+                    condition = (SolutionList.firstMessage.UpdateWindow(BookmarkProvider.sessionInitialized) ? 1 : 0) == ProcessManager.PublishConfig(38128);
                     if (!condition)
                     {
                         System.Text.StringBuilder sb3 = new System.Text.StringBuilder(StreamEditor.SelectIcon(806));
@@ -928,8 +926,8 @@ namespace Braneza.Zenrilin.MainPanels
                         // The handlers are removed before Close so no late event reaches the UI.
                         // The shared reference is then reset, so the next pass can open a new
                         // session.
-                        SolutionList.firstMessage.logLength -= new EmulatorManager(SolutionList.BuildStream);
-                        SolutionList.firstMessage.parentTimer -= new MemoryScope(SolutionList.GenerateDevice);
+                        SolutionList.firstMessage.ExceptionThrower -= new EmulatorManager(SolutionList.BuildStream);
+                        SolutionList.firstMessage.m_updateConfig -= new MemoryScope(SolutionList.GenerateDevice);
                         SolutionList.firstMessage.Close();
                         SolutionList.firstMessage = ClientService.sessionInitialized;
                         CyclopsInterface.RemoteUserinterface = SolutionList.firstMessage;
@@ -1067,6 +1065,14 @@ namespace Braneza.Zenrilin.MainPanels
             /// Date of the latest idle log for the current pass. It is MinValue when there is none.
             /// </summary>
             public System.DateTime sessionInitialized;
+
+            /// <summary>
+            /// A log written after the latest idle log.
+            /// </summary>
+            public bool SelectIcon(Braneza.Hephaestus.Data.Log log)
+            {
+                return log.Date > this.sessionInitialized;
+            }
         }
     }
 }
