@@ -12,26 +12,26 @@ namespace Braneza.Zenrilin.MainPanels
         // Delegates cached on first use by the checked-item and grouping methods below.
         private static Action<Outcome> currentAddress;
         private static Action<Outcome> firstCaption;
-        private static Func<Outcome, SymbolAttribute> handler;
+        private static Func<Outcome, DatabaseToken> handler;
         private static Func<Outcome, string> lastLine;
         private static Func<Outcome, DateTime> logHandle;
         private static Func<Outcome, int> rootUrl;
         private static Func<Outcome, bool> previousOptions;
-        private static Func<SymbolAttribute, int> dataToken;
-        private static Func<SymbolAttribute, int> outputCount;
-        private static Func<SymbolAttribute, int> pathCollection;
-        private static Func<SymbolAttribute, int> pathEnabled;
-        private static Func<SymbolAttribute, int> uriDisposed;
-        private static Func<SymbolAttribute, DateTime> managerID;
-        private static Func<SymbolAttribute, bool> firstSession;
-        private static Func<SymbolAttribute, bool> pathDisposed;
-        private static Func<SymbolAttribute, bool> propStoreToken;
+        private static Func<DatabaseToken, int> dataToken;
+        private static Func<DatabaseToken, int> outputCount;
+        private static Func<DatabaseToken, int> pathCollection;
+        private static Func<DatabaseToken, int> pathEnabled;
+        private static Func<DatabaseToken, int> uriDisposed;
+        private static Func<DatabaseToken, DateTime> managerID;
+        private static Func<DatabaseToken, bool> firstSession;
+        private static Func<DatabaseToken, bool> pathDisposed;
+        private static Func<DatabaseToken, bool> propStoreToken;
         private static Func<IGrouping<DateTime, Outcome>, DateTime> firstMessage;
         private static Func<IGrouping<string, Outcome>, string> versionList;
 
         public static OutcomeListView CheckedItemSelectionStart()
         {
-            List<SymbolAttribute> tokens = currentValues[sessionInitialized];
+            List<DatabaseToken> tokens = currentValues[sessionInitialized];
             if (managerID == null)
                 managerID = NavigateMethod;
             // The anchor is the token with the highest key from managerID, which First() requires
@@ -48,7 +48,7 @@ namespace Braneza.Zenrilin.MainPanels
             // The checked list is replaced, not merged, so earlier selections are dropped.
             resetBootloader.Clear();
             @this.sessionInitialized = System.DateTime.Now;
-            var aliasString = BatchBuildActivator().Select<Outcome, SymbolAttribute>(@this.SelectIcon);
+            var aliasString = BatchBuildActivator().Select<Outcome, DatabaseToken>(@this.SelectIcon);
             resetBootloader.AddRange(aliasString);
             return true;
         }
@@ -81,11 +81,11 @@ namespace Braneza.Zenrilin.MainPanels
             // entry.
             if (!currentValues[sessionInitialized].Select(pathEnabled).Contains(vault.sessionInitialized))
             {
-                SymbolAttribute actionType = currentValues[sessionInitialized].FirstOrDefault(vault.SelectIcon);
+                DatabaseToken actionType = currentValues[sessionInitialized].FirstOrDefault(vault.SelectIcon);
                 int project = currentValues[sessionInitialized].LastIndexOf(actionType);
                 // The new token goes after the last one matched by vault.SelectIcon, or at the end
                 // when none match.
-                currentValues[sessionInitialized].Insert(project > -1 ? project : currentValues[sessionInitialized].Count, new SymbolAttribute { ID = vault.sessionInitialized, SelectionTime = DateTime.Now, SpecialIntIdentifier = AttachPath(), SpecialStrIdentifier = FreePciture() });
+                currentValues[sessionInitialized].Insert(project > -1 ? project : currentValues[sessionInitialized].Count, new DatabaseToken { ID = vault.sessionInitialized, SelectionTime = DateTime.Now, SpecialIntIdentifier = AttachPath(), SpecialStrIdentifier = FreePciture() });
             }
             // A pending anchor id turns this call into a range check: every result between the
             // anchor and id, taken as the smaller and larger of the two, is added, then the anchor
@@ -114,7 +114,7 @@ namespace Braneza.Zenrilin.MainPanels
         public static void RemoveAllCheckedItem()
         {
             List<Outcome> extension = BatchBuildActivator();
-            Func<SymbolAttribute, bool> fileManager;
+            Func<DatabaseToken, bool> fileManager;
             switch (sessionInitialized)
             {
                 case OutcomeTypes.Calibration:
@@ -151,7 +151,7 @@ namespace Braneza.Zenrilin.MainPanels
             FunctionContext vault = new FunctionContext { sessionInitialized = id };
             // SingleOrDefault throws if more than one token matches the id, so the add path must
             // keep ids unique.
-            SymbolAttribute separatorPosition = currentValues[sessionInitialized].SingleOrDefault(vault.SelectIcon);
+            DatabaseToken separatorPosition = currentValues[sessionInitialized].SingleOrDefault(vault.SelectIcon);
             if (separatorPosition != null)
             {
                 currentValues[sessionInitialized].Remove(separatorPosition);

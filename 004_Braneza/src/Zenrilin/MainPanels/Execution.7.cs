@@ -191,7 +191,7 @@ namespace Braneza.Zenrilin.MainPanels
             Braneza.Zenrilin.User_Interface.LISOrderView[] rlov = final.Select(c =>
             {
                 Braneza.Zenrilin.User_Interface.LISOrderView theView = new Braneza.Zenrilin.User_Interface.LISOrderView(c);
-                SymbolAttribute token = lastWrapper.Find(d => d.ID == c.ID);
+                DatabaseToken token = lastWrapper.Find(d => d.ID == c.ID);
                 if (token != null)
                     theView.IsChecked = true;
                 return theView;
@@ -224,10 +224,10 @@ namespace Braneza.Zenrilin.MainPanels
         /// </summary>
         public static bool AddCheckedOrderItem(int id)
         {
-            SymbolAttribute tok = lastWrapper.SingleOrDefault(c => c.ID == id);
+            DatabaseToken tok = lastWrapper.SingleOrDefault(c => c.ID == id);
             if (tok == null)
             {
-                lastWrapper.Add(new SymbolAttribute()
+                lastWrapper.Add(new DatabaseToken()
                 {
                     ID = id,
                     SelectionTime = DateTime.Now
@@ -238,7 +238,7 @@ namespace Braneza.Zenrilin.MainPanels
         }
         public static bool RemoveCheckedOrderItem(int id)
         {
-            SymbolAttribute tok = lastWrapper.SingleOrDefault(c => c.ID == id);
+            DatabaseToken tok = lastWrapper.SingleOrDefault(c => c.ID == id);
             if (tok != null)
             {
                 var removed = lastWrapper.Remove(tok);
@@ -322,24 +322,24 @@ namespace Braneza.Zenrilin.MainPanels
         private static string ListOutline(Braneza.Hephaestus.Data.LimitTypes limitType) => limitType.ToString();
         private static string RemoveMenuItem(string name, string value) => String.Concat(name, @"                                                                   (", value);
         private static string ReducePackage(string name, string value) => String.Concat(name, @"                                                                   (", value);
-        private static DateTime NavigateMethod(SymbolAttribute token) => token.SelectionTime;
-        private static Int32 DeletePlugin(SymbolAttribute token) => token.ID;
-        private static Int32 SaveCommand(SymbolAttribute token) => token.ID;
+        private static DateTime NavigateMethod(DatabaseToken token) => token.SelectionTime;
+        private static Int32 DeletePlugin(DatabaseToken token) => token.ID;
+        private static Int32 SaveCommand(DatabaseToken token) => token.ID;
         /// <summary>
         /// SelectionTime records when the token is built, not the outcome's own date.
         /// </summary>
-        private static SymbolAttribute UnregisterEmulator(Braneza.Hephaestus.Data.Outcome outcome)
-            => new SymbolAttribute()
+        private static DatabaseToken UnregisterEmulator(Braneza.Hephaestus.Data.Outcome outcome)
+            => new DatabaseToken()
             {
                 ID = outcome.ID,
                 SelectionTime = DateTime.Now,
                 SpecialIntIdentifier = AttachPath(),
                 SpecialStrIdentifier = FreePciture()
             };
-        private static bool DeployTreeNode(SymbolAttribute token) => token.SpecialIntIdentifier == rootManager.ID;
-        private static bool UncheckView(SymbolAttribute token) => token.SpecialIntIdentifier == fontInitialized.ID;
-        private static bool SortRegistry(SymbolAttribute token) => false;
-        private static Int32 UnregisterDeployment(SymbolAttribute token) => token.ID;
+        private static bool DeployTreeNode(DatabaseToken token) => token.SpecialIntIdentifier == rootManager.ID;
+        private static bool UncheckView(DatabaseToken token) => token.SpecialIntIdentifier == fontInitialized.ID;
+        private static bool SortRegistry(DatabaseToken token) => false;
+        private static Int32 UnregisterDeployment(DatabaseToken token) => token.ID;
         /// <summary>
         /// Drops the time of day, so outcomes from the same calendar day share one grouping key.
         /// </summary>
@@ -348,7 +348,7 @@ namespace Braneza.Zenrilin.MainPanels
         private static void CloneReference(Braneza.Hephaestus.Data.Outcome outcome)
         {
             currentValues[sessionInitialized].Add(
-                 new SymbolAttribute()
+                 new DatabaseToken()
                  {
                      ID = outcome.ID,
                      SelectionTime = DateTime.Now,
@@ -357,13 +357,13 @@ namespace Braneza.Zenrilin.MainPanels
                  }
                 );
         }
-        private static Int32 CheckPackage(SymbolAttribute token) => token.ID;
+        private static Int32 CheckPackage(DatabaseToken token) => token.ID;
         private static String FreeBitmap(Braneza.Hephaestus.Data.Outcome outcome) => outcome.SampleID;
         private static string ReduceNetwork(IGrouping<string, Braneza.Hephaestus.Data.Outcome> group) => group.Key;
         private static void DeleteAssembly(Braneza.Hephaestus.Data.Outcome outcome)
         {
             currentValues[sessionInitialized].Add(
-                 new SymbolAttribute()
+                 new DatabaseToken()
                  {
                      ID = outcome.ID,
                      SelectionTime = DateTime.Now,
@@ -377,16 +377,16 @@ namespace Braneza.Zenrilin.MainPanels
         private static DateTime PublishLine(Braneza.Hephaestus.Data.Outcome outcome)
            => outcome.Date;
         private static Int32 EditView(Braneza.Hephaestus.Data.Outcome outcome) => outcome.ID;
-        private static Int32 DetachPath(SymbolAttribute token) => token.ID;
+        private static Int32 DetachPath(DatabaseToken token) => token.ID;
         private static Braneza.Zenrilin.User_Interface.OutcomeListItemView DetachBuilder(Braneza.Hephaestus.Data.Outcome outcome) => new Braneza.Zenrilin.User_Interface.OutcomeListItemView(outcome);
-        private static int SortVector(SymbolAttribute token) => token.ID;
+        private static int SortVector(DatabaseToken token) => token.ID;
         /// <summary>
         /// Matches only outcomes of OutcomeType tied to the current rootManager record through
         /// CalibrationKey.
         /// </summary>
         private static bool ClearPage(Braneza.Hephaestus.Data.Outcome outcome) => outcome.Type == OutcomeType && outcome.CalibrationKey == rootManager.ID;
         private static bool TestSymbol(Outcome outcome) => outcome.Type == OutcomeType && outcome.QCKey == fontInitialized.ID;
-        private static int ClearPlugin(SymbolAttribute token) => token.ID;
+        private static int ClearPlugin(DatabaseToken token) => token.ID;
         private static DateTime UpdateAspect(Braneza.Hephaestus.Data.Outcome outcome) => outcome.Date;
         private static bool TestGroup(Braneza.Hephaestus.Data.Outcome outcome) => PrintSolution(outcome);
     }

@@ -275,7 +275,7 @@ namespace Braneza.Zenrilin.MainPanels
             // Counts the lastWrapper tokens that the MenuEditor matcher accepts for this outcome
             // and compares the count with a configured threshold. This walks the whole list once
             // per call.
-            return new LISOrderView(matcher.sessionInitialized, Execution.lastWrapper.Count(new Func<SymbolAttribute, bool>(matcher.SelectIcon)) > ProcessManager.PublishConfig(25592));
+            return new LISOrderView(matcher.sessionInitialized, Execution.lastWrapper.Count(new Func<DatabaseToken, bool>(matcher.SelectIcon)) > ProcessManager.PublishConfig(25592));
         }
 
         private static bool BatchBuildNode(Outcome outcome)
@@ -290,17 +290,17 @@ namespace Braneza.Zenrilin.MainPanels
             Execution.AddCheckedOrderItem(outcome.ID);
         }
 
-        private static int SearchTextFile(SymbolAttribute token)
+        private static int SearchTextFile(DatabaseToken token)
         {
             return token.ID;
         }
 
-        private static int EditToolbox(SymbolAttribute token)
+        private static int EditToolbox(DatabaseToken token)
         {
             return token.ID;
         }
 
-        private static int AttachSymbol(SymbolAttribute token)
+        private static int AttachSymbol(DatabaseToken token)
         {
             return token.ID;
         }
@@ -323,11 +323,11 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public DateTime sessionInitialized;
 
-            public SymbolAttribute SelectIcon(Outcome outcome)
+            public DatabaseToken SelectIcon(Outcome outcome)
             {
                 // Each token takes this closure's selection time plus identifiers computed at
                 // creation, so tokens built in one pass share one timestamp.
-                return new SymbolAttribute()
+                return new DatabaseToken()
                 {
                     ID = outcome.ID,
                     SelectionTime = this.sessionInitialized,
@@ -341,7 +341,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public int sessionInitialized;
 
-            public bool SelectIcon(SymbolAttribute token)
+            public bool SelectIcon(DatabaseToken token)
             {
                 // Strictly less than, so a token whose ID equals the bound is excluded.
                 return token.ID < this.sessionInitialized;
@@ -368,7 +368,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public int sessionInitialized;
 
-            public bool SelectIcon(SymbolAttribute token)
+            public bool SelectIcon(DatabaseToken token)
             {
                 return token.ID == this.sessionInitialized;
             }

@@ -90,7 +90,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public int sessionInitialized;
 
-            public bool SelectIcon(SymbolAttribute token)
+            public bool SelectIcon(DatabaseToken token)
             {
                 return token.ID == this.sessionInitialized;
             }
@@ -100,7 +100,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public int sessionInitialized;
 
-            public bool SelectIcon(SymbolAttribute token)
+            public bool SelectIcon(DatabaseToken token)
             {
                 return token.ID == this.sessionInitialized;
             }
@@ -110,7 +110,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public int sessionInitialized;
 
-            public bool SelectIcon(SymbolAttribute token)
+            public bool SelectIcon(DatabaseToken token)
             {
                 return token.ID == this.sessionInitialized;
             }
@@ -123,7 +123,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public IEnumerable<int> sessionInitialized;
 
-            public bool SelectIcon(SymbolAttribute token)
+            public bool SelectIcon(DatabaseToken token)
             {
                 // Membership is turned into 1 or 0 and compared with the value from
                 // ProcessManager. Depending on that value, this matches either members or
@@ -140,7 +140,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public Outcome sessionInitialized;
 
-            public bool SelectIcon(SymbolAttribute token)
+            public bool SelectIcon(DatabaseToken token)
             {
                 return token.ID == this.sessionInitialized.ID;
             }
@@ -150,7 +150,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public int sessionInitialized;
 
-            public bool SelectIcon(SymbolAttribute token)
+            public bool SelectIcon(DatabaseToken token)
             {
                 return token.ID == this.sessionInitialized;
             }
@@ -160,7 +160,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             public int sessionInitialized;
 
-            public bool SelectIcon(SymbolAttribute token)
+            public bool SelectIcon(DatabaseToken token)
             {
                 return token.ID == this.sessionInitialized;
             }

@@ -99,13 +99,13 @@ namespace Braneza.Zenrilin.MainPanels
         /// Keys come from configuration at type initialization. Two equal keys would make the
         /// initializer throw, and the whole class would fail to load.
         /// </summary>
-        private static Dictionary<OutcomeTypes, List<SymbolAttribute>> currentValues = new Dictionary<OutcomeTypes, List<SymbolAttribute>>
+        private static Dictionary<OutcomeTypes, List<DatabaseToken>> currentValues = new Dictionary<OutcomeTypes, List<DatabaseToken>>
         {
-            { (OutcomeTypes)ProcessManager.PublishConfig(25656), new List<SymbolAttribute>() },
-            { (OutcomeTypes)ProcessManager.PublishConfig(25660), new List<SymbolAttribute>() },
-            { (OutcomeTypes)ProcessManager.PublishConfig(25664), new List<SymbolAttribute>() },
-            { (OutcomeTypes)ProcessManager.PublishConfig(25668), new List<SymbolAttribute>() },
-            { (OutcomeTypes)ProcessManager.PublishConfig(25672), new List<SymbolAttribute>() }
+            { (OutcomeTypes)ProcessManager.PublishConfig(25656), new List<DatabaseToken>() },
+            { (OutcomeTypes)ProcessManager.PublishConfig(25660), new List<DatabaseToken>() },
+            { (OutcomeTypes)ProcessManager.PublishConfig(25664), new List<DatabaseToken>() },
+            { (OutcomeTypes)ProcessManager.PublishConfig(25668), new List<DatabaseToken>() },
+            { (OutcomeTypes)ProcessManager.PublishConfig(25672), new List<DatabaseToken>() }
         };
 
         private static int captionCount;
@@ -214,6 +214,6 @@ namespace Braneza.Zenrilin.MainPanels
         internal static int valuesID = ProcessManager.PublishConfig(25680);
 
         internal static int logMap = ProcessManager.PublishConfig(25684);
-        private static List<SymbolAttribute> lastWrapper = new List<SymbolAttribute>();
+        private static List<DatabaseToken> lastWrapper = new List<DatabaseToken>();
     }
 }

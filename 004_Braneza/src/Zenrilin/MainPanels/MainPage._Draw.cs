@@ -159,7 +159,7 @@ namespace Braneza.Zenrilin.MainPanels
 		/// True when the attribute's unit equals the unit currently stored under its own setting
 		/// name. The setting is parsed on every call and throws if it names no Units member.
 		/// </summary>
-		private static bool DisconnectSymbol(Braneza.Hephaestus.Data.UnitCharacteristicsAttribute attribute) { return attribute.Unit==(Braneza.Hephaestus.Data.Units)System.Enum.Parse(System.Type.GetTypeFromHandle(DirectoryInfo.EnableReference()),Braneza.Hephaestus.Data.Settings.Instance[attribute.SettingName].Value,ProcessManager.PublishConfig(9792)!=0);
+		private static bool DisconnectSymbol(Braneza.Hephaestus.Data.UnitCharacteristicsAttribute attribute) { return attribute.Unit==(Braneza.Hephaestus.Data.Units)System.Enum.Parse(System.Type.GetTypeFromHandle(DirectoryInfoHandle.EnableReference()),Braneza.Hephaestus.Data.Settings.Instance[attribute.SettingName].Value,ProcessManager.PublishConfig(9792)!=0);
 		}
 		private static bool BuildPackage(Braneza.Hephaestus.Data.UnitCharacteristicsAttribute attribute) { return(int)attribute.Type == ProcessManager.PublishConfig(9796);
 		}

@@ -951,7 +951,7 @@ namespace Braneza.Zenrilin.MainPanels
                 // The loop also runs on the end's calendar day, so a partial last day is included.
                 // For a start at day 1 midnight and an end at day 3 afternoon, days 1, 2 and 3 are
                 // counted.
-                while (index < dayScope.EndDate || dayScope.CurrentDay == endDay)   // 날짜 소비
+                while (index < dayScope.EndDate || dayScope.CurrentDay.Equals(endDay))   // 날짜 소비
                 {
                     var amount = byDay.FirstOrDefault(dayScope.IsCurrentDay);
 

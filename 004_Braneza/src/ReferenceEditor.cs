@@ -7,7 +7,7 @@ namespace Braneza
     /// <summary>
     /// Pairs a calibration id with its target value for the calibration editor.
     /// </summary>
-    class ProcessStream
+    class ReferenceEditor
     {
         private CalibrationDataIDs id;
         /// <summary>
