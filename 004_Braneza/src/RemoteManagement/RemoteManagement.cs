@@ -19,12 +19,12 @@ namespace RemoteManagement
         /// <summary>
         /// Received message callback
         /// </summary>
-        internal RemoteManagementHelper.OnReceive m_updateConfig;
+        internal Braneza.MemoryScope m_updateConfig;
 
         /// <summary>
         /// Exception delegates
         /// </summary>
-        internal ExceptionThrower ExceptionThrower;
+        internal Braneza.EmulatorManager ExceptionThrower;
 
         /// <summary>
         /// Key Storage
@@ -44,12 +44,12 @@ namespace RemoteManagement
         /// <summary>
         /// Socket Helper
         /// </summary>
-        RemoteManagementHelper.SocketHelper m_socketHelper;
+        Braneza.PluginSettings m_socketHelper;
 
         /// <summary>
         /// Update Socket Helper
         /// </summary>
-        RemoteManagementHelper.SocketHelper m_updateSocketHelper;
+        Braneza.PluginSettings m_updateSocketHelper;
 
         /// <summary>
         /// Machine ID
@@ -91,14 +91,14 @@ namespace RemoteManagement
                 m_lastOperation = DateTime.Now;
 
                 // Setup Route Message
-                m_updateSocketHelper = new RemoteManagementHelper.SocketHelper(true);
+                m_updateSocketHelper = new Braneza.PluginSettings(true);
                 // Handshake order on the secure socket: connect sends the secure registration,
                 // finishing the send starts the route socket, and a received reply may carry the
                 // session ID and key.
-                m_updateSocketHelper.ThreadUnBlockedAfterConnect += UpdateRouteMessage;
-                m_updateSocketHelper.ThreadUnBlockedAfterSend += UpdateConfigInProgress;
-                m_updateSocketHelper.ThreadUnblockedOnReceive += UpdateRouteResult;
-                m_updateSocketHelper.ExceptionThrower += OnUpdateRouteException;
+                m_updateSocketHelper.keywordsDisposed += UpdateRouteMessage;
+                m_updateSocketHelper.categorySet += UpdateConfigInProgress;
+                m_updateSocketHelper.fontInitialized += UpdateRouteResult;
+                m_updateSocketHelper.rootManager += OnUpdateRouteException;
             }
             catch (Exception ex)
             {
@@ -143,7 +143,7 @@ namespace RemoteManagement
             }
         }
 
-        RemoteManagementHelper.SocketHelper socketHelper
+        Braneza.PluginSettings socketHelper
         {
             get
             {
@@ -157,7 +157,7 @@ namespace RemoteManagement
         }
 
         // Secure Socket Helper
-        internal RemoteManagementHelper.SocketHelper sslSocketHelper
+        internal Braneza.PluginSettings sslSocketHelper
         {
             get
             {
@@ -235,7 +235,7 @@ namespace RemoteManagement
 
             // Always uses port 443 with the secure flag set. Returns the helper's result, so false
             // means the request could not be started.
-            return sslSocketHelper.RequestAppDataWithPost(Host, 443, true);
+            return sslSocketHelper.FreeWindow(Host, 443, true);
         }
 
         /// <summary>
@@ -256,28 +256,28 @@ namespace RemoteManagement
                 {
                     // Detach the old helper's handlers before replacing it, so a late callback
                     // from the old socket can't reach this instance.
-                    socketHelper.ThreadUnblockedOnReceive -= ParseRouteResult;
-                    socketHelper.ThreadUnBlockedAfterSend -= RegisterRouteIsUnblocked;
-                    socketHelper.ThreadUnBlockedAfterConnect -= SessionIDRouteMessage;
-                    socketHelper.ExceptionThrower -= RouteException;
+                    socketHelper.fontInitialized -= ParseRouteResult;
+                    socketHelper.categorySet -= RegisterRouteIsUnblocked;
+                    socketHelper.keywordsDisposed -= SessionIDRouteMessage;
+                    socketHelper.rootManager -= RouteException;
                     socketHelper = null;
                 }
 
                 // Setup Route Message
-                socketHelper = new RemoteManagementHelper.SocketHelper(true);
+                socketHelper = new Braneza.PluginSettings(true);
                 // The session ID comes from the SessionGranted reply. If none has arrived yet, it
                 // is passed on as null.
                 socketHelper.SessionID = SessionID;
-                socketHelper.ThreadUnblockedOnReceive += ParseRouteResult;
-                socketHelper.ThreadUnBlockedAfterConnect += SessionIDRouteMessage;
+                socketHelper.fontInitialized += ParseRouteResult;
+                socketHelper.keywordsDisposed += SessionIDRouteMessage;
 
-                if (socketHelper.RequestAppDataWithPost(Host, 443, false) != false)
+                if (socketHelper.FreeWindow(Host, 443, false) != false)
                 {
                     // The exception and after-send handlers are attached only after the request
                     // starts. A failed start therefore leaves a helper with just the receive and
                     // connect handlers, and the method returns false.
-                    socketHelper.ExceptionThrower += RouteException;
-                    socketHelper.ThreadUnBlockedAfterSend += RegisterRouteIsUnblocked;
+                    socketHelper.rootManager += RouteException;
+                    socketHelper.categorySet += RegisterRouteIsUnblocked;
                     return true;
                 }
             }
@@ -293,7 +293,7 @@ namespace RemoteManagement
         /// <summary>
         /// Event which is called when the secure socket connects to RM server
         /// </summary>
-        void UpdateRouteMessage(RemoteManagementHelper.SocketHelper helper)
+        void UpdateRouteMessage(Braneza.PluginSettings helper)
         {
             RemoteManagementMessage.Message message;
             string[] parameters;
@@ -316,7 +316,7 @@ namespace RemoteManagement
                     message.MakeSecure(SecureKey);
                 }
 
-                sslSocketHelper.SendAppDataWithPost(message);
+                sslSocketHelper.SelectMemory(message);
             }
             catch (Exception e)
             {
@@ -332,7 +332,7 @@ namespace RemoteManagement
         /// <summary>
         /// Event which is called when the Route socket connects to RM server
         /// </summary>
-        void SessionIDRouteMessage(RemoteManagementHelper.SocketHelper helper)
+        void SessionIDRouteMessage(Braneza.PluginSettings helper)
         {
             try
             {
@@ -354,7 +354,7 @@ namespace RemoteManagement
                     message.MakeSecure(Key);
                 }
 
-                socketHelper.SendAppDataWithPost(message);
+                socketHelper.SelectMemory(message);
             }
             catch (Exception ex)
             {
@@ -411,7 +411,7 @@ namespace RemoteManagement
                         Key = Convert.FromBase64String(parts[2]);
 
                         // Close the socket connection
-                        sslSocketHelper.CloseSocket(false);
+                        sslSocketHelper.SelectServer(false);
                     }
                     else if (error == Language.MessageReceived)
                     {
@@ -433,7 +433,7 @@ namespace RemoteManagement
         /// <summary>
         /// Event which is called when the secure socket completes sending
         /// </summary>
-        void UpdateConfigInProgress(RemoteManagementHelper.SocketHelper helper)
+        void UpdateConfigInProgress(Braneza.PluginSettings helper)
         {
             try
             {
@@ -453,7 +453,7 @@ namespace RemoteManagement
         /// <summary>
         /// Event which is called when the Route socket completes sending
         /// </summary>
-        void RegisterRouteIsUnblocked(RemoteManagementHelper.SocketHelper helper)
+        void RegisterRouteIsUnblocked(Braneza.PluginSettings helper)
         {
         }
 
@@ -518,14 +518,14 @@ namespace RemoteManagement
                         message.MakeSecure(SecureKey);
                     }
 
-                    sslSocketHelper.SendAppDataWithPost(message);
+                    sslSocketHelper.SelectMemory(message);
                     return true;
                 }
                 else if (socketHelper != null && Key != null)
                 {
                     message.MakeSecure(Key);
 
-                    socketHelper.SendAppDataWithPost(message);
+                    socketHelper.SelectMemory(message);
                     return true;
                 }
             }
@@ -569,18 +569,18 @@ namespace RemoteManagement
                 // references are not cleared afterwards.
                 if (sslSocketHelper != null)
                 {
-                    sslSocketHelper.ThreadUnblockedOnReceive -= UpdateRouteResult;
-                    sslSocketHelper.ThreadUnBlockedAfterSend -= UpdateConfigInProgress;
-                    sslSocketHelper.ThreadUnBlockedAfterConnect -= UpdateRouteMessage;
-                    sslSocketHelper.CloseSocket(true);
+                    sslSocketHelper.fontInitialized -= UpdateRouteResult;
+                    sslSocketHelper.categorySet -= UpdateConfigInProgress;
+                    sslSocketHelper.keywordsDisposed -= UpdateRouteMessage;
+                    sslSocketHelper.SelectServer(true);
                 }
 
                 if (socketHelper != null)
                 {
-                    socketHelper.ThreadUnblockedOnReceive -= ParseRouteResult;
-                    socketHelper.ThreadUnBlockedAfterSend -= RegisterRouteIsUnblocked;
-                    socketHelper.ThreadUnBlockedAfterConnect -= SessionIDRouteMessage;
-                    socketHelper.CloseSocket(true);
+                    socketHelper.fontInitialized -= ParseRouteResult;
+                    socketHelper.categorySet -= RegisterRouteIsUnblocked;
+                    socketHelper.keywordsDisposed -= SessionIDRouteMessage;
+                    socketHelper.SelectServer(true);
                 }
             }
             catch (Exception e)

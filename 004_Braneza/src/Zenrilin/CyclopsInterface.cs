@@ -132,32 +132,32 @@ namespace Braneza.Zenrilin
 
         public static void PostMessage<T>(StringBuilder path, T serializable) where T : IXmlSerializable
         {
-            // With no remote link, the message goes to the local display (UI_OUT); with a link, it
-            // goes only to the remote side (UI_IN).
-            PostMessage<T>(path, serializable, RemoteUserinterface == default(RemoteManagement.RemoteManagement) ? Addresses.UI_OUT : Addresses.UI_IN);
+            // With no remote link, the message goes to the local display (Normal); with a link, it
+            // goes only to the remote side (Remote).
+            PostMessage<T>(path, serializable, RemoteUserinterface == default(RemoteManagement.RemoteManagement) ? Addresses.Normal : Addresses.Remote);
         }
 
         public static void PostMessage<T>(StringBuilder path, List<T> serializable) where T : IXmlSerializable
         {
-            PostMessage<T>(path, serializable, RemoteUserinterface == default(RemoteManagement.RemoteManagement) ? Addresses.UI_OUT : Addresses.UI_IN);
+            PostMessage<T>(path, serializable, RemoteUserinterface == default(RemoteManagement.RemoteManagement) ? Addresses.Normal : Addresses.Remote);
         }
 
         /// <summary>
-        /// The message is serialized once and reused for both destinations. BOTH sends remotely
+        /// The message is serialized once and reused for both destinations. Both sends remotely
         /// first and then locally.
         /// </summary>
         public static void PostMessage<T>(StringBuilder path, T serializable, Addresses address) where T : IXmlSerializable
         {
             string value = XMLSerializer.Serialize<T>(serializable);
 
-            // A UI_IN address with no remote link set sends the message nowhere.
-            if (RemoteUserinterface != default(RemoteManagement.RemoteManagement) && (address == Addresses.UI_IN || address == Addresses.BOTH))
+            // A Remote address with no remote link set sends the message nowhere.
+            if (RemoteUserinterface != default(RemoteManagement.RemoteManagement) && (address == Addresses.Remote || address == Addresses.Both))
                 RemoteUserinterface.SendMessage
                 (
                     RemoteManagementMessage.Message.CreateFluidicsMessage(path.ToString(), value)
                 );
 
-            if (address == Addresses.UI_OUT || address == Addresses.BOTH)
+            if (address == Addresses.Normal || address == Addresses.Both)
                 QuoteProcess(path, new StringBuilder(value));
         }
 
@@ -169,13 +169,13 @@ namespace Braneza.Zenrilin
         {
             string value = XMLSerializer.Serialize<T>(serializable);
 
-            if (RemoteUserinterface != default(RemoteManagement.RemoteManagement) && (address == Addresses.UI_IN || address == Addresses.BOTH))
+            if (RemoteUserinterface != default(RemoteManagement.RemoteManagement) && (address == Addresses.Remote || address == Addresses.Both))
                 RemoteUserinterface.SendMessage
                 (
                     RemoteManagementMessage.Message.CreateFluidicsMessage(path.ToString(), value)
                 );
 
-            if (address == Addresses.UI_OUT || address == Addresses.BOTH)
+            if (address == Addresses.Normal || address == Addresses.Both)
                 QuoteProcess(path, new StringBuilder(value));
         }
         #endregion methods
