@@ -48,7 +48,7 @@ namespace Zenrilin
                     // Retry once with a fresh connection unless the Port setting equals "remove"
                     // in any letter case. In that case the original exception is passed on to the
                     // outer handler.
-                    if (Settings.Instance[SettingNames.Port].Value.ToLower() == "remove"
+                    if (Settings.Instance[SettingNames.NetworkPrinterPort].Value.ToLower() == "remove"
                         != true)
                     {
                         if (printerSocket != PageTree.sessionInitialized)
@@ -197,13 +197,13 @@ namespace Zenrilin
             {
                 // A missing or non-numeric port replaces the 9100 default with an error instead of
                 // silently using it.
-                port = Int32.Parse(Settings.Instance[SettingNames.Port].Value);
+                port = Int32.Parse(Settings.Instance[SettingNames.NetworkPrinterPort].Value);
             }
             catch (Exception)
             {
                 throw new Exception("Es wurde kein COM-Port für den Drucker konfiguriert.");
             }
-            var printerIp = Settings.Instance[SettingNames.PrinterIP].Value.Trim();
+            var printerIp = Settings.Instance[SettingNames.NetworkPrinterIP].Value.Trim();
 
 
             // Each octet accepts one to three digits from 0 to 299. Values above 255 pass this

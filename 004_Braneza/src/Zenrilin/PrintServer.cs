@@ -54,9 +54,6 @@ namespace Zenrilin
 						// the remainder, e.g. 250 bytes give lines of 100, 100 and 50.
 						for(int i=0;i<imageData.Length;i+=100)
 						{
-							// The list is never cleared between images, so each later SaveProject
-							// call resends every line gathered so far, starting from the leading
-							// 3.
 							data.Add(BuildLine(imageData.Skip(i).Take(100).ToArray()));
 						}
 						// The single byte 3 is put before the whole list only for the first image,
@@ -92,6 +89,7 @@ namespace Zenrilin
 							throw ex;
 						}
 					}
+					data.Clear();
 					packageId++;
 				}
 				HintView hintView=new HintView();
@@ -226,7 +224,7 @@ namespace Zenrilin
 				while(tries<1999&&buffer!=null&&buffer.Length>0&&buffer[0]==15);
 				// The exception carries the received count and the bytes as hex, e.g. "2
 				// (0x0F0x0F)", which the caller shows as hint data.
-				if(tries>=1999&&buffer!=null&&buffer.Length>0&&buffer[0]!=15)
+				if(tries>=1999&&buffer!=null&&buffer.Length>0&&buffer[0]==15)
 				{
 					throw new Exception(PrintJobStatuses.PACKAGE_WAS_NOT_ACCEPTED,new Exception(string.Concat(received.ToString()," (",string.Join(string.Empty,buffer.Take(received).Select(b=>string.Concat("0x",b.ToString("X2"))).ToArray()),")")));
 				}
@@ -299,13 +297,13 @@ namespace Zenrilin
 			int port=50000;
 			try
 			{
-				port=int.Parse(Settings.Instance[SettingNames.PRINT_PORT].Value);
+				port=int.Parse(Settings.Instance[SettingNames.PrintServerPort].Value);
 			}
 			catch(Exception)
 			{
 				throw new Exception(PrintJobStatuses.CANNOT_PARSE_PORT);
 			}
-			string ip=Settings.Instance[SettingNames.PRINT_IP].Value.Trim();
+			string ip=Settings.Instance[SettingNames.PrintServerIP].Value.Trim();
 			// Only dotted four-part addresses pass; each part may be decimal without a leading
 			// zero, hex with 0x, or octal with a leading 0, and a host name is rejected before
 			// IPAddress.Parse runs.
@@ -320,7 +318,7 @@ namespace Zenrilin
 			// this wait.
 			ConnectionTimer=new ManualResetEvent(false);
 			Connection.SetSocketOption(SocketOptionLevel.Tcp,SocketOptionName.NoDelay,123);
-			Connection.SetSocketOption(SocketOptionLevel.Tcp,SocketOptionName.Linger,123);
+			Connection.SetSocketOption(SocketOptionLevel.Socket,SocketOptionName.Linger,new LingerOption(true,123));
 			// The local end is bound to the preferred Ethernet adapter address with an ephemeral
 			// port, so traffic leaves over the wired network.
 			IPEndPoint LE=new IPEndPoint(AdapterInfo.GetPreferredIP(AdapterInfo.PreferredNetworkTypes.ETHERNET),0);

@@ -1,4 +1,4 @@
-namespace Zenrilin.External_Interfaces
+namespace Braneza.Zenrilin.External_Interfaces
 {
     using System;
     using System.Collections.Generic;

@@ -15,7 +15,7 @@ using System.Net.Sockets;
 using System.Net;
 using System.IO;
 
-namespace Zenrilin.External_Interfaces
+namespace Braneza.Zenrilin.External_Interfaces
 {
     /// <summary>
     /// Static hub for the link to the laboratory information system: sends results in the

@@ -6,7 +6,7 @@ namespace Braneza.Zenrilin.External_Interfaces {
     using System;
     using System.Collections.Generic;
     using System.Reflection;
-    using Braneza.Zenrilin.MainPanels.QCCalibration;
+    using static Braneza.Zenrilin.MainPanels.QCCalibration;
     
     
     public partial class PDF {

@@ -11,7 +11,7 @@ using Braneza.Hephaestus.Data;
 using Braneza.Hephaestus.UserInterface;
 using Braneza.Thalia.Globalization;
 using System.Collections.Generic;
-using Braneza.Zenrilin.MainPanels.QCCalibration;
+using static Braneza.Zenrilin.MainPanels.QCCalibration;
 
 namespace Braneza.Zenrilin.External_Interfaces
 {

@@ -21,7 +21,7 @@ namespace Braneza.Zenrilin.External_Interfaces
     /// <summary>
     ///     Represents a class that provides the ability to save Sessions as PDFs.
     /// </summary>
-    public class PDF
+    public partial class PDF
     {
         #region Methods
 

@@ -17,7 +17,7 @@ using Braneza.Thalia.CYSAFEN;
 using Braneza.Thalia.Misc;
 using Braneza.Thalia.Resource;
 using Braneza.Zenrilin.MainPanels;
-using Braneza.Zenrilin.MainPanels.QCCalibration;
+using static Braneza.Zenrilin.MainPanels.QCCalibration;
 using Braneza.Zenrilin.User_Interface;
 using O2S.Components.PDF4NET;
 using O2S.Components.PDF4NET.Graphics;

@@ -5,7 +5,7 @@ using System.IO;
 using System.Reflection;
 
 using Braneza.Hephaestus.Data;
-using Braneza.Zenrilin.MainPanels.QCCalibration;
+using static Braneza.Zenrilin.MainPanels.QCCalibration;
 
 using O2S.Components.PDF4NET;
 
