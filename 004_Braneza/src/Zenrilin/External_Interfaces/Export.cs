@@ -350,7 +350,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     };
 
                     // Each PDF holds at most MaxExportOutcomesFile outcomes, taken in list order.
-                    byte[] data = PDF.Generate(outcomes.Skip(pagingstart).Take(Properties.Settings.Default.MaxExportOutcomesFile).ToList(), PDFMode.File, (showProgress) ? progressEvent : null, longProcessIsCancelled);
+                    byte[] data = PDF.Generate(outcomes.Skip(pagingstart).Take(Properties.Settings.Default.MaxExportOutcomesFile).ToList(), PDFMode.Page, (showProgress) ? progressEvent : null, longProcessIsCancelled);
 
                     // A null result from the generator ends the export with false. PDF files from
                     // earlier batches remain.

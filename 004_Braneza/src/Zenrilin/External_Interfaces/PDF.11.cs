@@ -28,7 +28,7 @@ namespace Braneza.Zenrilin.External_Interfaces {
 
             public PDFDocument sessionInitialized;
 
-            public ProgressDelegate parentTimer;
+            public Braneza.Zenrilin.ProgressDelegate parentTimer;
 
             public Func<bool> logLength;
         }

@@ -321,7 +321,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 // from the flags above it.
                 page.Canvas.DrawLine(new PDFPen(new PDFRgbColor(Color.LightGray), ProcessManager.SearchLine(30828)), sessionInitialized + indent, currentY + categorySet / ProcessManager.QuoteProcess(30836), contentWidth * ProcessManager.SearchLine(30840) / ProcessManager.SearchLine(30848) + sessionInitialized, (double)(currentY + categorySet / ProcessManager.QuoteProcess(30856)));
                 RegisterSymbol(ref currentY);
-                TrueTypeFont limitsFont = new TrueTypeFont(EmulatorTable.EnableReference(Settings.Instance[SettingNames.Language].Value, Languages.Chinese.ToString()) ? StreamEditor.SelectIcon(14992) : StreamEditor.SelectIcon(14951), ProcessManager.SearchLine(30868), ProcessManager.PublishConfig(30876) != 0, ProcessManager.PublishConfig(30880) != 0);
+                TrueTypeFont limitsFont = new TrueTypeFont(EmulatorTable.EnableReference(Settings.Instance[SettingNames.LanguageExterior].Value, Languages.Chn.ToString()) ? StreamEditor.SelectIcon(14992) : StreamEditor.SelectIcon(14951), ProcessManager.SearchLine(30868), ProcessManager.PublishConfig(30876) != 0, ProcessManager.PublishConfig(30880) != 0);
                 PDFCanvas limitsCanvas = page.Canvas;
 
                 // Thirty parts make five groups of six: a label, then min and max joined by

@@ -34,7 +34,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
             #region font
             TrueTypeFont wingdings;
-            if (Braneza.Hephaestus.Data.Settings.Instance[Braneza.Hephaestus.Data.SettingNames.Language].Value == Braneza.Thalia.Globalization.Languages.Chinese.ToString())
+            if (Braneza.Hephaestus.Data.Settings.Instance[Braneza.Hephaestus.Data.SettingNames.LanguageExterior].Value == Braneza.Thalia.Globalization.Languages.Chn.ToString())
                 wingdings = new TrueTypeFont("困难重新开始", 12, false, false);
             else
                 wingdings = new TrueTypeFont("困难重新开始", 12, false, false);

@@ -15,7 +15,7 @@ namespace Braneza.Zenrilin.External_Interfaces
     public partial class PDF
     {
         // This can be changed by the developer to disable PDF's in a given build
-        public static bool PDFTestIsActive = true;
+        public static bool PDFTestIsActive = false;
 
         /// <summary>
         /// Returns null when cancellation is seen after page building. Otherwise returns the saved
@@ -28,7 +28,10 @@ namespace Braneza.Zenrilin.External_Interfaces
             #region main code
 
             // When true, the test pass replaces normal output. Progress and cancellation are never
-            // checked, and items are rendered many times over rather than once each.
+            // checked, and items are rendered many times over rather than once each. The pass
+            // walks the settings of another product (chart styles, pixel values, regressions)
+            // that this analyzer does not declare, so it stays out of the build (PDF_TEST).
+#if PDF_TEST
             if (PDFTestIsActive)
             {
                 #region backup settings
@@ -111,40 +114,40 @@ namespace Braneza.Zenrilin.External_Interfaces
                     {
                         // Single throws if a setting name appears zero times or more than once in
                         // toProcess, so each name must be added exactly once.
-                        PrintoutTest temp = toProcess.Single(v => v.Value == SettingNames.Style);
+                        PrintoutTest temp = toProcess.Single(v => v.Name == SettingNames.Style);
 
                         settingStyle.Value = temp.ValueList[i];
                         Settings.Instance.Modify(settingStyle);
 
-                        temp = toProcess.Single(v => v.Value == SettingNames.PixelValues);
+                        temp = toProcess.Single(v => v.Name == SettingNames.PixelValues);
                         settingPixels.Value = temp.ValueList[i];
                         Settings.Instance.Modify(settingPixels);
 
-                        temp = toProcess.Single(v => v.Value == SettingNames.RegressionMode);
+                        temp = toProcess.Single(v => v.Name == SettingNames.RegressionMode);
                         settingRegression.Value = temp.ValueList[i];
                         Settings.Instance.Modify(settingRegression);
 
                         // The boolean settings are chosen at random on each pass, with index 0 or
                         // 1 into the two-entry list.
-                        settingValue.Value = toProcess.Single(v => v.Value == SettingNames.Values).ValueList[rng.Next(2)];
+                        settingValue.Value = toProcess.Single(v => v.Name == SettingNames.Values).ValueList[rng.Next(2)];
                         Settings.Instance.Modify(settingValue);
 
-                        settingIntervals.Value = toProcess.Single(v => v.Value == SettingNames.Intervals).ValueList[rng.Next(2)];
+                        settingIntervals.Value = toProcess.Single(v => v.Name == SettingNames.Intervals).ValueList[rng.Next(2)];
                         Settings.Instance.Modify(settingIntervals);
 
-                        settingAdjust.Value = toProcess.Single(v => v.Value == SettingNames.AdjustIntercepts).ValueList[rng.Next(2)];
+                        settingAdjust.Value = toProcess.Single(v => v.Name == SettingNames.AdjustIntercepts).ValueList[rng.Next(2)];
                         Settings.Instance.Modify(settingAdjust);
 
-                        settingMA.Value = toProcess.Single(v => v.Value == SettingNames.MinimumAbsorbance).ValueList[rng.Next(2)];
+                        settingMA.Value = toProcess.Single(v => v.Name == SettingNames.MinimumAbsorbance).ValueList[rng.Next(2)];
                         Settings.Instance.Modify(settingMA);
 
-                        settingPlateVis.Value = toProcess.Single(v => v.Value == SettingNames.PlateVis).ValueList[rng.Next(2)];
+                        settingPlateVis.Value = toProcess.Single(v => v.Name == SettingNames.PlateVis).ValueList[rng.Next(2)];
                         Settings.Instance.Modify(settingPlateVis);
 
-                        settingContext.Value = toProcess.Single(v => v.Value == SettingNames.PlateContext).ValueList[rng.Next(2)];
+                        settingContext.Value = toProcess.Single(v => v.Name == SettingNames.PlateContext).ValueList[rng.Next(2)];
                         Settings.Instance.Modify(settingContext);
 
-                        temp = toProcess.Single(v => v.Value == SettingNames.ChartType);
+                        temp = toProcess.Single(v => v.Name == SettingNames.ChartType);
 
                         // Pages added per call equal testCount × chart type count × items.Count.
                         // For example, 10 × 3 × 5 items gives 150 pages.
@@ -157,7 +160,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                             {
                                 case PDFMode.Page:
                                     //page pdfs
-                                    items.ForEach(v => AddPage(document, v));
+                                    items.ForEach(v => ReduceVector(document, v));
                                     break;
                                 // Calibration adds no pages in either branch.
                                 case PDFMode.Calibration:
@@ -200,6 +203,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 }
             }
             else
+#endif
             {
                 switch (mode)
                 {
@@ -211,7 +215,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                         // the document until the null return below.
                         for (int i = 0; i < items.Count && !isCancelled(); i++)
                         {
-                            AddPage(document, items[i]);
+                            ReduceVector(document, items[i]);
 
                             // Progress reports the zero-based index of the page just added, so the
                             // last report is items.Count - 1. It reports 0 both before the loop

@@ -862,7 +862,7 @@ namespace Braneza.Zenrilin.External_Interfaces
         /// [Return]
         /// string      compile data
         /// </summary>
-        private static string Combine<T>(List<T> collection, ProgressDelegate callback) where T : DBEntity<T>
+        private static string Combine<T>(List<T> collection, Braneza.Zenrilin.ProgressDelegate callback) where T : DBEntity<T>
         {
             var builder = new StringBuilder();
 
