@@ -10,8 +10,6 @@ using Braneza.Hephaestus.Data;
 using Braneza.Zenrilin.Properties;
 using Braneza.Zenrilin.User_Interface;
 using Braneza.Thalia.Globalization;
-using Braneza.Charon.Contracts;
-using Braneza.Zenrilin.Core;
 using GlobalSettings = Braneza.Hephaestus.Data.Settings;
 
 namespace Braneza.Zenrilin.External_Interfaces

@@ -8,7 +8,6 @@ using Braneza.Zenrilin.Utilities;
 using System.IO;
 using Braneza.Zenrilin.MainPanels;
 using Braneza.Hephaestus.Data;
-using Braneza.Hephaestus.UserInterface;
 using Braneza.Thalia.Globalization;
 using System.Collections.Generic;
 using static Braneza.Zenrilin.MainPanels.QCCalibration;
@@ -98,16 +97,16 @@ namespace Braneza.Zenrilin.External_Interfaces
                 // The layout setting is parsed ignoring case; a value that names no
                 // PrintoutFormats member makes Enum.Parse throw, which still reaches the finally
                 // block.
-                switch ((PrintoutFormats)System.Enum.Parse(typeof(PrintoutFormats), Settings.Instance[SettingNames.PrintoutLayout].Value, true))
+                switch ((PrintoutFormats)System.Enum.Parse(typeof(PrintoutFormats), Settings.Instance[SettingNames.PrintoutFormat].Value, true))
                 {
-                    case PrintoutFormats.AS_Tree:
+                    case PrintoutFormats.Format1:
                         UncheckReference(page, view);
                         break;
-                    case PrintoutFormats.Tails:
+                    case PrintoutFormats.Format2:
                         ReplaceOptions(page, view);
                         break;
-                    // Lowercase and any unlisted format share the default layout.
-                    case PrintoutFormats.Lowercase:
+                    // Default and any unlisted format share the default layout.
+                    case PrintoutFormats.Default:
                     default:
                         UncheckActivator(page, view);
                         break;

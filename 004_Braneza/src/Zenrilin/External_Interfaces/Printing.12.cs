@@ -1,20 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Braneza.Hermes.Communication;
 using System.IO.Ports;
-using Braneza.Zenrilin.Printing;
 using Braneza.Hermes.Print;
 using System.Drawing;
 using Braneza.Zenrilin.User_Interface;
 using Braneza.Hephaestus.Data;
-using Braneza.Hephaestus.Factories;
-using Braneza.Hephaestus.Factories.Loaders;
 using Braneza.Zenrilin.MainPanels;
-using Braneza.Zenrilin.Test_Tools;
-using Braneza.Hephaestus.Forms.Application;
-using Braneza.Charon.Forms;
-using Braneza.Athene.Drawing;
 
 namespace Braneza.Zenrilin.External_Interfaces
 {

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
-using Zenrilin.CustomControls;
 using Braneza.Hephaestus.Data;
-using Braneza.Thalia.Text;
 using Braneza.Zenrilin.User_Interface;
-using PDFControl;
 
 namespace Braneza.Zenrilin.External_Interfaces
 {

@@ -257,17 +257,18 @@ namespace Braneza.Zenrilin.External_Interfaces
 
         private static Bitmap ProcessImage(PCLPrinter Printer, OutcomeView View, int height)
         {
-            // Printout format names are matched case-insensitively. Chart and Table each have
-            // their own view, and every other format uses the calculation view.
+            // Printout format names are matched case-insensitively. Chart (Format1) and Table
+            // (Format2) had their own views and every other format the calculation view; of these
+            // generations of the body one is built, InsertStub (Printing.9), and draws them all.
             PrintoutFormats newFormat = (PrintoutFormats)Enum.Parse(typeof(PrintoutFormats), Settings.Instance[SettingNames.PrintoutFormat].Value, true);
             switch (newFormat)
             {
-                case PrintoutFormats.Chart:
-                    return ChartView(Printer, View, height);
-                case PrintoutFormats.Table:
-                    return TestView(Printer, View, height);
+                case PrintoutFormats.Format1:
+                    return InsertStub(Printer, View, height);
+                case PrintoutFormats.Format2:
+                    return InsertStub(Printer, View, height);
                 default:
-                    return Calculation(Printer, View, height);
+                    return InsertStub(Printer, View, height);
             }
         }
     }

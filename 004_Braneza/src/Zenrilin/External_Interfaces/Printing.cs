@@ -4,8 +4,6 @@ using O2S.Components.PDF4NET;
 using Braneza.Hephaestus.Data;
 using Braneza.Athene;
 using Braneza.Zenrilin.User_Interface;
-using Braneza.Zenrilin.Document_Elements;
-using Braneza.Ilib.CTKLibrary;
 
 namespace Braneza.Zenrilin.External_Interfaces
 {
