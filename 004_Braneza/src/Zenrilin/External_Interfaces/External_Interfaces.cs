@@ -23,6 +23,14 @@ namespace Braneza.Zenrilin.External_Interfaces
 		PRINTSERVER,
 		PCL_6,
 		NETWORKPRINTER,
-		ZJSPRINTER
+		ZJSPRINTER,
+		// The modes Printing.FreeWindow gives the printers it finds.
+		Os200Printer,
+		Os216Printer,
+		Basic,
+		RawInterpreterMode,
+		Pdf,
+		Os200,
+		Os214
 	}
 }

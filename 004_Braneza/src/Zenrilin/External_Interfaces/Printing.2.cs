@@ -31,8 +31,8 @@ namespace Braneza.Zenrilin.External_Interfaces
             if (Settings.Instance[SettingNames.PrintEmulator].Value.ToLower() == "true")
             {
                 wbcScatterBitmap = GenerateScatter(selectedOutcome, 400, 400);
-                rbcHistogramBitmap = GenerateHistogram(selectedOutcome, HistogramTypes.RBC, _80mmPrinter.DotsPerLine, (int)(_80mmPrinter.DotsPerLine * 3 / 4f), true);
-                pltHistogramBitmap = GenerateHistogram(selectedOutcome, HistogramTypes.PLT, _80mmPrinter.DotsPerLine, (int)(_80mmPrinter.DotsPerLine * 3 / 4f), true);
+                rbcHistogramBitmap = SelectServer(selectedOutcome, NetworkService.initializeLoader, _80mmPrinter.DotsPerLine, (int)(_80mmPrinter.DotsPerLine * 3 / 4f), true);
+                pltHistogramBitmap = SelectServer(selectedOutcome, NetworkService.ascendConnection, _80mmPrinter.DotsPerLine, (int)(_80mmPrinter.DotsPerLine * 3 / 4f), true);
             }
 
             try

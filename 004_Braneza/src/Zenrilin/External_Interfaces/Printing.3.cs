@@ -16,6 +16,15 @@ namespace Braneza.Zenrilin.External_Interfaces
     public partial class Printing : IDisposable
     {
         /// <summary>
+        /// Draws one result row like DeleteAddin, for callers that pass the flag before the unit.
+        /// </summary>
+        private static void DrawAddin(Graphics graphics, string name, string value,
+            string flag, string unit, string limit, Rectangle bounds, Font font)
+        {
+            DeleteAddin(graphics, name, value, unit, flag, limit, bounds, font);
+        }
+
+        /// <summary>
         /// Draws one result row as fixed columns by fraction of the row width: name from 0, value
         /// from 25%, limit from 40%, unit from 70% and flag from 94%. The name and value rectangles
         /// overlap the later columns, so the text lengths must stay short enough not to collide.
@@ -323,7 +332,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     {
                         // Markers map a position to x = value * (width - 50) / scale using integer
                         // division. With width 450 and scale 100, a marker at 35 lands at x = 140.
-                        case NetworkService.sessionInitialized:
+                        case NetworkService.initializeLoader:
                         {
                             histogram = outcome.RBCHisto;
 
@@ -362,7 +371,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                             fillBrush = new SolidBrush(Color.FromArgb(125, 193, 108));
                         }
                             break;
-                        case NetworkService.parentTimer:
+                        case NetworkService.ascendConnection:
                         {
                             histogram = outcome.PLTHisto;
 

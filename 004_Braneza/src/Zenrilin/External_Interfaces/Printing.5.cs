@@ -65,7 +65,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                 // The header is as wide as a printer line less 2600 dots and 400 + logLength rows
                 // tall. It is drawn at 300 from the top, so the body starts at 300 + logLength.
-                Bitmap data = UncheckReference(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
+                Bitmap data = DrawHeader(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
                 _PCL5Printer.DrawBitmap(data, 200, 300);
                 data.Dispose();
 
@@ -77,7 +77,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                 // The footer is anchored relative to the bottom of the page (LinePerPage - 2800),
                 // not to the body's height.
-                Bitmap convertFile = ReplaceOptions(_PCL5Printer.DotsPerLine - 2600, 2900);
+                Bitmap convertFile = DrawFooter(_PCL5Printer.DotsPerLine - 2600, 2900);
                 _PCL5Printer.DrawBitmap(convertFile, 200, _PCL5Printer.LinePerPage - 2800);
                 convertFile.Dispose();
                 
@@ -119,9 +119,9 @@ namespace Braneza.Zenrilin.External_Interfaces
                     case PrinterLanguages.PCL5:
                         _PCL5Printer.Prepare();
 
-                        Bitmap data = UncheckReference(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
+                        Bitmap data = DrawHeader(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
                         Bitmap bitmapData = ProcessImage(_PCL5Printer, outcome, _PCL5Printer.BodyLinePerPage - 380 - logLength);
-                        Bitmap convertFile = ReplaceOptions(_PCL5Printer.DotsPerLine - 2600, 2900);
+                        Bitmap convertFile = DrawFooter(_PCL5Printer.DotsPerLine - 2600, 2900);
 
                         // All three parts are merged into one bitmap so the page goes out as a
                         // single DrawBitmap. The canvas is as wide as the widest part, and 250
@@ -149,9 +149,9 @@ namespace Braneza.Zenrilin.External_Interfaces
                     case PrinterLanguages.PCL6:
                         _PCL6Printer.Prepare();
 
-                        Bitmap data2 = UncheckReference(_PCL6Printer.DotsPerLine - 2600, 400 + logLength);
+                        Bitmap data2 = DrawHeader(_PCL6Printer.DotsPerLine - 2600, 400 + logLength);
                         Bitmap bitmapData2 = ProcessImage(_PCL6Printer, outcome, _PCL6Printer.BodyLinePerPage - 380 - logLength);
-                        Bitmap convertFile2 = ReplaceOptions(_PCL6Printer.DotsPerLine - 2600, 2900);
+                        Bitmap convertFile2 = DrawFooter(_PCL6Printer.DotsPerLine - 2600, 2900);
 
                         Bitmap test_pcl2 = new Bitmap(Math.Max(data2.Width, Math.Max(bitmapData2.Width, convertFile2.Width)), 250 + data2.Height + bitmapData2.Height + convertFile2.Height, PixelFormat.Format32bppRgb);
                         using (Graphics graphicsPanel = Graphics.FromImage(test_pcl2))
@@ -173,9 +173,9 @@ namespace Braneza.Zenrilin.External_Interfaces
                     case PrinterLanguages.ZJS:
                         _ZJSPrinter.Prepare();
 
-                        Bitmap data3 = UncheckReference(_ZJSPrinter.DotsPerLine - 2600, 400 + logLength);
+                        Bitmap data3 = DrawHeader(_ZJSPrinter.DotsPerLine - 2600, 400 + logLength);
                         Bitmap bitmapData3 = ProcessImage(_ZJSPrinter, outcome, _ZJSPrinter.BodyLinePerPage - 380 - logLength);
-                        Bitmap convertFile3 = ReplaceOptions(_ZJSPrinter.DotsPerLine - 2600, 2900);
+                        Bitmap convertFile3 = DrawFooter(_ZJSPrinter.DotsPerLine - 2600, 2900);
 
                         // The ZJS canvas has no 250-row allowance, and the body and footer offsets
                         // start at 0 instead of 180 and 200.
@@ -227,9 +227,9 @@ namespace Braneza.Zenrilin.External_Interfaces
         {
             try
             {
-                Bitmap data = UncheckReference(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
+                Bitmap data = DrawHeader(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
                 Bitmap bitmapData = ProcessImage(_PCL5Printer, outcome, _PCL5Printer.BodyLinePerPage - 380 - logLength);
-                Bitmap convertFile = ReplaceOptions(_PCL5Printer.DotsPerLine - 2600, 2900);
+                Bitmap convertFile = DrawFooter(_PCL5Printer.DotsPerLine - 2600, 2900);
 
 				PrintImage[] printImages = new PrintImage[1];
 				printImages[0] = new PrintImage {Header = data, Body = bitmapData, Footer = convertFile };
@@ -270,7 +270,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                 _PCL5Printer.Prepare();
 
-                Bitmap data = UncheckReference(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
+                Bitmap data = DrawHeader(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
                 _PCL5Printer.DrawBitmap(data, 200, 300);
                 data.Dispose();
 
@@ -280,7 +280,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 _PCL5Printer.DrawBitmap(bitmapData, 100, 300 + logLength);
                 bitmapData.Dispose();
 
-                Bitmap convertFile = ReplaceOptions(_PCL5Printer.DotsPerLine - 2600, 2900);
+                Bitmap convertFile = DrawFooter(_PCL5Printer.DotsPerLine - 2600, 2900);
                 _PCL5Printer.DrawBitmap(convertFile, 200, _PCL5Printer.LinePerPage - 2800);
                 convertFile.Dispose();
 
@@ -306,9 +306,9 @@ namespace Braneza.Zenrilin.External_Interfaces
         {
             try
             {
-                Bitmap data = UncheckReference(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
+                Bitmap data = DrawHeader(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
                 Bitmap bitmapData = ReduceVector(_PCL5Printer, qualityCheck, _PCL5Printer.BodyLinePerPage - logLength);
-                Bitmap convertFile = ReplaceOptions(_PCL5Printer.DotsPerLine - 2600, 2900);
+                Bitmap convertFile = DrawFooter(_PCL5Printer.DotsPerLine - 2600, 2900);
 
 				PrintImage[] printImages = new PrintImage[1];
 				printImages[0] = new PrintImage {Header = data, Body = bitmapData, Footer = convertFile };
@@ -342,9 +342,9 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                 _PCL6Printer.Prepare();
 
-                Bitmap data = UncheckReference(_PCL6Printer.DotsPerLine - 2600, 400 + logLength);
+                Bitmap data = DrawHeader(_PCL6Printer.DotsPerLine - 2600, 400 + logLength);
                 Bitmap bitmapData = ProcessImage(_PCL6Printer, outcome, _PCL6Printer.BodyLinePerPage - 380 - logLength);
-                Bitmap convertFile = ReplaceOptions(_PCL6Printer.DotsPerLine - 2600, 2900);
+                Bitmap convertFile = DrawFooter(_PCL6Printer.DotsPerLine - 2600, 2900);
 
                 Bitmap test_pcl = new Bitmap(Math.Max(data.Width, Math.Max(bitmapData.Width, convertFile.Width)), 250 + data.Height + bitmapData.Height + convertFile.Height, PixelFormat.Format32bppRgb);
                 using (Graphics graphicsPanel = Graphics.FromImage(test_pcl))
@@ -394,9 +394,9 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                 _PCL6Printer.Prepare();
 
-                Bitmap data = UncheckReference(_PCL6Printer.DotsPerLine - 2600, 400 + logLength);
+                Bitmap data = DrawHeader(_PCL6Printer.DotsPerLine - 2600, 400 + logLength);
                 Bitmap bitmapData = ReduceVector(_PCL6Printer, qualityCheck, _PCL6Printer.BodyLinePerPage - logLength);
-                Bitmap convertFile = ReplaceOptions(_PCL6Printer.DotsPerLine - 2600, 2900);
+                Bitmap convertFile = DrawFooter(_PCL6Printer.DotsPerLine - 2600, 2900);
 
                 Bitmap test_pcl = new Bitmap(Math.Max(data.Width, Math.Max(bitmapData.Width, convertFile.Width)), 250 + data.Height + bitmapData.Height + convertFile.Height, PixelFormat.Format32bppRgb);
                 using (Graphics graphicsPanel = Graphics.FromImage(test_pcl))

@@ -25,12 +25,12 @@ namespace Braneza.Zenrilin.External_Interfaces
                 _ZJSPrinter.Prepare();
                 // The header is 100 dots narrower than the print line and 70 + logLength rows
                 // tall. With logLength = 30 it is 100 rows.
-                Bitmap logImage = UncheckReference(_ZJSPrinter.DotsPerLine - 100, 70 + logLength);
+                Bitmap logImage = DrawHeader(_ZJSPrinter.DotsPerLine - 100, 70 + logLength);
                 // The body height is reduced by the same 70 + logLength the header takes. With
                 // BodyLinePerPage = 1000 and logLength = 30, the body gets 900 rows.
                 Bitmap BodyImage = ProcessImage(_ZJSPrinter, outcome, _ZJSPrinter.BodyLinePerPage - 70 - logLength);
                 // The footer is a fixed 100 rows, with the same width as the header.
-                Bitmap _backgroundBitmap = ReplaceOptions(_ZJSPrinter.DotsPerLine - 100, 100);
+                Bitmap _backgroundBitmap = DrawFooter(_ZJSPrinter.DotsPerLine - 100, 100);
                 // The page is as wide as the widest part and as tall as all three parts stacked,
                 // with no gaps between them.
                 Bitmap combined = new Bitmap(Math.Max(logImage.Width, Math.Max(BodyImage.Width, _backgroundBitmap.Width)), logImage.Height + BodyImage.Height + _backgroundBitmap.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
@@ -89,10 +89,10 @@ namespace Braneza.Zenrilin.External_Interfaces
                 if (!_ZJSPrinter.Connect(printerAddress))
                     throw new InvalidOperationException(Braneza.Thalia.Globalization.HephaestusMessages.COULDNT_CONNECT_TO_LPD.Fill(printerAddress));
                 _ZJSPrinter.Prepare();
-                Bitmap logImage = UncheckReference(_ZJSPrinter.DotsPerLine - 100, 70 + logLength);
+                Bitmap logImage = DrawHeader(_ZJSPrinter.DotsPerLine - 100, 70 + logLength);
                 // Unlike the outcome view, this body is reduced only by logLength.
                 Bitmap BodyImage = ReduceVector(_ZJSPrinter, qc, _ZJSPrinter.BodyLinePerPage-logLength);
-                Bitmap _backgroundBitmap = ReplaceOptions(_ZJSPrinter.DotsPerLine - 100, 100);
+                Bitmap _backgroundBitmap = DrawFooter(_ZJSPrinter.DotsPerLine - 100, 100);
                 Bitmap combined = new Bitmap(Math.Max(logImage.Width, Math.Max(BodyImage.Width, _backgroundBitmap.Width)), logImage.Height + BodyImage.Height + _backgroundBitmap.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                 using (Graphics g = Graphics.FromImage(combined))
                 {
@@ -181,9 +181,9 @@ namespace Braneza.Zenrilin.External_Interfaces
                     case Braneza.Hephaestus.Data.PrinterLanguages.PCL5:
                     {
                         _PCL5Printer.Prepare();
-                        Bitmap logImage = UncheckReference(_PCL5Printer.DotsPerLine - 100, 70 + logLength);
+                        Bitmap logImage = DrawHeader(_PCL5Printer.DotsPerLine - 100, 70 + logLength);
                         Bitmap BodyImage = ReduceVector(_PCL5Printer, qc, _PCL5Printer.BodyLinePerPage-logLength);
-                        Bitmap _backgroundBitmap = ReplaceOptions(_PCL5Printer.DotsPerLine - 100, 100);
+                        Bitmap _backgroundBitmap = DrawFooter(_PCL5Printer.DotsPerLine - 100, 100);
                         // PCL pages are 170 rows taller than the three parts together: 70 blank
                         // rows above the body and 100 above the footer. With a 100-row header and
                         // a 900-row body, the body starts at 170 and the footer at 1170.
@@ -211,9 +211,9 @@ namespace Braneza.Zenrilin.External_Interfaces
                     case Braneza.Hephaestus.Data.PrinterLanguages.PCL6:
                     {
                         _PCL6Printer.Prepare();
-                        Bitmap logImage = UncheckReference(_PCL6Printer.DotsPerLine - 100, 70 + logLength);
+                        Bitmap logImage = DrawHeader(_PCL6Printer.DotsPerLine - 100, 70 + logLength);
                         Bitmap BodyImage = ReduceVector(_PCL6Printer, qc, _PCL6Printer.BodyLinePerPage-logLength);
-                        Bitmap _backgroundBitmap = ReplaceOptions(_PCL6Printer.DotsPerLine - 100, 100);
+                        Bitmap _backgroundBitmap = DrawFooter(_PCL6Printer.DotsPerLine - 100, 100);
                         Bitmap combined = new Bitmap(Math.Max(logImage.Width, Math.Max(BodyImage.Width, _backgroundBitmap.Width)), 170 + logImage.Height + BodyImage.Height + _backgroundBitmap.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                         using (Graphics g = Graphics.FromImage(combined))
                         {
@@ -236,9 +236,9 @@ namespace Braneza.Zenrilin.External_Interfaces
                         _ZJSPrinter.Prepare();
                         // The ZJS variant stacks the parts with no gaps, as the address-based
                         // methods do.
-                        Bitmap logImage = UncheckReference(_ZJSPrinter.DotsPerLine - 100, 70 + logLength);
+                        Bitmap logImage = DrawHeader(_ZJSPrinter.DotsPerLine - 100, 70 + logLength);
                         Bitmap BodyImage = ReduceVector(_ZJSPrinter, qc, _ZJSPrinter.BodyLinePerPage-logLength);
-                        Bitmap _backgroundBitmap = ReplaceOptions(_ZJSPrinter.DotsPerLine - 100, 100);
+                        Bitmap _backgroundBitmap = DrawFooter(_ZJSPrinter.DotsPerLine - 100, 100);
                         Bitmap combined = new Bitmap(Math.Max(Math.Max(logImage.Width, BodyImage.Width),_backgroundBitmap.Width), logImage.Height + BodyImage.Height + _backgroundBitmap.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                         using (Graphics g = Graphics.FromImage(combined))
                         {

@@ -118,7 +118,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 allCoded.AddRange(areCoded ? QCCalibration.PLTParameters : QCCalibration.PLTAllParameters);
                 foreach (Parameters param in allCoded)
                 {
-                    Bitmap result = UncheckActivator(QCCalibration.ConnectStub(qc, param), _80mmPrinter.DotsPerLine);
+                    Bitmap result = DrawGraph(QCCalibration.ConnectStub(qc, param), _80mmPrinter.DotsPerLine);
                     // A parameter with no chart yields null and is skipped without feeding paper.
                     if (result != null)
                     {
@@ -214,7 +214,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     foreach (Parameters param in allCoded)
                     {
                         // Each chart is half the body width so two fit side by side.
-                        Bitmap result = UncheckActivator(QCCalibration.ConnectStub(qc, param), printer.BodyDotsPerLine / 2);
+                        Bitmap result = DrawGraph(QCCalibration.ConnectStub(qc, param), printer.BodyDotsPerLine / 2);
                         if (result != null)
                         {
                             // Charts that run past the bitmap height are clipped, so the height
