@@ -189,8 +189,8 @@ namespace Braneza.Zenrilin.External_Interfaces
                                             Convert.ToBoolean(Braneza.ProcessManager.PublishConfig(18444)));
                                 switch (versionLIS)
                                 {
-                                    case LISMessageVersions.LIS_2_A:
-                                    case LISMessageVersions.LIS_1_A:
+                                    case LISMessageVersions.ASTM_Version_1_1:
+                                    case LISMessageVersions.ASTM_Version_1_0:
                                         switch (command)
                                         {
                                             case ASTM.ASTMCommand.Result:
@@ -200,7 +200,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                                                             outcomeIn, 
                                                             currentUnitCharacteristics, 
                                                             supplierAnalyzerVersion, 
-                                                            versionLIS == LISMessageVersions.LIS_2_A));
+                                                            versionLIS == LISMessageVersions.ASTM_Version_1_1));
                                                 break;
                                             case ASTM.ASTMCommand.CancelOrder:
                                                 fileContext = ASTM.InsertOptions(ASTM.BuildCancelOrderMessage(outcomeIn));
@@ -359,8 +359,8 @@ namespace Braneza.Zenrilin.External_Interfaces
                                     Convert.ToBoolean(Braneza.ProcessManager.PublishConfig(18568)));
                         switch (versionLIS)
                         {
-                            case LISMessageVersions.LIS_2_A:
-                            case LISMessageVersions.LIS_1_A:
+                            case LISMessageVersions.ASTM_Version_1_1:
+                            case LISMessageVersions.ASTM_Version_1_0:
                                 switch (command)
                                 {
                                     case ASTM.ASTMCommand.Result:
@@ -369,7 +369,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                                                 outcomeIn, 
                                                 currentUnitCharacteristics, 
                                                 supplierAnalyzerVersion, 
-                                                versionLIS == LISMessageVersions.LIS_2_A);
+                                                versionLIS == LISMessageVersions.ASTM_Version_1_1);
                                         break;
                                     case ASTM.ASTMCommand.CancelOrder:
                                         currentList = ASTM.BuildCancelOrderMessage(outcomeIn);
@@ -1919,7 +1919,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 // An outcome matches only when it is Useful and its sample ID, all three comments,
                 // ordered date (compared as formatted text) and limit type equal those of the
                 // reference.
-                if (outcome.State == Hephaestus.Data.OutcomeStates.Useful)
+                if (outcome.State == Hephaestus.Data.OutComeStates.Ordered)
                 {
                     if (Braneza.EmulatorTable.EnableReference(outcome.SampleID, this.reference.SampleID))
                     {
@@ -1972,7 +1972,7 @@ namespace Braneza.Zenrilin.External_Interfaces
             {
                 // Same checks as SameOrderMatcher, except that the expected values come from the
                 // order field arrays and the limit type is given directly.
-                if (outcome.State == Hephaestus.Data.OutcomeStates.Useful)
+                if (outcome.State == Hephaestus.Data.OutComeStates.Ordered)
                 {
                     if (Braneza.EmulatorTable.EnableReference(outcome.SampleID, this.fields.identifiers[Braneza.ProcessManager.PublishConfig(91880)]))
                     {

@@ -83,7 +83,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 {
                     // The setting overrides the configured default timeout. A bad value aborts the
                     // whole send with a fixed message.
-                    lISConnectionTimeOut = int.Parse(Settings.Instance[SettingNames.LIS_TIMEOUT].Value);
+                    lISConnectionTimeOut = int.Parse(Settings.Instance[SettingNames.HL7Timeout].Value);
                 }
                 catch (Exception)
                 {
@@ -132,10 +132,10 @@ namespace Braneza.Zenrilin.External_Interfaces
                         case Hl7Command.Result:
 
                             // The version setting is read for each outcome. Results are sent only
-                            // for the vM3 version, and other versions are skipped without any
+                            // for the HL7 version, and other versions are skipped without any
                             // error.
                             var version = (LISMessageVersions)Enum.Parse(typeof(LISMessageVersions), Settings.Instance[SettingNames.LISMessageVersion].Value, false);
-                            if (version != LISMessageVersions.vM3)
+                            if (version != LISMessageVersions.HL7_Version_1_0_30)
                                 continue;
 
                             resultToSend = BuildResultMessage(theResult, loggedOnUnitCharacteristics, m3Battery);
@@ -168,7 +168,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     {
                         // In this mode a failed send gets exactly one reconnect and resend. A
                         // second failure escapes to the outer catch.
-                        if (Settings.Instance[SettingNames.DISABLED_LIS].Value.ToLower() == StreamEditor.SelectIcon(885))
+                        if (Settings.Instance[SettingNames.KeepAliveHL7].Value.ToLower() != StreamEditor.SelectIcon(885))
                         {
                             if (socket != null)
                             {
@@ -239,7 +239,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 // CloseConnection closes the socket only in one mode. In the other mode the
                 // connection stays open for later sends.
                 CloseConnection();
-                CyclopsInterface.PostMessage<UIData>(new StringBuilder(StreamEditor.SelectIcon(806)), global::Zenrilin.External_Interfaces.LIS.EnableOptions());
+                CyclopsInterface.PostMessage<UIData>(new StringBuilder(StreamEditor.SelectIcon(806)), LIS.EnableOptions());
             }
         }
 
@@ -885,7 +885,7 @@ namespace Braneza.Zenrilin.External_Interfaces
         {
             // When the setting matches, any existing socket is dropped, so every send starts on a
             // new connection.
-            if (Settings.Instance[SettingNames.DISABLED_LIS].Value.ToLower() == StreamEditor.SelectIcon(885) && socket != null)
+            if (Settings.Instance[SettingNames.KeepAliveHL7].Value.ToLower() != StreamEditor.SelectIcon(885) && socket != null)
             {
                 socket.Close();
                 socket = null;
@@ -903,7 +903,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
             try
             {
-                lISPort = int.Parse(Settings.Instance[SettingNames.LIS_PORT].Value);
+                lISPort = int.Parse(Settings.Instance[SettingNames.HL7Port].Value);
             }
             catch (Exception)
             {
@@ -912,7 +912,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 throw new Exception(StreamEditor.SelectIcon(8195));
             }
 
-            string lISIPAddress = Settings.Instance[SettingNames.LIS_IP_ADDRESS].Value.Trim();
+            string lISIPAddress = Settings.Instance[SettingNames.HL7IP].Value.Trim();
 
             Regex validIpAddressRegex = new Regex(StreamEditor.SelectIcon(9408));
 
@@ -1092,7 +1092,7 @@ namespace Braneza.Zenrilin.External_Interfaces
         {
             // The socket is closed only in the mode that reconnects for every send. Otherwise it
             // is kept for the next call.
-            if (Settings.Instance[SettingNames.DISABLED_LIS].Value.ToLower() == StreamEditor.SelectIcon(885))
+            if (Settings.Instance[SettingNames.KeepAliveHL7].Value.ToLower() != StreamEditor.SelectIcon(885))
             {
                 if (socket != null)
                 {
@@ -1332,7 +1332,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                         orderedResult.SampleID = request.Obr.UniversalServiceIdentifier.Identifier.Value;
 
-                        var savedResult = orderedResult.Save(OutComeStates.ReRun);
+                        var savedResult = orderedResult.Save(OutComeStates.Ordered);
                     }
                     else if (orderControl == StreamEditor.SelectIcon(9370))
                     {

@@ -66,7 +66,7 @@ namespace Braneza.Zenrilin.External_Interfaces
             if (!MainPanels.Options.NetworkIsConnected)
             {
                 MainPanels.MainPage.SendHint(new HintView() { Type = HintType.Bar, DataToTranslate = Strings.LIS, Header = LogTypes.ShortSummary });
-                CyclopsInterface.PostMessage(new StringBuilder(SelectIcon(806)), EnableOptions());
+                CyclopsInterface.PostMessage(new StringBuilder(StreamEditor.SelectIcon(806)), EnableOptions());
             }
             else
             {
@@ -74,17 +74,17 @@ namespace Braneza.Zenrilin.External_Interfaces
                 // throws here.
                 switch ((LISMessageVersions)Enum.Parse(typeof(LISMessageVersions), Settings.Instance[SettingNames.LISMessageVersion].Value, true))
                 {
-                    case LISMessageVersions.HL7:
-                        Hl7.Send(outcomes, longProcessCancelled, Hl7.Hl7Command.SendTest);
+                    case LISMessageVersions.HL7_Version_1_0_30:
+                        Hl7.Send(outcomes, longProcessCancelled, Hl7.Hl7Command.Result);
                         break;
-                    case LISMessageVersions.ASTM:
-                    case LISMessageVersions.Mindray:
-                        ASTM.Send(outcomes, ASTM.ASTMCommand.SendTest, longProcessCancelled);
+                    case LISMessageVersions.ASTM_Version_1_0:
+                    case LISMessageVersions.ASTM_Version_1_1:
+                        ASTM.Send(outcomes, ASTM.ASTMCommand.Result, longProcessCancelled);
 
                         // in debug log level, also save the messages to USB
                         if (MainPanels.Supervision.LogLevel == LogLevels.Debug)
                         {
-                            var result = ASTM.SaveToUSB(outcomes, ASTM.ASTMCommand.SendTest);
+                            var result = ASTM.SaveToUSB(outcomes, ASTM.ASTMCommand.Result);
                         }
 
                         break;
@@ -296,7 +296,7 @@ namespace Braneza.Zenrilin.External_Interfaces
         }
 
         /// <summary>
-        /// Sends normal results for the given outcomes only. The cancel callback always returns
+        /// Sends the cancelling of the given outcomes' orders. The cancel callback always returns
         /// true.
         /// </summary>
         internal static void ResolveOutline(Outcome[] outcomes)
@@ -304,23 +304,23 @@ namespace Braneza.Zenrilin.External_Interfaces
             if (!MainPanels.Options.NetworkIsConnected)
             {
                 MainPanels.MainPage.SendHint(new HintView() { Type = HintType.Bar, DataToTranslate = Strings.LIS, Header = LogTypes.ShortSummary });
-                CyclopsInterface.PostMessage(new StringBuilder(SelectIcon(806)), EnableOptions());
+                CyclopsInterface.PostMessage(new StringBuilder(StreamEditor.SelectIcon(806)), EnableOptions());
             }
             else
             {
                 switch ((LISMessageVersions)Enum.Parse(typeof(LISMessageVersions), Settings.Instance[SettingNames.LISMessageVersion].Value, true))
                 {
-                    case LISMessageVersions.HL7:
-                        Hl7.Send(outcomes, () => true, Hl7.Hl7Command.SendNormalResult);
+                    case LISMessageVersions.HL7_Version_1_0_30:
+                        Hl7.Send(outcomes, () => true, Hl7.Hl7Command.CancelOrder);
                         break;
-                    case LISMessageVersions.ASTM:
-                    case LISMessageVersions.Mindray:
-                        ASTM.Send(outcomes, ASTM.ASTMCommand.SendNormalResult, () => true);
+                    case LISMessageVersions.ASTM_Version_1_0:
+                    case LISMessageVersions.ASTM_Version_1_1:
+                        ASTM.Send(outcomes, ASTM.ASTMCommand.CancelOrder, () => true);
 
                         // in debug log level, also save the messages to USB
                         if (MainPanels.Supervision.LogLevel == LogLevels.Debug)
                         {
-                            var result = ASTM.SaveToUSB(outcomes, ASTM.ASTMCommand.SendNormalResult);
+                            var result = ASTM.SaveToUSB(outcomes, ASTM.ASTMCommand.CancelOrder);
                         }
 
                         break;
@@ -336,23 +336,23 @@ namespace Braneza.Zenrilin.External_Interfaces
             if (!MainPanels.Options.NetworkIsConnected)
             {
                 MainPanels.MainPage.SendHint(new HintView() { Type = HintType.Bar, DataToTranslate = Strings.LIS, Header = LogTypes.ShortSummary });
-                CyclopsInterface.PostMessage(new StringBuilder(SelectIcon(806)), EnableOptions());
+                CyclopsInterface.PostMessage(new StringBuilder(StreamEditor.SelectIcon(806)), EnableOptions());
             }
             else
             {
                 switch ((LISMessageVersions)Enum.Parse(typeof(LISMessageVersions), Settings.Instance[SettingNames.LISMessageVersion].Value, true))
                 {
-                    case LISMessageVersions.HL7:
-                        Hl7.Send(outcomes, () => false, Hl7.Hl7Command.SendPatientToAnalyze);
+                    case LISMessageVersions.HL7_Version_1_0_30:
+                        Hl7.Send(outcomes, () => false, Hl7.Hl7Command.NormalOrder);
                         break;
-                    case LISMessageVersions.ASTM:
-                    case LISMessageVersions.Mindray:
-                        ASTM.Send(outcomes, ASTM.ASTMCommand.SendPatientToAnalyze, () => false);
+                    case LISMessageVersions.ASTM_Version_1_0:
+                    case LISMessageVersions.ASTM_Version_1_1:
+                        ASTM.Send(outcomes, ASTM.ASTMCommand.NormalOrder, () => false);
 
                         // in debug log level, also save the messages to USB
                         if (MainPanels.Supervision.LogLevel == LogLevels.Debug)
                         {
-                            var result = ASTM.SaveToUSB(outcomes, ASTM.ASTMCommand.SendPatientToAnalyze);
+                            var result = ASTM.SaveToUSB(outcomes, ASTM.ASTMCommand.NormalOrder);
                         }
 
                         break;
@@ -380,7 +380,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                                        where h.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork
                                        select h).ToArray()[0];
                 int port = 0;
-                if (Extensions.TryParse(Settings.Instance[SettingNames.LISPort].Value, out port) == false) port = 4000;
+                if (Extensions.TryParse(Settings.Instance[SettingNames.ASTMServerPort].Value, out port) == false) port = 4000;
                 IPEndPoint localEndPoint = new IPEndPoint(ipAddress, port); // The local endpoint is the network interface the server is running through.
 
                 // Cleared before the loop, because a stop flag left over from an earlier session
