@@ -19,7 +19,7 @@ namespace Braneza.Zenrilin.External_Interfaces
     /// <summary>
     /// Formats measured outcomes as ASTM/LIS records and sends them to the LIS or saves them to a USB device.
     /// </summary>
-    public static class ASTM
+    public static partial class ASTM
     {
         
         /// <summary>

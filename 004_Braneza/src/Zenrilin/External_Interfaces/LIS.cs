@@ -174,6 +174,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 // receive is posted, so the exchange ends.
                 if (bytesRead > 0)
                 {
+                    bool answered = false;
 
 
                     switch ((LISServerTypes)Enum.Parse(typeof(LISServerTypes), Settings.Instance[SettingNames.LISServerType].Value, true))
@@ -189,7 +190,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
 
                             // A null result means the message is still incomplete, so the data is
-                            // kept and no receive is reposted. A false result with no response
+                            // kept and the next read adds to it. A false result with no response
                             // drops the accumulated bytes.
                             if (result != null)
                             {
@@ -203,6 +204,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                                         // The reply is framed for MLLP: 0x0B before the payload,
                                         // then 0x1C and 0x0D after it.
                                         DisconnectMenu(handler, (new byte[] { 0x0B }).Concat(Encoding.UTF8.GetBytes(packetExtern)).Concat(new byte[] { 0x1C, 0x0D }).ToArray());
+                                        answered = true;
                                     }
 
                             }
@@ -221,10 +223,16 @@ namespace Braneza.Zenrilin.External_Interfaces
                                 // A single byte is sent as the answer, ACK if SelectMemory
                                 // returned true and NAK if it returned false.
                                 DisconnectMenu(handler, new byte[] { (byte)(response3.Value == true ? ASTM.ASTMMessages.ACK : ASTM.ASTMMessages.NAK) });
+                                answered = true;
                             }
 
                             break;
                     }
+
+                    // Without a reply (HideAssistant posts the next receive after one), reading
+                    // goes on with the same state, so a message sent in parts is completed.
+                    if (answered == false)
+                        handler.BeginReceive(state.buffer, 0, StateObject.BufferSize, 0, new AsyncCallback(ReadCallback), state);
                 }
             }
             catch (Exception ex)
@@ -287,12 +295,13 @@ namespace Braneza.Zenrilin.External_Interfaces
 		}
 
         /// <summary>
-        /// Sets the stop flag and wakes the accept loop. The loop checks the flag only after a
-        /// wakeup, so it stops on the next pass.
+        /// Sets the stop flag and wakes the accept loop, which then stops and closes the
+        /// listener.
         /// </summary>
         internal static void EditStore()
         {
             ClearLine = true;
+            allDone.Set();
         }
 
         /// <summary>
@@ -387,8 +396,6 @@ namespace Braneza.Zenrilin.External_Interfaces
                 // would make the loop quit after the first connection.
                 ClearLine = false;
 
-                // Listening sockets are never Connected, so the check in finally does not close
-                // this socket.
                 listener = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.IP); // Create a TCP/IP socket using the EndPoint.
                 listener.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true); // allow addres to be reused
                 listener.Bind(localEndPoint); // socket is bound
@@ -425,9 +432,8 @@ namespace Braneza.Zenrilin.External_Interfaces
             {
                 try
                 {
-                    if (listener != null && listener.Connected == true)
+                    if (listener != null)
                     {
-                        listener.Shutdown(SocketShutdown.Both);
                         listener.Close();
                     }
                 }
