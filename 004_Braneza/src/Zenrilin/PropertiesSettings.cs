@@ -16,7 +16,7 @@ namespace Braneza.Zenrilin.Properties
         }
 
         /// <summary>
-        /// The UI path the export posts its progress to.
+        /// The folder exports are written under (the export also posts its progress under it).
         /// </summary>
         [ApplicationScopedSetting]
         public string SavePath

@@ -275,11 +275,10 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                             //Send the data
                             bool canSend = SolutionList.firstMessage.SendMessage(RemoteManagementMessage.Message.CreateControlMessage(RemoteManagement.ControlCommands.RawData, XMLSerializer.Serialize<RawDataView>(rdv)));
-                        }
 
-                        // The count is increased once the message has been handed to SendMessage,
-                        // whatever that call returns.
-                        successCount++;
+                            // Only a message SendMessage took counts as sent.
+                            if (canSend) successCount++;
+                        }
                     }
                 }
             }
@@ -339,6 +338,9 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                     //Get the filename
                     string filepath = exportFolder + String.Format(@"\{0:0000}{1:00}{2:00}_{3:00}{4:00}{5:00}.pdf", DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second);
+                    // Files after the first carry their first outcome's index, so batches written
+                    // in the same second do not overwrite each other.
+                    if (pagingstart > 0) filepath = filepath.Replace(".pdf", "_" + pagingstart.ToString() + ".pdf");
 
                     // The delegate is created only when progress is shown. Otherwise the generator
                     // receives null.
@@ -354,7 +356,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     // earlier batches remain.
                     if (data == null) return false;
 
-                    using (FileStream stream = new FileStream(filepath, FileMode.OpenOrCreate, FileAccess.ReadWrite))
+                    using (FileStream stream = new FileStream(filepath, FileMode.Create, FileAccess.ReadWrite))
                     {
                         using (BinaryWriter writer = new BinaryWriter(stream))
                         {
@@ -408,7 +410,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                 //Write PDF file
                 #region 'Create PDF'
-                using (FileStream stream = new FileStream(filepath, FileMode.OpenOrCreate, FileAccess.ReadWrite))
+                using (FileStream stream = new FileStream(filepath, FileMode.Create, FileAccess.ReadWrite))
                 {
                     using (BinaryWriter writer = new BinaryWriter(stream))
                     {
