@@ -86,13 +86,12 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                         for (int i = 0; i < numberOfHeaderLines; i += 1)
                         {
-                            // Each slice is Length / 8 characters long, using integer division.
-                            // Any remainder at the end of the description is not printed: a
-                            // 250-character description gives 31-character slices and drops the
-                            // last 2 characters. A description shorter than 8 characters gives
-                            // empty slices. Each slice is trimmed, so spaces at a slice boundary
-                            // do not shift the centring.
-                            headerGraphics.DrawString(description.Substring((i * (description.Length / numberOfHeaderLines)), description.Length / numberOfHeaderLines).Trim(), headerFont, solidBrush,
+                            // Each slice is Length / 8 characters long, using integer division,
+                            // and the last slice takes the remainder: a 250-character description
+                            // gives seven 31-character slices and one of 33. A description shorter
+                            // than 8 characters gives empty slices before its last. Each slice is
+                            // trimmed, so spaces at a slice boundary do not shift the centring.
+                            headerGraphics.DrawString(description.Substring((i * (description.Length / numberOfHeaderLines)), i == numberOfHeaderLines - 1 ? description.Length - i * (description.Length / numberOfHeaderLines) : description.Length / numberOfHeaderLines).Trim(), headerFont, solidBrush,
                                 new Rectangle(0, height * lineHeight, _80mmPrinter.DotsPerLine, lineHeight), linesFormat);
                             height += 1;
                         }

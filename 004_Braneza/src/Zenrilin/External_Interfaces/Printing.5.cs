@@ -26,8 +26,8 @@ namespace Braneza.Zenrilin.External_Interfaces
         #region Print
 
         /// <summary>
-        /// Builds a 20-point font rotated by angle degrees for drawing on the given graphics. The
-        /// caller owns the returned font and must dispose it.
+        /// Builds a 20-point font for drawing on the given graphics; the LogFont describes it rotated
+        /// by angle degrees. The caller owns the returned font and must dispose it.
         /// </summary>
         private static Font NavigateFile(Graphics graphics, string faceName, int angle)
         {
@@ -46,7 +46,9 @@ namespace Braneza.Zenrilin.External_Interfaces
             logFont.ClipPrecision = LogFontClipPrecision.Character;
             logFont.Quality = (LogFontQuality)32;
             logFont.PitchAndFamily = LogFontPitchAndFamily.Default;
-            return Font.FromLogFont(logFont);
+            // Font.FromLogFont(LogFont) is the Compact Framework's: the font is made from the
+            // face name and pixel height, and the rotation is left to the caller's drawing.
+            return new Font(logFont.FaceName, logFont.Height, FontStyle.Regular, GraphicsUnit.Pixel);
         }
 		
         /// <summary>
@@ -114,7 +116,7 @@ namespace Braneza.Zenrilin.External_Interfaces
         {
             try
             {
-                switch ((PrinterLanguages)Enum.Parse(typeof(PrinterLanguages), Settings.Instance[SettingNames.PrinterLanguage].Value, true))
+                switch ((PrinterLanguages)Enum.Parse(typeof(PrinterLanguages), Settings.Instance[SettingNames.NetworkPrinterLanguage].Value, true))
                 {
                     case PrinterLanguages.PCL5:
                         _PCL5Printer.Prepare();
@@ -177,15 +179,13 @@ namespace Braneza.Zenrilin.External_Interfaces
                         Bitmap bitmapData3 = ProcessImage(_ZJSPrinter, outcome, _ZJSPrinter.BodyLinePerPage - 380 - logLength);
                         Bitmap convertFile3 = DrawFooter(_ZJSPrinter.DotsPerLine - 2600, 2900);
 
-                        // The ZJS canvas has no 250-row allowance, and the body and footer offsets
-                        // start at 0 instead of 180 and 200.
-                        Bitmap test_pcl3 = new Bitmap(Math.Max(data3.Width, Math.Max(bitmapData3.Width, convertFile3.Width)), data3.Height + bitmapData3.Height + convertFile3.Height, PixelFormat.Format32bppRgb);
+                        Bitmap test_pcl3 = new Bitmap(Math.Max(data3.Width, Math.Max(bitmapData3.Width, convertFile3.Width)), 250 + data3.Height + bitmapData3.Height + convertFile3.Height, PixelFormat.Format32bppRgb);
                         using (Graphics graphicsPanel = Graphics.FromImage(test_pcl3))
                         {
                             graphicsPanel.Clear(Color.White);
                             graphicsPanel.DrawImage(data3, 200, 200);
-                            graphicsPanel.DrawImage(bitmapData3, 100, 0 + data3.Height);
-                            graphicsPanel.DrawImage(convertFile3, 200, 0 + data3.Height + bitmapData3.Height);
+                            graphicsPanel.DrawImage(bitmapData3, 100, 180 + data3.Height);
+                            graphicsPanel.DrawImage(convertFile3, 200, 200 + data3.Height + bitmapData3.Height);
                         }
                         data3.Dispose(); bitmapData3.Dispose(); convertFile3.Dispose();
 

@@ -176,7 +176,7 @@ namespace Braneza.Zenrilin.External_Interfaces
             {
                 // Parsing is case-sensitive. A setting that names no language throws and ends in
                 // false. A numeric value that matches no member reaches the default case.
-                switch ((Braneza.Hephaestus.Data.PrinterLanguages)Enum.Parse(typeof(Braneza.Hephaestus.Data.PrinterLanguages), Settings.Instance[Braneza.Hephaestus.Data.SettingNames.PRINTER_LANGUAGE].Value, false))
+                switch ((Braneza.Hephaestus.Data.PrinterLanguages)Enum.Parse(typeof(Braneza.Hephaestus.Data.PrinterLanguages), Settings.Instance[Braneza.Hephaestus.Data.SettingNames.NetworkPrinterLanguage].Value, false))
                 {
                     case Braneza.Hephaestus.Data.PrinterLanguages.PCL5:
                     {
@@ -276,7 +276,7 @@ namespace Braneza.Zenrilin.External_Interfaces
         {
             try
             {
-                switch ((PrinterLanguages)Enum.Parse(typeof(PrinterLanguages), Settings.Instance[SettingNames.PRINTER_LANGUAGE].Value, false))
+                switch ((PrinterLanguages)Enum.Parse(typeof(PrinterLanguages), Settings.Instance[SettingNames.NetworkPrinterLanguage].Value, false))
                 {
                     case PrinterLanguages.PCL5:
                         _PCL5Printer.Prepare();

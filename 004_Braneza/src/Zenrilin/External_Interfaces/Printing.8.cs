@@ -195,15 +195,15 @@ namespace Braneza.Zenrilin.External_Interfaces
                         case PrintoutHeaderAlignments.Right: sf.Alignment = StringAlignment.Far; break;
                     }
 
-                    // The setting text is cut into four equal slices, one per row. With length 43,
-                    // each slice holds 10 characters and the last 3 are never drawn.
+                    // The setting text is cut into four equal slices, one per row, the last taking
+                    // the remainder. With length 43 the slices hold 10, 10, 10 and 13 characters.
                     int textBits = 4;
                     for (int i = 0; i < textBits; i++)
                     {
                         // A failing row is skipped so the remaining rows can still be drawn.
                         try
                         {
-                            backup.DrawString(Alignment.Substring(i * (Alignment.Length / textBits), (Alignment.Length / textBits)).Trim(), smallText,
+                            backup.DrawString(Alignment.Substring(i * (Alignment.Length / textBits), i == textBits - 1 ? Alignment.Length - i * (Alignment.Length / textBits) : Alignment.Length / textBits).Trim(), smallText,
                                 Brush, new RectangleF(2, logLength + i * textHeight / textBits, Width, textHeight / textBits), sf);
                         }
                         catch (Exception) { }
