@@ -31,14 +31,19 @@ namespace Braneza.Zenrilin.External_Interfaces
         private static float rootManager;
 
         /// <summary>
-        /// Top of an outcome page (the y the layouts start at).
+        /// Top of an outcome page's body: set by the header (PDF.6) below its text.
         /// </summary>
         private static float childName;
 
         /// <summary>
-        /// Top of a QC page.
+        /// Top margin: where the header (PDF.6) and a QC page start.
         /// </summary>
         private static float logLength;
+
+        /// <summary>
+        /// Added to the top margin where the header text starts.
+        /// </summary>
+        private static float keywordsDisposed;
 
         /// <summary>
         /// Line height: one RegisterSymbol step.

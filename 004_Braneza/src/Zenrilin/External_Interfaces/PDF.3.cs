@@ -172,7 +172,7 @@ namespace Braneza.Zenrilin.External_Interfaces
             // The red cell flag table uses the same right-hand placement as the white cell table,
             // and its height is a fixed number of lines.
             if (EmulatorTable.EnableReference(Settings.Instance[SettingNames.OutcomesDrawAllTables].Value.ToLower(), StreamEditor.SelectIcon(1066)))
-                OpenMethod(p, o, FileTree.RFlags, new RectangleF((float)(p.Width * ProcessManager.SearchLine(26788) / ProcessManager.SearchLine(26796) - parentTimer), curY, (float)(p.Width * ProcessManager.SearchLine(26804) - parentTimer), categorySet * ProcessManager.QuoteProcess(26812)));
+                OpenMethod(p, o, FileTree.parentTimer, new RectangleF((float)(p.Width * ProcessManager.SearchLine(26788) / ProcessManager.SearchLine(26796) - parentTimer), curY, (float)(p.Width * ProcessManager.SearchLine(26804) - parentTimer), categorySet * ProcessManager.QuoteProcess(26812)));
 
             string[] rSchemas = Settings.Instance[SettingNames.OutcomesRSchemas].Value.Split(new char[] { (char)ProcessManager.PublishConfig(26828) });
             foreach (string rs in rSchemas)
@@ -231,7 +231,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
             endOfHdrRow = curY;
             if (EmulatorTable.EnableReference(Settings.Instance[SettingNames.OutcomesDrawAllTables].Value.ToLower(), StreamEditor.SelectIcon(1066)))
-                OpenMethod(p, o, FileTree.PltFlags, new RectangleF((float)(p.Width * ProcessManager.SearchLine(27076) / ProcessManager.SearchLine(27084) - parentTimer), curY, (float)(p.Width * ProcessManager.SearchLine(27092) - parentTimer), categorySet * ProcessManager.QuoteProcess(27100)));
+                OpenMethod(p, o, FileTree.logLength, new RectangleF((float)(p.Width * ProcessManager.SearchLine(27076) / ProcessManager.SearchLine(27084) - parentTimer), curY, (float)(p.Width * ProcessManager.SearchLine(27092) - parentTimer), categorySet * ProcessManager.QuoteProcess(27100)));
 
             string[] pSchemas = Settings.Instance[SettingNames.OutcomesPSchemas].Value.Split(new char[] { (char)ProcessManager.PublishConfig(27116) });
             foreach (string ps in pSchemas)

@@ -425,9 +425,9 @@ namespace Braneza.Zenrilin.External_Interfaces
                 // The red-cell and platelet histograms share the same X and width. Each one is a
                 // fixed number of rows high, and the cursor moves down by a fixed row count after
                 // each.
-                OpenMethod(page, outcome, FileTree.RBC, new RectangleF((float)(contentWidth * ProcessManager.SearchLine(31204) / ProcessManager.SearchLine(31212)) + sessionInitialized, currentY, (float)contentWidth * ProcessManager.QuoteProcess(31220) / ProcessManager.QuoteProcess(31224), categorySet * ProcessManager.QuoteProcess(31228)));
+                OpenMethod(page, outcome, FileTree.parentTimer, new RectangleF((float)(contentWidth * ProcessManager.SearchLine(31204) / ProcessManager.SearchLine(31212)) + sessionInitialized, currentY, (float)contentWidth * ProcessManager.QuoteProcess(31220) / ProcessManager.QuoteProcess(31224), categorySet * ProcessManager.QuoteProcess(31228)));
                 RegisterSymbol(ref currentY, ProcessManager.PublishConfig(31232));
-                OpenMethod(page, outcome, FileTree.PLT, new RectangleF((float)(contentWidth * ProcessManager.SearchLine(31240) / ProcessManager.SearchLine(31248)) + sessionInitialized, currentY, (float)contentWidth * ProcessManager.QuoteProcess(31256) / ProcessManager.QuoteProcess(31260), categorySet * ProcessManager.QuoteProcess(31264)));
+                OpenMethod(page, outcome, FileTree.logLength, new RectangleF((float)(contentWidth * ProcessManager.SearchLine(31240) / ProcessManager.SearchLine(31248)) + sessionInitialized, currentY, (float)contentWidth * ProcessManager.QuoteProcess(31256) / ProcessManager.QuoteProcess(31260), categorySet * ProcessManager.QuoteProcess(31264)));
                 RegisterSymbol(ref currentY, ProcessManager.PublishConfig(31268));
             }
             PDFTextFormatOptions format = new PDFTextFormatOptions

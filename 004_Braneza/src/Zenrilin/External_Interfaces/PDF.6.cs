@@ -204,7 +204,7 @@ namespace Braneza.Zenrilin.External_Interfaces
             // Any other histogram kind returns before drawing, so no axes or labels appear for it.
             switch (fileTree)
             {
-                case FileTree.WBC:
+                case FileTree.sessionInitialized:
                     // The drawn WBC curve is a slice of WBCScatter, while the marker values are
                     // read from fixed byte offsets in the same array.
                     data = stats.WBCScatter.Skip(ProcessManager.PublishConfig(32136)).Take(ProcessManager.PublishConfig(32140)).ToArray();
@@ -224,7 +224,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     tickArray[ProcessManager.PublishConfig(32200)] = new Tick(ProcessManager.PublishConfig(32204), string.Empty);
                     ticks.AddRange(tickArray);
                     break;
-                case FileTree.RBC:
+                case FileTree.parentTimer:
                     data = stats.RBCHisto;
                     // int.Parse throws on a null or non-numeric discriminator string, and the
                     // exception leaves this method with nothing drawn for the histogram.
@@ -239,7 +239,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     tickArray[ProcessManager.PublishConfig(32252)] = new Tick(ProcessManager.PublishConfig(32256), string.Empty);
                     ticks.AddRange(tickArray);
                     break;
-                case FileTree.PLT:
+                case FileTree.logLength:
                     data = stats.PLTHisto;
                     discriminator = int.Parse(stats.RBCDiscriminator);
                     channels = ProcessManager.PublishConfig(32260);

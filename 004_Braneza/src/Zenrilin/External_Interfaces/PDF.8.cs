@@ -114,8 +114,8 @@ namespace Braneza.Zenrilin.External_Interfaces
             int parameterCount = EmulatorTable.EnableReference(
                 Settings.Instance[(SettingNames) ProcessManager.PublishConfig(34268)].Value,
                 ((QCParameters) ProcessManager.PublishConfig(34272)).ToString()) ?
-                (int) TreeNodeHelper.EnableReference(typeof(WBCParameters)) + (int) TreeNodeHelper.EnableReference(typeof(RBCParameters)) + (int) TreeNodeHelper.EnableReference(typeof(PLTParameters)) :
-                (int) TreeNodeHelper.EnableReference(typeof(WBCAllParameters)) + (int) TreeNodeHelper.EnableReference(typeof(RBCAllParameters)) + (int) TreeNodeHelper.EnableReference(typeof(PLTAllParameters));
+                (int) TreeNodeHelper.EnableReference(WBCParameters) + (int) TreeNodeHelper.EnableReference(RBCParameters) + (int) TreeNodeHelper.EnableReference(PLTParameters) :
+                (int) TreeNodeHelper.EnableReference(WBCAllParameters) + (int) TreeNodeHelper.EnableReference(RBCAllParameters) + (int) TreeNodeHelper.EnableReference(PLTAllParameters);
 
             // parameterCount is a divisor here and for every later angle step. It is the sum of
             // three parameter counts, so it is zero only if all three are empty, and in that case

@@ -112,7 +112,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 List<Parameters> allCoded = new List<Parameters>();
                 // The setting picks between the coded parameter lists and the full lists for all
                 // three cell groups, in the fixed order white cells, red cells, platelets.
-                bool areCoded = EmulatorTable.EnableReference(Settings.Instance[SettingNames.QCParameters].Value, QCParameters.Coded.ToString());
+                bool areCoded = EmulatorTable.EnableReference(Settings.Instance[SettingNames.QCParameters].Value, QCParameters.Short.ToString());
                 allCoded.AddRange(areCoded ? QCCalibration.WBCParameters : QCCalibration.WBCAllParameters);
                 allCoded.AddRange(areCoded ? QCCalibration.RBCParameters : QCCalibration.RBCAllParameters);
                 allCoded.AddRange(areCoded ? QCCalibration.PLTParameters : QCCalibration.PLTAllParameters);
@@ -204,7 +204,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                     /* Print out the control material graphs. */
                     List<Parameters> allCoded = new List<Parameters>();
-                    bool areCoded = EmulatorTable.EnableReference(Settings.Instance[SettingNames.QCParameters].Value, QCParameters.Coded.ToString());
+                    bool areCoded = EmulatorTable.EnableReference(Settings.Instance[SettingNames.QCParameters].Value, QCParameters.Short.ToString());
                     allCoded.AddRange(areCoded ? QCCalibration.WBCParameters : QCCalibration.WBCAllParameters);
                     allCoded.AddRange(areCoded ? QCCalibration.RBCParameters : QCCalibration.RBCAllParameters);
                     allCoded.AddRange(areCoded ? QCCalibration.PLTParameters : QCCalibration.PLTAllParameters);
