@@ -262,7 +262,7 @@ namespace Braneza.Zenrilin.External_Interfaces
             {
                 var tags = new CE();
 
-                string computerName = Settings.Instance[SettingNames.Computer_Name].Value.Trim();
+                string computerName = Settings.Instance[SettingNames.MachineID].Value.Trim();
 
                 // The header uses '|' for fields and '^' for components. The encoding characters
                 // field is '^' followed by further characters.
@@ -322,7 +322,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                 // A patient segment is added only when the setting matches. Its family name is the
                 // sample ID, or a placeholder when that is empty.
-                if (Settings.Instance[SettingNames.Manufacturing].Value == StreamEditor.SelectIcon(885))
+                if (Settings.Instance[SettingNames.Manufacturer].Value == StreamEditor.SelectIcon(885))
                 {
                     var patientName = new XPN();
                     patientName.FamilyName = new FN(new ST(string.IsNullOrEmpty(result.SampleID) ? StreamEditor.SelectIcon(803) : result.SampleID));
@@ -671,7 +671,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
             try
             {
-                string computerName = Settings.Instance[SettingNames.Computer_Name].Value.Trim();
+                string computerName = Settings.Instance[SettingNames.MachineID].Value.Trim();
 
                 var header = new MSH(
                     new ST(fieldSeparator.ToString()),
@@ -751,7 +751,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
             try
             {
-                string computerName = Settings.Instance[SettingNames.Computer_Name].Value.Trim();
+                string computerName = Settings.Instance[SettingNames.MachineID].Value.Trim();
 
                 var header = new MSH(
                     new ST(fieldSeparator.ToString()),
@@ -831,7 +831,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
             try
             {
-                string computerName = Settings.Instance[SettingNames.Computer_Name].Value.Trim();
+                string computerName = Settings.Instance[SettingNames.MachineID].Value.Trim();
 
                 var header = new MSH(
                     new ST(fieldSeparator.ToString()),
@@ -1313,7 +1313,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                         orderedResult.Comment2 = request.comments.Single(a => a.SetID.Value == StreamEditor.SelectIcon(2317)).Comment.Value;
                         orderedResult.Comment3 = request.comments.Single(a => a.SetID.Value == StreamEditor.SelectIcon(2334)).Comment.Value;
 
-                        orderedResult.MachineID = Settings.Instance[SettingNames.Computer_Name].Value.Trim();
+                        orderedResult.MachineID = Settings.Instance[SettingNames.MachineID].Value.Trim();
 
                         // An unknown limit name, or one not available on this unit, falls back to
                         // the most recent Blood limit. This means an order always gets a limit

@@ -50,15 +50,15 @@ namespace Braneza.Zenrilin.External_Interfaces
             // three label and value pairs are then printed together, including empty ones.
             if (o.Comment1.Length > ProcessManager.PublishConfig(26248) || o.Comment2.Length > ProcessManager.PublishConfig(26252) || o.Comment3.Length > ProcessManager.PublishConfig(26256))
             {
-                p.Canvas.DrawText(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.OutcomesComments1].Value.Trim(), StreamEditor.SelectIcon(15031)), currentId, null, blackBrush, sessionInitialized + ProcessManager.QuoteProcess(26272), curY, ProcessManager.SearchLine(26276), PDFTextAlign.TopLeft);
+                p.Canvas.DrawText(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.Comment1].Value.Trim(), StreamEditor.SelectIcon(15031)), currentId, null, blackBrush, sessionInitialized + ProcessManager.QuoteProcess(26272), curY, ProcessManager.SearchLine(26276), PDFTextAlign.TopLeft);
                 // The value starts right after its label by adding the label's measured width to
                 // the label's x position. The label string is built twice, so both copies must
                 // stay identical or the value will drift from the label.
-                p.Canvas.DrawText(o.Comment1, keywordsInstance, null, blackBrush, sessionInitialized + ProcessManager.QuoteProcess(26288) + currentId.MeasureString(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.OutcomesComments1].Value.Trim(), StreamEditor.SelectIcon(15031))), RegisterSymbol(ref curY), ProcessManager.SearchLine(26296), PDFTextAlign.TopLeft);
-                p.Canvas.DrawText(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.OutcomesComments2].Value.Trim(), StreamEditor.SelectIcon(15031)), currentId, null, blackBrush, sessionInitialized + ProcessManager.QuoteProcess(26312), curY, ProcessManager.SearchLine(26316), PDFTextAlign.TopLeft);
-                p.Canvas.DrawText(o.Comment2, keywordsInstance, null, blackBrush, sessionInitialized + ProcessManager.QuoteProcess(26328) + currentId.MeasureString(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.OutcomesComments2].Value.Trim(), StreamEditor.SelectIcon(15031))), RegisterSymbol(ref curY), ProcessManager.SearchLine(26336), PDFTextAlign.TopLeft);
-                p.Canvas.DrawText(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.OutcomesComments3].Value.Trim(), StreamEditor.SelectIcon(15031)), currentId, null, blackBrush, sessionInitialized + ProcessManager.QuoteProcess(26352), curY, ProcessManager.SearchLine(26356), PDFTextAlign.TopLeft);
-                p.Canvas.DrawText(o.Comment3, keywordsInstance, null, blackBrush, sessionInitialized + ProcessManager.QuoteProcess(26368) + currentId.MeasureString(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.OutcomesComments3].Value.Trim(), StreamEditor.SelectIcon(15031))), RegisterSymbol(ref curY), ProcessManager.SearchLine(26376), PDFTextAlign.TopLeft);
+                p.Canvas.DrawText(o.Comment1, keywordsInstance, null, blackBrush, sessionInitialized + ProcessManager.QuoteProcess(26288) + currentId.MeasureString(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.Comment1].Value.Trim(), StreamEditor.SelectIcon(15031))), RegisterSymbol(ref curY), ProcessManager.SearchLine(26296), PDFTextAlign.TopLeft);
+                p.Canvas.DrawText(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.Comment2].Value.Trim(), StreamEditor.SelectIcon(15031)), currentId, null, blackBrush, sessionInitialized + ProcessManager.QuoteProcess(26312), curY, ProcessManager.SearchLine(26316), PDFTextAlign.TopLeft);
+                p.Canvas.DrawText(o.Comment2, keywordsInstance, null, blackBrush, sessionInitialized + ProcessManager.QuoteProcess(26328) + currentId.MeasureString(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.Comment2].Value.Trim(), StreamEditor.SelectIcon(15031))), RegisterSymbol(ref curY), ProcessManager.SearchLine(26336), PDFTextAlign.TopLeft);
+                p.Canvas.DrawText(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.Comment3].Value.Trim(), StreamEditor.SelectIcon(15031)), currentId, null, blackBrush, sessionInitialized + ProcessManager.QuoteProcess(26352), curY, ProcessManager.SearchLine(26356), PDFTextAlign.TopLeft);
+                p.Canvas.DrawText(o.Comment3, keywordsInstance, null, blackBrush, sessionInitialized + ProcessManager.QuoteProcess(26368) + currentId.MeasureString(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.Comment3].Value.Trim(), StreamEditor.SelectIcon(15031))), RegisterSymbol(ref curY), ProcessManager.SearchLine(26376), PDFTextAlign.TopLeft);
             }
 
             p.Canvas.DrawLine(new PDFPen(new PDFRgbColor(Color.Gray), ProcessManager.SearchLine(26388)), sessionInitialized, curY, p.Width - parentTimer, curY);
@@ -331,7 +331,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 p.Canvas.DrawLine(new PDFPen(new PDFRgbColor(Color.Gray), ProcessManager.SearchLine(27664)), sessionInitialized + ProcessManager.PublishConfig(27672) * lineInset, p.Height - rootManager - endBoxes, p.Width / ProcessManager.SearchLine(27676) - ProcessManager.PublishConfig(27684) * lineInset, p.Height - rootManager - endBoxes);
                 // The first signature text sits on the line's y within the left half. Its width is
                 // that half less the margin and a fixed offset.
-                p.Canvas.DrawTextBox(Settings.Instance[SettingNames.OutcomesSignature1].Value, currentId, null, blackBrush, sessionInitialized + ProcessManager.QuoteProcess(27692), p.Height - rootManager - endBoxes, p.Width / ProcessManager.SearchLine(27696) - (sessionInitialized + ProcessManager.QuoteProcess(27704)), endBoxes, txtOpt);
+                p.Canvas.DrawTextBox(Settings.Instance[SettingNames.PrintoutSignature1].Value, currentId, null, blackBrush, sessionInitialized + ProcessManager.QuoteProcess(27692), p.Height - rootManager - endBoxes, p.Width / ProcessManager.SearchLine(27696) - (sessionInitialized + ProcessManager.QuoteProcess(27704)), endBoxes, txtOpt);
             }
 
             if (EmulatorTable.EnableReference(Settings.Instance[SettingNames.OutcomesDrawFooters].Value.ToLower(), StreamEditor.SelectIcon(885)))
@@ -341,7 +341,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 p.Canvas.DrawLine(new PDFPen(new PDFRgbColor(Color.Gray), ProcessManager.SearchLine(27716)), p.Width / ProcessManager.SearchLine(27724) + ProcessManager.PublishConfig(27732) * lineInset, p.Height - rootManager - endBoxes, p.Width - parentTimer - ProcessManager.PublishConfig(27736) * lineInset, p.Height - rootManager - endBoxes);
                 // The second signature box starts a fixed offset past the split point, and its
                 // width is reduced by the right margin.
-                p.Canvas.DrawTextBox(Settings.Instance[SettingNames.OutcomesSignature2].Value, currentId, null, blackBrush, p.Width / ProcessManager.SearchLine(27744) + ProcessManager.SearchLine(27752), p.Height - rootManager - endBoxes, p.Width / ProcessManager.SearchLine(27760) - (parentTimer + ProcessManager.QuoteProcess(27768)), endBoxes, txtOpt);
+                p.Canvas.DrawTextBox(Settings.Instance[SettingNames.PrintoutSignature2].Value, currentId, null, blackBrush, p.Width / ProcessManager.SearchLine(27744) + ProcessManager.SearchLine(27752), p.Height - rootManager - endBoxes, p.Width / ProcessManager.SearchLine(27760) - (parentTimer + ProcessManager.QuoteProcess(27768)), endBoxes, txtOpt);
             }
         }
 	}

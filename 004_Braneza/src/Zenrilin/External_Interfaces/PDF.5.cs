@@ -67,15 +67,15 @@ namespace Braneza.Zenrilin.External_Interfaces
             // must be non-null, because Length is read from it.
             if ((outcome.Comment1.Length > 0) || (outcome.Comment2.Length > 0) || (outcome.Comment3.Length > 0))
             {
-                page.Canvas.DrawText(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.Comment1Title].Value.Trim(), StreamEditor.SelectIcon(15031)), currentId, null, brush, sessionInitialized + ProcessManager.QuoteProcess(29704), currentY, ProcessManager.SearchLine(29708), PDFTextAlign.TopLeft);
+                page.Canvas.DrawText(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.Comment1].Value.Trim(), StreamEditor.SelectIcon(15031)), currentId, null, brush, sessionInitialized + ProcessManager.QuoteProcess(29704), currentY, ProcessManager.SearchLine(29708), PDFTextAlign.TopLeft);
                 // Each comment value starts just after its bold title. Its X is the title's X plus
                 // the measured width of the title text, so the title string here has to match the
                 // title drawn on the line above it.
-                page.Canvas.DrawText(outcome.Comment1, keywordsInstance, null, brush, sessionInitialized + ProcessManager.QuoteProcess(29720) + currentId.MeasureString(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.Comment1Title].Value.Trim(), StreamEditor.SelectIcon(15031))), RegisterSymbol(ref currentY), ProcessManager.SearchLine(29728), PDFTextAlign.TopLeft);
-                page.Canvas.DrawText(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.Comment2Title].Value.Trim(), StreamEditor.SelectIcon(15031)), currentId, null, brush, sessionInitialized + ProcessManager.QuoteProcess(29744), currentY, ProcessManager.SearchLine(29748), PDFTextAlign.TopLeft);
-                page.Canvas.DrawText(outcome.Comment2, keywordsInstance, null, brush, sessionInitialized + ProcessManager.QuoteProcess(29760) + currentId.MeasureString(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.Comment2Title].Value.Trim(), StreamEditor.SelectIcon(15031))), RegisterSymbol(ref currentY), ProcessManager.SearchLine(29768), PDFTextAlign.TopLeft);
-                page.Canvas.DrawText(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.Comment3Title].Value.Trim(), StreamEditor.SelectIcon(15031)), currentId, null, brush, sessionInitialized + ProcessManager.QuoteProcess(29784), currentY, ProcessManager.SearchLine(29788), PDFTextAlign.TopLeft);
-                page.Canvas.DrawText(outcome.Comment3, keywordsInstance, null, brush, sessionInitialized + ProcessManager.QuoteProcess(29800) + currentId.MeasureString(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.Comment3Title].Value.Trim(), StreamEditor.SelectIcon(15031))), RegisterSymbol(ref currentY), ProcessManager.SearchLine(29808), PDFTextAlign.TopLeft);
+                page.Canvas.DrawText(outcome.Comment1, keywordsInstance, null, brush, sessionInitialized + ProcessManager.QuoteProcess(29720) + currentId.MeasureString(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.Comment1].Value.Trim(), StreamEditor.SelectIcon(15031))), RegisterSymbol(ref currentY), ProcessManager.SearchLine(29728), PDFTextAlign.TopLeft);
+                page.Canvas.DrawText(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.Comment2].Value.Trim(), StreamEditor.SelectIcon(15031)), currentId, null, brush, sessionInitialized + ProcessManager.QuoteProcess(29744), currentY, ProcessManager.SearchLine(29748), PDFTextAlign.TopLeft);
+                page.Canvas.DrawText(outcome.Comment2, keywordsInstance, null, brush, sessionInitialized + ProcessManager.QuoteProcess(29760) + currentId.MeasureString(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.Comment2].Value.Trim(), StreamEditor.SelectIcon(15031))), RegisterSymbol(ref currentY), ProcessManager.SearchLine(29768), PDFTextAlign.TopLeft);
+                page.Canvas.DrawText(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.Comment3].Value.Trim(), StreamEditor.SelectIcon(15031)), currentId, null, brush, sessionInitialized + ProcessManager.QuoteProcess(29784), currentY, ProcessManager.SearchLine(29788), PDFTextAlign.TopLeft);
+                page.Canvas.DrawText(outcome.Comment3, keywordsInstance, null, brush, sessionInitialized + ProcessManager.QuoteProcess(29800) + currentId.MeasureString(PaneEventArgs.EnableReference(Settings.Instance[SettingNames.Comment3].Value.Trim(), StreamEditor.SelectIcon(15031))), RegisterSymbol(ref currentY), ProcessManager.SearchLine(29808), PDFTextAlign.TopLeft);
             }
             page.Canvas.DrawLine(new PDFPen(new PDFRgbColor(Color.Gray), ProcessManager.SearchLine(29820)), sessionInitialized, currentY, page.Width - parentTimer, currentY);
             // A half-step gap under the separator line. categorySet is the row step that the flag
@@ -438,22 +438,22 @@ namespace Braneza.Zenrilin.External_Interfaces
             // The height of a single text line, used as the height of the signature label box.
             // Both signature lines sit this far plus the bottom margin above the page bottom.
             double footerHeight = currentId.MeasureString(StreamEditor.SelectIcon(15051));
-            if (EmulatorTable.EnableReference(Settings.Instance[SettingNames.PrintSignature1].Value.ToLower(), StreamEditor.SelectIcon(885)))
+            if (EmulatorTable.EnableReference(Settings.Instance[SettingNames.PrintoutShowSignature1].Value.ToLower(), StreamEditor.SelectIcon(885)))
             {
                 // The first signature takes the left half of the page, from the left margin to the
                 // page midpoint, inset at both ends by multiples of indent.
                 page.Canvas.DrawLine(new PDFPen(new PDFRgbColor(Color.Gray), ProcessManager.SearchLine(31288)), sessionInitialized + ProcessManager.PublishConfig(31296) * indent, page.Height - rootManager - footerHeight, page.Width / ProcessManager.SearchLine(31300) - ProcessManager.PublishConfig(31308) * indent, page.Height - rootManager - footerHeight);
                 // The label is centred in the left half just below the signature line. ClipText 0
                 // lets a long label run outside the box instead of being cut.
-                page.Canvas.DrawTextBox(Settings.Instance[SettingNames.Signature1Text].Value, currentId, null, brush, sessionInitialized + ProcessManager.QuoteProcess(31316), page.Height - rootManager - footerHeight, page.Width / ProcessManager.SearchLine(31320) - (sessionInitialized + ProcessManager.QuoteProcess(31328)), footerHeight, format);
+                page.Canvas.DrawTextBox(Settings.Instance[SettingNames.PrintoutSignature1].Value, currentId, null, brush, sessionInitialized + ProcessManager.QuoteProcess(31316), page.Height - rootManager - footerHeight, page.Width / ProcessManager.SearchLine(31320) - (sessionInitialized + ProcessManager.QuoteProcess(31328)), footerHeight, format);
             }
-            if (EmulatorTable.EnableReference(Settings.Instance[SettingNames.PrintSignature2].Value.ToLower(), StreamEditor.SelectIcon(885)))
+            if (EmulatorTable.EnableReference(Settings.Instance[SettingNames.PrintoutShowSignature2].Value.ToLower(), StreamEditor.SelectIcon(885)))
             {
                 // The second signature takes the right half, from the page midpoint to the right
                 // margin, with the same indent at both ends. With both enabled, the two lines are
                 // symmetric about the centre.
                 page.Canvas.DrawLine(new PDFPen(new PDFRgbColor(Color.Gray), ProcessManager.SearchLine(31340)), page.Width / ProcessManager.SearchLine(31348) + ProcessManager.PublishConfig(31356) * indent, page.Height - rootManager - footerHeight, page.Width - parentTimer - ProcessManager.PublishConfig(31360) * indent, page.Height - rootManager - footerHeight);
-                page.Canvas.DrawTextBox(Settings.Instance[SettingNames.Signature2Text].Value, currentId, null, brush, page.Width / ProcessManager.SearchLine(31368) + ProcessManager.SearchLine(31376), page.Height - rootManager - footerHeight, page.Width / ProcessManager.SearchLine(31384) - (parentTimer + ProcessManager.QuoteProcess(31392)), footerHeight, format);
+                page.Canvas.DrawTextBox(Settings.Instance[SettingNames.PrintoutSignature2].Value, currentId, null, brush, page.Width / ProcessManager.SearchLine(31368) + ProcessManager.SearchLine(31376), page.Height - rootManager - footerHeight, page.Width / ProcessManager.SearchLine(31384) - (parentTimer + ProcessManager.QuoteProcess(31392)), footerHeight, format);
             }
         }
     }

@@ -155,17 +155,17 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                         if (selectedOutcome.Comment1.Length > 0 || selectedOutcome.Comment2.Length > 0 || selectedOutcome.Comment3.Length > 0)
                         {
-                            outcomeHeaderGraphics.DrawString(Braneza.Zenrilin.Localization.Strings.Indent + Settings.Instance[SettingNames.SampleComment1].Value.Trim() + ": ", stringFont, solidBrush, new Rectangle(0, height * lineHeight, _80mmPrinter.DotsPerLine, lineHeight), linesFormat1);
+                            outcomeHeaderGraphics.DrawString(Braneza.Zenrilin.Localization.Strings.Indent + Settings.Instance[SettingNames.Comment1].Value.Trim() + ": ", stringFont, solidBrush, new Rectangle(0, height * lineHeight, _80mmPrinter.DotsPerLine, lineHeight), linesFormat1);
                             // The comment value goes on the same row as its label. It starts at
                             // the measured width of the label, which is measured untrimmed, while
                             // the label itself is drawn trimmed. Only this call advances the row.
-                            outcomeHeaderGraphics.DrawString(selectedOutcome.Comment1, stringFont1, solidBrush, new Rectangle((int)outcomeHeaderGraphics.MeasureString(Braneza.Zenrilin.Localization.Strings.Indent + Settings.Instance[SettingNames.SampleComment1].Value + ": ", stringFont).Width, height++ * lineHeight, _80mmPrinter.DotsPerLine, lineHeight), linesFormat1);
+                            outcomeHeaderGraphics.DrawString(selectedOutcome.Comment1, stringFont1, solidBrush, new Rectangle((int)outcomeHeaderGraphics.MeasureString(Braneza.Zenrilin.Localization.Strings.Indent + Settings.Instance[SettingNames.Comment1].Value + ": ", stringFont).Width, height++ * lineHeight, _80mmPrinter.DotsPerLine, lineHeight), linesFormat1);
 
-                            outcomeHeaderGraphics.DrawString(Braneza.Zenrilin.Localization.Strings.Indent + Settings.Instance[SettingNames.SampleComment2].Value.Trim() + ": ", stringFont, solidBrush, new Rectangle(0, height * lineHeight, _80mmPrinter.DotsPerLine, lineHeight), linesFormat1);
-                            outcomeHeaderGraphics.DrawString(selectedOutcome.Comment2, stringFont1, solidBrush, new Rectangle((int)outcomeHeaderGraphics.MeasureString(Braneza.Zenrilin.Localization.Strings.Indent + Settings.Instance[SettingNames.SampleComment2].Value + ": ", stringFont).Width, height++ * lineHeight, _80mmPrinter.DotsPerLine, lineHeight), linesFormat1);
+                            outcomeHeaderGraphics.DrawString(Braneza.Zenrilin.Localization.Strings.Indent + Settings.Instance[SettingNames.Comment2].Value.Trim() + ": ", stringFont, solidBrush, new Rectangle(0, height * lineHeight, _80mmPrinter.DotsPerLine, lineHeight), linesFormat1);
+                            outcomeHeaderGraphics.DrawString(selectedOutcome.Comment2, stringFont1, solidBrush, new Rectangle((int)outcomeHeaderGraphics.MeasureString(Braneza.Zenrilin.Localization.Strings.Indent + Settings.Instance[SettingNames.Comment2].Value + ": ", stringFont).Width, height++ * lineHeight, _80mmPrinter.DotsPerLine, lineHeight), linesFormat1);
 
-                            outcomeHeaderGraphics.DrawString(Braneza.Zenrilin.Localization.Strings.Indent + Settings.Instance[SettingNames.SampleComment3].Value.Trim() + ": ", stringFont, solidBrush, new Rectangle(0, height * lineHeight, _80mmPrinter.DotsPerLine, lineHeight), linesFormat1);
-                            outcomeHeaderGraphics.DrawString(selectedOutcome.Comment3, stringFont1, solidBrush, new Rectangle((int)outcomeHeaderGraphics.MeasureString(Braneza.Zenrilin.Localization.Strings.Indent + Settings.Instance[SettingNames.SampleComment3].Value + ": ", stringFont).Width, height++ * lineHeight, _80mmPrinter.DotsPerLine, lineHeight), linesFormat1);
+                            outcomeHeaderGraphics.DrawString(Braneza.Zenrilin.Localization.Strings.Indent + Settings.Instance[SettingNames.Comment3].Value.Trim() + ": ", stringFont, solidBrush, new Rectangle(0, height * lineHeight, _80mmPrinter.DotsPerLine, lineHeight), linesFormat1);
+                            outcomeHeaderGraphics.DrawString(selectedOutcome.Comment3, stringFont1, solidBrush, new Rectangle((int)outcomeHeaderGraphics.MeasureString(Braneza.Zenrilin.Localization.Strings.Indent + Settings.Instance[SettingNames.Comment3].Value + ": ", stringFont).Width, height++ * lineHeight, _80mmPrinter.DotsPerLine, lineHeight), linesFormat1);
                         }
 
                         // The QC record is looked up only for QC outcomes. QCKey must convert to

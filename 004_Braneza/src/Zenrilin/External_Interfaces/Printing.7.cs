@@ -50,7 +50,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     drawFormat.LineAlignment = StringAlignment.Near;
                     drawFormat.Alignment = StringAlignment.Near;
                     int line = 0;
-                    String text = Settings.Instance[SettingNames.PrintoutHeader].Value;
+                    String text = Settings.Instance[SettingNames.PrintoutHeaderMiscellaneous].Value;
                     // Parsing is case-sensitive and throws on an unknown value, which the outer
                     // catch turns into a false return. Any other defined value leaves the Near
                     // alignment set above.

@@ -184,7 +184,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     // The header flip setting is parsed case-insensitively. Any value other than
                     // Left or Right centres the text.
                     PrintoutHeaderAlignments newAlignment =
-                        (PrintoutHeaderAlignments)Enum.Parse(typeof(PrintoutHeaderAlignments), Settings.Instance[SettingNames.HeaderFlip].Value, true);
+                        (PrintoutHeaderAlignments)Enum.Parse(typeof(PrintoutHeaderAlignments), Settings.Instance[SettingNames.PrintoutHeaderAlignment].Value, true);
                     StringFormat sf;
                     sf = new StringFormat();
                     sf.FormatFlags = StringFormatFlags.NoWrap;
