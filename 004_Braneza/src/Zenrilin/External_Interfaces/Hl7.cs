@@ -316,7 +316,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     StreamEditor.SelectIcon(1741) }));
 
                 var software = new SFT(vendor, softwareCertifiedVersion, softwareProductName, softwareBinaryId, productInformation,
-                    new TS(new DTM(new FileInfo(executingAssembly.GetName().CodeBase).LastWriteTime)));
+                    new TS(new DTM(new FileInfo(executingAssembly.Location).LastWriteTime)));
 
                 segments.Add(software);
 
