@@ -165,7 +165,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                         // writing fails.
                         StringBuilder logBuilder = new StringBuilder(Braneza.StreamEditor.SelectIcon(806));
                         Zenrilin.User_Interface.UIData data2 = new Zenrilin.User_Interface.UIData();
-                        data2.ID = Zenrilin.User_Interface.UIDataIDs.LongProcess;
+                        data2.ID = Zenrilin.User_Interface.UIDataIDs.ShowProgress;
                         data2.DataMain = 
                             Thalia.Globalization.TranslateExtension.Translate(Thalia.Globalization.Strings.WriteMemoryDevice);
                         data2.DataSub = Braneza.ProcessManager.PublishConfig(18428).ToString();
@@ -233,7 +233,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                         {
                             logBuilder = new StringBuilder(Braneza.StreamEditor.SelectIcon(806));
                             data2 = new Zenrilin.User_Interface.UIData();
-                            data2.ID = Zenrilin.User_Interface.UIDataIDs.ShortProcess;
+                            data2.ID = Zenrilin.User_Interface.UIDataIDs.HideProgress;
                             CyclopsInterface.PostMessage<Zenrilin.User_Interface.UIData>(logBuilder, data2);
                         }
                     }

@@ -130,7 +130,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 // call therefore reads the offset of the batch currently being exported.
                 if (progressEvent == null) progressEvent = delegate(int progress)
                 {
-                    CyclopsInterface.PostMessage<UIData>(new StringBuilder(Properties.Settings.Default.SavePath), new UIData() { ID = UIDataIDs.UpdateMainProgress, DataMain = Strings.ToolbarMenu_SaveTXT.Translate() + "\t" + (pagingstart + progress + 1).ToString() + " / " + outcomes.Count.ToString(), DataSub = "3", DataDetail = needToCancel.ToString().ToLower() });
+                    CyclopsInterface.PostMessage<UIData>(new StringBuilder(Properties.Settings.Default.SavePath), new UIData() { ID = UIDataIDs.ShowProgress, DataMain = Strings.ToolbarMenu_SaveTXT.Translate() + "\t" + (pagingstart + progress + 1).ToString() + " / " + outcomes.Count.ToString(), DataSub = "3", DataDetail = needToCancel.ToString().ToLower() });
                 };
                 // Only the first batch asks for a header. Later batches append to the same file,
                 // so the file gets exactly one header block.
@@ -314,7 +314,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 // per-item counter is shown.
                 if (showProgress == false)
                 {
-                    CyclopsInterface.PostMessage<UIData>(new StringBuilder(Properties.Settings.Default.SavePath), new UIData() { ID = UIDataIDs.UpdateMainProgress, DataMain = Strings.ToolbarMenu_SavePDF.Translate(), DataSub = "3", DataDetail = needToCancel.ToString().ToLower() });
+                    CyclopsInterface.PostMessage<UIData>(new StringBuilder(Properties.Settings.Default.SavePath), new UIData() { ID = UIDataIDs.ShowProgress, DataMain = Strings.ToolbarMenu_SavePDF.Translate(), DataSub = "3", DataDetail = needToCancel.ToString().ToLower() });
                 }
 
                 ProgressDelegate progressEvent = null;
@@ -346,7 +346,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     // receives null.
                     if (showProgress && progressEvent == null) progressEvent = delegate(int progress)
                     {
-                        CyclopsInterface.PostMessage<UIData>(new StringBuilder(Properties.Settings.Default.SavePath), new UIData() { ID = UIDataIDs.UpdateMainProgress, DataMain = Strings.ToolbarMenu_SavePDF.Translate() + "\t" + (pagingstart + progress + 1).ToString() + " / " + outcomes.Count.ToString(), DataSub = "3", DataDetail = needToCancel.ToString().ToLower() });
+                        CyclopsInterface.PostMessage<UIData>(new StringBuilder(Properties.Settings.Default.SavePath), new UIData() { ID = UIDataIDs.ShowProgress, DataMain = Strings.ToolbarMenu_SavePDF.Translate() + "\t" + (pagingstart + progress + 1).ToString() + " / " + outcomes.Count.ToString(), DataSub = "3", DataDetail = needToCancel.ToString().ToLower() });
                     };
 
                     // Each PDF holds at most MaxExportOutcomesFile outcomes, taken in list order.

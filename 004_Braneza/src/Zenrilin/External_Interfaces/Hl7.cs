@@ -1188,7 +1188,7 @@ namespace Braneza.Zenrilin.External_Interfaces
             var uidata = new List<UIData>();
 
             // The count of unsent outcomes feeds the outstanding-LIS indicator.
-            uidata.Add(new UIData() { ID = UIDataIDs.OutostandingLIS, DataMain = Outcomes.Instance.GetLISUnsent().Count.ToString() });
+            uidata.Add(new UIData() { ID = UIDataIDs.LISUnsentStatistics, DataMain = Outcomes.Instance.GetLISUnsent().Count.ToString() });
 
             return uidata;
         }

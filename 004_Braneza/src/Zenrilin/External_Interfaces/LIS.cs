@@ -98,7 +98,7 @@ namespace Braneza.Zenrilin.External_Interfaces
         internal static List<UIData> EnableOptions () 
         {
             var result = new List<UIData>();
-            result.Add(new UIData { ID = UIDataIDs.LISPending, DataMain = Outcomes.Instance.GetLISUnsent().Count.ToString() });
+            result.Add(new UIData { ID = UIDataIDs.LISUnsentStatistics, DataMain = Outcomes.Instance.GetLISUnsent().Count.ToString() });
             return result;
         }
 		
@@ -420,13 +420,13 @@ namespace Braneza.Zenrilin.External_Interfaces
                     {
                         // A failure inside one pass is logged as ERR-06 and the loop tries again.
                         // Setup failures are logged as ERR-07 instead.
-                        Logs.Instance.Save(new Log() { Type = LogTypes.ShortSummary, DataToTranslate = Strings.LIS, Level = LogLevels.ERROR, Data = "ERR-06" + Environment.NewLine + ex.Message });
+                        Logs.Instance.Save(new Log() { Type = LogTypes.ShortSummary, DataToTranslate = Strings.LIS, Level = LogLevels.Error, Data = "ERR-06" + Environment.NewLine + ex.Message });
                     }
                 }
             }
             catch (Exception ex)
             {
-                Logs.Instance.Save(new Log() { Type = LogTypes.ShortSummary, DataToTranslate = Strings.LIS, Level = LogLevels.ERROR, Data = "ERR-07" + Environment.NewLine + ex.Message });
+                Logs.Instance.Save(new Log() { Type = LogTypes.ShortSummary, DataToTranslate = Strings.LIS, Level = LogLevels.Error, Data = "ERR-07" + Environment.NewLine + ex.Message });
             }
             finally 
             {

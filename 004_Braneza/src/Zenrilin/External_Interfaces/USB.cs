@@ -399,14 +399,14 @@ namespace Braneza.Zenrilin.External_Interfaces
                 var list = new List<UIData>();
                 list.Add(new UIData()
                 {
-                    ID = UIDataIDs.Label,
+                    ID = UIDataIDs.Binding,
                     DataMain = SettingNames.LastBackupPath.ToString(),
                     DataSub = BindingPropertyTypes.Text.ToString(),
                     DataDetail = Settings.Instance[SettingNames.LastBackupPath].Value
                 });
                 list.Add(new UIData()
                 {
-                    ID = UIDataIDs.Label,
+                    ID = UIDataIDs.Binding,
                     DataMain = SettingNames.LastBackupDate.ToString(),
                     DataSub = BindingPropertyTypes.Text.ToString(),
                     DataDetail = Settings.Instance[SettingNames.LastBackupDate].Value
@@ -994,7 +994,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                             var command = new StringBuilder(StreamEditor.SelectIcon(12751));
 
                             var data = new UIData();
-                            data.ID = UIDataIDs.Label; 
+                            data.ID = UIDataIDs.Binding; 
                             data.DataMain = Strings.Success.Translate();
                             data.DataSub = StreamEditor.SelectIcon(885);
 
@@ -1005,7 +1005,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                             var command = new StringBuilder(StreamEditor.SelectIcon(12751));
 
                             var data = new UIData();
-                            data.ID = UIDataIDs.Label;
+                            data.ID = UIDataIDs.Binding;
                             data.DataMain = Strings.FailedToRestore.Translate();
                             data.DataSub = StreamEditor.SelectIcon(1066);
 
@@ -1016,7 +1016,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                             var command = new StringBuilder(StreamEditor.SelectIcon(12751));
 
                             var data = new UIData();
-                            data.ID = UIDataIDs.Label;
+                            data.ID = UIDataIDs.Binding;
                             data.DataMain = Strings.FailedToRestore.Translate();
                             data.DataSub = StreamEditor.SelectIcon(1066);
 
@@ -1038,7 +1038,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                             var command = new StringBuilder(StreamEditor.SelectIcon(12751));
 
                             var data = new UIData();
-                            data.ID = UIDataIDs.Label;
+                            data.ID = UIDataIDs.Binding;
                             data.DataMain = Strings.Success.Translate();
                             data.DataSub = StreamEditor.SelectIcon(885);
 
@@ -1049,7 +1049,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                             var command = new StringBuilder(StreamEditor.SelectIcon(12751));
 
                             var data = new UIData();
-                            data.ID = UIDataIDs.Label;
+                            data.ID = UIDataIDs.Binding;
                             data.DataMain = Strings.FailedToRestore.Translate();
                             data.DataSub = StreamEditor.SelectIcon(1066);
 
@@ -1060,7 +1060,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                             var command = new StringBuilder(StreamEditor.SelectIcon(12751));
 
                             var data = new UIData();
-                            data.ID = UIDataIDs.Label;
+                            data.ID = UIDataIDs.Binding;
                             data.DataMain = Strings.FailedToRestore.Translate();
                             data.DataSub = StreamEditor.SelectIcon(1066);
 
