@@ -82,7 +82,7 @@ namespace Braneza.Zenrilin.External_Interfaces
         /// example Strings.Neu and OutcomeView.NEU). A label that names no parameter of the view
         /// is drawn alone.
         /// </summary>
-        private static void TestView(PDFPage page, Strings label, OutcomeView outcome, float x, float y, double width)
+        private static void TestView(PDFPage page, Strings label, OutcomeView outcome, double x, double y, double width)
         {
             PDFBrush brush = new PDFBrush();
 
