@@ -49,7 +49,9 @@ namespace Braneza.Zenrilin.External_Interfaces
                     #region BitmapHeader
 
                     // 400 rows hold exactly the eight header lines of 50 rows each.
-                    Bitmap headerBitmap = new Bitmap(_80mmPrinter.DotsPerLine, 400, PixelFormat.Format1bppIndexed);
+                    // The sections are drawn at 24 bpp: the framework makes no Graphics from an
+                    // indexed (1 bpp) image, and SendBitmap reduces each to the printer's dots.
+                    Bitmap headerBitmap = new Bitmap(_80mmPrinter.DotsPerLine, 400, PixelFormat.Format24bppRgb);
 
                     Font headerFont = new Font(Braneza.Zenrilin.Localization.Strings.CourierNewFont, 27, FontStyle.Regular);
 
@@ -120,7 +122,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     // The base 275 rows cover the top rule, sample ID, date, type line and bottom
                     // rule (5 x 50 = 250) plus 25 rows of slack. Comments add 150, and the QC
                     // factory line adds 50.
-                    Bitmap outcomeHeaderBitmap = new Bitmap(_80mmPrinter.DotsPerLine, 275 + commentsHeight + (isQC ? 50 : 0), PixelFormat.Format1bppIndexed);
+                    Bitmap outcomeHeaderBitmap = new Bitmap(_80mmPrinter.DotsPerLine, 275 + commentsHeight + (isQC ? 50 : 0), PixelFormat.Format24bppRgb);
 
                     Font stringFont = new Font(Braneza.Zenrilin.Localization.Strings.CourierNewFont, 30, FontStyle.Regular);
                     Font stringFont1 = new Font(Braneza.Zenrilin.Localization.Strings.CourierNewFont, 25, FontStyle.Bold);
@@ -202,7 +204,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     // rows are Length / 30 + (Length > 30 ? 2 : 1): 0 to 29 characters reserve 1
                     // row, 30 reserve 2, 31 to 59 reserve 3, and 65 reserve 4. The flag area is
                     // reserved even when there are no flags.
-                    Bitmap outcomeBitmap = new Bitmap(_80mmPrinter.DotsPerLine, lineHeight + 11 * lineHeight + flagsLineHeight * (selectedOutcome.WBCFlags.Length / 30 + (selectedOutcome.WBCFlags.Length > 30 ? 2 : 1)), PixelFormat.Format1bppIndexed);
+                    Bitmap outcomeBitmap = new Bitmap(_80mmPrinter.DotsPerLine, lineHeight + 11 * lineHeight + flagsLineHeight * (selectedOutcome.WBCFlags.Length / 30 + (selectedOutcome.WBCFlags.Length > 30 ? 2 : 1)), PixelFormat.Format24bppRgb);
 
                     stringFont = new Font(Braneza.Zenrilin.Localization.Strings.CourierNewFont, 25, FontStyle.Regular);
                     stringFont1 = new Font(Braneza.Zenrilin.Localization.Strings.CourierNewFont, 28, FontStyle.Bold);
@@ -262,7 +264,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                     // Ten rows cover the rule plus eight values (9 rows) and one spare row,
                     // followed by the flag rows computed with the same formula as for WBC.
-                    Bitmap RBCWarningBitmap = new Bitmap(_80mmPrinter.DotsPerLine, 10 * lineHeight + flagsLineHeight * (selectedOutcome.RBCFlags.Length / 30 + (selectedOutcome.RBCFlags.Length > 30 ? 2 : 1)), PixelFormat.Format1bppIndexed);
+                    Bitmap RBCWarningBitmap = new Bitmap(_80mmPrinter.DotsPerLine, 10 * lineHeight + flagsLineHeight * (selectedOutcome.RBCFlags.Length / 30 + (selectedOutcome.RBCFlags.Length > 30 ? 2 : 1)), PixelFormat.Format24bppRgb);
 
                     stringFont = new Font(Braneza.Zenrilin.Localization.Strings.CourierNewFont, 25, FontStyle.Regular);
                     stringFont1 = new Font(Braneza.Zenrilin.Localization.Strings.CourierNewFont, 28, FontStyle.Bold);
@@ -319,7 +321,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                     // Ten rows are reserved here as well, although the rule plus seven values use
                     // only eight.
-                    Bitmap PLTWarningBitmap = new Bitmap(_80mmPrinter.DotsPerLine, 10 * lineHeight + flagsLineHeight * (selectedOutcome.PLTFlags.Length / 30 + (selectedOutcome.PLTFlags.Length > 30 ? 2 : 1)), PixelFormat.Format1bppIndexed);
+                    Bitmap PLTWarningBitmap = new Bitmap(_80mmPrinter.DotsPerLine, 10 * lineHeight + flagsLineHeight * (selectedOutcome.PLTFlags.Length / 30 + (selectedOutcome.PLTFlags.Length > 30 ? 2 : 1)), PixelFormat.Format24bppRgb);
 
                     stringFont = new Font(Braneza.Zenrilin.Localization.Strings.CourierNewFont, 25, FontStyle.Regular);
                     stringFont1 = new Font(Braneza.Zenrilin.Localization.Strings.CourierNewFont, 28, FontStyle.Bold);
@@ -371,7 +373,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                     // One row for the rule plus the flag rows. When there are no technical flags,
                     // only the rule and one blank flag row are printed.
-                    Bitmap technicalWarningBitmap = new Bitmap(_80mmPrinter.DotsPerLine, lineHeight + flagsLineHeight * (selectedOutcome.TechnicalFlags.Length / 30 + (selectedOutcome.TechnicalFlags.Length > 30 ? 2 : 1)), PixelFormat.Format1bppIndexed);
+                    Bitmap technicalWarningBitmap = new Bitmap(_80mmPrinter.DotsPerLine, lineHeight + flagsLineHeight * (selectedOutcome.TechnicalFlags.Length / 30 + (selectedOutcome.TechnicalFlags.Length > 30 ? 2 : 1)), PixelFormat.Format24bppRgb);
 
                     stringFont = new Font(Braneza.Zenrilin.Localization.Strings.CourierNewFont, 25, FontStyle.Regular);
                     stringFont1 = new Font(Braneza.Zenrilin.Localization.Strings.CourierNewFont, 20, FontStyle.Regular);
@@ -411,7 +413,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     {
                         lineHeight = 50;
                         flagsLineHeight = 50;
-                        Bitmap wbcdclBitmap = new Bitmap(_80mmPrinter.DotsPerLine, 9 * lineHeight, PixelFormat.Format1bppIndexed);
+                        Bitmap wbcdclBitmap = new Bitmap(_80mmPrinter.DotsPerLine, 9 * lineHeight, PixelFormat.Format24bppRgb);
 
                         stringFont = new Font(Braneza.Zenrilin.Localization.Strings.CourierNewFont, 27, FontStyle.Regular);
 
@@ -458,7 +460,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                         flagsLineHeight = 50;
                         // The height uses the same row formula as the flags, so 45 characters get
                         // 50 * (1 + 2) = 150 rows.
-                        Bitmap outcomeInterpretationBitmap = new Bitmap(_80mmPrinter.DotsPerLine, flagsLineHeight * (selectedOutcome.Interpretted.Length / 30 + (selectedOutcome.Interpretted.Length > 30 ? 2 : 1)), PixelFormat.Format1bppIndexed);
+                        Bitmap outcomeInterpretationBitmap = new Bitmap(_80mmPrinter.DotsPerLine, flagsLineHeight * (selectedOutcome.Interpretted.Length / 30 + (selectedOutcome.Interpretted.Length > 30 ? 2 : 1)), PixelFormat.Format24bppRgb);
 
                         stringFont = new Font(Braneza.Zenrilin.Localization.Strings.CourierNewFont, 25, FontStyle.Regular);
                         stringFont1 = new Font(Braneza.Zenrilin.Localization.Strings.CourierNewFont, 28, FontStyle.Bold);
@@ -489,7 +491,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     // rules above. Both footers appear only with the "sdk" printer setting.
                     if (Settings.Instance[SettingNames.Printer].Value.ToLower() == "sdk")
                     {
-                        Bitmap footerBitmap = new Bitmap(_80mmPrinter.DotsPerLine, 100, PixelFormat.Format1bppIndexed);
+                        Bitmap footerBitmap = new Bitmap(_80mmPrinter.DotsPerLine, 100, PixelFormat.Format24bppRgb);
 
                         stringFont = new Font(Braneza.Zenrilin.Localization.Strings.CourierNewFont, 27, FontStyle.Regular);
 
@@ -522,7 +524,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                     if (Settings.Instance[SettingNames.Printer].Value.ToLower() == "sdk")
                     {
-                        Bitmap footerBitmap = new Bitmap(_80mmPrinter.DotsPerLine, 100, PixelFormat.Format1bppIndexed);
+                        Bitmap footerBitmap = new Bitmap(_80mmPrinter.DotsPerLine, 100, PixelFormat.Format24bppRgb);
 
                         stringFont = new Font(Braneza.Zenrilin.Localization.Strings.CourierNewFont, 27, FontStyle.Regular);
 
@@ -556,7 +558,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     #region Signature
 
                     // The signature is a single 50-row line in the smallest font.
-                    Bitmap signatureBitmap = new Bitmap(_80mmPrinter.DotsPerLine, 50, PixelFormat.Format1bppIndexed);
+                    Bitmap signatureBitmap = new Bitmap(_80mmPrinter.DotsPerLine, 50, PixelFormat.Format24bppRgb);
 
                     stringFont = new Font(Braneza.Zenrilin.Localization.Strings.CourierNewFont, 20, FontStyle.Regular);
 
