@@ -3,12 +3,13 @@ using System.Configuration;
 namespace Braneza.Zenrilin.Properties
 {
     /// <summary>
-    /// The program's own settings (Braneza.exe.config, section Braneza.Zenrilin.Properties.Settings).
-    /// No default value is known: each is read from the configuration file.
+    /// The program's own settings, read from the appSettings of Braneza.exe.config. No default
+    /// value is known, so a key the file lacks throws ConfigurationErrorsException where it is
+    /// read.
     /// </summary>
-    internal sealed class Settings : ApplicationSettingsBase
+    internal sealed class Settings
     {
-        private static Settings defaultInstance = (Settings)Synchronized(new Settings());
+        private static readonly Settings defaultInstance = new Settings();
 
         public static Settings Default
         {
@@ -18,19 +19,25 @@ namespace Braneza.Zenrilin.Properties
         /// <summary>
         /// The folder exports are written under (the export also posts its progress under it).
         /// </summary>
-        [ApplicationScopedSetting]
         public string SavePath
         {
-            get { return (string)this["SavePath"]; }
+            get { return Read("SavePath"); }
         }
 
         /// <summary>
         /// How many outcomes one exported PDF file holds at most.
         /// </summary>
-        [ApplicationScopedSetting]
         public int MaxExportOutcomesFile
         {
-            get { return (int)this["MaxExportOutcomesFile"]; }
+            get { return int.Parse(Read("MaxExportOutcomesFile")); }
+        }
+
+        private static string Read(string key)
+        {
+            string value = ConfigurationManager.AppSettings[key];
+            if (value == null)
+                throw new ConfigurationErrorsException("Braneza.exe.config has no appSettings key " + key + ".");
+            return value;
         }
     }
 }
