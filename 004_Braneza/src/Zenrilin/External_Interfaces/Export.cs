@@ -10,8 +10,6 @@ using Braneza.Hephaestus.Data;
 using Braneza.Zenrilin.Properties;
 using Braneza.Zenrilin.User_Interface;
 using Braneza.Thalia.Globalization;
-using Braneza.Charon.Contracts;
-using Braneza.Zenrilin.Core;
 using GlobalSettings = Braneza.Hephaestus.Data.Settings;
 
 namespace Braneza.Zenrilin.External_Interfaces
@@ -132,7 +130,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 // call therefore reads the offset of the batch currently being exported.
                 if (progressEvent == null) progressEvent = delegate(int progress)
                 {
-                    CyclopsInterface.PostMessage<UIData>(new StringBuilder(Properties.Settings.Default.SavePath), new UIData() { ID = UIDataIDs.UpdateMainProgress, DataMain = Strings.ToolbarMenu_SaveTXT.Translate() + "\t" + (pagingstart + progress + 1).ToString() + " / " + outcomes.Count.ToString(), DataSub = "3", DataDetail = needToCancel.ToString().ToLower() });
+                    CyclopsInterface.PostMessage<UIData>(new StringBuilder(Properties.Settings.Default.SavePath), new UIData() { ID = UIDataIDs.ShowProgress, DataMain = Strings.ToolbarMenu_SaveTXT.Translate() + "\t" + (pagingstart + progress + 1).ToString() + " / " + outcomes.Count.ToString(), DataSub = "3", DataDetail = needToCancel.ToString().ToLower() });
                 };
                 // Only the first batch asks for a header. Later batches append to the same file,
                 // so the file gets exactly one header block.
@@ -277,11 +275,10 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                             //Send the data
                             bool canSend = SolutionList.firstMessage.SendMessage(RemoteManagementMessage.Message.CreateControlMessage(RemoteManagement.ControlCommands.RawData, XMLSerializer.Serialize<RawDataView>(rdv)));
-                        }
 
-                        // The count is increased once the message has been handed to SendMessage,
-                        // whatever that call returns.
-                        successCount++;
+                            // Only a message SendMessage took counts as sent.
+                            if (canSend) successCount++;
+                        }
                     }
                 }
             }
@@ -317,7 +314,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 // per-item counter is shown.
                 if (showProgress == false)
                 {
-                    CyclopsInterface.PostMessage<UIData>(new StringBuilder(Properties.Settings.Default.SavePath), new UIData() { ID = UIDataIDs.UpdateMainProgress, DataMain = Strings.ToolbarMenu_SavePDF.Translate(), DataSub = "3", DataDetail = needToCancel.ToString().ToLower() });
+                    CyclopsInterface.PostMessage<UIData>(new StringBuilder(Properties.Settings.Default.SavePath), new UIData() { ID = UIDataIDs.ShowProgress, DataMain = Strings.ToolbarMenu_SavePDF.Translate(), DataSub = "3", DataDetail = needToCancel.ToString().ToLower() });
                 }
 
                 ProgressDelegate progressEvent = null;
@@ -341,22 +338,25 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                     //Get the filename
                     string filepath = exportFolder + String.Format(@"\{0:0000}{1:00}{2:00}_{3:00}{4:00}{5:00}.pdf", DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second);
+                    // Files after the first carry their first outcome's index, so batches written
+                    // in the same second do not overwrite each other.
+                    if (pagingstart > 0) filepath = filepath.Replace(".pdf", "_" + pagingstart.ToString() + ".pdf");
 
                     // The delegate is created only when progress is shown. Otherwise the generator
                     // receives null.
                     if (showProgress && progressEvent == null) progressEvent = delegate(int progress)
                     {
-                        CyclopsInterface.PostMessage<UIData>(new StringBuilder(Properties.Settings.Default.SavePath), new UIData() { ID = UIDataIDs.UpdateMainProgress, DataMain = Strings.ToolbarMenu_SavePDF.Translate() + "\t" + (pagingstart + progress + 1).ToString() + " / " + outcomes.Count.ToString(), DataSub = "3", DataDetail = needToCancel.ToString().ToLower() });
+                        CyclopsInterface.PostMessage<UIData>(new StringBuilder(Properties.Settings.Default.SavePath), new UIData() { ID = UIDataIDs.ShowProgress, DataMain = Strings.ToolbarMenu_SavePDF.Translate() + "\t" + (pagingstart + progress + 1).ToString() + " / " + outcomes.Count.ToString(), DataSub = "3", DataDetail = needToCancel.ToString().ToLower() });
                     };
 
                     // Each PDF holds at most MaxExportOutcomesFile outcomes, taken in list order.
-                    byte[] data = PDF.Generate(outcomes.Skip(pagingstart).Take(Properties.Settings.Default.MaxExportOutcomesFile).ToList(), PDFMode.File, (showProgress) ? progressEvent : null, longProcessIsCancelled);
+                    byte[] data = PDF.Generate(outcomes.Skip(pagingstart).Take(Properties.Settings.Default.MaxExportOutcomesFile).ToList(), PDFMode.Page, (showProgress) ? progressEvent : null, longProcessIsCancelled);
 
                     // A null result from the generator ends the export with false. PDF files from
                     // earlier batches remain.
                     if (data == null) return false;
 
-                    using (FileStream stream = new FileStream(filepath, FileMode.OpenOrCreate, FileAccess.ReadWrite))
+                    using (FileStream stream = new FileStream(filepath, FileMode.Create, FileAccess.ReadWrite))
                     {
                         using (BinaryWriter writer = new BinaryWriter(stream))
                         {
@@ -410,7 +410,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                 //Write PDF file
                 #region 'Create PDF'
-                using (FileStream stream = new FileStream(filepath, FileMode.OpenOrCreate, FileAccess.ReadWrite))
+                using (FileStream stream = new FileStream(filepath, FileMode.Create, FileAccess.ReadWrite))
                 {
                     using (BinaryWriter writer = new BinaryWriter(stream))
                     {

@@ -3,10 +3,8 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using Zenrilin.User_Interface;
-using Zenrilin.General;
+using Braneza.Zenrilin.User_Interface;
 using Zenrilin;
-using Zenrilin.Controls;
 using Braneza.Hermes.HL7.Segments; 
 using Braneza.Hephaestus.Data;
 using Braneza.Thalia.Globalization;
@@ -15,7 +13,7 @@ using System.Net.Sockets;
 using System.Net;
 using System.IO;
 
-namespace Zenrilin.External_Interfaces
+namespace Braneza.Zenrilin.External_Interfaces
 {
     /// <summary>
     /// Static hub for the link to the laboratory information system: sends results in the
@@ -68,7 +66,7 @@ namespace Zenrilin.External_Interfaces
             if (!MainPanels.Options.NetworkIsConnected)
             {
                 MainPanels.MainPage.SendHint(new HintView() { Type = HintType.Bar, DataToTranslate = Strings.LIS, Header = LogTypes.ShortSummary });
-                CyclopsInterface.PostMessage(new StringBuilder(SelectIcon(806)), EnableOptions());
+                CyclopsInterface.PostMessage(new StringBuilder(StreamEditor.SelectIcon(806)), EnableOptions());
             }
             else
             {
@@ -76,17 +74,17 @@ namespace Zenrilin.External_Interfaces
                 // throws here.
                 switch ((LISMessageVersions)Enum.Parse(typeof(LISMessageVersions), Settings.Instance[SettingNames.LISMessageVersion].Value, true))
                 {
-                    case LISMessageVersions.HL7:
-                        Hl7.Send(outcomes, longProcessCancelled, Hl7.Hl7Command.SendTest);
+                    case LISMessageVersions.HL7_Version_1_0_30:
+                        Hl7.Send(outcomes, longProcessCancelled, Hl7.Hl7Command.Result);
                         break;
-                    case LISMessageVersions.ASTM:
-                    case LISMessageVersions.Mindray:
-                        ASTM.Send(outcomes, ASTM.ASTMCommand.SendTest, longProcessCancelled);
+                    case LISMessageVersions.ASTM_Version_1_0:
+                    case LISMessageVersions.ASTM_Version_1_1:
+                        ASTM.Send(outcomes, ASTM.ASTMCommand.Result, longProcessCancelled);
 
                         // in debug log level, also save the messages to USB
                         if (MainPanels.Supervision.LogLevel == LogLevels.Debug)
                         {
-                            var result = ASTM.SaveToUSB(outcomes, ASTM.ASTMCommand.SendTest);
+                            var result = ASTM.SaveToUSB(outcomes, ASTM.ASTMCommand.Result);
                         }
 
                         break;
@@ -100,7 +98,7 @@ namespace Zenrilin.External_Interfaces
         internal static List<UIData> EnableOptions () 
         {
             var result = new List<UIData>();
-            result.Add(new UIData { ID = UIDataIDs.LISPending, DataMain = Outcomes.Instance.GetLISUnsent().Count.ToString() });
+            result.Add(new UIData { ID = UIDataIDs.LISUnsentStatistics, DataMain = Outcomes.Instance.GetLISUnsent().Count.ToString() });
             return result;
         }
 		
@@ -176,6 +174,7 @@ namespace Zenrilin.External_Interfaces
                 // receive is posted, so the exchange ends.
                 if (bytesRead > 0)
                 {
+                    bool answered = false;
 
 
                     switch ((LISServerTypes)Enum.Parse(typeof(LISServerTypes), Settings.Instance[SettingNames.LISServerType].Value, true))
@@ -191,7 +190,7 @@ namespace Zenrilin.External_Interfaces
 
 
                             // A null result means the message is still incomplete, so the data is
-                            // kept and no receive is reposted. A false result with no response
+                            // kept and the next read adds to it. A false result with no response
                             // drops the accumulated bytes.
                             if (result != null)
                             {
@@ -205,6 +204,7 @@ namespace Zenrilin.External_Interfaces
                                         // The reply is framed for MLLP: 0x0B before the payload,
                                         // then 0x1C and 0x0D after it.
                                         DisconnectMenu(handler, (new byte[] { 0x0B }).Concat(Encoding.UTF8.GetBytes(packetExtern)).Concat(new byte[] { 0x1C, 0x0D }).ToArray());
+                                        answered = true;
                                     }
 
                             }
@@ -223,10 +223,16 @@ namespace Zenrilin.External_Interfaces
                                 // A single byte is sent as the answer, ACK if SelectMemory
                                 // returned true and NAK if it returned false.
                                 DisconnectMenu(handler, new byte[] { (byte)(response3.Value == true ? ASTM.ASTMMessages.ACK : ASTM.ASTMMessages.NAK) });
+                                answered = true;
                             }
 
                             break;
                     }
+
+                    // Without a reply (HideAssistant posts the next receive after one), reading
+                    // goes on with the same state, so a message sent in parts is completed.
+                    if (answered == false)
+                        handler.BeginReceive(state.buffer, 0, StateObject.BufferSize, 0, new AsyncCallback(ReadCallback), state);
                 }
             }
             catch (Exception ex)
@@ -289,16 +295,17 @@ namespace Zenrilin.External_Interfaces
 		}
 
         /// <summary>
-        /// Sets the stop flag and wakes the accept loop. The loop checks the flag only after a
-        /// wakeup, so it stops on the next pass.
+        /// Sets the stop flag and wakes the accept loop, which then stops and closes the
+        /// listener.
         /// </summary>
         internal static void EditStore()
         {
             ClearLine = true;
+            allDone.Set();
         }
 
         /// <summary>
-        /// Sends normal results for the given outcomes only. The cancel callback always returns
+        /// Sends the cancelling of the given outcomes' orders. The cancel callback always returns
         /// true.
         /// </summary>
         internal static void ResolveOutline(Outcome[] outcomes)
@@ -306,23 +313,23 @@ namespace Zenrilin.External_Interfaces
             if (!MainPanels.Options.NetworkIsConnected)
             {
                 MainPanels.MainPage.SendHint(new HintView() { Type = HintType.Bar, DataToTranslate = Strings.LIS, Header = LogTypes.ShortSummary });
-                CyclopsInterface.PostMessage(new StringBuilder(SelectIcon(806)), EnableOptions());
+                CyclopsInterface.PostMessage(new StringBuilder(StreamEditor.SelectIcon(806)), EnableOptions());
             }
             else
             {
                 switch ((LISMessageVersions)Enum.Parse(typeof(LISMessageVersions), Settings.Instance[SettingNames.LISMessageVersion].Value, true))
                 {
-                    case LISMessageVersions.HL7:
-                        Hl7.Send(outcomes, () => true, Hl7.Hl7Command.SendNormalResult);
+                    case LISMessageVersions.HL7_Version_1_0_30:
+                        Hl7.Send(outcomes, () => true, Hl7.Hl7Command.CancelOrder);
                         break;
-                    case LISMessageVersions.ASTM:
-                    case LISMessageVersions.Mindray:
-                        ASTM.Send(outcomes, ASTM.ASTMCommand.SendNormalResult, () => true);
+                    case LISMessageVersions.ASTM_Version_1_0:
+                    case LISMessageVersions.ASTM_Version_1_1:
+                        ASTM.Send(outcomes, ASTM.ASTMCommand.CancelOrder, () => true);
 
                         // in debug log level, also save the messages to USB
                         if (MainPanels.Supervision.LogLevel == LogLevels.Debug)
                         {
-                            var result = ASTM.SaveToUSB(outcomes, ASTM.ASTMCommand.SendNormalResult);
+                            var result = ASTM.SaveToUSB(outcomes, ASTM.ASTMCommand.CancelOrder);
                         }
 
                         break;
@@ -338,23 +345,23 @@ namespace Zenrilin.External_Interfaces
             if (!MainPanels.Options.NetworkIsConnected)
             {
                 MainPanels.MainPage.SendHint(new HintView() { Type = HintType.Bar, DataToTranslate = Strings.LIS, Header = LogTypes.ShortSummary });
-                CyclopsInterface.PostMessage(new StringBuilder(SelectIcon(806)), EnableOptions());
+                CyclopsInterface.PostMessage(new StringBuilder(StreamEditor.SelectIcon(806)), EnableOptions());
             }
             else
             {
                 switch ((LISMessageVersions)Enum.Parse(typeof(LISMessageVersions), Settings.Instance[SettingNames.LISMessageVersion].Value, true))
                 {
-                    case LISMessageVersions.HL7:
-                        Hl7.Send(outcomes, () => false, Hl7.Hl7Command.SendPatientToAnalyze);
+                    case LISMessageVersions.HL7_Version_1_0_30:
+                        Hl7.Send(outcomes, () => false, Hl7.Hl7Command.NormalOrder);
                         break;
-                    case LISMessageVersions.ASTM:
-                    case LISMessageVersions.Mindray:
-                        ASTM.Send(outcomes, ASTM.ASTMCommand.SendPatientToAnalyze, () => false);
+                    case LISMessageVersions.ASTM_Version_1_0:
+                    case LISMessageVersions.ASTM_Version_1_1:
+                        ASTM.Send(outcomes, ASTM.ASTMCommand.NormalOrder, () => false);
 
                         // in debug log level, also save the messages to USB
                         if (MainPanels.Supervision.LogLevel == LogLevels.Debug)
                         {
-                            var result = ASTM.SaveToUSB(outcomes, ASTM.ASTMCommand.SendPatientToAnalyze);
+                            var result = ASTM.SaveToUSB(outcomes, ASTM.ASTMCommand.NormalOrder);
                         }
 
                         break;
@@ -382,15 +389,13 @@ namespace Zenrilin.External_Interfaces
                                        where h.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork
                                        select h).ToArray()[0];
                 int port = 0;
-                if (Extensions.TryParse(Settings.Instance[SettingNames.LISPort].Value, out port) == false) port = 4000;
+                if (Extensions.TryParse(Settings.Instance[SettingNames.ASTMServerPort].Value, out port) == false) port = 4000;
                 IPEndPoint localEndPoint = new IPEndPoint(ipAddress, port); // The local endpoint is the network interface the server is running through.
 
                 // Cleared before the loop, because a stop flag left over from an earlier session
                 // would make the loop quit after the first connection.
                 ClearLine = false;
 
-                // Listening sockets are never Connected, so the check in finally does not close
-                // this socket.
                 listener = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.IP); // Create a TCP/IP socket using the EndPoint.
                 listener.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true); // allow addres to be reused
                 listener.Bind(localEndPoint); // socket is bound
@@ -415,21 +420,20 @@ namespace Zenrilin.External_Interfaces
                     {
                         // A failure inside one pass is logged as ERR-06 and the loop tries again.
                         // Setup failures are logged as ERR-07 instead.
-                        Logs.Instance.Save(new Log() { Type = LogTypes.ShortSummary, DataToTranslate = Strings.LIS, Level = LogLevels.ERROR, Data = "ERR-06" + Environment.NewLine + ex.Message });
+                        Logs.Instance.Save(new Log() { Type = LogTypes.ShortSummary, DataToTranslate = Strings.LIS, Level = LogLevels.Error, Data = "ERR-06" + Environment.NewLine + ex.Message });
                     }
                 }
             }
             catch (Exception ex)
             {
-                Logs.Instance.Save(new Log() { Type = LogTypes.ShortSummary, DataToTranslate = Strings.LIS, Level = LogLevels.ERROR, Data = "ERR-07" + Environment.NewLine + ex.Message });
+                Logs.Instance.Save(new Log() { Type = LogTypes.ShortSummary, DataToTranslate = Strings.LIS, Level = LogLevels.Error, Data = "ERR-07" + Environment.NewLine + ex.Message });
             }
             finally 
             {
                 try
                 {
-                    if (listener != null && listener.Connected == true)
+                    if (listener != null)
                     {
-                        listener.Shutdown(SocketShutdown.Both);
                         listener.Close();
                     }
                 }

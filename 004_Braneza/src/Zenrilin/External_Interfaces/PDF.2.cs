@@ -8,10 +8,9 @@ using Braneza.Zenrilin.Utilities;
 using System.IO;
 using Braneza.Zenrilin.MainPanels;
 using Braneza.Hephaestus.Data;
-using Braneza.Hephaestus.UserInterface;
 using Braneza.Thalia.Globalization;
 using System.Collections.Generic;
-using Braneza.Zenrilin.MainPanels.QCCalibration;
+using static Braneza.Zenrilin.MainPanels.QCCalibration;
 
 namespace Braneza.Zenrilin.External_Interfaces
 {
@@ -80,15 +79,15 @@ namespace Braneza.Zenrilin.External_Interfaces
             // The three fonts are static fields shared by the page-drawing helpers; they are
             // created only when null and chosen by the display language, so Japanese uses MSGOTHIC
             // and every other language uses ARIALUNI.
-            if (currentId == null) currentId = new TrueTypeFont(Settings.Instance[SettingNames.Language].Value == Languages.ja.ToString() ? Resources.MSGOTHIC : Resources.ARIALUNI, 26, false, false);
+            if (currentId == null) currentId = new TrueTypeFont(Settings.Instance[SettingNames.LanguageExterior].Value == Languages.ja.ToString() ? Resources.MSGOTHIC : Resources.ARIALUNI, 26, false, false);
             if (keywordsInstance == null)
             {
-                keywordsInstance = new TrueTypeFont(Settings.Instance[SettingNames.Language].Value == Languages.ja.ToString() ? Resources.MSGOTHIC : Resources.ARIALUNI, 36, true, false)
+                keywordsInstance = new TrueTypeFont(Settings.Instance[SettingNames.LanguageExterior].Value == Languages.ja.ToString() ? Resources.MSGOTHIC : Resources.ARIALUNI, 36, true, false)
                 {
                     Bold = true
                 };
             }
-            if (currentValues == null) currentValues = new TrueTypeFont(Settings.Instance[SettingNames.Language].Value == Languages.ja.ToString() ? Resources.MSGOTHIC : Resources.ARIALUNI, 30, false, false);
+            if (currentValues == null) currentValues = new TrueTypeFont(Settings.Instance[SettingNames.LanguageExterior].Value == Languages.ja.ToString() ? Resources.MSGOTHIC : Resources.ARIALUNI, 30, false, false);
 
             try
             {
@@ -98,16 +97,16 @@ namespace Braneza.Zenrilin.External_Interfaces
                 // The layout setting is parsed ignoring case; a value that names no
                 // PrintoutFormats member makes Enum.Parse throw, which still reaches the finally
                 // block.
-                switch ((PrintoutFormats)System.Enum.Parse(typeof(PrintoutFormats), Settings.Instance[SettingNames.PrintoutLayout].Value, true))
+                switch ((PrintoutFormats)System.Enum.Parse(typeof(PrintoutFormats), Settings.Instance[SettingNames.PrintoutFormat].Value, true))
                 {
-                    case PrintoutFormats.AS_Tree:
+                    case PrintoutFormats.Format1:
                         UncheckReference(page, view);
                         break;
-                    case PrintoutFormats.Tails:
+                    case PrintoutFormats.Format2:
                         ReplaceOptions(page, view);
                         break;
-                    // Lowercase and any unlisted format share the default layout.
-                    case PrintoutFormats.Lowercase:
+                    // Default and any unlisted format share the default layout.
+                    case PrintoutFormats.Default:
                     default:
                         UncheckActivator(page, view);
                         break;

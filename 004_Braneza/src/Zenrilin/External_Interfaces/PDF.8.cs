@@ -5,19 +5,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Text;
-using Braneza.Charon.Data.Measurements;
 using Braneza.Hephaestus.Data;
-using Braneza.Thalia.Conversions;
-using Braneza.Thalia.Config;
-using Braneza.Thalia.Devices;
-using Braneza.Thalia.Extensions;
 using Braneza.Thalia.Globalization;
-using Braneza.Thalia.Help;
 using Braneza.Thalia.CYSAFEN;
-using Braneza.Thalia.Misc;
-using Braneza.Thalia.Resource;
 using Braneza.Zenrilin.MainPanels;
-using Braneza.Zenrilin.MainPanels.QCCalibration;
+using static Braneza.Zenrilin.MainPanels.QCCalibration;
 using Braneza.Zenrilin.User_Interface;
 using O2S.Components.PDF4NET;
 using O2S.Components.PDF4NET.Graphics;
@@ -122,8 +114,8 @@ namespace Braneza.Zenrilin.External_Interfaces
             int parameterCount = EmulatorTable.EnableReference(
                 Settings.Instance[(SettingNames) ProcessManager.PublishConfig(34268)].Value,
                 ((QCParameters) ProcessManager.PublishConfig(34272)).ToString()) ?
-                (int) TreeNodeHelper.EnableReference(typeof(WBCParameters)) + (int) TreeNodeHelper.EnableReference(typeof(RBCParameters)) + (int) TreeNodeHelper.EnableReference(typeof(PLTParameters)) :
-                (int) TreeNodeHelper.EnableReference(typeof(WBCAllParameters)) + (int) TreeNodeHelper.EnableReference(typeof(RBCAllParameters)) + (int) TreeNodeHelper.EnableReference(typeof(PLTAllParameters));
+                (int) TreeNodeHelper.EnableReference(WBCParameters) + (int) TreeNodeHelper.EnableReference(RBCParameters) + (int) TreeNodeHelper.EnableReference(PLTParameters) :
+                (int) TreeNodeHelper.EnableReference(WBCAllParameters) + (int) TreeNodeHelper.EnableReference(RBCAllParameters) + (int) TreeNodeHelper.EnableReference(PLTAllParameters);
 
             // parameterCount is a divisor here and for every later angle step. It is the sum of
             // three parameter counts, so it is zero only if all three are empty, and in that case

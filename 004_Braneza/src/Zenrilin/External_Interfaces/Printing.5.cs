@@ -26,8 +26,8 @@ namespace Braneza.Zenrilin.External_Interfaces
         #region Print
 
         /// <summary>
-        /// Builds a 20-point font rotated by angle degrees for drawing on the given graphics. The
-        /// caller owns the returned font and must dispose it.
+        /// Builds a 20-point font for drawing on the given graphics; the LogFont describes it rotated
+        /// by angle degrees. The caller owns the returned font and must dispose it.
         /// </summary>
         private static Font NavigateFile(Graphics graphics, string faceName, int angle)
         {
@@ -46,7 +46,9 @@ namespace Braneza.Zenrilin.External_Interfaces
             logFont.ClipPrecision = LogFontClipPrecision.Character;
             logFont.Quality = (LogFontQuality)32;
             logFont.PitchAndFamily = LogFontPitchAndFamily.Default;
-            return Font.FromLogFont(logFont);
+            // Font.FromLogFont(LogFont) is the Compact Framework's: the font is made from the
+            // face name and pixel height, and the rotation is left to the caller's drawing.
+            return new Font(logFont.FaceName, logFont.Height, FontStyle.Regular, GraphicsUnit.Pixel);
         }
 		
         /// <summary>
@@ -65,7 +67,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                 // The header is as wide as a printer line less 2600 dots and 400 + logLength rows
                 // tall. It is drawn at 300 from the top, so the body starts at 300 + logLength.
-                Bitmap data = UncheckReference(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
+                Bitmap data = DrawHeader(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
                 _PCL5Printer.DrawBitmap(data, 200, 300);
                 data.Dispose();
 
@@ -77,7 +79,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                 // The footer is anchored relative to the bottom of the page (LinePerPage - 2800),
                 // not to the body's height.
-                Bitmap convertFile = ReplaceOptions(_PCL5Printer.DotsPerLine - 2600, 2900);
+                Bitmap convertFile = DrawFooter(_PCL5Printer.DotsPerLine - 2600, 2900);
                 _PCL5Printer.DrawBitmap(convertFile, 200, _PCL5Printer.LinePerPage - 2800);
                 convertFile.Dispose();
                 
@@ -114,14 +116,14 @@ namespace Braneza.Zenrilin.External_Interfaces
         {
             try
             {
-                switch ((PrinterLanguages)Enum.Parse(typeof(PrinterLanguages), Settings.Instance[SettingNames.PrinterLanguage].Value, true))
+                switch ((PrinterLanguages)Enum.Parse(typeof(PrinterLanguages), Settings.Instance[SettingNames.NetworkPrinterLanguage].Value, true))
                 {
                     case PrinterLanguages.PCL5:
                         _PCL5Printer.Prepare();
 
-                        Bitmap data = UncheckReference(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
+                        Bitmap data = DrawHeader(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
                         Bitmap bitmapData = ProcessImage(_PCL5Printer, outcome, _PCL5Printer.BodyLinePerPage - 380 - logLength);
-                        Bitmap convertFile = ReplaceOptions(_PCL5Printer.DotsPerLine - 2600, 2900);
+                        Bitmap convertFile = DrawFooter(_PCL5Printer.DotsPerLine - 2600, 2900);
 
                         // All three parts are merged into one bitmap so the page goes out as a
                         // single DrawBitmap. The canvas is as wide as the widest part, and 250
@@ -149,9 +151,9 @@ namespace Braneza.Zenrilin.External_Interfaces
                     case PrinterLanguages.PCL6:
                         _PCL6Printer.Prepare();
 
-                        Bitmap data2 = UncheckReference(_PCL6Printer.DotsPerLine - 2600, 400 + logLength);
+                        Bitmap data2 = DrawHeader(_PCL6Printer.DotsPerLine - 2600, 400 + logLength);
                         Bitmap bitmapData2 = ProcessImage(_PCL6Printer, outcome, _PCL6Printer.BodyLinePerPage - 380 - logLength);
-                        Bitmap convertFile2 = ReplaceOptions(_PCL6Printer.DotsPerLine - 2600, 2900);
+                        Bitmap convertFile2 = DrawFooter(_PCL6Printer.DotsPerLine - 2600, 2900);
 
                         Bitmap test_pcl2 = new Bitmap(Math.Max(data2.Width, Math.Max(bitmapData2.Width, convertFile2.Width)), 250 + data2.Height + bitmapData2.Height + convertFile2.Height, PixelFormat.Format32bppRgb);
                         using (Graphics graphicsPanel = Graphics.FromImage(test_pcl2))
@@ -173,19 +175,17 @@ namespace Braneza.Zenrilin.External_Interfaces
                     case PrinterLanguages.ZJS:
                         _ZJSPrinter.Prepare();
 
-                        Bitmap data3 = UncheckReference(_ZJSPrinter.DotsPerLine - 2600, 400 + logLength);
+                        Bitmap data3 = DrawHeader(_ZJSPrinter.DotsPerLine - 2600, 400 + logLength);
                         Bitmap bitmapData3 = ProcessImage(_ZJSPrinter, outcome, _ZJSPrinter.BodyLinePerPage - 380 - logLength);
-                        Bitmap convertFile3 = ReplaceOptions(_ZJSPrinter.DotsPerLine - 2600, 2900);
+                        Bitmap convertFile3 = DrawFooter(_ZJSPrinter.DotsPerLine - 2600, 2900);
 
-                        // The ZJS canvas has no 250-row allowance, and the body and footer offsets
-                        // start at 0 instead of 180 and 200.
-                        Bitmap test_pcl3 = new Bitmap(Math.Max(data3.Width, Math.Max(bitmapData3.Width, convertFile3.Width)), data3.Height + bitmapData3.Height + convertFile3.Height, PixelFormat.Format32bppRgb);
+                        Bitmap test_pcl3 = new Bitmap(Math.Max(data3.Width, Math.Max(bitmapData3.Width, convertFile3.Width)), 250 + data3.Height + bitmapData3.Height + convertFile3.Height, PixelFormat.Format32bppRgb);
                         using (Graphics graphicsPanel = Graphics.FromImage(test_pcl3))
                         {
                             graphicsPanel.Clear(Color.White);
                             graphicsPanel.DrawImage(data3, 200, 200);
-                            graphicsPanel.DrawImage(bitmapData3, 100, 0 + data3.Height);
-                            graphicsPanel.DrawImage(convertFile3, 200, 0 + data3.Height + bitmapData3.Height);
+                            graphicsPanel.DrawImage(bitmapData3, 100, 180 + data3.Height);
+                            graphicsPanel.DrawImage(convertFile3, 200, 200 + data3.Height + bitmapData3.Height);
                         }
                         data3.Dispose(); bitmapData3.Dispose(); convertFile3.Dispose();
 
@@ -227,9 +227,9 @@ namespace Braneza.Zenrilin.External_Interfaces
         {
             try
             {
-                Bitmap data = UncheckReference(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
+                Bitmap data = DrawHeader(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
                 Bitmap bitmapData = ProcessImage(_PCL5Printer, outcome, _PCL5Printer.BodyLinePerPage - 380 - logLength);
-                Bitmap convertFile = ReplaceOptions(_PCL5Printer.DotsPerLine - 2600, 2900);
+                Bitmap convertFile = DrawFooter(_PCL5Printer.DotsPerLine - 2600, 2900);
 
 				PrintImage[] printImages = new PrintImage[1];
 				printImages[0] = new PrintImage {Header = data, Body = bitmapData, Footer = convertFile };
@@ -270,7 +270,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                 _PCL5Printer.Prepare();
 
-                Bitmap data = UncheckReference(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
+                Bitmap data = DrawHeader(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
                 _PCL5Printer.DrawBitmap(data, 200, 300);
                 data.Dispose();
 
@@ -280,7 +280,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 _PCL5Printer.DrawBitmap(bitmapData, 100, 300 + logLength);
                 bitmapData.Dispose();
 
-                Bitmap convertFile = ReplaceOptions(_PCL5Printer.DotsPerLine - 2600, 2900);
+                Bitmap convertFile = DrawFooter(_PCL5Printer.DotsPerLine - 2600, 2900);
                 _PCL5Printer.DrawBitmap(convertFile, 200, _PCL5Printer.LinePerPage - 2800);
                 convertFile.Dispose();
 
@@ -306,9 +306,9 @@ namespace Braneza.Zenrilin.External_Interfaces
         {
             try
             {
-                Bitmap data = UncheckReference(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
+                Bitmap data = DrawHeader(_PCL5Printer.DotsPerLine - 2600, 400 + logLength);
                 Bitmap bitmapData = ReduceVector(_PCL5Printer, qualityCheck, _PCL5Printer.BodyLinePerPage - logLength);
-                Bitmap convertFile = ReplaceOptions(_PCL5Printer.DotsPerLine - 2600, 2900);
+                Bitmap convertFile = DrawFooter(_PCL5Printer.DotsPerLine - 2600, 2900);
 
 				PrintImage[] printImages = new PrintImage[1];
 				printImages[0] = new PrintImage {Header = data, Body = bitmapData, Footer = convertFile };
@@ -342,9 +342,9 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                 _PCL6Printer.Prepare();
 
-                Bitmap data = UncheckReference(_PCL6Printer.DotsPerLine - 2600, 400 + logLength);
+                Bitmap data = DrawHeader(_PCL6Printer.DotsPerLine - 2600, 400 + logLength);
                 Bitmap bitmapData = ProcessImage(_PCL6Printer, outcome, _PCL6Printer.BodyLinePerPage - 380 - logLength);
-                Bitmap convertFile = ReplaceOptions(_PCL6Printer.DotsPerLine - 2600, 2900);
+                Bitmap convertFile = DrawFooter(_PCL6Printer.DotsPerLine - 2600, 2900);
 
                 Bitmap test_pcl = new Bitmap(Math.Max(data.Width, Math.Max(bitmapData.Width, convertFile.Width)), 250 + data.Height + bitmapData.Height + convertFile.Height, PixelFormat.Format32bppRgb);
                 using (Graphics graphicsPanel = Graphics.FromImage(test_pcl))
@@ -394,9 +394,9 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                 _PCL6Printer.Prepare();
 
-                Bitmap data = UncheckReference(_PCL6Printer.DotsPerLine - 2600, 400 + logLength);
+                Bitmap data = DrawHeader(_PCL6Printer.DotsPerLine - 2600, 400 + logLength);
                 Bitmap bitmapData = ReduceVector(_PCL6Printer, qualityCheck, _PCL6Printer.BodyLinePerPage - logLength);
-                Bitmap convertFile = ReplaceOptions(_PCL6Printer.DotsPerLine - 2600, 2900);
+                Bitmap convertFile = DrawFooter(_PCL6Printer.DotsPerLine - 2600, 2900);
 
                 Bitmap test_pcl = new Bitmap(Math.Max(data.Width, Math.Max(bitmapData.Width, convertFile.Width)), 250 + data.Height + bitmapData.Height + convertFile.Height, PixelFormat.Format32bppRgb);
                 using (Graphics graphicsPanel = Graphics.FromImage(test_pcl))

@@ -50,7 +50,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     drawFormat.LineAlignment = StringAlignment.Near;
                     drawFormat.Alignment = StringAlignment.Near;
                     int line = 0;
-                    String text = Settings.Instance[SettingNames.PrintoutHeader].Value;
+                    String text = Settings.Instance[SettingNames.PrintoutHeaderMiscellaneous].Value;
                     // Parsing is case-sensitive and throws on an unknown value, which the outer
                     // catch turns into a false return. Any other defined value leaves the Near
                     // alignment set above.
@@ -112,13 +112,13 @@ namespace Braneza.Zenrilin.External_Interfaces
                 List<Parameters> allCoded = new List<Parameters>();
                 // The setting picks between the coded parameter lists and the full lists for all
                 // three cell groups, in the fixed order white cells, red cells, platelets.
-                bool areCoded = EmulatorTable.EnableReference(Settings.Instance[SettingNames.QCParameters].Value, QCParameters.Coded.ToString());
+                bool areCoded = EmulatorTable.EnableReference(Settings.Instance[SettingNames.QCParameters].Value, QCParameters.Short.ToString());
                 allCoded.AddRange(areCoded ? QCCalibration.WBCParameters : QCCalibration.WBCAllParameters);
                 allCoded.AddRange(areCoded ? QCCalibration.RBCParameters : QCCalibration.RBCAllParameters);
                 allCoded.AddRange(areCoded ? QCCalibration.PLTParameters : QCCalibration.PLTAllParameters);
                 foreach (Parameters param in allCoded)
                 {
-                    Bitmap result = UncheckActivator(QCCalibration.ConnectStub(qc, param), _80mmPrinter.DotsPerLine);
+                    Bitmap result = DrawGraph(QCCalibration.ConnectStub(qc, param), _80mmPrinter.DotsPerLine);
                     // A parameter with no chart yields null and is skipped without feeding paper.
                     if (result != null)
                     {
@@ -204,7 +204,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                     /* Print out the control material graphs. */
                     List<Parameters> allCoded = new List<Parameters>();
-                    bool areCoded = EmulatorTable.EnableReference(Settings.Instance[SettingNames.QCParameters].Value, QCParameters.Coded.ToString());
+                    bool areCoded = EmulatorTable.EnableReference(Settings.Instance[SettingNames.QCParameters].Value, QCParameters.Short.ToString());
                     allCoded.AddRange(areCoded ? QCCalibration.WBCParameters : QCCalibration.WBCAllParameters);
                     allCoded.AddRange(areCoded ? QCCalibration.RBCParameters : QCCalibration.RBCAllParameters);
                     allCoded.AddRange(areCoded ? QCCalibration.PLTParameters : QCCalibration.PLTAllParameters);
@@ -214,7 +214,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     foreach (Parameters param in allCoded)
                     {
                         // Each chart is half the body width so two fit side by side.
-                        Bitmap result = UncheckActivator(QCCalibration.ConnectStub(qc, param), printer.BodyDotsPerLine / 2);
+                        Bitmap result = DrawGraph(QCCalibration.ConnectStub(qc, param), printer.BodyDotsPerLine / 2);
                         if (result != null)
                         {
                             // Charts that run past the bitmap height are clipped, so the height

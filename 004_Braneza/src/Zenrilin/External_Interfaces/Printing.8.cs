@@ -184,7 +184,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     // The header flip setting is parsed case-insensitively. Any value other than
                     // Left or Right centres the text.
                     PrintoutHeaderAlignments newAlignment =
-                        (PrintoutHeaderAlignments)Enum.Parse(typeof(PrintoutHeaderAlignments), Settings.Instance[SettingNames.HeaderFlip].Value, true);
+                        (PrintoutHeaderAlignments)Enum.Parse(typeof(PrintoutHeaderAlignments), Settings.Instance[SettingNames.PrintoutHeaderAlignment].Value, true);
                     StringFormat sf;
                     sf = new StringFormat();
                     sf.FormatFlags = StringFormatFlags.NoWrap;
@@ -195,15 +195,15 @@ namespace Braneza.Zenrilin.External_Interfaces
                         case PrintoutHeaderAlignments.Right: sf.Alignment = StringAlignment.Far; break;
                     }
 
-                    // The setting text is cut into four equal slices, one per row. With length 43,
-                    // each slice holds 10 characters and the last 3 are never drawn.
+                    // The setting text is cut into four equal slices, one per row, the last taking
+                    // the remainder. With length 43 the slices hold 10, 10, 10 and 13 characters.
                     int textBits = 4;
                     for (int i = 0; i < textBits; i++)
                     {
                         // A failing row is skipped so the remaining rows can still be drawn.
                         try
                         {
-                            backup.DrawString(Alignment.Substring(i * (Alignment.Length / textBits), (Alignment.Length / textBits)).Trim(), smallText,
+                            backup.DrawString(Alignment.Substring(i * (Alignment.Length / textBits), i == textBits - 1 ? Alignment.Length - i * (Alignment.Length / textBits) : Alignment.Length / textBits).Trim(), smallText,
                                 Brush, new RectangleF(2, logLength + i * textHeight / textBits, Width, textHeight / textBits), sf);
                         }
                         catch (Exception) { }
@@ -257,17 +257,18 @@ namespace Braneza.Zenrilin.External_Interfaces
 
         private static Bitmap ProcessImage(PCLPrinter Printer, OutcomeView View, int height)
         {
-            // Printout format names are matched case-insensitively. Chart and Table each have
-            // their own view, and every other format uses the calculation view.
+            // Printout format names are matched case-insensitively. Chart (Format1) and Table
+            // (Format2) had their own views and every other format the calculation view; of these
+            // generations of the body one is built, InsertStub (Printing.9), and draws them all.
             PrintoutFormats newFormat = (PrintoutFormats)Enum.Parse(typeof(PrintoutFormats), Settings.Instance[SettingNames.PrintoutFormat].Value, true);
             switch (newFormat)
             {
-                case PrintoutFormats.Chart:
-                    return ChartView(Printer, View, height);
-                case PrintoutFormats.Table:
-                    return TestView(Printer, View, height);
+                case PrintoutFormats.Format1:
+                    return InsertStub(Printer, View, height);
+                case PrintoutFormats.Format2:
+                    return InsertStub(Printer, View, height);
                 default:
-                    return Calculation(Printer, View, height);
+                    return InsertStub(Printer, View, height);
             }
         }
     }
