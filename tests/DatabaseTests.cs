@@ -285,24 +285,24 @@ namespace Braneza.Tests
         public void OutcomesSaveReadChangeAndDeleteAndTheRecycleBinStopsAtTheMissingJoiner()
         {
             Open();
-            Outcome sent = Outcomes.Instance.Save(new Outcome(new DateTime(2024, 1, 2)) { SampleID = "S1", P0 = 4.5, SamplingMode = SamplingModes.Discrete, LISQueryDate = new DateTime(2024, 1, 3), RBCHisto = new byte[] { 1, 2, 3 } });
-            Outcome unsent = Outcomes.Instance.Save(new Outcome(new DateTime(2024, 1, 1)) { SampleID = "S2", Type = OutcomeTypes.QC });
-            Assert.True(sent.ID > 0);
+            Outcome queued = Outcomes.Instance.Save(new Outcome(new DateTime(2024, 1, 2)) { SampleID = "S1", P0 = 4.5, SamplingMode = SamplingModes.Discrete, LISQueryDate = new DateTime(2024, 1, 3), RBCHisto = new byte[] { 1, 2, 3 } });
+            Outcome acknowledged = Outcomes.Instance.Save(new Outcome(new DateTime(2024, 1, 1)) { SampleID = "S2", Type = OutcomeTypes.QC });
+            Assert.True(queued.ID > 0);
             Assert.Equal(new[] { "S2", "S1" }, Outcomes.Instance.GetItems().Select(o => o.SampleID));
 
             Outcomes.Instance = null;
             Outcomes.Instance.Fill();
-            Outcome read = Outcomes.Instance.GetItems().Single(o => o.ID == sent.ID);
+            Outcome read = Outcomes.Instance.GetItems().Single(o => o.ID == queued.ID);
             Assert.Equal(4.5, read.P0);
             Assert.Equal(SamplingModes.Discrete, read.SamplingMode);
-            Assert.Equal(new[] { "S2" }, Outcomes.Instance.GetLISUnsent().Select(o => o.SampleID));
+            Assert.Equal(new[] { "S1" }, Outcomes.Instance.GetLISUnsent().Select(o => o.SampleID));
             // The curves come with FromRow (DeviceLayout.10 UnregisterPath).
             read.RBCHisto = null;
             Assert.Equal(new byte[] { 1, 2, 3 }, read.RBCHisto);
 
             read.Comment1 = "changed";
             Assert.True(Outcomes.Instance.Modify(read));
-            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM [ResultTable] WHERE [Comment1] = 'changed' AND [OutcomeID] = " + sent.ID)));
+            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM [ResultTable] WHERE [Comment1] = 'changed' AND [OutcomeID] = " + queued.ID)));
 
             // The recycle bin and the list delete of DeviceLayout.9 join their fragments through
             // CheckPackage and DeviceLayout.11, whose Constants and DataExtensions are not in the
@@ -314,7 +314,7 @@ namespace Braneza.Tests
             Assert.True(Outcomes.Instance.Delete(read));
             Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM [ResultTable]")));
             // Outcome.Save packs the curves with Compress, whose form is not in the repository.
-            Assert.Throws<NotSupportedException>(() => unsent.Save());
+            Assert.Throws<NotSupportedException>(() => acknowledged.Save());
         }
 
         [Fact]

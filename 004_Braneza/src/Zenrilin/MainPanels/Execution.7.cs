@@ -271,7 +271,7 @@ namespace Braneza.Zenrilin.MainPanels
             // ignored here and cleared below.
             Braneza.Hephaestus.Data.Outcome[] done = outcomes.Where(c => lastWrapper.Any(d => d.ID == c.ID)).ToArray();
             if (done != null && done.Length > 0)
-                global::Zenrilin.External_Interfaces.LIS.ResolveOutline(done);
+                global::Braneza.Zenrilin.External_Interfaces.LIS.ResolveOutline(done);
             // When dropAnyway is false the dropped orders are also deleted locally. The store is
             // read again after ResolveOutline, so deletions apply only to orders that are still
             // present.
@@ -305,7 +305,7 @@ namespace Braneza.Zenrilin.MainPanels
             List<Braneza.Hephaestus.Data.Outcome> outcomes = OutcomesDB.Instance.GetItems();
             Braneza.Hephaestus.Data.Outcome[] done = outcomes.Where(c => lastWrapper.Any(d => d.ID == c.ID)).ToArray();
             if (done != null && done.Length > 0)
-                global::Zenrilin.External_Interfaces.LIS.ConnectConfig(done);
+                global::Braneza.Zenrilin.External_Interfaces.LIS.ConnectConfig(done);
             return true;
         }
         /// <summary>

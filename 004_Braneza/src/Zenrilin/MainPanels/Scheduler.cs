@@ -509,14 +509,14 @@ namespace Braneza.Zenrilin.MainPanels
                 // LIS sending is due a configured number of minutes after the last send. With
                 // outstanding results the send date is set. With none, the last send date is moved
                 // to now, so the next check waits the full interval again.
-                condition = (SolutionProvider.EnableReference(System.DateTime.Now, global::Zenrilin.External_Interfaces.LIS.LastSendDate.AddMinutes((double)currentId)) ? 1 : 0) == ProcessManager.PublishConfig(37744);
+                condition = (SolutionProvider.EnableReference(System.DateTime.Now, global::Braneza.Zenrilin.External_Interfaces.LIS.LastSendDate.AddMinutes((double)currentId)) ? 1 : 0) == ProcessManager.PublishConfig(37744);
                 if (!condition)
                 {
                     condition = (Braneza.Hephaestus.Data.Outcomes.Instance.GetLISUnsent().Count > ProcessManager.PublishConfig(37748) ? 1 : 0) == ProcessManager.PublishConfig(37752);
                     if (!condition)
-                        lisSendDate = global::Zenrilin.External_Interfaces.LIS.LastSendDate.AddMinutes((double)currentId);
+                        lisSendDate = global::Braneza.Zenrilin.External_Interfaces.LIS.LastSendDate.AddMinutes((double)currentId);
                     else
-                        global::Zenrilin.External_Interfaces.LIS.LastSendDate = System.DateTime.Now;
+                        global::Braneza.Zenrilin.External_Interfaces.LIS.LastSendDate = System.DateTime.Now;
                 }
 
                 // An idle-hours value that does not parse, or is not above the configured minimum,
@@ -994,7 +994,7 @@ namespace Braneza.Zenrilin.MainPanels
                 {
                     lastWrapper = new System.Func<bool>(ReduceRegistry);
                 }
-                global::Zenrilin.External_Interfaces.LIS.Send(outcomes, lastWrapper);
+                global::Braneza.Zenrilin.External_Interfaces.LIS.Send(outcomes, lastWrapper);
             }
             finally
             {

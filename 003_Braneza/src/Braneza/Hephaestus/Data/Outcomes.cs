@@ -221,8 +221,10 @@ namespace Braneza.Hephaestus.Data
 
         public List<Outcome> GetLISUnsent()
         {
-            // A record counts as unsent while its query date still holds the fixed marker date.
-            List<Outcome> notSent = list.Where(o => o.LISQueryDate == default(DateTime).DBDateMinValue()).ToList();
+            // A record counts as unsent while its query date is not the fixed marker date: LIS.Send
+            // stamps the outcomes it queues with the time, and the marker is written back once the
+            // LIS acknowledged them.
+            List<Outcome> notSent = list.Where(o => o.LISQueryDate != default(DateTime).DBDateMinValue()).ToList();
             return notSent;
         }
 
