@@ -20,15 +20,15 @@ namespace Braneza.Zenrilin.MainPanels
         /// </summary>
         public static ResultTypeView GetResultTypeView()
         {
-            var resultList = new List<Tuple<Strings, int, Strings>>();
+            var resultList = new List<System.Tuple<Strings, int, Strings>>();
             // Each row pairs a label, a count and a second label; outcome rows count only the
             // items the given filter accepts, while calibration and quality control rows count
             // every item.
-            resultList.Add(new Tuple<Strings, int, Strings>((Strings)16, Outcomes.Instance.GetItems().Where(NavigatePackage).Count(), (Strings)26));
-            resultList.Add(new Tuple<Strings, int, Strings>((Strings)27, Calibrations.Instance.GetItems().Count, (Strings)32));
-            resultList.Add(new Tuple<Strings, int, Strings>((Strings)35, QCs.Instance.GetItems().Count, (Strings)41));
-            resultList.Add(new Tuple<Strings, int, Strings>((Strings)19, Outcomes.Instance.GetItems().Where(FreeView).Count(), (Strings)50));
-            resultList.Add(new Tuple<Strings, int, Strings>((Strings)22, Outcomes.Instance.GetItems().Where(AttachDialog).Count(), (Strings)56));
+            resultList.Add(new System.Tuple<Strings, int, Strings>((Strings)16, Outcomes.Instance.GetItems().Where(NavigatePackage).Count(), (Strings)26));
+            resultList.Add(new System.Tuple<Strings, int, Strings>((Strings)27, Calibrations.Instance.GetItems().Count, (Strings)32));
+            resultList.Add(new System.Tuple<Strings, int, Strings>((Strings)35, QCs.Instance.GetItems().Count, (Strings)41));
+            resultList.Add(new System.Tuple<Strings, int, Strings>((Strings)19, Outcomes.Instance.GetItems().Where(FreeView).Count(), (Strings)50));
+            resultList.Add(new System.Tuple<Strings, int, Strings>((Strings)22, Outcomes.Instance.GetItems().Where(AttachDialog).Count(), (Strings)56));
             return new ResultTypeView(resultList);
         }
 

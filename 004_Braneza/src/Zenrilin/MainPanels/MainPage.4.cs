@@ -119,7 +119,7 @@ namespace Braneza.Zenrilin.MainPanels
                             }
                             break;
                         case IDQC: //QC
-                            Tuple<bool, Strings, String> _UpdateActionProperties = QCCalibration.SortTemplate(_MethodPath);//Make sort and extract concentrations from QeRcode
+                            System.Tuple<bool, Strings, String> _UpdateActionProperties = QCCalibration.SortTemplate(_MethodPath);//Make sort and extract concentrations from QeRcode
 
                             // Save log
 
@@ -146,7 +146,7 @@ namespace Braneza.Zenrilin.MainPanels
                             SendHint(new HintView() { Type = HintType.Toast, Header = LogTypes.Information, DataToTranslate = _UpdateActionProperties.Item2, Data = _UpdateActionProperties.Item3, IsTechnocratic = false });
                             break;
                         case IDAsistantQC://Assistant
-                            Tuple<QC, Strings, String> _UpdateCalibration = QCCalibration.EditAssistant(_MethodPath);
+                            System.Tuple<QC, Strings, String> _UpdateCalibration = QCCalibration.EditAssistant(_MethodPath);
                             // Save log
                             Log _LogAssistant = Logs.Instance.Save(new Log() { Type = _UpdateCalibration.Item1 != null ? LogTypes.Information : LogTypes.Error, DataToTranslate = _UpdateCalibration.Item2, Data = _UpdateCalibration.Item3, Level = Settings.Instance[SettingNames.EnableLog].Value == TrueString ? LogLevels.Debug : LogLevels.Release });
 
@@ -199,7 +199,7 @@ namespace Braneza.Zenrilin.MainPanels
         /// Builds a reagent code from manufacturing details and registers it through the same
         /// builder used for scanned plasma codes. Only the SNI model is accepted.
         /// </summary>
-        internal static Tuple<bool, Strings, String> PrintSolution(QRCode.KnownReagent _ReagentDef)
+        internal static System.Tuple<bool, Strings, String> PrintSolution(QRCode.KnownReagent _ReagentDef)
         {
             // Any other model throws before anything is composed or registered.
             if (_ReagentDef.Model != ReagentModel.SNI.ToString())
@@ -260,7 +260,7 @@ namespace Braneza.Zenrilin.MainPanels
 
             // The composed code goes to the same builder as a trimmed scanned plasma code. Any
             // extra data it returns is passed to OpenReagentLot under the condition below.
-            Tuple<bool, Strings, String> _PrintActionProperties = Reags.RegisterReagentBarcode(_ReagentCode, out _AuxData);
+            System.Tuple<bool, Strings, String> _PrintActionProperties = Reags.RegisterReagentBarcode(_ReagentCode, out _AuxData);
             
             // Show hint
             SendHint(new HintView() { Type = HintType.Toast, Header = LogTypes.Information, DataToTranslate = _PrintActionProperties.Item2, Data = _PrintActionProperties.Item3, IsTechnocratic = false });

@@ -282,7 +282,7 @@ namespace Braneza.Zenrilin.MainPanels
                 return EmulatorTable.EnableReference(item.Lot, this._ActionProperties.Item3);
             }
 
-            public Braneza.Hephaestus.Data.Tuple<bool, Strings, string> _ActionProperties;
+            public System.Tuple<bool, Strings, string> _ActionProperties;
         }
     }
 }

@@ -205,24 +205,24 @@ namespace Braneza.Zenrilin.MainPanels
         /// MenuFormat setting equals the AGKAM name. Entries are added in a fixed order: cleaning,
         /// diagnostic, readiness, rinse.
         /// </summary>
-        public static List<Tuple<bool, bool, string[]>> GetMaintenanceGroups()
+        public static List<System.Tuple<bool, bool, string[]>> GetMaintenanceGroups()
         {
-            var l = new List<Tuple<bool, bool, string[]>>();
+            var l = new List<System.Tuple<bool, bool, string[]>>();
 
             // clean hint
-            l.Add(new Tuple<bool, bool, string[]>(true, true, new string[] { Strings.CleaningView.Translate(), "", ""}));
+            l.Add(new System.Tuple<bool, bool, string[]>(true, true, new string[] { Strings.CleaningView.Translate(), "", ""}));
 
 
             // connection quality hint
-            l.Add(new Tuple<bool, bool, string[]>(true, true, new string[] { Strings.DiagnosticView.Translate(), "", ""}));
+            l.Add(new System.Tuple<bool, bool, string[]>(true, true, new string[] { Strings.DiagnosticView.Translate(), "", ""}));
             
 
             // readiness hint
-            l.Add(new Tuple<bool,bool,string[]>(Settings.Instance[SettingNames.MenuFormat].Value == MenuFormats.AGKAM.ToString(), 
+            l.Add(new System.Tuple<bool,bool,string[]>(Settings.Instance[SettingNames.MenuFormat].Value == MenuFormats.AGKAM.ToString(), 
                                           true, new string[]{Strings.ReadinessView.Translate(),"","" }));
 
             // rinse hint
-            l.Add(new Tuple<bool, bool, string[]>(true, true, new string[] { Strings.RinseView.Translate(), "", ""}));
+            l.Add(new System.Tuple<bool, bool, string[]>(true, true, new string[] { Strings.RinseView.Translate(), "", ""}));
 
             return l;
         }

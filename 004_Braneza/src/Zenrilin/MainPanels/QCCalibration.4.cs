@@ -17,15 +17,15 @@ namespace Braneza.Zenrilin.MainPanels
         static QCListView RemoveSolution()
         {
             List<QC> list = LoadNode();
-            var items = new List<Tuple<QC, Point, Point, bool>>();
+            var items = new List<System.Tuple<QC, Point, Point, bool>>();
             // The first row is a header entry built only from the translated FactoryID label. The
             // real lots follow it, so the lot rows start at position 1 in the list view.
-            items.Add(new Tuple<QC, Point, Point, bool>(new QC { FactoryID = Strings.FactoryID.Translate() }, new Point(50, 50), new Point(150, 50), true));
+            items.Add(new System.Tuple<QC, Point, Point, bool>(new QC { FactoryID = Strings.FactoryID.Translate() }, new Point(50, 50), new Point(150, 50), true));
 
             foreach (var qc in list)
             {
-                Tuple<int, int, int, int> info = PublishFile(qc);
-                items.Add(new Tuple<QC, Point, Point, bool>(qc, new Point(info.Item1, info.Item2), new Point(info.Item3, info.Item4), SelectedQCID == qc.FactoryID));
+                System.Tuple<int, int, int, int> info = PublishFile(qc);
+                items.Add(new System.Tuple<QC, Point, Point, bool>(qc, new Point(info.Item1, info.Item2), new Point(info.Item3, info.Item4), SelectedQCID == qc.FactoryID));
             }
             int count = Hephaestus.Data.QCs.Instance.GetItems().Count;
             // Total page count is a ceiling division of the lot count by the page size. For
@@ -38,7 +38,7 @@ namespace Braneza.Zenrilin.MainPanels
             return new QCListView(items, successfulCount, unsuccessfulCount);
         }
 
-        internal static Tuple<int, int, int, int> PublishFile(QC value)
+        internal static System.Tuple<int, int, int, int> PublishFile(QC value)
         {
             var parameters = new List<Parameters> { };
             parameters.AddRange(Hephaestus.Data.Settings.Instance[SettingNames.QCRBCTestParameters].Value == QCParameters.Standard.ToString() ? RBCParameters : RBCAllParameters);
@@ -61,7 +61,7 @@ namespace Braneza.Zenrilin.MainPanels
             int filesCount = files.ToList().Count(v => (v.RBC + v.WBC + v.PLT) > 0);
             // The four returned numbers feed the two Points of the list row: the first two go to
             // one point and the last two to the other.
-            return new Tuple<int, int, int, int>(allParameters.Count(), totalCount, files.Count(), filesCount);
+            return new System.Tuple<int, int, int, int>(allParameters.Count(), totalCount, files.Count(), filesCount);
         }
 
         /// <summary>

@@ -134,7 +134,7 @@ namespace Braneza.Zenrilin.MainPanels
             return view;
         }
 
-        internal static Tuple<bool, Braneza.Thalia.Globalization.Strings, string> SortTemplate(string blob)
+        internal static System.Tuple<bool, Braneza.Thalia.Globalization.Strings, string> SortTemplate(string blob)
         {
             try
             {
@@ -185,27 +185,27 @@ namespace Braneza.Zenrilin.MainPanels
 
                     }
 
-                    return new Tuple<bool, Braneza.Thalia.Globalization.Strings, string>(blResult, Braneza.Thalia.Globalization.Strings.s257_wordSuccess, qcObject.FactoryID);
+                    return new System.Tuple<bool, Braneza.Thalia.Globalization.Strings, string>(blResult, Braneza.Thalia.Globalization.Strings.s257_wordSuccess, qcObject.FactoryID);
                 }
 
-                return new Tuple<bool, Braneza.Thalia.Globalization.Strings, string>(blResult, Braneza.Thalia.Globalization.Strings.s258_wordFailure, qcObject.FactoryID);
+                return new System.Tuple<bool, Braneza.Thalia.Globalization.Strings, string>(blResult, Braneza.Thalia.Globalization.Strings.s258_wordFailure, qcObject.FactoryID);
             }
             catch (Exception)
             {
-                return new Tuple<bool, Braneza.Thalia.Globalization.Strings, string>(false, Braneza.Thalia.Globalization.Strings.s258_wordFailure, string.Empty);
+                return new System.Tuple<bool, Braneza.Thalia.Globalization.Strings, string>(false, Braneza.Thalia.Globalization.Strings.s258_wordFailure, string.Empty);
             }
         }
 
-        internal static Tuple<QC, Braneza.Thalia.Globalization.Strings, string> EditAssistant(string blob)
+        internal static System.Tuple<QC, Braneza.Thalia.Globalization.Strings, string> EditAssistant(string blob)
         {
             try
             {
                 var qcObject = ExtractNode(blob);
-                return new Tuple<QC, Braneza.Thalia.Globalization.Strings, string>(qcObject, Braneza.Thalia.Globalization.Strings.s257_wordSuccess, qcObject.FactoryID);
+                return new System.Tuple<QC, Braneza.Thalia.Globalization.Strings, string>(qcObject, Braneza.Thalia.Globalization.Strings.s257_wordSuccess, qcObject.FactoryID);
             }
             catch (Exception)
             {
-                return new Tuple<QC, Braneza.Thalia.Globalization.Strings, string>(null, Braneza.Thalia.Globalization.Strings.s258_wordFailure, string.Empty);
+                return new System.Tuple<QC, Braneza.Thalia.Globalization.Strings, string>(null, Braneza.Thalia.Globalization.Strings.s258_wordFailure, string.Empty);
             }
         }
     }

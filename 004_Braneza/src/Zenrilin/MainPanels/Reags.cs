@@ -394,7 +394,7 @@ namespace Braneza.Zenrilin.MainPanels
         /// Batch로 읽어들인 시약의 바코드 스트링으로 부터 시약을 생성하여 DB에 집어넣기.
         /// 같은 Lot으로 DB에서 찾았다면 찾은 시약을 준비
         /// 같은 Lot으로 DB에서 찾지 못했다면 새 시약을 만들어 DB에 집어넣기
-        internal static Tuple<bool, Strings, string> RegisterReagentBarcode(string barcode, out string lot)
+        internal static System.Tuple<bool, Strings, string> RegisterReagentBarcode(string barcode, out string lot)
         {
             // lot stays empty unless a reagent is saved or made visible again.
             lot = string.Empty;
@@ -454,7 +454,7 @@ namespace Braneza.Zenrilin.MainPanels
                         cleaner = Reagents.Instance.Save(cleaner);
                         lyse = Reagents.Instance.Save(lyse);
                         lot = diluent.Lot;
-                        return new Tuple<bool, Strings, string>(true, Strings.New_Add, diluent.Lot);
+                        return new System.Tuple<bool, Strings, string>(true, Strings.New_Add, diluent.Lot);
                     }
                     // A hidden kit is made visible again with every reagent of its lot. A visible
                     // one is reported as already present, and nothing is changed.
@@ -469,10 +469,10 @@ namespace Braneza.Zenrilin.MainPanels
                                 Reagents.Instance.Modify(r);
                             }
                             lot = diluent.Lot;
-                            return new Tuple<bool, Strings, string>(true, Strings.New_Add, diluent.Lot);
+                            return new System.Tuple<bool, Strings, string>(true, Strings.New_Add, diluent.Lot);
                         }
                     }
-                    else return new Tuple<bool, Strings, string>(false, Strings.Notification_SameExistence, finded.Lot);
+                    else return new System.Tuple<bool, Strings, string>(false, Strings.Notification_SameExistence, finded.Lot);
                 }
                 else if (diluentVolume != 0)
                 {
@@ -483,16 +483,16 @@ namespace Braneza.Zenrilin.MainPanels
                     {
                         diluent = Reagents.Instance.Save(diluent);
                         lot = diluent.Lot;
-                        return new Tuple<bool, Strings, string>(true, Strings.New_Add, diluent.Lot);
+                        return new System.Tuple<bool, Strings, string>(true, Strings.New_Add, diluent.Lot);
                     }
                     if (finded.Browsable == false)
                     {
                         finded.Browsable = true;
                         Reagents.Instance.Modify(finded);
                         lot = finded.Lot;
-                        return new Tuple<bool, Strings, string>(true, Strings.New_Add, finded.Lot);
+                        return new System.Tuple<bool, Strings, string>(true, Strings.New_Add, finded.Lot);
                     }
-                    return new Tuple<bool, Strings, string>(false, Strings.Notification_SameExistence, finded.Lot);
+                    return new System.Tuple<bool, Strings, string>(false, Strings.Notification_SameExistence, finded.Lot);
                 }
                 else if (cleanerVolume != 0)
                 {
@@ -502,16 +502,16 @@ namespace Braneza.Zenrilin.MainPanels
                     {
                         cleaner = Reagents.Instance.Save(cleaner);
                         lot = cleaner.Lot;
-                        return new Tuple<bool, Strings, string>(true, Strings.New_Add, cleaner.Lot);
+                        return new System.Tuple<bool, Strings, string>(true, Strings.New_Add, cleaner.Lot);
                     }
                     if (finded.Browsable == false)
                     {
                         finded.Browsable = true;
                         Reagents.Instance.Modify(finded);
                         lot = finded.Lot;
-                        return new Tuple<bool, Strings, string>(true, Strings.New_Add, finded.Lot);
+                        return new System.Tuple<bool, Strings, string>(true, Strings.New_Add, finded.Lot);
                     }
-                    return new Tuple<bool, Strings, string>(false, Strings.Notification_SameExistence, finded.Lot);
+                    return new System.Tuple<bool, Strings, string>(false, Strings.Notification_SameExistence, finded.Lot);
                 }
                 else
                 {
@@ -521,19 +521,19 @@ namespace Braneza.Zenrilin.MainPanels
                     {
                         lyse = Reagents.Instance.Save(lyse);
                         lot = lyse.Lot;
-                        return new Tuple<bool, Strings, string>(true, Strings.New_Add, lyse.Lot);
+                        return new System.Tuple<bool, Strings, string>(true, Strings.New_Add, lyse.Lot);
                     }
                     if (finded.Browsable == false)
                     {
                         finded.Browsable = true;
                         Reagents.Instance.Modify(finded);
                         lot = finded.Lot;
-                        return new Tuple<bool, Strings, string>(true, Strings.New_Add, finded.Lot);
+                        return new System.Tuple<bool, Strings, string>(true, Strings.New_Add, finded.Lot);
                     }
-                    return new Tuple<bool, Strings, string>(false, Strings.Notification_SameExistence, finded.Lot);
+                    return new System.Tuple<bool, Strings, string>(false, Strings.Notification_SameExistence, finded.Lot);
                 }
             }
-            return new Tuple<bool, Strings, string>(false, Strings.BacrodeErrorMessage, string.Empty);
+            return new System.Tuple<bool, Strings, string>(false, Strings.BacrodeErrorMessage, string.Empty);
         }
 
         /// Batch로 읽어들인 시약의 바코드 스트링으로 부터 시약을 생성하여 반환.  DB에 집어넣기는 별도로 해야함.
@@ -692,7 +692,7 @@ namespace Braneza.Zenrilin.MainPanels
         /// 통계 전체
         internal static ReagentGroupView GetReagentGroupView()
         {
-            var statistics = new List<Tuple<string, string, string>>();
+            var statistics = new List<System.Tuple<string, string, string>>();
             var reags = GetCurrentReagents();
 
             // Statistics cover kit reagents only. Current single bottles are ignored, and each
@@ -706,9 +706,9 @@ namespace Braneza.Zenrilin.MainPanels
             var cles = clean == null ? ReagentStates.NotRegisted : GetReagentState(clean);
             var lyss = lyse == null ? ReagentStates.NotRegisted : GetReagentState(lyse);
 
-            statistics.Add(new Tuple<string, string, string>(ReagentContainerTypes.RawStack.GetTranslateAttribute().Translate(), dils.GetTranslateAttribute().Translate(), dils.ToString()));
-            statistics.Add(new Tuple<string, string, string>(ReagentContainerTypes.Clean.GetTranslateAttribute().Translate(), cles.GetTranslateAttribute().Translate(), cles.ToString()));
-            statistics.Add(new Tuple<string, string, string>(ReagentContainerTypes.Lyse.GetTranslateAttribute().Translate(), lyss.GetTranslateAttribute().Translate(), lyss.ToString()));
+            statistics.Add(new System.Tuple<string, string, string>(ReagentContainerTypes.RawStack.GetTranslateAttribute().Translate(), dils.GetTranslateAttribute().Translate(), dils.ToString()));
+            statistics.Add(new System.Tuple<string, string, string>(ReagentContainerTypes.Clean.GetTranslateAttribute().Translate(), cles.GetTranslateAttribute().Translate(), cles.ToString()));
+            statistics.Add(new System.Tuple<string, string, string>(ReagentContainerTypes.Lyse.GetTranslateAttribute().Translate(), lyss.GetTranslateAttribute().Translate(), lyss.ToString()));
 
             // 인디비주얼 시약은 추가로 표시하지 않음
             return new ReagentGroupView(statistics);
@@ -892,7 +892,7 @@ namespace Braneza.Zenrilin.MainPanels
         }
 
         /// 일반 시약 통합 통계를 스택트 차트에 의하여 보여지게 하는 시스템에 사용하기 위한 문자열과 범례를 반환
-        public static Tuple<string, string> GetReagentConsumptionToStackedChart(string lot)
+        public static System.Tuple<string, string> GetReagentConsumptionToStackedChart(string lot)
         {   
             var lotScope = new ReagentLotScope();
             lotScope.Items = GetReagentsByLot(lot);
@@ -1002,7 +1002,7 @@ namespace Braneza.Zenrilin.MainPanels
             if (contents.Count > 0)
                 dataRetur = contents.Aggregate((a, b) => a + StreamEditor.SelectIcon(907) + b);
 
-            return new Tuple<string, string>(contRetur, dataRetur);
+            return new System.Tuple<string, string>(contRetur, dataRetur);
         }
 
         #endregion
