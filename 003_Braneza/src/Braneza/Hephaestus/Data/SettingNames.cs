@@ -345,6 +345,362 @@ namespace Braneza.Hephaestus.Data
         /// Read by upgrade step 22 (DeviceLayout.RemoveSolution) from tSetting; like DBVersion it has
         /// no Setting attribute.
         /// </summary>
-        [Translate(Strings.NOTRANSLATION)]TimedUpdate
+        [Translate(Strings.NOTRANSLATION)]TimedUpdate,
+        /// <summary>
+        /// "True"/"False" switch of the printout, varied by the test printout (PDF.PrintoutTest).
+        /// </summary>
+        AdjustIntercepts,
+        /// <summary>
+        /// Analyzer mnemonic; kept on the device when a backup is restored (USB).
+        /// </summary>
+        AnalyzerMnemonic,
+        /// <summary>
+        /// Folder the backup is written to; kept on the device when a backup is restored (USB).
+        /// </summary>
+        BackupPath,
+        /// <summary>
+        /// Chart type of the printout, one of the LineChartTypes names (PDF.PrintoutTest).
+        /// </summary>
+        ChartType,
+        /// <summary>
+        /// Text checked against a pattern and for a marker before printing (Printing.3).
+        /// </summary>
+        ClinicalMaterialCity,
+        /// <summary>
+        /// Coefficient file path, read from a backup's settings when it is restored (USB).
+        /// </summary>
+        CoefFilePath,
+        /// <summary>
+        /// Serial port, shown on the options page (Options.GetExterior).
+        /// </summary>
+        ComPort,
+        /// <summary>
+        /// Computer name, shown on the options page (Options.GetExterior).
+        /// </summary>
+        ComputerName,
+        /// <summary>
+        /// Date of the last continuous inspection; kept on the device when a backup is restored (USB).
+        /// </summary>
+        ContinuousInspectionLastDate,
+        /// <summary>
+        /// Database version of the backup and of the device, compared when a backup is restored (USB).
+        /// </summary>
+        CurrentDbVersion,
+        /// <summary>
+        /// Stored identifier of the main control board, overwritten when the board reports another (Management.2).
+        /// </summary>
+        D5MCBID,
+        /// <summary>
+        /// Switch: a failed HL7 send gets one reconnect and resend (Hl7).
+        /// </summary>
+        DISABLED_LIS,
+        /// <summary>
+        /// Database name, shown on the options page (Options.GetExterior).
+        /// </summary>
+        DatabaseName,
+        /// <summary>
+        /// Database password, shown on the options page (Options.GetExterior).
+        /// </summary>
+        DatabasePassword,
+        /// <summary>
+        /// Hash of the database password, shown on the options page (Options.GetExterior).
+        /// </summary>
+        DatabasePasswordHash,
+        /// <summary>
+        /// Database path, shown on the options page (Options.GetExterior).
+        /// </summary>
+        DatabasePath,
+        /// <summary>
+        /// Reagent volume setting charged when the current reagents are used (Reags).
+        /// </summary>
+        DeviceVolume,
+        /// <summary>
+        /// "true" leaves out the technical flags and limits block; "false" prints the scatter, charts and footer (Printing.11).
+        /// </summary>
+        ENABLE_INVERSE,
+        /// <summary>
+        /// Board emulation: StaticData.False runs the real boards, StaticData.EmulatorFiles plays recorded files (Management.4).
+        /// </summary>
+        Emulator,
+        /// <summary>
+        /// The true text logs the bulk, QC, calibration and print actions at Debug level, otherwise Release (MainPage.4).
+        /// </summary>
+        EnableLog,
+        /// <summary>
+        /// Current factory identifier, posted to the QC page after a QC is saved (QCCalibration.6).
+        /// </summary>
+        FactoryName,
+        /// <summary>
+        /// Second factory identifier, posted to the QC page after a QC is saved (QCCalibration.6).
+        /// </summary>
+        FactoryName2,
+        /// <summary>
+        /// File name, shown on the options page (Options.GetExterior).
+        /// </summary>
+        FileName,
+        /// <summary>
+        /// Histogram folder; kept on the device when a backup is restored (USB).
+        /// </summary>
+        HistogramPath,
+        /// <summary>
+        /// Text checked against a pattern before printing and parsed as PrinterLanguages (Printing.3).
+        /// </summary>
+        IASNumber,
+        /// <summary>
+        /// "True"/"False" switch of the printout, varied by the test printout (PDF.PrintoutTest).
+        /// </summary>
+        Intervals,
+        /// <summary>
+        /// Switch read in ER mode for the sample and operator IDs (MainPage.3).
+        /// </summary>
+        IsEnabled,
+        /// <summary>
+        /// Vendor name sent in the HL7 SFT segment; empty sends the default (Hl7).
+        /// </summary>
+        LISSoftware,
+        /// <summary>
+        /// QCParameters name: Target leaves the mean out of the Levey-Jennings outcome properties (QCCalibration.6).
+        /// </summary>
+        LJInformation,
+        /// <summary>
+        /// Date stamp: only tables dated after it are taken (Management.8).
+        /// </summary>
+        LastAssistantIssueProvider,
+        /// <summary>
+        /// Date of the last backup, shown after a backup; kept on the device when a backup is restored (USB).
+        /// </summary>
+        LastBackupDate,
+        /// <summary>
+        /// Path of the last backup, shown after a backup; kept on the device when a backup is restored (USB).
+        /// </summary>
+        LastBackupPath,
+        /// <summary>
+        /// Number that replaces the analyzer's constant C12 in the magic numbers of an analysis (MainPage).
+        /// </summary>
+        Limit_Constant_12,
+        /// <summary>
+        /// ID of the outcome proposed to the analysis (MainPage).
+        /// </summary>
+        Limit_Outcome,
+        /// <summary>
+        /// Unless it holds the Artefacts_Are_Not_Flagged text, the cluster disable is cleared (MainPage).
+        /// </summary>
+        Limit_Results_Artefact_List,
+        /// <summary>
+        /// Baseline of the analysis, clamped to 2..22 (MainPage).
+        /// </summary>
+        Limit_Use_Baseline,
+        /// <summary>
+        /// Log length, shown on the options page (Options.GetExterior).
+        /// </summary>
+        LogLength,
+        /// <summary>
+        /// Managers folder; kept on the device when a backup is restored (USB).
+        /// </summary>
+        ManagersPath,
+        /// <summary>
+        /// Switch: a PID segment is added to the HL7 message (Hl7).
+        /// </summary>
+        Manufacturing,
+        /// <summary>
+        /// "True"/"False" switch of the printout, varied by the test printout (PDF.PrintoutTest).
+        /// </summary>
+        MinimumAbsorbance,
+        /// <summary>
+        /// Alignment text read with the header alignment of the printout (Printing.8).
+        /// </summary>
+        NotePadAlignment,
+        /// <summary>
+        /// Database version a backup was made from; a backup newer than the device is refused (USB).
+        /// </summary>
+        OriginalDbVersion,
+        /// <summary>
+        /// Switch: the side tables are drawn beside the WBC, RBC and PLT rows of the PDF (PDF.3).
+        /// </summary>
+        OutcomesDrawAllTables,
+        /// <summary>
+        /// Switch: the footer (differential levels, original flags, signature lines) is drawn on the PDF (PDF.3).
+        /// </summary>
+        OutcomesDrawFooters,
+        /// <summary>
+        /// Switch of the technical flags line of the PDF (PDF.3).
+        /// </summary>
+        OutcomesRemoveTechFlags,
+        /// <summary>
+        /// Pixel value choice of the printout, varied by the test printout (PDF.PrintoutTest).
+        /// </summary>
+        PixelValues,
+        /// <summary>
+        /// "True"/"False" switch of the printout, varied by the test printout (PDF.PrintoutTest).
+        /// </summary>
+        PlateContext,
+        /// <summary>
+        /// "True"/"False" switch of the printout, varied by the test printout (PDF.PrintoutTest).
+        /// </summary>
+        PlateVis,
+        /// <summary>
+        /// "true" sends the printout to the print emulator instead of the printer (Printing.2).
+        /// </summary>
+        PrintEmulator,
+        /// <summary>
+        /// Print format folder; kept on the device when a backup is restored (USB).
+        /// </summary>
+        PrintFormatPath,
+        /// <summary>
+        /// Switch: the graphs are drawn on the PDF (PDF.5).
+        /// </summary>
+        PrintGraphs,
+        /// <summary>
+        /// Switch: the limits block is drawn under the flags of the PDF (PDF.5).
+        /// </summary>
+        PrintLimits,
+        /// <summary>
+        /// Switch: the technical flags line is drawn on the PDF (PDF.5).
+        /// </summary>
+        PrintTechnicalFlags,
+        /// <summary>
+        /// Printer kind; "sdk" prints the header and footers of the 80 mm printout (Printing.2).
+        /// </summary>
+        Printer,
+        /// <summary>
+        /// The translated True text prints the technical errors on the thermal printout (Printing.10).
+        /// </summary>
+        Printout3ErrorDescription,
+        /// <summary>
+        /// The translated True text prints the statistics on the thermal printout (Printing.10).
+        /// </summary>
+        PrintoutShowStatistics,
+        /// <summary>
+        /// QCParameters name: Standard takes the standard PLT parameters of a QC test, else all (QCCalibration.4).
+        /// </summary>
+        QCPLTTestParameters,
+        /// <summary>
+        /// QCParameters name: Standard takes the standard RBC parameters of a QC test, else all (QCCalibration.4).
+        /// </summary>
+        QCRBCTestParameters,
+        /// <summary>
+        /// QCParameters name: Standard takes the standard WBC parameters of a QC test, else all (QCCalibration.4).
+        /// </summary>
+        QCWBCTestParameters,
+        /// <summary>
+        /// Queue wait type, shown on the options page (Options.GetExterior).
+        /// </summary>
+        QueueWaitType,
+        /// <summary>
+        /// Regression mode of the printout, varied by the test printout (PDF.PrintoutTest).
+        /// </summary>
+        RegressionMode,
+        /// <summary>
+        /// The translated True text draws both signature rules and texts at the foot of the thermal printout (Printing.10).
+        /// </summary>
+        ReportDiscriminatorField4,
+        /// <summary>
+        /// Excel report folder; kept on the device when a backup is restored (USB).
+        /// </summary>
+        ReportPathExcel,
+        /// <summary>
+        /// Name of the restored backup file; kept on the device when a backup is restored (USB).
+        /// </summary>
+        RestoreFileName,
+        /// <summary>
+        /// Start date last used in the result browser; kept on the device when a backup is restored (USB).
+        /// </summary>
+        ResultBrowserLastDateFrom,
+        /// <summary>
+        /// End date last used in the result browser; kept on the device when a backup is restored (USB).
+        /// </summary>
+        ResultBrowserLastDateTo,
+        /// <summary>
+        /// The graphs of the thermal printout are drawn unless it holds the translated False text (Printing.10).
+        /// </summary>
+        ScatterOn,
+        /// <summary>
+        /// Compared with a Languages name for the QC PDF font and with QCParameters.optimusError to hide rows (PDF.10).
+        /// </summary>
+        SentinelRecord,
+        /// <summary>
+        /// Name of the table left out when tables are taken (Management.8).
+        /// </summary>
+        ServerDatabase,
+        /// <summary>
+        /// Server folder of the export (Export).
+        /// </summary>
+        ServerFolder,
+        /// <summary>
+        /// Site mnemonic; kept on the device when a backup is restored (USB).
+        /// </summary>
+        SiteMnemonic,
+        /// <summary>
+        /// Style of the printout, varied by the test printout (PDF.PrintoutTest).
+        /// </summary>
+        Style,
+        /// <summary>
+        /// TCP buffer size, shown on the options page (Options.GetExterior).
+        /// </summary>
+        TCPBufferSize,
+        /// <summary>
+        /// "true" lets the print server connection reconnect (PrintServer).
+        /// </summary>
+        TRY_RECONNECT,
+        /// <summary>
+        /// Height of the QC template image, stored after a QC is saved (QCCalibration.6).
+        /// </summary>
+        TemplateImageHeight,
+        /// <summary>
+        /// Width of the QC template image, stored after a QC is saved (QCCalibration.6).
+        /// </summary>
+        TemplateImageWidth,
+        /// <summary>
+        /// Reagent test state, reset after a lot is opened (Reags).
+        /// </summary>
+        TestState,
+        /// <summary>
+        /// USB folder of the export (Export).
+        /// </summary>
+        USBFolder,
+        /// <summary>
+        /// Configuration folder, shown on the about page and in the system information (Supervision).
+        /// </summary>
+        UTPConfigDirectory,
+        /// <summary>
+        /// "1" or not picks the level of two log entries (MainPage.2).
+        /// </summary>
+        Ugly_Girl,
+        /// <summary>
+        /// Decimal places of the units, shown on the options page (Options.GetExterior).
+        /// </summary>
+        UnitDecimalPlace,
+        /// <summary>
+        /// Unit of force, shown on the options page (Options.GetExterior).
+        /// </summary>
+        UnitForce,
+        /// <summary>
+        /// Unit of numbers, shown on the options page (Options.GetExterior).
+        /// </summary>
+        UnitNumber,
+        /// <summary>
+        /// Unit of pressure, shown on the options page (Options.GetExterior).
+        /// </summary>
+        UnitPressure,
+        /// <summary>
+        /// Unit of temperature, shown on the options page (Options.GetExterior).
+        /// </summary>
+        UnitTemperature,
+        /// <summary>
+        /// Unit of time, shown on the options page (Options.GetExterior).
+        /// </summary>
+        UnitTime,
+        /// <summary>
+        /// User name put into the support package's mail and file name (Supervision).
+        /// </summary>
+        Username,
+        /// <summary>
+        /// "True"/"False" switch of the printout, varied by the test printout (PDF.PrintoutTest).
+        /// </summary>
+        Values,
+        /// <summary>
+        /// Switch: the calibration log entries are written at WARNING level, otherwise INFORMATION (QCCalibration.2).
+        /// </summary>
+        isLogCalibrationActive
     }
 }
