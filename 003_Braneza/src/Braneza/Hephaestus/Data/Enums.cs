@@ -621,6 +621,87 @@ namespace Braneza.Hephaestus.Data
         /// number is not in the repository, so it follows Factory.
         /// </summary>
         Error,
+        /// <summary>
+        /// Level of a log entry (MainPage.2 when Ugly_Girl is not "1"; QCCalibration.2 without
+        /// isLogCalibrationActive). Its number is not in the repository.
+        /// </summary>
+        Info,
+
+        /// <summary>
+        /// Level of a log entry: fluidics process destroyed (Management.6), printout file data
+        /// (Printing.3), calibration with isLogCalibrationActive (QCCalibration.2). Its number is
+        /// not in the repository.
+        /// </summary>
+        Warning,
+
+        /// <summary>
+        /// Level of a log entry (MainPage.2 when Ugly_Girl is "1"). Its number is not in the
+        /// repository.
+        /// </summary>
+        Attention,
+
+        /// <summary>
+        /// Level of a log entry: the main-board ID changed (Management.2), MainPage.2. Its number
+        /// is not in the repository.
+        /// </summary>
+        Critical,
+
+        /// <summary>
+        /// Level of the log of a failed printout (Printing.6). Its number is not in the repository.
+        /// </summary>
+        Fatal,
+
+        /// <summary>
+        /// Level of the malfunction logs of prime, drain and purge runs (Management.5). Its number
+        /// is not in the repository.
+        /// </summary>
+        Hardware,
+
+        /// <summary>
+        /// Level of the backup restore logs (USB). Its number is not in the repository.
+        /// </summary>
+        Important,
+
+        /// <summary>
+        /// Level of the log of an unsupported LIS message (Hl7). Its number is not in the
+        /// repository.
+        /// </summary>
+        Low,
+
+        /// <summary>
+        /// Level of the HL7 error logs (Hl7). Its number is not in the repository.
+        /// </summary>
+        System,
+
+        /// <summary>
+        /// Level of the maintenance run logs (Management.4). Its number is not in the repository.
+        /// </summary>
+        Verbose,
+
+        /// <summary>
+        /// Level of the printing error logs (Printing.5). Its number is not in the repository.
+        /// </summary>
+        high,
+
+        /// <summary>
+        /// Level of the action logs of MainPage.4 when the EnableLog setting is not true. Its
+        /// number is not in the repository.
+        /// </summary>
+        Release,
+
+        /// <summary>
+        /// Level of the action logs of MainPage.4 when the EnableLog setting is true; as the
+        /// viewer's level (Supervision.LogLevel) it also logs the LIS traffic (LIS). Its number is
+        /// not in the repository.
+        /// </summary>
+        Debug,
+
+        /// <summary>
+        /// The viewer's level that Supervision starts with; the history shows entries whose level
+        /// is at most the viewer's, so it is the last member, above every other level (a reading).
+        /// Its number is not in the repository.
+        /// </summary>
+        Full,
     }
 
     /// <summary>
@@ -785,6 +866,220 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         [Translate(Strings.VALUE_CALIBRATION)]
         Calibration = 3001,
+
+        /// <summary>
+        /// Log of an automatic maintenance run (Management.4). Its number is not in the repository:
+        /// the next free one of the Operation group.
+        /// </summary>
+        [Translate(Strings.OPERATION)]
+        Auto = 34,
+
+        /// <summary>
+        /// Log of a manually started maintenance run (Management.4). Its number is not in the
+        /// repository: the next free one of the Operation group.
+        /// </summary>
+        [Translate(Strings.OPERATION)]
+        Manual = 35,
+
+        /// <summary>
+        /// General information: the log of a bulk, QC, calibration or print action that succeeded
+        /// (MainPage.4) and the default header of a hint (HintView). Its number is not in the
+        /// repository: the next free one of the Information group.
+        /// </summary>
+        [Translate(Strings.INFORMATION)]
+        Information = 1007,
+
+        /// <summary>
+        /// Log of a backup restore request (USB). Its number is not in the repository: the next
+        /// free one of the Information group.
+        /// </summary>
+        [Translate(Strings.INFORMATION)]
+        System = 1008,
+
+        /// <summary>
+        /// Log of an LIS message that is not supported (Hl7). Its number is not in the repository:
+        /// the next free one of the Information group.
+        /// </summary>
+        [Translate(Strings.INFORMATION)]
+        General = 1009,
+
+        /// <summary>
+        /// Header of the backup and restore hints (USB). Its number is not in the repository: the
+        /// next free one of the Information group.
+        /// </summary>
+        [Translate(Strings.INFORMATION)]
+        Process = 1010,
+
+        /// <summary>
+        /// Header of the print server hints (PrintServer). Its number is not in the repository: the
+        /// next free one of the Information group.
+        /// </summary>
+        [Translate(Strings.INFORMATION)]
+        Manager = 1011,
+
+        /// <summary>
+        /// Header of the action-result hint of the options page (Options.3). Its number is not in
+        /// the repository: the next free one of the Information group.
+        /// </summary>
+        [Translate(Strings.INFORMATION)]
+        IgncStghInd = 1012,
+
+        /// <summary>
+        /// Header of the cleaning hint (Management.2). Its number is not in the repository: the
+        /// next free one of the Information group.
+        /// </summary>
+        [Translate(Strings.INFORMATION)]
+        Maintenance = 1013,
+
+        /// <summary>
+        /// Header of the hint that a long process was cancelled (Supervision). Its number is not in
+        /// the repository: the next free one of the Information group.
+        /// </summary>
+        [Translate(Strings.INFORMATION)]
+        Completedeactivation = 1014,
+
+        /// <summary>
+        /// General error: the log of a bulk, QC, calibration or print action that failed
+        /// (MainPage.4), printing, HL7 and USB errors. Its number is not in the repository: the
+        /// next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Error = 2009,
+
+        /// <summary>
+        /// Header of the hint that the sample ID was not found (MainPage.3). Its number is not in
+        /// the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        ApplicationError = 2010,
+
+        /// <summary>
+        /// Header of the hints that the operator ID is missing or a required cleaning was not done
+        /// (MainPage.3). Its number is not in the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        ApplicationManualError = 2011,
+
+        /// <summary>
+        /// Header of the hint that the scanner capture failed (MainPage.3). Its number is not in
+        /// the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        WDG_ScannerError = 2012,
+
+        /// <summary>
+        /// Header of the hint that the boards' LIN addresses failed (Supervision). Its number is
+        /// not in the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        ErroCommunication = 2013,
+
+        /// <summary>
+        /// Header of the reagent state, reagent expiration and reagent open failure hints (Reags).
+        /// Its number is not in the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Failures = 2014,
+
+        /// <summary>
+        /// Log and hint of a malfunction during a prime, drain or purge (Management.5). Its number
+        /// is not in the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        IntegrityMalfunction = 2015,
+
+        /// <summary>
+        /// Header of the action-result hint of the options page when the action failed (Options.3).
+        /// Its number is not in the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Exception = 2016,
+
+        /// <summary>
+        /// Header of the network printer hints: printer not reached, address or port not
+        /// configured, print error (NetworkPrinter). Its number is not in the repository: the next
+        /// free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Print = 2017,
+
+        /// <summary>
+        /// Log of a failed printout (Printing.6). Its number is not in the repository: the next
+        /// free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Zenrilin = 2018,
+
+        /// <summary>
+        /// Log and hint header of the LIS link (LIS). Its number is not in the repository: the next
+        /// free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        ShortSummary = 2019,
+
+        /// <summary>
+        /// Log of an invalid limits-type setting (MainPage). Its number is not in the repository:
+        /// the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Validation = 2020,
+
+        /// <summary>
+        /// Header of the hint that the detected reagents are unavailable (MainPage.3). Its number
+        /// is not in the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        ReagentState = 2021,
+
+        /// <summary>
+        /// Log of an exception in the analysis (MainPage). Its number is not in the repository: the
+        /// next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Management = 2022,
+
+        /// <summary>
+        /// Log of an error while playing audio or showing the quick view (AssistantEditor,
+        /// MainPage.6). Its number is not in the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        App = 2023,
+
+        /// <summary>
+        /// Log and hint of the fluidics process being destroyed, and header of the outcome history
+        /// hints (Management.6). Its number is not in the repository: the next free one of the
+        /// Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        CE = 2024,
+
+        /// <summary>
+        /// Log and hint of the fluidics process being destroyed (Management.6). Its number is not
+        /// in the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Performance = 2025,
+
+        /// <summary>
+        /// Log written with a printout file's data (Printing.3). Its number is not in the
+        /// repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        InstrumentMessage = 2026,
+
+        /// <summary>
+        /// Header of the hint of an invalid QC factory ID (QCCalibration.7). Its number is not in
+        /// the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Data = 2027,
+
+        /// <summary>
+        /// Log type searched for the last needle cleaning (CleanState). Its number is not in the
+        /// repository: the next free one of the Calibration group.
+        /// </summary>
+        [Translate(Strings.VALUE_CALIBRATION)]
+        Calibrated = 3002,
     }
 
     /// <summary>

@@ -379,15 +379,18 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         ComputerName,
         /// <summary>
-        /// Date of the last continuous inspection; kept on the device when a backup is restored (USB).
+        /// Date of the last continuous inspection; kept on the device when a backup is restored
+        /// (USB).
         /// </summary>
         ContinuousInspectionLastDate,
         /// <summary>
-        /// Database version of the backup and of the device, compared when a backup is restored (USB).
+        /// Database version of the backup and of the device, compared when a backup is restored
+        /// (USB).
         /// </summary>
         CurrentDbVersion,
         /// <summary>
-        /// Stored identifier of the main control board, overwritten when the board reports another (Management.2).
+        /// Stored identifier of the main control board, overwritten when the board reports another
+        /// (Management.2).
         /// </summary>
         D5MCBID,
         /// <summary>
@@ -415,15 +418,18 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         DeviceVolume,
         /// <summary>
-        /// "true" leaves out the technical flags and limits block; "false" prints the scatter, charts and footer (Printing.11).
+        /// "true" leaves out the technical flags and limits block; "false" prints the scatter,
+        /// charts and footer (Printing.11).
         /// </summary>
         ENABLE_INVERSE,
         /// <summary>
-        /// Board emulation: StaticData.False runs the real boards, StaticData.EmulatorFiles plays recorded files (Management.4).
+        /// Board emulation: StaticData.False runs the real boards, StaticData.EmulatorFiles plays
+        /// recorded files (Management.4).
         /// </summary>
         Emulator,
         /// <summary>
-        /// The true text logs the bulk, QC, calibration and print actions at Debug level, otherwise Release (MainPage.4).
+        /// The true text logs the bulk, QC, calibration and print actions at Debug level, otherwise
+        /// Release (MainPage.4).
         /// </summary>
         EnableLog,
         /// <summary>
@@ -443,7 +449,8 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         HistogramPath,
         /// <summary>
-        /// Text checked against a pattern before printing and parsed as PrinterLanguages (Printing.3).
+        /// Text checked against a pattern before printing and parsed as PrinterLanguages
+        /// (Printing.3).
         /// </summary>
         IASNumber,
         /// <summary>
@@ -459,7 +466,8 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         LISSoftware,
         /// <summary>
-        /// QCParameters name: Target leaves the mean out of the Levey-Jennings outcome properties (QCCalibration.6).
+        /// QCParameters name: Target leaves the mean out of the Levey-Jennings outcome properties
+        /// (QCCalibration.6).
         /// </summary>
         LJInformation,
         /// <summary>
@@ -467,15 +475,18 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         LastAssistantIssueProvider,
         /// <summary>
-        /// Date of the last backup, shown after a backup; kept on the device when a backup is restored (USB).
+        /// Date of the last backup, shown after a backup; kept on the device when a backup is
+        /// restored (USB).
         /// </summary>
         LastBackupDate,
         /// <summary>
-        /// Path of the last backup, shown after a backup; kept on the device when a backup is restored (USB).
+        /// Path of the last backup, shown after a backup; kept on the device when a backup is
+        /// restored (USB).
         /// </summary>
         LastBackupPath,
         /// <summary>
-        /// Number that replaces the analyzer's constant C12 in the magic numbers of an analysis (MainPage).
+        /// Number that replaces the analyzer's constant C12 in the magic numbers of an analysis
+        /// (MainPage).
         /// </summary>
         Limit_Constant_12,
         /// <summary>
@@ -483,7 +494,8 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         Limit_Outcome,
         /// <summary>
-        /// Unless it holds the Artefacts_Are_Not_Flagged text, the cluster disable is cleared (MainPage).
+        /// Unless it holds the Artefacts_Are_Not_Flagged text, the cluster disable is cleared
+        /// (MainPage).
         /// </summary>
         Limit_Results_Artefact_List,
         /// <summary>
@@ -511,7 +523,8 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         NotePadAlignment,
         /// <summary>
-        /// Database version a backup was made from; a backup newer than the device is refused (USB).
+        /// Database version a backup was made from; a backup newer than the device is refused
+        /// (USB).
         /// </summary>
         OriginalDbVersion,
         /// <summary>
@@ -519,7 +532,8 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         OutcomesDrawAllTables,
         /// <summary>
-        /// Switch: the footer (differential levels, original flags, signature lines) is drawn on the PDF (PDF.3).
+        /// Switch: the footer (differential levels, original flags, signature lines) is drawn on
+        /// the PDF (PDF.3).
         /// </summary>
         OutcomesDrawFooters,
         /// <summary>
@@ -563,7 +577,8 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         Printer,
         /// <summary>
-        /// The translated True text prints the technical errors on the thermal printout (Printing.10).
+        /// The translated True text prints the technical errors on the thermal printout
+        /// (Printing.10).
         /// </summary>
         Printout3ErrorDescription,
         /// <summary>
@@ -571,15 +586,18 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         PrintoutShowStatistics,
         /// <summary>
-        /// QCParameters name: Standard takes the standard PLT parameters of a QC test, else all (QCCalibration.4).
+        /// QCParameters name: Standard takes the standard PLT parameters of a QC test, else all
+        /// (QCCalibration.4).
         /// </summary>
         QCPLTTestParameters,
         /// <summary>
-        /// QCParameters name: Standard takes the standard RBC parameters of a QC test, else all (QCCalibration.4).
+        /// QCParameters name: Standard takes the standard RBC parameters of a QC test, else all
+        /// (QCCalibration.4).
         /// </summary>
         QCRBCTestParameters,
         /// <summary>
-        /// QCParameters name: Standard takes the standard WBC parameters of a QC test, else all (QCCalibration.4).
+        /// QCParameters name: Standard takes the standard WBC parameters of a QC test, else all
+        /// (QCCalibration.4).
         /// </summary>
         QCWBCTestParameters,
         /// <summary>
@@ -591,7 +609,8 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         RegressionMode,
         /// <summary>
-        /// The translated True text draws both signature rules and texts at the foot of the thermal printout (Printing.10).
+        /// The translated True text draws both signature rules and texts at the foot of the thermal
+        /// printout (Printing.10).
         /// </summary>
         ReportDiscriminatorField4,
         /// <summary>
@@ -603,19 +622,23 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         RestoreFileName,
         /// <summary>
-        /// Start date last used in the result browser; kept on the device when a backup is restored (USB).
+        /// Start date last used in the result browser; kept on the device when a backup is restored
+        /// (USB).
         /// </summary>
         ResultBrowserLastDateFrom,
         /// <summary>
-        /// End date last used in the result browser; kept on the device when a backup is restored (USB).
+        /// End date last used in the result browser; kept on the device when a backup is restored
+        /// (USB).
         /// </summary>
         ResultBrowserLastDateTo,
         /// <summary>
-        /// The graphs of the thermal printout are drawn unless it holds the translated False text (Printing.10).
+        /// The graphs of the thermal printout are drawn unless it holds the translated False text
+        /// (Printing.10).
         /// </summary>
         ScatterOn,
         /// <summary>
-        /// Compared with a Languages name for the QC PDF font and with QCParameters.optimusError to hide rows (PDF.10).
+        /// Compared with a Languages name for the QC PDF font and with QCParameters.optimusError to
+        /// hide rows (PDF.10).
         /// </summary>
         SentinelRecord,
         /// <summary>
@@ -659,7 +682,8 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         USBFolder,
         /// <summary>
-        /// Configuration folder, shown on the about page and in the system information (Supervision).
+        /// Configuration folder, shown on the about page and in the system information
+        /// (Supervision).
         /// </summary>
         UTPConfigDirectory,
         /// <summary>
@@ -699,7 +723,8 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         Values,
         /// <summary>
-        /// Switch: the calibration log entries are written at WARNING level, otherwise INFORMATION (QCCalibration.2).
+        /// Switch: the calibration log entries are written at WARNING level, otherwise INFORMATION
+        /// (QCCalibration.2).
         /// </summary>
         isLogCalibrationActive
     }
