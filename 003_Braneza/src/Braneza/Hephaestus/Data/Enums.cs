@@ -1879,6 +1879,321 @@ namespace Braneza.Hephaestus.Data
         EOSP,
 
         BASP,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.A_LYMPH_UPPERCASE.
+        /// </summary>
+        ALYMPH,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.ALYMPHPC_UPPERCASE.
+        /// </summary>
+        ALYMPHPC,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.AbnormalLymphocytes.
+        /// </summary>
+        AbnormalLymphocytes,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.AbnormalMonocytes.
+        /// </summary>
+        AbnormalMonocytes,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.BASO_UPPERCASE.
+        /// </summary>
+        BASO,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Bas.
+        /// </summary>
+        Bas,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Blasts.
+        /// </summary>
+        Blasts,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        Conductivity,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterContainerInfo.
+        /// </summary>
+        ContainerInfo,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        Count,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// </summary>
+        DESeriesOfLimitsExtendedNoDefined,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// </summary>
+        DataReducedToLimits,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// </summary>
+        DataReducedToLimitsNoDefined,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.EO_UPPERCASE.
+        /// </summary>
+        EO,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        EXAngle,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        EXFluo,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        EXPrimary,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Eos.
+        /// </summary>
+        Eos,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.EosAtypical.
+        /// </summary>
+        Eos_atypical,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.IMM_GRAN_UPPERCASE.
+        /// </summary>
+        IMMGRAN,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Ig.
+        /// </summary>
+        Ig,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        Imped,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.LYMPH_UPPERCASE.
+        /// </summary>
+        LYMPH,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Lym.
+        /// </summary>
+        Lym,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.MONO_UPPERCASE.
+        /// </summary>
+        MONO,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Mon.
+        /// </summary>
+        Mon,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.NEUT_UPPERCASE.
+        /// </summary>
+        NEUT,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Neu.
+        /// </summary>
+        Neu,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        None,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Nrbc.
+        /// </summary>
+        Nrbc,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        Opacity,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        Percent,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterPrepReagBeadDur.
+        /// </summary>
+        PreparedReagentBeadsDuration,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterPrepReagDur.
+        /// </summary>
+        PreparedReagentDuration,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        Relative,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease1.
+        /// </summary>
+        Release1,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease2.
+        /// </summary>
+        Release2,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease3.
+        /// </summary>
+        Release3,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease4.
+        /// </summary>
+        Release4,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseSlimC1h.
+        /// </summary>
+        ReleaseSlimCh1,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseSlimC2h.
+        /// </summary>
+        ReleaseSlimCh2,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseSlimC3h.
+        /// </summary>
+        ReleaseSlimCh3,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseSlimC4h.
+        /// </summary>
+        ReleaseSlimCh4,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        Volume,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// </summary>
+        WBCCountWithLatexDefined,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// </summary>
+        WBCCountWithLatexExtended,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// </summary>
+        WBCCountWithLatexExtendedNoDefined,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// </summary>
+        WBCCountWithLatexNotDefined,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// </summary>
+        WBCCountWithoutLatex,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// </summary>
+        WBCCountWithoutLatexExtended,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_ATYPICAL_LYMPHO,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_Atypicals,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_BLAST_LYMPHO,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_Blast,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_Blood_Clots,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_DC0,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_DC1,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_DC2,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_LeftShift,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_Lympholysed,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_Normal,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.XBL_DB_UPPERCASE.
+        /// </summary>
+        XBL,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.XBM_DM_UPPERCASE.
+        /// </summary>
+        XBM,
     }
 
     /// <summary>
@@ -1904,6 +2219,191 @@ namespace Braneza.Hephaestus.Data
         RDWsd,
 
         RDWcv,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Counter.
+        /// </summary>
+        Counter,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        EFA,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        EFAA,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Fragments.
+        /// </summary>
+        Fragments,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.H_PLUS_C_UPPERCASE.
+        /// </summary>
+        HPLUSC,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.MPV_UPPERCASE.
+        /// </summary>
+        MPV,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        None,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.RBCProbeV.
+        /// </summary>
+        RBCAbnormalProbe,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.RBCCount.
+        /// </summary>
+        RBCCount,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.RBCElipticity.
+        /// </summary>
+        RBCElipticity,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.RBCCount.
+        /// </summary>
+        RBCExtended,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.RBCProbeV.
+        /// </summary>
+        RBCExtendedAbnormalProbe,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.RBCProbeV.
+        /// </summary>
+        RBCExtendedProbe,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.RBCCount.
+        /// </summary>
+        RBCExtendedWithoutHGB,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.RBCProbeV.
+        /// </summary>
+        RBCExtendedWithoutHGBProbe,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.RBCInclusionFlag.
+        /// </summary>
+        RBCInclusionFlag,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.RBCInclusions.
+        /// </summary>
+        RBCInclusions,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.RBCMorph.
+        /// </summary>
+        RBCMorph,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.RBCProbeV.
+        /// </summary>
+        RBCNormalProbe,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.RBCPolicilies.
+        /// </summary>
+        RBCPolicilies,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        RBC_Clumped,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        RBC_FewSchist,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        RBC_MarkedAniso,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        RBC_MarkedHypochromia,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        RBC_MarkedMacro,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        RBC_MarkedPoik,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        RBC_Normal,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        RBC_OccSchist,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease1.
+        /// </summary>
+        Release1,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease2.
+        /// </summary>
+        Release2,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease3.
+        /// </summary>
+        Release3,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease4.
+        /// </summary>
+        Release4,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseC1h.
+        /// </summary>
+        ReleaseCh1,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseC2h.
+        /// </summary>
+        ReleaseCh2,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseC3h.
+        /// </summary>
+        ReleaseCh3,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseC4h.
+        /// </summary>
+        ReleaseCh4,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Reticulocytes.
+        /// </summary>
+        Reticulocytes,
     }
 
     /// <summary>
@@ -1927,6 +2427,167 @@ namespace Braneza.Hephaestus.Data
         PLCR,
 
         PLCC,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.ActivatedPlt.
+        /// </summary>
+        ActivatedPlt,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.ActivatedPltFraction.
+        /// </summary>
+        ActivatedPltFraction,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.PltBlasts.
+        /// </summary>
+        Blasts,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.LargeImGrCount.
+        /// </summary>
+        LargeImGrCount,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.LargeImGrFraction.
+        /// </summary>
+        LargeImGrFraction,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        Mpv,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        None,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.PDW_UPPERCASE; Row of the
+        /// printout of Printing.9, its label a hidden value.
+        /// </summary>
+        PDW,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.PLTProbeD.
+        /// </summary>
+        PLTAbnormalProbe,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.PLTCount.
+        /// </summary>
+        PLTCount,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.PLTCount.
+        /// </summary>
+        PLTExtended,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.PLTProbeD.
+        /// </summary>
+        PLTExtendedAbnormalProbe,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.PLTProbeD.
+        /// </summary>
+        PLTExtendedProbe,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.PLTCount.
+        /// </summary>
+        PLTExtendedWithoutMPV,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.PLTProbeD.
+        /// </summary>
+        PLTNormalProbe,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        PLT_Branched,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        PLT_Clumped,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        PLT_GiantPlt,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        PLT_LargePlt,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        PLT_NoPltEst,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        PLT_Normal,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        PLT_Schistocytes,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        Pct,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.PltClumps.
+        /// </summary>
+        PltClumps,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Plts.
+        /// </summary>
+        Plts,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease1.
+        /// </summary>
+        Release1,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease1A.
+        /// </summary>
+        Release1ADA,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease2.
+        /// </summary>
+        Release2,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease2A.
+        /// </summary>
+        Release2ADA,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease3.
+        /// </summary>
+        Release3,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease3A.
+        /// </summary>
+        Release3ADA,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease4.
+        /// </summary>
+        Release4,
     }
 
     /// <summary>
