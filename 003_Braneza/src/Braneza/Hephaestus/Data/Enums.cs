@@ -1320,6 +1320,105 @@ namespace Braneza.Hephaestus.Data
         /// The mode that DeviceLayout.10 EnablePackage reads for a set SamplingMode bit.
         /// </summary>
         Discrete,
+
+        /// <summary>
+        /// Mode of an outcome measured from the automatic sampler after a scanned ID (MainPage.3).
+        /// </summary>
+        Automatic,
+
+        /// <summary>
+        /// Mode whose analysis takes the Blood, BloodPlatelet and BloodWBC factors; any other takes
+        /// the Sample ones (MainPage).
+        /// </summary>
+        Blood,
+
+        /// <summary>
+        /// QC/calibration mode of a CBC-only run: CBC factors, CBC outcomes (QCCalibration,
+        /// QCCalibration.4).
+        /// </summary>
+        CBC,
+
+        /// <summary>
+        /// QC/calibration mode of a CBC with differential run: CBC_DIFF factors (QCCalibration,
+        /// QCCalibration.4).
+        /// </summary>
+        CBC_DIFF,
+
+        /// <summary>
+        /// Mode of the reagent-usage records of a reagent change, counted per day (Reags).
+        /// </summary>
+        Change,
+
+        /// <summary>
+        /// Selected QC mode whose filter picks the last matching outcome (QCCalibration.3).
+        /// </summary>
+        Conservative,
+
+        /// <summary>
+        /// Mode of the blank outcome of the self-test (MainPage.5).
+        /// </summary>
+        IP,
+
+        /// <summary>
+        /// Selected QC mode with its own outcome filter (QCCalibration.3).
+        /// </summary>
+        Intermediate,
+
+        /// <summary>
+        /// Selected QC mode: the outcomes of lot 1 (QCCalibration.6).
+        /// </summary>
+        Lot1,
+
+        /// <summary>
+        /// Selected QC mode: the outcomes of lot 2 (QCCalibration.6).
+        /// </summary>
+        Lot2,
+
+        /// <summary>
+        /// Selected QC mode with its own outcome list (QCCalibration.4).
+        /// </summary>
+        MD,
+
+        /// <summary>
+        /// Selected mode of the first manual capillary calibration (QCCalibration.5).
+        /// </summary>
+        ManualCapillaryOne,
+
+        /// <summary>
+        /// Selected mode of the second manual capillary calibration (QCCalibration.5).
+        /// </summary>
+        ManualCapillaryTwo,
+
+        /// <summary>
+        /// Mode that takes the NIGHT_IN_SITU_FACTOR factors, any other the DAY_IN_SITU_FACTOR ones
+        /// (QCCalibration.2).
+        /// </summary>
+        NIGHT,
+
+        /// <summary>
+        /// Selected mode of patient samples: no QC is applied (QCCalibration.6).
+        /// </summary>
+        Patient,
+
+        /// <summary>
+        /// Mode of the prediluted factor set deleted by Supervision.
+        /// </summary>
+        Predilute,
+
+        /// <summary>
+        /// Mode of the outcomes of the maintenance measurements (Management.6).
+        /// </summary>
+        PrimaryTube,
+
+        /// <summary>
+        /// Mode of the reagent-usage records of a blank, counted per day (Reags).
+        /// </summary>
+        RowBlank,
+
+        /// <summary>
+        /// Mode of the whole-blood factor set deleted by Supervision.
+        /// </summary>
+        WholeBlood,
     }
 
     /// <summary>

@@ -198,7 +198,159 @@ namespace Braneza.Hephaestus.Data
 		UserOpen = 2, 
 		FactoryClosed = 3, 
 		ServiceClosed = 4, 
-		UserClosed = 5
+		UserClosed = 5,
+
+		/// <summary>
+		/// Factors of the Blood sampling mode (MainPage). Number not in the repository: the next free
+		/// one.
+		/// </summary>
+		Blood = 6,
+
+		/// <summary>
+		/// Platelet factors of the Blood sampling mode (MainPage). Number not in the repository: the next
+		/// free one.
+		/// </summary>
+		BloodPlatelet = 7,
+
+		/// <summary>
+		/// WBC factors of the Blood sampling mode (MainPage). Number not in the repository: the next free
+		/// one.
+		/// </summary>
+		BloodWBC = 8,
+
+		/// <summary>
+		/// Factors of the other sampling modes (MainPage). Number not in the repository: the next free
+		/// one.
+		/// </summary>
+		Sample = 9,
+
+		/// <summary>
+		/// Platelet factors of the other sampling modes (MainPage). Number not in the repository: the
+		/// next free one.
+		/// </summary>
+		SamplePlatelet = 10,
+
+		/// <summary>
+		/// WBC factors of the other sampling modes (MainPage). Number not in the repository: the next
+		/// free one.
+		/// </summary>
+		SampleWBC = 11,
+
+		/// <summary>
+		/// Initial factors of a CBC calibration (QCCalibration). Number not in the repository: the next
+		/// free one.
+		/// </summary>
+		CBC = 12,
+
+		/// <summary>
+		/// Initial factors of a CBC with differential calibration (QCCalibration). Number not in the
+		/// repository: the next free one.
+		/// </summary>
+		CBC_DIFF = 13,
+
+		/// <summary>
+		/// Initial factors of a calibration in a mode other than CBC (QCCalibration). Number not in the
+		/// repository: the next free one.
+		/// </summary>
+		DIFF = 14,
+
+		/// <summary>
+		/// Day in-situ factors (QCCalibration.2). Number not in the repository: the next free one.
+		/// </summary>
+		DAY_IN_SITU_FACTOR = 15,
+
+		/// <summary>
+		/// Night in-situ factors (QCCalibration.2). Number not in the repository: the next free one.
+		/// </summary>
+		NIGHT_IN_SITU_FACTOR = 16,
+
+		/// <summary>
+		/// Base factor set (Management.4). Number not in the repository: the next free one.
+		/// </summary>
+		Base = 17,
+
+		/// <summary>
+		/// Cell factor set (Management.4). Number not in the repository: the next free one.
+		/// </summary>
+		Cell = 18,
+
+		/// <summary>
+		/// EL factor set (Management.4). Number not in the repository: the next free one.
+		/// </summary>
+		EL = 19,
+
+		/// <summary>
+		/// EM factor set; its name also heads the EM log entries (Management.4). Number not in the
+		/// repository: the next free one.
+		/// </summary>
+		EM = 20,
+
+		/// <summary>
+		/// EF2 factor set saved by Management.4. Number not in the repository: the next free one.
+		/// </summary>
+		EF2 = 21,
+
+		/// <summary>
+		/// EF3 factor set saved by Management.4. Number not in the repository: the next free one.
+		/// </summary>
+		EF3 = 22,
+
+		/// <summary>
+		/// EF4 factor set (Management.4). Number not in the repository: the next free one.
+		/// </summary>
+		EF4 = 23,
+
+		/// <summary>
+		/// PL factor set (Management.4). Number not in the repository: the next free one.
+		/// </summary>
+		PL = 24,
+
+		/// <summary>
+		/// AF factor set saved by Management.4. Number not in the repository: the next free one.
+		/// </summary>
+		AF = 25,
+
+		/// <summary>
+		/// Manually entered factor set saved by Management.4. Number not in the repository: the next free
+		/// one.
+		/// </summary>
+		Manual = 26,
+
+		/// <summary>
+		/// Target CU factors (QCCalibration.8). Number not in the repository: the next free one.
+		/// </summary>
+		LevelTargetCU = 27,
+
+		/// <summary>
+		/// Target CF factors (QCCalibration.8). Number not in the repository: the next free one.
+		/// </summary>
+		LevelTargetCF = 28,
+
+		/// <summary>
+		/// PU CV factors, listed with LevelPUMean (QCCalibration.8). Number not in the repository: the
+		/// next free one.
+		/// </summary>
+		LevelPUCV = 29,
+
+		/// <summary>
+		/// PU mean factors (QCCalibration.8). Number not in the repository: the next free one.
+		/// </summary>
+		LevelPUMean = 30,
+
+		/// <summary>
+		/// PF mean factors (QCCalibration.8). Number not in the repository: the next free one.
+		/// </summary>
+		LevelPFMean = 31,
+
+		/// <summary>
+		/// OF mean factors (QCCalibration.8). Number not in the repository: the next free one.
+		/// </summary>
+		LevelOFMean = 32,
+
+		/// <summary>
+		/// OF entry factors (QCCalibration.8). Number not in the repository: the next free one.
+		/// </summary>
+		LevelOFEntry = 33,
 	};
 	public enum FlagsPLT
 	{
