@@ -1305,6 +1305,11 @@ namespace Braneza.Hephaestus.Data
 
         [String("None")]
         DifR,
+
+        /// <summary>
+        /// Limit type named in the fluidics input of the self-test blank run (MainPage.5). Its number is not in the repository.
+        /// </summary>
+        NCarryover,
     }
 
     /// <summary>
@@ -1664,6 +1669,76 @@ namespace Braneza.Hephaestus.Data
 
         [Translate(Strings.VALUE_RECYCLE_BIN)]
         RecycleBin,
+
+        /// <summary>
+        /// Type of the blank outcome of the self-test (MainPage.5).
+        /// </summary>
+        AutomatedTest,
+
+        /// <summary>
+        /// Outcome list of verification reports; like Calibration and QC it ignores the sample filter (Execution.2).
+        /// </summary>
+        VerificationReport,
+
+        /// <summary>
+        /// Type of outcomes left out of the USB export and delete (USB).
+        /// </summary>
+        Initializing,
+
+        /// <summary>
+        /// Type of outcomes left out of the USB export and delete (USB).
+        /// </summary>
+        Versatile,
+
+        /// <summary>
+        /// Type of a normal result; its name is compared with the view's type text (Printing.11).
+        /// </summary>
+        Normal,
+
+        /// <summary>
+        /// Outcome list loaded only while a selection is active (Execution.3).
+        /// </summary>
+        Milestones,
+
+        /// <summary>
+        /// Outcome list loaded only while its own selection is active (Execution.3).
+        /// </summary>
+        CoreProjects,
+
+        /// <summary>
+        /// Outcome list of Execution.3.
+        /// </summary>
+        Countries,
+
+        /// <summary>
+        /// Outcome list of Execution.3.
+        /// </summary>
+        States,
+
+        /// <summary>
+        /// Outcome list paged through a filter, like GANTT (Execution.4).
+        /// </summary>
+        TEXT,
+
+        /// <summary>
+        /// Outcome list paged through a filter, like TEXT (Execution.4).
+        /// </summary>
+        GANTT,
+
+        /// <summary>
+        /// Outcome list of Execution.4.
+        /// </summary>
+        STYLES,
+
+        /// <summary>
+        /// Outcome list of Execution.4.
+        /// </summary>
+        DYNAMICS,
+
+        /// <summary>
+        /// Outcome list of Execution.4.
+        /// </summary>
+        CALCULATIONS,
     }
 
     /// <summary>
