@@ -315,6 +315,49 @@ namespace Braneza.Hephaestus.Data
 
         [Translate(Strings.INHOMOGENEOUS)]
         Inhomogeneous,
+
+        /// <summary>
+        /// State of a usable reagent set: three current reagents of one pack and kit, unexpired,
+        /// with enough left (Reags).
+        /// </summary>
+        [Translate(Strings.NOTRANSLATION)]Normal,
+
+        /// <summary>
+        /// State of a reagent set whose lowest remaining percentage or measurement count is under
+        /// the lower threshold (Reags).
+        /// </summary>
+        [Translate(Strings.NOTRANSLATION)]Stock_Break,
+
+        /// <summary>
+        /// State of a reagent set whose three reagents come from different kits (Reags).
+        /// </summary>
+        [Translate(Strings.NOTRANSLATION)]MultipleLot,
+
+        /// <summary>
+        /// State of a missing reagent, or of a set that is not three current reagents of one pack
+        /// (Reags).
+        /// </summary>
+        [Translate(Strings.NOTRANSLATION)]NotRegisted,
+
+        /// <summary>
+        /// State of reagents that expire within a week (Reags).
+        /// </summary>
+        [Translate(Strings.Failure_ReagentState_ExpireInWeek)]ExpireWithinOneWeek,
+
+        /// <summary>
+        /// Reagent state that lets a measurement go on (MainPage.3).
+        /// </summary>
+        [Translate(Strings.NOTRANSLATION)]Valid,
+
+        /// <summary>
+        /// Reagent state that lets a measurement go on with a warning (MainPage.3).
+        /// </summary>
+        [Translate(Strings.NOTRANSLATION)]Warning,
+
+        /// <summary>
+        /// Reagent state that stops a measurement with its own hint (MainPage.3).
+        /// </summary>
+        [Translate(Strings.NOTRANSLATION)]Unavailable,
     }
 
     /// <summary>

@@ -63,7 +63,19 @@ namespace Braneza.Hephaestus.Data
 		IsChecked = 0, 
 		Text = 1, 
 		Selected = 2, 
-		None = 3
+		None = 3,
+
+		/// <summary>
+		/// Binding of a setting shown as a read-only entry on the options page (Options.3). Number not in
+		/// the repository: the next free one.
+		/// </summary>
+		Resource = 4,
+
+		/// <summary>
+		/// Binding of a value posted to the QC page (QCCalibration.6). Number not in the repository: the
+		/// next free one.
+		/// </summary>
+		Value = 5,
 	};
 	/// <summary>
 	/// Each value equals its cycle count, so a cast to int gives the count directly. For example,
