@@ -291,6 +291,18 @@ namespace Braneza.Hephaestus.Data
         Pack,
 
         Bulk,
+
+        /// <summary>
+        /// Reagents registered together as one kit of diluent, cleaner and lyse (Reags). Its number
+        /// is not in the repository.
+        /// </summary>
+        Kit,
+
+        /// <summary>
+        /// Reagent registered on its own; such a reagent is marked Pack (Reags). Its number is not
+        /// in the repository.
+        /// </summary>
+        Individual,
     }
 
     /// <summary>
@@ -400,6 +412,12 @@ namespace Braneza.Hephaestus.Data
         CalibSystem,
 
         CalibLyse,
+
+        /// <summary>
+        /// Usage type whose remaining measurement counts and percentages decide a reagent set's
+        /// stock state (Reags.GetRemainingUsage). Its number is not in the repository.
+        /// </summary>
+        MaximumLifetime,
     }
 
     /// <summary>
@@ -1675,7 +1693,19 @@ namespace Braneza.Hephaestus.Data
         /// <summary>
         /// The state of an outcome saved without one (Outcome.Save()).
         /// </summary>
-        OK
+        OK,
+
+        /// <summary>
+        /// State of an outcome while its measurement runs (MainPage.3). Its number is not in the
+        /// repository.
+        /// </summary>
+        Running,
+
+        /// <summary>
+        /// State an HL7-ordered result is saved with when it is measured again (Hl7). Its number is
+        /// not in the repository.
+        /// </summary>
+        ReRun,
     }
 
     /// <summary>
@@ -1941,6 +1971,36 @@ namespace Braneza.Hephaestus.Data
 
         // Recycle Bin에서 복구하여 처리하는 상태
         RestoreFromRecycleBin,
+
+        /// <summary>
+        /// Recycle-bin change of the analysis outcomes (Execution.7).
+        /// </summary>
+        Analysis,
+
+        /// <summary>
+        /// Recycle-bin change of the calibration outcomes (Execution.7).
+        /// </summary>
+        Calibration,
+
+        /// <summary>
+        /// Recycle-bin change of the QC outcomes (Execution.7).
+        /// </summary>
+        QualityControl,
+
+        /// <summary>
+        /// Recycle-bin change of the CBC outcomes (Execution.7).
+        /// </summary>
+        CBCData,
+
+        /// <summary>
+        /// Recycle-bin change of one outcome, or of the rebuilt store (Execution.7).
+        /// </summary>
+        Full,
+
+        /// <summary>
+        /// Recycle-bin change of one outcome with all its data (Execution.7).
+        /// </summary>
+        All,
     }
 
     /// <summary>
