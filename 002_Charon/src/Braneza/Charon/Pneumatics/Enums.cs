@@ -839,7 +839,37 @@ namespace Braneza.Charon.Pneumatics
         [Phase(Order = 1, Header = Strings.Service_expl_first, Description = Strings.Main_drain_during)]
         [Phase(Order = 2, Header = Strings.Service_expl_second, Description = Strings.Ref_drain_expl)]
         [Translate(Strings.Ref_drain)]
-        Drain_Full
+        Drain_Full,
+
+        /// <summary>
+        /// Mode that drains the fluid with the Drain program; a malfunction is logged and hinted (Management.5).
+        /// </summary>
+        DrainFluid,
+
+        /// <summary>
+        /// Mode that flushes all chambers with the Drain program (Management.5).
+        /// </summary>
+        FlushAllChambers,
+
+        /// <summary>
+        /// Mode that runs the PrimeReference program (Management.5).
+        /// </summary>
+        PrimeReference,
+
+        /// <summary>
+        /// Mode that runs the PrimeApply program (Management.5).
+        /// </summary>
+        PrimeApply,
+
+        /// <summary>
+        /// Mode that removes the waste with the RemoveWaste program (Management.5).
+        /// </summary>
+        WasteRemoval,
+
+        /// <summary>
+        /// Mode that purges the system with the PurgeSystem program (Management.5).
+        /// </summary>
+        PurgeSystem,
     };
 
     /// <summary>
@@ -1565,6 +1595,16 @@ namespace Braneza.Charon.Pneumatics
         [Phase(Order = 1, Header = Strings.Service_expl_first, Description = Strings.Service_shutdown_expl1)]
         [Phase(Order = 2, Header = Strings.Service_expl_second, Description = Strings.Service_load_rinse_syringe)]
         [Translate(Strings.Service_shutdown_expl2)]
-        Shutdown
+        Shutdown,
+
+        /// <summary>
+        /// Maintenance mode run phase by phase on the battery (Management.7).
+        /// </summary>
+        BATTERY,
+
+        /// <summary>
+        /// Maintenance mode run phase by phase with a multi-phase count (Management.7).
+        /// </summary>
+        FILE,
     };
 }
