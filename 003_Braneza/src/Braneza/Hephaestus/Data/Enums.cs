@@ -291,6 +291,18 @@ namespace Braneza.Hephaestus.Data
         Pack,
 
         Bulk,
+
+        /// <summary>
+        /// Reagents registered together as one kit of diluent, cleaner and lyse (Reags). Its number
+        /// is not in the repository.
+        /// </summary>
+        Kit,
+
+        /// <summary>
+        /// Reagent registered on its own; such a reagent is marked Pack (Reags). Its number is not
+        /// in the repository.
+        /// </summary>
+        Individual,
     }
 
     /// <summary>
@@ -315,6 +327,49 @@ namespace Braneza.Hephaestus.Data
 
         [Translate(Strings.INHOMOGENEOUS)]
         Inhomogeneous,
+
+        /// <summary>
+        /// State of a usable reagent set: three current reagents of one pack and kit, unexpired,
+        /// with enough left (Reags).
+        /// </summary>
+        [Translate(Strings.NOTRANSLATION)]Normal,
+
+        /// <summary>
+        /// State of a reagent set whose lowest remaining percentage or measurement count is under
+        /// the lower threshold (Reags).
+        /// </summary>
+        [Translate(Strings.NOTRANSLATION)]Stock_Break,
+
+        /// <summary>
+        /// State of a reagent set whose three reagents come from different kits (Reags).
+        /// </summary>
+        [Translate(Strings.NOTRANSLATION)]MultipleLot,
+
+        /// <summary>
+        /// State of a missing reagent, or of a set that is not three current reagents of one pack
+        /// (Reags).
+        /// </summary>
+        [Translate(Strings.NOTRANSLATION)]NotRegisted,
+
+        /// <summary>
+        /// State of reagents that expire within a week (Reags).
+        /// </summary>
+        [Translate(Strings.Failure_ReagentState_ExpireInWeek)]ExpireWithinOneWeek,
+
+        /// <summary>
+        /// Reagent state that lets a measurement go on (MainPage.3).
+        /// </summary>
+        [Translate(Strings.NOTRANSLATION)]Valid,
+
+        /// <summary>
+        /// Reagent state that lets a measurement go on with a warning (MainPage.3).
+        /// </summary>
+        [Translate(Strings.NOTRANSLATION)]Warning,
+
+        /// <summary>
+        /// Reagent state that stops a measurement with its own hint (MainPage.3).
+        /// </summary>
+        [Translate(Strings.NOTRANSLATION)]Unavailable,
     }
 
     /// <summary>
@@ -357,6 +412,12 @@ namespace Braneza.Hephaestus.Data
         CalibSystem,
 
         CalibLyse,
+
+        /// <summary>
+        /// Usage type whose remaining measurement counts and percentages decide a reagent set's
+        /// stock state (Reags.GetRemainingUsage). Its number is not in the repository.
+        /// </summary>
+        MaximumLifetime,
     }
 
     /// <summary>
@@ -621,6 +682,87 @@ namespace Braneza.Hephaestus.Data
         /// number is not in the repository, so it follows Factory.
         /// </summary>
         Error,
+        /// <summary>
+        /// Level of a log entry (MainPage.2 when Ugly_Girl is not "1"; QCCalibration.2 without
+        /// isLogCalibrationActive). Its number is not in the repository.
+        /// </summary>
+        Info,
+
+        /// <summary>
+        /// Level of a log entry: fluidics process destroyed (Management.6), printout file data
+        /// (Printing.3), calibration with isLogCalibrationActive (QCCalibration.2). Its number is
+        /// not in the repository.
+        /// </summary>
+        Warning,
+
+        /// <summary>
+        /// Level of a log entry (MainPage.2 when Ugly_Girl is "1"). Its number is not in the
+        /// repository.
+        /// </summary>
+        Attention,
+
+        /// <summary>
+        /// Level of a log entry: the main-board ID changed (Management.2), MainPage.2. Its number
+        /// is not in the repository.
+        /// </summary>
+        Critical,
+
+        /// <summary>
+        /// Level of the log of a failed printout (Printing.6). Its number is not in the repository.
+        /// </summary>
+        Fatal,
+
+        /// <summary>
+        /// Level of the malfunction logs of prime, drain and purge runs (Management.5). Its number
+        /// is not in the repository.
+        /// </summary>
+        Hardware,
+
+        /// <summary>
+        /// Level of the backup restore logs (USB). Its number is not in the repository.
+        /// </summary>
+        Important,
+
+        /// <summary>
+        /// Level of the log of an unsupported LIS message (Hl7). Its number is not in the
+        /// repository.
+        /// </summary>
+        Low,
+
+        /// <summary>
+        /// Level of the HL7 error logs (Hl7). Its number is not in the repository.
+        /// </summary>
+        System,
+
+        /// <summary>
+        /// Level of the maintenance run logs (Management.4). Its number is not in the repository.
+        /// </summary>
+        Verbose,
+
+        /// <summary>
+        /// Level of the printing error logs (Printing.5). Its number is not in the repository.
+        /// </summary>
+        high,
+
+        /// <summary>
+        /// Level of the action logs of MainPage.4 when the EnableLog setting is not true. Its
+        /// number is not in the repository.
+        /// </summary>
+        Release,
+
+        /// <summary>
+        /// Level of the action logs of MainPage.4 when the EnableLog setting is true; as the
+        /// viewer's level (Supervision.LogLevel) it also logs the LIS traffic (LIS). Its number is
+        /// not in the repository.
+        /// </summary>
+        Debug,
+
+        /// <summary>
+        /// The viewer's level that Supervision starts with; the history shows entries whose level
+        /// is at most the viewer's, so it is the last member, above every other level (a reading).
+        /// Its number is not in the repository.
+        /// </summary>
+        Full,
     }
 
     /// <summary>
@@ -785,6 +927,220 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         [Translate(Strings.VALUE_CALIBRATION)]
         Calibration = 3001,
+
+        /// <summary>
+        /// Log of an automatic maintenance run (Management.4). Its number is not in the repository:
+        /// the next free one of the Operation group.
+        /// </summary>
+        [Translate(Strings.OPERATION)]
+        Auto = 34,
+
+        /// <summary>
+        /// Log of a manually started maintenance run (Management.4). Its number is not in the
+        /// repository: the next free one of the Operation group.
+        /// </summary>
+        [Translate(Strings.OPERATION)]
+        Manual = 35,
+
+        /// <summary>
+        /// General information: the log of a bulk, QC, calibration or print action that succeeded
+        /// (MainPage.4) and the default header of a hint (HintView). Its number is not in the
+        /// repository: the next free one of the Information group.
+        /// </summary>
+        [Translate(Strings.INFORMATION)]
+        Information = 1007,
+
+        /// <summary>
+        /// Log of a backup restore request (USB). Its number is not in the repository: the next
+        /// free one of the Information group.
+        /// </summary>
+        [Translate(Strings.INFORMATION)]
+        System = 1008,
+
+        /// <summary>
+        /// Log of an LIS message that is not supported (Hl7). Its number is not in the repository:
+        /// the next free one of the Information group.
+        /// </summary>
+        [Translate(Strings.INFORMATION)]
+        General = 1009,
+
+        /// <summary>
+        /// Header of the backup and restore hints (USB). Its number is not in the repository: the
+        /// next free one of the Information group.
+        /// </summary>
+        [Translate(Strings.INFORMATION)]
+        Process = 1010,
+
+        /// <summary>
+        /// Header of the print server hints (PrintServer). Its number is not in the repository: the
+        /// next free one of the Information group.
+        /// </summary>
+        [Translate(Strings.INFORMATION)]
+        Manager = 1011,
+
+        /// <summary>
+        /// Header of the action-result hint of the options page (Options.3). Its number is not in
+        /// the repository: the next free one of the Information group.
+        /// </summary>
+        [Translate(Strings.INFORMATION)]
+        IgncStghInd = 1012,
+
+        /// <summary>
+        /// Header of the cleaning hint (Management.2). Its number is not in the repository: the
+        /// next free one of the Information group.
+        /// </summary>
+        [Translate(Strings.INFORMATION)]
+        Maintenance = 1013,
+
+        /// <summary>
+        /// Header of the hint that a long process was cancelled (Supervision). Its number is not in
+        /// the repository: the next free one of the Information group.
+        /// </summary>
+        [Translate(Strings.INFORMATION)]
+        Completedeactivation = 1014,
+
+        /// <summary>
+        /// General error: the log of a bulk, QC, calibration or print action that failed
+        /// (MainPage.4), printing, HL7 and USB errors. Its number is not in the repository: the
+        /// next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Error = 2009,
+
+        /// <summary>
+        /// Header of the hint that the sample ID was not found (MainPage.3). Its number is not in
+        /// the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        ApplicationError = 2010,
+
+        /// <summary>
+        /// Header of the hints that the operator ID is missing or a required cleaning was not done
+        /// (MainPage.3). Its number is not in the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        ApplicationManualError = 2011,
+
+        /// <summary>
+        /// Header of the hint that the scanner capture failed (MainPage.3). Its number is not in
+        /// the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        WDG_ScannerError = 2012,
+
+        /// <summary>
+        /// Header of the hint that the boards' LIN addresses failed (Supervision). Its number is
+        /// not in the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        ErroCommunication = 2013,
+
+        /// <summary>
+        /// Header of the reagent state, reagent expiration and reagent open failure hints (Reags).
+        /// Its number is not in the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Failures = 2014,
+
+        /// <summary>
+        /// Log and hint of a malfunction during a prime, drain or purge (Management.5). Its number
+        /// is not in the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        IntegrityMalfunction = 2015,
+
+        /// <summary>
+        /// Header of the action-result hint of the options page when the action failed (Options.3).
+        /// Its number is not in the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Exception = 2016,
+
+        /// <summary>
+        /// Header of the network printer hints: printer not reached, address or port not
+        /// configured, print error (NetworkPrinter). Its number is not in the repository: the next
+        /// free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Print = 2017,
+
+        /// <summary>
+        /// Log of a failed printout (Printing.6). Its number is not in the repository: the next
+        /// free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Zenrilin = 2018,
+
+        /// <summary>
+        /// Log and hint header of the LIS link (LIS). Its number is not in the repository: the next
+        /// free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        ShortSummary = 2019,
+
+        /// <summary>
+        /// Log of an invalid limits-type setting (MainPage). Its number is not in the repository:
+        /// the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Validation = 2020,
+
+        /// <summary>
+        /// Header of the hint that the detected reagents are unavailable (MainPage.3). Its number
+        /// is not in the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        ReagentState = 2021,
+
+        /// <summary>
+        /// Log of an exception in the analysis (MainPage). Its number is not in the repository: the
+        /// next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Management = 2022,
+
+        /// <summary>
+        /// Log of an error while playing audio or showing the quick view (AssistantEditor,
+        /// MainPage.6). Its number is not in the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        App = 2023,
+
+        /// <summary>
+        /// Log and hint of the fluidics process being destroyed, and header of the outcome history
+        /// hints (Management.6). Its number is not in the repository: the next free one of the
+        /// Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        CE = 2024,
+
+        /// <summary>
+        /// Log and hint of the fluidics process being destroyed (Management.6). Its number is not
+        /// in the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Performance = 2025,
+
+        /// <summary>
+        /// Log written with a printout file's data (Printing.3). Its number is not in the
+        /// repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        InstrumentMessage = 2026,
+
+        /// <summary>
+        /// Header of the hint of an invalid QC factory ID (QCCalibration.7). Its number is not in
+        /// the repository: the next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Data = 2027,
+
+        /// <summary>
+        /// Log type searched for the last needle cleaning (CleanState). Its number is not in the
+        /// repository: the next free one of the Calibration group.
+        /// </summary>
+        [Translate(Strings.VALUE_CALIBRATION)]
+        Calibrated = 3002,
     }
 
     /// <summary>
@@ -1010,6 +1366,11 @@ namespace Braneza.Hephaestus.Data
 
         [String("None")]
         DifR,
+
+        /// <summary>
+        /// Limit type named in the fluidics input of the self-test blank run (MainPage.5). Its number is not in the repository.
+        /// </summary>
+        NCarryover,
     }
 
     /// <summary>
@@ -1025,6 +1386,105 @@ namespace Braneza.Hephaestus.Data
         /// The mode that DeviceLayout.10 EnablePackage reads for a set SamplingMode bit.
         /// </summary>
         Discrete,
+
+        /// <summary>
+        /// Mode of an outcome measured from the automatic sampler after a scanned ID (MainPage.3).
+        /// </summary>
+        Automatic,
+
+        /// <summary>
+        /// Mode whose analysis takes the Blood, BloodPlatelet and BloodWBC factors; any other takes
+        /// the Sample ones (MainPage).
+        /// </summary>
+        Blood,
+
+        /// <summary>
+        /// QC/calibration mode of a CBC-only run: CBC factors, CBC outcomes (QCCalibration,
+        /// QCCalibration.4).
+        /// </summary>
+        CBC,
+
+        /// <summary>
+        /// QC/calibration mode of a CBC with differential run: CBC_DIFF factors (QCCalibration,
+        /// QCCalibration.4).
+        /// </summary>
+        CBC_DIFF,
+
+        /// <summary>
+        /// Mode of the reagent-usage records of a reagent change, counted per day (Reags).
+        /// </summary>
+        Change,
+
+        /// <summary>
+        /// Selected QC mode whose filter picks the last matching outcome (QCCalibration.3).
+        /// </summary>
+        Conservative,
+
+        /// <summary>
+        /// Mode of the blank outcome of the self-test (MainPage.5).
+        /// </summary>
+        IP,
+
+        /// <summary>
+        /// Selected QC mode with its own outcome filter (QCCalibration.3).
+        /// </summary>
+        Intermediate,
+
+        /// <summary>
+        /// Selected QC mode: the outcomes of lot 1 (QCCalibration.6).
+        /// </summary>
+        Lot1,
+
+        /// <summary>
+        /// Selected QC mode: the outcomes of lot 2 (QCCalibration.6).
+        /// </summary>
+        Lot2,
+
+        /// <summary>
+        /// Selected QC mode with its own outcome list (QCCalibration.4).
+        /// </summary>
+        MD,
+
+        /// <summary>
+        /// Selected mode of the first manual capillary calibration (QCCalibration.5).
+        /// </summary>
+        ManualCapillaryOne,
+
+        /// <summary>
+        /// Selected mode of the second manual capillary calibration (QCCalibration.5).
+        /// </summary>
+        ManualCapillaryTwo,
+
+        /// <summary>
+        /// Mode that takes the NIGHT_IN_SITU_FACTOR factors, any other the DAY_IN_SITU_FACTOR ones
+        /// (QCCalibration.2).
+        /// </summary>
+        NIGHT,
+
+        /// <summary>
+        /// Selected mode of patient samples: no QC is applied (QCCalibration.6).
+        /// </summary>
+        Patient,
+
+        /// <summary>
+        /// Mode of the prediluted factor set deleted by Supervision.
+        /// </summary>
+        Predilute,
+
+        /// <summary>
+        /// Mode of the outcomes of the maintenance measurements (Management.6).
+        /// </summary>
+        PrimaryTube,
+
+        /// <summary>
+        /// Mode of the reagent-usage records of a blank, counted per day (Reags).
+        /// </summary>
+        RowBlank,
+
+        /// <summary>
+        /// Mode of the whole-blood factor set deleted by Supervision.
+        /// </summary>
+        WholeBlood,
     }
 
     /// <summary>
@@ -1233,7 +1693,19 @@ namespace Braneza.Hephaestus.Data
         /// <summary>
         /// The state of an outcome saved without one (Outcome.Save()).
         /// </summary>
-        OK
+        OK,
+
+        /// <summary>
+        /// State of an outcome while its measurement runs (MainPage.3). Its number is not in the
+        /// repository.
+        /// </summary>
+        Running,
+
+        /// <summary>
+        /// State an HL7-ordered result is saved with when it is measured again (Hl7). Its number is
+        /// not in the repository.
+        /// </summary>
+        ReRun,
     }
 
     /// <summary>
@@ -1270,6 +1742,76 @@ namespace Braneza.Hephaestus.Data
 
         [Translate(Strings.VALUE_RECYCLE_BIN)]
         RecycleBin,
+
+        /// <summary>
+        /// Type of the blank outcome of the self-test (MainPage.5).
+        /// </summary>
+        AutomatedTest,
+
+        /// <summary>
+        /// Outcome list of verification reports; like Calibration and QC it ignores the sample filter (Execution.2).
+        /// </summary>
+        VerificationReport,
+
+        /// <summary>
+        /// Type of outcomes left out of the USB export and delete (USB).
+        /// </summary>
+        Initializing,
+
+        /// <summary>
+        /// Type of outcomes left out of the USB export and delete (USB).
+        /// </summary>
+        Versatile,
+
+        /// <summary>
+        /// Type of a normal result; its name is compared with the view's type text (Printing.11).
+        /// </summary>
+        Normal,
+
+        /// <summary>
+        /// Outcome list loaded only while a selection is active (Execution.3).
+        /// </summary>
+        Milestones,
+
+        /// <summary>
+        /// Outcome list loaded only while its own selection is active (Execution.3).
+        /// </summary>
+        CoreProjects,
+
+        /// <summary>
+        /// Outcome list of Execution.3.
+        /// </summary>
+        Countries,
+
+        /// <summary>
+        /// Outcome list of Execution.3.
+        /// </summary>
+        States,
+
+        /// <summary>
+        /// Outcome list paged through a filter, like GANTT (Execution.4).
+        /// </summary>
+        TEXT,
+
+        /// <summary>
+        /// Outcome list paged through a filter, like TEXT (Execution.4).
+        /// </summary>
+        GANTT,
+
+        /// <summary>
+        /// Outcome list of Execution.4.
+        /// </summary>
+        STYLES,
+
+        /// <summary>
+        /// Outcome list of Execution.4.
+        /// </summary>
+        DYNAMICS,
+
+        /// <summary>
+        /// Outcome list of Execution.4.
+        /// </summary>
+        CALCULATIONS,
     }
 
     /// <summary>
@@ -1429,6 +1971,36 @@ namespace Braneza.Hephaestus.Data
 
         // Recycle Bin에서 복구하여 처리하는 상태
         RestoreFromRecycleBin,
+
+        /// <summary>
+        /// Recycle-bin change of the analysis outcomes (Execution.7).
+        /// </summary>
+        Analysis,
+
+        /// <summary>
+        /// Recycle-bin change of the calibration outcomes (Execution.7).
+        /// </summary>
+        Calibration,
+
+        /// <summary>
+        /// Recycle-bin change of the QC outcomes (Execution.7).
+        /// </summary>
+        QualityControl,
+
+        /// <summary>
+        /// Recycle-bin change of the CBC outcomes (Execution.7).
+        /// </summary>
+        CBCData,
+
+        /// <summary>
+        /// Recycle-bin change of one outcome, or of the rebuilt store (Execution.7).
+        /// </summary>
+        Full,
+
+        /// <summary>
+        /// Recycle-bin change of one outcome with all its data (Execution.7).
+        /// </summary>
+        All,
     }
 
     /// <summary>
@@ -1584,6 +2156,321 @@ namespace Braneza.Hephaestus.Data
         EOSP,
 
         BASP,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.A_LYMPH_UPPERCASE.
+        /// </summary>
+        ALYMPH,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.ALYMPHPC_UPPERCASE.
+        /// </summary>
+        ALYMPHPC,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.AbnormalLymphocytes.
+        /// </summary>
+        AbnormalLymphocytes,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.AbnormalMonocytes.
+        /// </summary>
+        AbnormalMonocytes,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.BASO_UPPERCASE.
+        /// </summary>
+        BASO,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Bas.
+        /// </summary>
+        Bas,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Blasts.
+        /// </summary>
+        Blasts,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        Conductivity,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterContainerInfo.
+        /// </summary>
+        ContainerInfo,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        Count,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// </summary>
+        DESeriesOfLimitsExtendedNoDefined,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// </summary>
+        DataReducedToLimits,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// </summary>
+        DataReducedToLimitsNoDefined,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.EO_UPPERCASE.
+        /// </summary>
+        EO,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        EXAngle,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        EXFluo,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        EXPrimary,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Eos.
+        /// </summary>
+        Eos,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.EosAtypical.
+        /// </summary>
+        Eos_atypical,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.IMM_GRAN_UPPERCASE.
+        /// </summary>
+        IMMGRAN,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Ig.
+        /// </summary>
+        Ig,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        Imped,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.LYMPH_UPPERCASE.
+        /// </summary>
+        LYMPH,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Lym.
+        /// </summary>
+        Lym,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.MONO_UPPERCASE.
+        /// </summary>
+        MONO,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Mon.
+        /// </summary>
+        Mon,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.NEUT_UPPERCASE.
+        /// </summary>
+        NEUT,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Neu.
+        /// </summary>
+        Neu,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        None,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Nrbc.
+        /// </summary>
+        Nrbc,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        Opacity,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        Percent,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterPrepReagBeadDur.
+        /// </summary>
+        PreparedReagentBeadsDuration,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterPrepReagDur.
+        /// </summary>
+        PreparedReagentDuration,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        Relative,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease1.
+        /// </summary>
+        Release1,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease2.
+        /// </summary>
+        Release2,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease3.
+        /// </summary>
+        Release3,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease4.
+        /// </summary>
+        Release4,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseSlimC1h.
+        /// </summary>
+        ReleaseSlimCh1,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseSlimC2h.
+        /// </summary>
+        ReleaseSlimCh2,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseSlimC3h.
+        /// </summary>
+        ReleaseSlimCh3,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseSlimC4h.
+        /// </summary>
+        ReleaseSlimCh4,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        Volume,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// </summary>
+        WBCCountWithLatexDefined,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// </summary>
+        WBCCountWithLatexExtended,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// </summary>
+        WBCCountWithLatexExtendedNoDefined,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// </summary>
+        WBCCountWithLatexNotDefined,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// </summary>
+        WBCCountWithoutLatex,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// </summary>
+        WBCCountWithoutLatexExtended,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_ATYPICAL_LYMPHO,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_Atypicals,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_BLAST_LYMPHO,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_Blast,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_Blood_Clots,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_DC0,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_DC1,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_DC2,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_LeftShift,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_Lympholysed,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        WBC_Normal,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.XBL_DB_UPPERCASE.
+        /// </summary>
+        XBL,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.XBM_DM_UPPERCASE.
+        /// </summary>
+        XBM,
     }
 
     /// <summary>
@@ -1609,6 +2496,191 @@ namespace Braneza.Hephaestus.Data
         RDWsd,
 
         RDWcv,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Counter.
+        /// </summary>
+        Counter,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        EFA,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        EFAA,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Fragments.
+        /// </summary>
+        Fragments,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.H_PLUS_C_UPPERCASE.
+        /// </summary>
+        HPLUSC,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.MPV_UPPERCASE.
+        /// </summary>
+        MPV,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        None,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.RBCProbeV.
+        /// </summary>
+        RBCAbnormalProbe,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.RBCCount.
+        /// </summary>
+        RBCCount,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.RBCElipticity.
+        /// </summary>
+        RBCElipticity,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.RBCCount.
+        /// </summary>
+        RBCExtended,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.RBCProbeV.
+        /// </summary>
+        RBCExtendedAbnormalProbe,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.RBCProbeV.
+        /// </summary>
+        RBCExtendedProbe,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.RBCCount.
+        /// </summary>
+        RBCExtendedWithoutHGB,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.RBCProbeV.
+        /// </summary>
+        RBCExtendedWithoutHGBProbe,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.RBCInclusionFlag.
+        /// </summary>
+        RBCInclusionFlag,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.RBCInclusions.
+        /// </summary>
+        RBCInclusions,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.RBCMorph.
+        /// </summary>
+        RBCMorph,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.RBCProbeV.
+        /// </summary>
+        RBCNormalProbe,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.RBCPolicilies.
+        /// </summary>
+        RBCPolicilies,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        RBC_Clumped,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        RBC_FewSchist,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        RBC_MarkedAniso,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        RBC_MarkedHypochromia,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        RBC_MarkedMacro,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        RBC_MarkedPoik,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        RBC_Normal,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        RBC_OccSchist,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease1.
+        /// </summary>
+        Release1,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease2.
+        /// </summary>
+        Release2,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease3.
+        /// </summary>
+        Release3,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease4.
+        /// </summary>
+        Release4,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseC1h.
+        /// </summary>
+        ReleaseCh1,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseC2h.
+        /// </summary>
+        ReleaseCh2,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseC3h.
+        /// </summary>
+        ReleaseCh3,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseC4h.
+        /// </summary>
+        ReleaseCh4,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Reticulocytes.
+        /// </summary>
+        Reticulocytes,
     }
 
     /// <summary>
@@ -1632,6 +2704,167 @@ namespace Braneza.Hephaestus.Data
         PLCR,
 
         PLCC,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.ActivatedPlt.
+        /// </summary>
+        ActivatedPlt,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.ActivatedPltFraction.
+        /// </summary>
+        ActivatedPltFraction,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.PltBlasts.
+        /// </summary>
+        Blasts,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.LargeImGrCount.
+        /// </summary>
+        LargeImGrCount,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.LargeImGrFraction.
+        /// </summary>
+        LargeImGrFraction,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        Mpv,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        None,
+
+        /// <summary>
+        /// Parameter of the printout of Printing.11 labelled Strings.PDW_UPPERCASE; Row of the
+        /// printout of Printing.9, its label a hidden value.
+        /// </summary>
+        PDW,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.PLTProbeD.
+        /// </summary>
+        PLTAbnormalProbe,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.PLTCount.
+        /// </summary>
+        PLTCount,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.PLTCount.
+        /// </summary>
+        PLTExtended,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.PLTProbeD.
+        /// </summary>
+        PLTExtendedAbnormalProbe,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.PLTProbeD.
+        /// </summary>
+        PLTExtendedProbe,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.PLTCount.
+        /// </summary>
+        PLTExtendedWithoutMPV,
+
+        /// <summary>
+        /// Block of the thermal printout (Printing.10) labelled Strings.PLTProbeD.
+        /// </summary>
+        PLTNormalProbe,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        PLT_Branched,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        PLT_Clumped,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        PLT_GiantPlt,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        PLT_LargePlt,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        PLT_NoPltEst,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        PLT_Normal,
+
+        /// <summary>
+        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// </summary>
+        PLT_Schistocytes,
+
+        /// <summary>
+        /// Row of the printout of Printing.9, its label a hidden value.
+        /// </summary>
+        Pct,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.PltClumps.
+        /// </summary>
+        PltClumps,
+
+        /// <summary>
+        /// Row of the PDF printout (PDF.5) labelled Strings.Plts.
+        /// </summary>
+        Plts,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease1.
+        /// </summary>
+        Release1,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease1A.
+        /// </summary>
+        Release1ADA,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease2.
+        /// </summary>
+        Release2,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease2A.
+        /// </summary>
+        Release2ADA,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease3.
+        /// </summary>
+        Release3,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease3A.
+        /// </summary>
+        Release3ADA,
+
+        /// <summary>
+        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease4.
+        /// </summary>
+        Release4,
     }
 
     /// <summary>
