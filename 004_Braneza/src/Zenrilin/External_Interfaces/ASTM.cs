@@ -871,7 +871,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                                 }
                         },
                         {
-                            Parameters.RDW,
+                            Parameters.RDWcv,
                             new[]
                                 {
                                     data.RDWcv, 

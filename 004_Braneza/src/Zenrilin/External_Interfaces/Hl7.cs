@@ -345,7 +345,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 comment1.SetID = new SI(StreamEditor.SelectIcon(2300));
                 comment1.Comment = new FT(result.Comment1);
                 tags.Identifier = new ST(StreamEditor.SelectIcon(2650));
-                tags.Text = new ST(Settings.Instance[SettingNames.Description1].Value.Trim());
+                tags.Text = new ST(Settings.Instance[SettingNames.Comment1].Value.Trim());
                 comment1.CommentType = tags;
 
                 segments.Add(comment1);
@@ -355,7 +355,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 comment2.Comment = new FT(result.Comment2);
                 tags = new CE();
                 tags.Identifier = new ST(StreamEditor.SelectIcon(8598));
-                tags.Text = new ST(Settings.Instance[SettingNames.Description2].Value.Trim());
+                tags.Text = new ST(Settings.Instance[SettingNames.Comment2].Value.Trim());
                 comment2.CommentType = tags;
 
                 segments.Add(comment2);
@@ -365,7 +365,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 comment3.Comment = new FT(result.Comment3);
                 tags = new CE();
                 tags.Identifier = new ST(StreamEditor.SelectIcon(8601));
-                tags.Text = new ST(Settings.Instance[SettingNames.Description3].Value.Trim());
+                tags.Text = new ST(Settings.Instance[SettingNames.Comment3].Value.Trim());
                 comment3.CommentType = tags;
 
                 segments.Add(comment3);
@@ -1325,10 +1325,10 @@ namespace Braneza.Zenrilin.External_Interfaces
                             if (Limits.GetAvailableLimitTypes(Braneza.Thalia.CYSAFEN.CYSAFEN.Current, ProcessManager.PublishConfig(16688) != 0).Contains(limitType))
                                 orderedResult.LimitKey = Limits.Instance.GetLastByType(limitType).ID;
                             else
-                                orderedResult.LimitKey = Limits.Instance.GetLastByType(LimitTypes.Blood).ID;
+                                orderedResult.LimitKey = Limits.Instance.GetLastByType(LimitTypes.Human).ID;
                         }
                         else
-                            orderedResult.LimitKey = Limits.Instance.GetLastByType(LimitTypes.Blood).ID;
+                            orderedResult.LimitKey = Limits.Instance.GetLastByType(LimitTypes.Human).ID;
 
                         orderedResult.SampleID = request.Obr.UniversalServiceIdentifier.Identifier.Value;
 

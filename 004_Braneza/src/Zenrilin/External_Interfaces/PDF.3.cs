@@ -78,7 +78,7 @@ namespace Braneza.Zenrilin.External_Interfaces
             // Schema entries are separated by one configured character and fields within an entry
             // by another. Each entry must hold enough fields for the indices read below, or
             // indexing throws. An empty setting still yields one empty entry.
-            string[] gSchemas = Settings.Instance[SettingNames.OutcomesGSchemas].Value.Split(new char[] { (char)ProcessManager.PublishConfig(26444) });
+            string[] gSchemas = Settings.Instance[SettingNames.PrintoutSchemaWBC].Value.Split(new char[] { (char)ProcessManager.PublishConfig(26444) });
             foreach (string gs in gSchemas)
             {
                 string[] gsFields = gs.Split(new char[] { (char)ProcessManager.PublishConfig(26464) });
@@ -174,7 +174,7 @@ namespace Braneza.Zenrilin.External_Interfaces
             if (EmulatorTable.EnableReference(Settings.Instance[SettingNames.OutcomesDrawAllTables].Value.ToLower(), StreamEditor.SelectIcon(1066)))
                 OpenMethod(p, o, FileTree.parentTimer, new RectangleF((float)(p.Width * ProcessManager.SearchLine(26788) / ProcessManager.SearchLine(26796) - parentTimer), curY, (float)(p.Width * ProcessManager.SearchLine(26804) - parentTimer), categorySet * ProcessManager.QuoteProcess(26812)));
 
-            string[] rSchemas = Settings.Instance[SettingNames.OutcomesRSchemas].Value.Split(new char[] { (char)ProcessManager.PublishConfig(26828) });
+            string[] rSchemas = Settings.Instance[SettingNames.PrintoutSchemaRBC].Value.Split(new char[] { (char)ProcessManager.PublishConfig(26828) });
             foreach (string rs in rSchemas)
             {
                 string[] rsFields = rs.Split(new char[] { (char)ProcessManager.PublishConfig(26848) });
@@ -233,7 +233,7 @@ namespace Braneza.Zenrilin.External_Interfaces
             if (EmulatorTable.EnableReference(Settings.Instance[SettingNames.OutcomesDrawAllTables].Value.ToLower(), StreamEditor.SelectIcon(1066)))
                 OpenMethod(p, o, FileTree.logLength, new RectangleF((float)(p.Width * ProcessManager.SearchLine(27076) / ProcessManager.SearchLine(27084) - parentTimer), curY, (float)(p.Width * ProcessManager.SearchLine(27092) - parentTimer), categorySet * ProcessManager.QuoteProcess(27100)));
 
-            string[] pSchemas = Settings.Instance[SettingNames.OutcomesPSchemas].Value.Split(new char[] { (char)ProcessManager.PublishConfig(27116) });
+            string[] pSchemas = Settings.Instance[SettingNames.PrintoutSchemaPLT].Value.Split(new char[] { (char)ProcessManager.PublishConfig(27116) });
             foreach (string ps in pSchemas)
             {
                 string[] psFields = ps.Split(new char[] { (char)ProcessManager.PublishConfig(27136) });

@@ -55,7 +55,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     // A result counts as a control only when its Type text exactly equals the
                     // Controls enum name; only controls look up a QC record.
                     bool isControl =
-                        outcome.Type == OutcomeTypes.Controls.ToString();
+                        outcome.Type == OutcomeTypes.QC.ToString();
 
                     // QCKey must convert to an int that is valid for QCs.Instance. For
                     // non-controls qc stays null and is never dereferenced, because the QC line
@@ -127,7 +127,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                         outcome.Comment3.Length != 0)
                     {
                         graphics.DrawString(Settings.Instance[
-                            SettingNames.ReportDiscriminatorField1]
+                            SettingNames.Comment1]
                             .Value.Trim() + ": ", labelFont,
                             brush,
                             QuoteServer.FirstLane * 2, line *
@@ -140,13 +140,13 @@ namespace Braneza.Zenrilin.External_Interfaces
                             brush, 10 * 5 +
                             graphics.MeasureString(
                                 Settings.Instance[
-                                SettingNames.ReportDiscriminatorField1]
+                                SettingNames.Comment1]
                                 .Value.Trim() + ": ", valueFont)
                             .Width,
                             line * NewLine);
                         line += 1;
                         graphics.DrawString(Settings.Instance[
-                          SettingNames.ReportDiscriminatorField2]
+                          SettingNames.Comment2]
                           .Value.Trim() + ": ", labelFont,
                           brush, 10 * 5,
                           line * NewLine);
@@ -155,13 +155,13 @@ namespace Braneza.Zenrilin.External_Interfaces
                           10 * 5 +
                           graphics.MeasureString
                           (Settings.Instance[
-                            SettingNames.ReportDiscriminatorField2]
+                            SettingNames.Comment2]
                             .Value.Trim() + ": ",
                           valueFont)
                           .Width, line * NewLine);
                         line += 1;
                         graphics.DrawString(Settings.Instance[
-                          SettingNames.ReportDiscriminatorField3]
+                          SettingNames.Comment3]
                           .Value.Trim() + ": ", labelFont, brush,
                           10 * 5,
                           line * NewLine);
@@ -170,7 +170,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                           10 * 5 +
                           graphics.MeasureString
                           (Settings.Instance[
-                            SettingNames.ReportDiscriminatorField3]
+                            SettingNames.Comment3]
                             .Value.Trim() + ": ", valueFont)
                           .Width, line * NewLine);
                         line += 1;
@@ -186,7 +186,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     // The schema setting is a "#"-separated list of entries, drawn in the order
                     // they appear, each moving the WBC column down by two or four rows.
                     string[] wbcSchema = Settings.Instance[
-                        SettingNames.PrintoutSchemaWbc]
+                        SettingNames.PrintoutSchemaWBC]
                         .Value.Split("#".ToCharArray());
                     foreach (string schemaEntry in wbcSchema)
                     {
@@ -283,7 +283,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     int wbcLines = line;
                     line = initialY;
                     string[] rbcSchema = Settings.Instance[
-                        SettingNames.PrintoutSchemaRbc]
+                        SettingNames.PrintoutSchemaRBC]
                         .Value.Split("#".ToCharArray());
                     foreach (string schemaEntry in rbcSchema)
                     {
@@ -374,7 +374,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     int rbcLines = line;
                     line = initialY;
                     string[] pltSchema = Settings.Instance[
-                        SettingNames.PrintoutSchemaPlt]
+                        SettingNames.PrintoutSchemaPLT]
                         .Value.Split("#".ToCharArray());
                     foreach (string schemaEntry in pltSchema)
                     {
@@ -661,7 +661,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                             halfWidth - 10, bitmap.Height - NewLine);
                         graphics.DrawString(
                             Settings.Instance[
-                                SettingNames.Padding1]
+                                SettingNames.PrintoutSignature1]
                                 .Value, labelFont,
                             brush,
                             new Rectangle(
@@ -687,7 +687,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                             bitmap.Height - NewLine);
                         graphics.DrawString(
                             Settings.Instance[
-                                SettingNames.Padding2]
+                                SettingNames.PrintoutSignature2]
                                 .Value, labelFont,
                             brush,
                             new Rectangle(halfWidth - 10,

@@ -62,30 +62,30 @@ namespace Braneza.Zenrilin.External_Interfaces
 					// non-empty; then all three label rows appear, even empty ones.
 					if (view.Comment1.Length + view.Comment2.Length + view.Comment3.Length != 0)
 					{
-						gfx.DrawString(Settings.Instance[SettingNames.COMMENT_LABEL1].Value.Trim(), courier10, drawBrush, 0, printVLoc * PrintDpi);
+						gfx.DrawString(Settings.Instance[SettingNames.Comment1].Value.Trim(), courier10, drawBrush, 0, printVLoc * PrintDpi);
 						// The comment is offset by the label width measured in arial10 although
 						// the label is drawn in courier10, so the two widths can differ.
 						gfx.DrawString(view.Comment1,
 									   arial10,
 									   drawBrush,
-									   0 + (gfx.MeasureString(Settings.Instance[SettingNames.COMMENT_LABEL1].Value.Trim(), arial10).Width), printVLoc++ * PrintDpi);
-						gfx.DrawString(Settings.Instance[SettingNames.COMMENT_LABEL2].Value.Trim(), courier10, drawBrush, 0, printVLoc * PrintDpi);
+									   0 + (gfx.MeasureString(Settings.Instance[SettingNames.Comment1].Value.Trim(), arial10).Width), printVLoc++ * PrintDpi);
+						gfx.DrawString(Settings.Instance[SettingNames.Comment2].Value.Trim(), courier10, drawBrush, 0, printVLoc * PrintDpi);
 						gfx.DrawString(view.Comment2,
 									   arial10,
 									   drawBrush,
-									   0 + (gfx.MeasureString(Settings.Instance[SettingNames.COMMENT_LABEL2].Value.Trim(), arial10).Width), printVLoc++ * PrintDpi);
-						gfx.DrawString(Settings.Instance[SettingNames.COMMENT_LABEL3].Value.Trim(), courier10, drawBrush, 0, printVLoc * PrintDpi);
+									   0 + (gfx.MeasureString(Settings.Instance[SettingNames.Comment2].Value.Trim(), arial10).Width), printVLoc++ * PrintDpi);
+						gfx.DrawString(Settings.Instance[SettingNames.Comment3].Value.Trim(), courier10, drawBrush, 0, printVLoc * PrintDpi);
 						gfx.DrawString(view.Comment3,
 									   arial10,
 									   drawBrush,
-									   0 + (gfx.MeasureString(Settings.Instance[SettingNames.COMMENT_LABEL3].Value.Trim(), arial10).Width), printVLoc++ * PrintDpi);
+									   0 + (gfx.MeasureString(Settings.Instance[SettingNames.Comment3].Value.Trim(), arial10).Width), printVLoc++ * PrintDpi);
 					}
 					gfx.DrawLine(aPen, 0, printVLoc * PrintDpi, printer.BodyDotsPerLine, printVLoc * PrintDpi);
 
 					// Remembered so the right-hand charts can start level with the first parameter
 					// row.
 					int printVLocBeforeParams = printVLoc;
-					string[] wbcFlagSettings = Settings.Instance[SettingNames.WBC_PARAMS_DISPLAY_ORDER].Value.Split(';');
+					string[] wbcFlagSettings = Settings.Instance[SettingNames.PrintoutSchemaWBC].Value.Split(';');
 					int paramsPrinted = 0;
 					foreach (string curPrintoutSchema in wbcFlagSettings)
 					{
@@ -153,7 +153,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 					printVLoc += 1;
 
 					paramsPrinted = 0;
-					foreach (string curPrintoutSchema in Settings.Instance[SettingNames.RBC_PARAMS_DISPLAY_ORDER].Value.Split(';'))
+					foreach (string curPrintoutSchema in Settings.Instance[SettingNames.PrintoutSchemaRBC].Value.Split(';'))
 					{
 						// Two columns for the RBC block, each start at a multiple of
 						// BodyDotsPerLine*40/34; the column width passed below is half the body
@@ -202,7 +202,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 					printVLoc += 1;
 
 					paramsPrinted = 0;
-					foreach (string curPrintoutSchema in Settings.Instance[SettingNames.PLT_ADDITIONAL_DISPLAY_ORDER].Value.Split(';'))
+					foreach (string curPrintoutSchema in Settings.Instance[SettingNames.PrintoutSchemaPLT].Value.Split(';'))
 					{
 						// Three columns for the PLT block, each start at a multiple of
 						// BodyDotsPerLine*40/45, about 889 dots for a 1000-dot body.
@@ -331,14 +331,14 @@ namespace Braneza.Zenrilin.External_Interfaces
 					// The left footer text is centred in the span from the left edge to centerOnX
 					// minus one line.
 					if (Settings.Instance[SettingNames.ENABLE_INVERSE].Value.ToLower(  ).Equals(GlobalVars.falseString))
-						gfx.DrawString(Settings.Instance[SettingNames.BOTTOM_LEFT_TEXT].Value, arial10, drawBrush, new Rectangle(0, resultingImage.Height - PrintDpi, centerOnX - PrintDpi, PrintDpi), new StringFormat() { Alignment = StringAlignment.Center });
+						gfx.DrawString(Settings.Instance[SettingNames.PrintoutSignature1].Value, arial10, drawBrush, new Rectangle(0, resultingImage.Height - PrintDpi, centerOnX - PrintDpi, PrintDpi), new StringFormat() { Alignment = StringAlignment.Center });
 					if (Settings.Instance[SettingNames.ENABLE_INVERSE].Value.ToLower(  ).Equals(GlobalVars.falseString)) 
 						gfx.DrawLine(aPen, centerOnX - PrintDpi, resultingImage.Height - PrintDpi, printer.DotsPerLine - PrintDpi, resultingImage.Height - PrintDpi);
 					// The right footer text starts where the left span ends and reuses the same
 					// width, so it covers only the next quarter of the line, not the whole
 					// remaining width.
 					if (Settings.Instance[SettingNames.ENABLE_INVERSE].Value.ToLower(  ).Equals(GlobalVars.falseString))
-						gfx.DrawString(Settings.Instance[SettingNames.BOTTOM_RIGHT_TEXT].Value, arial10, drawBrush, new Rectangle(centerOnX - PrintDpi, resultingImage.Height - PrintDpi, centerOnX - PrintDpi, PrintDpi), new StringFormat() { Alignment = StringAlignment.Near});
+						gfx.DrawString(Settings.Instance[SettingNames.PrintoutSignature2].Value, arial10, drawBrush, new Rectangle(centerOnX - PrintDpi, resultingImage.Height - PrintDpi, centerOnX - PrintDpi, PrintDpi), new StringFormat() { Alignment = StringAlignment.Near});
 				}
 			}
 			return resultingImage;

@@ -68,7 +68,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                         linesFormat.Alignment = StringAlignment.Center;
 
                         height = 0;
-                        string description = Settings.Instance[SettingNames.Description].Value;
+                        string description = Settings.Instance[SettingNames.PrintoutHeaderMiscellaneous].Value;
 
                         // The parse ignores letter case. A name that is neither Center nor Left
                         // keeps the centred alignment set above. A name that is not in the enum
@@ -515,7 +515,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                             // The footer text is one centred row of 50. Longer setting values do
                             // not get extra rows.
-                            footerGraphics.DrawString(Settings.Instance[SettingNames.PrintoutFooter1].Value, stringFont, solidBrush, new Rectangle(0, height++ * lineHeight, _80mmPrinter.DotsPerLine, lineHeight), linesFormat2);
+                            footerGraphics.DrawString(Settings.Instance[SettingNames.PrintoutSignature1].Value, stringFont, solidBrush, new Rectangle(0, height++ * lineHeight, _80mmPrinter.DotsPerLine, lineHeight), linesFormat2);
                         }
 
                         bool success = _80mmPrinter.SendBitmap(footerBitmap);
@@ -546,7 +546,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                                 footerGraphics.DrawLine(pen, 10, lineHeight * height + lineHeight / 6, _80mmPrinter.DotsPerLine - 10, height++ * lineHeight + lineHeight / 6);
                             }
 
-                            footerGraphics.DrawString(Settings.Instance[SettingNames.PrintoutFooter2].Value, stringFont, solidBrush, new Rectangle(0, height++ * lineHeight, _80mmPrinter.DotsPerLine, lineHeight), linesFormat2);
+                            footerGraphics.DrawString(Settings.Instance[SettingNames.PrintoutSignature2].Value, stringFont, solidBrush, new Rectangle(0, height++ * lineHeight, _80mmPrinter.DotsPerLine, lineHeight), linesFormat2);
                         }
 
                         _80mmPrinter.SendBitmap(footerBitmap);

@@ -210,11 +210,11 @@ namespace Braneza.Zenrilin.External_Interfaces {
 								ToggleToolbar(graphics, (Braneza.Thalia.Globalization.Strings) ProcessManager.PublishConfig(55316), outcome, ProcessManager.PublishConfig(55320), row * Printing.parentTimer, ProcessManager.PublishConfig(55328) != 0, printer.BodyDotsPerLine / ProcessManager.PublishConfig(55332));
 								row += ProcessManager.PublishConfig(55324);
 								break;
-							case PrintoutSchemasRBC.RDWSD :
+							case PrintoutSchemasRBC.RDWsd :
 								ToggleToolbar(graphics, (Braneza.Thalia.Globalization.Strings) ProcessManager.PublishConfig(55336), outcome, ProcessManager.PublishConfig(55340), row * Printing.parentTimer, ProcessManager.PublishConfig(55348) != 0, printer.BodyDotsPerLine / ProcessManager.PublishConfig(55352));
 								row += ProcessManager.PublishConfig(55344);
 								break;
-							case PrintoutSchemasRBC.RDWCoV :
+							case PrintoutSchemasRBC.RDWcv :
 								ToggleToolbar(graphics, (Braneza.Thalia.Globalization.Strings) ProcessManager.PublishConfig(55356), outcome, ProcessManager.PublishConfig(55360), row * Printing.parentTimer, ProcessManager.PublishConfig(55368) != 0, printer.BodyDotsPerLine / ProcessManager.PublishConfig(55372));
 								row += ProcessManager.PublishConfig(55364);
 								break;

@@ -138,7 +138,7 @@ namespace Braneza.Zenrilin.MainPanels
                         Static.MinusCt,
                         Static.uL,
                         Static.UnderCircumflex,
-                        moreOutcomeF.Count() == 0 ? Static.UnsetETC : QCCalibration.CalculateDeviation(calculatingResults, Parameters.BASOAbs.ToString()),
+                        moreOutcomeF.Count() == 0 ? Static.UnsetETC : QCCalibration.CalculateDeviation(calculatingResults, Parameters.BAS.ToString()),
                         Static.UpperLowerDigraph
                     };
                     string row6Result = string.Concat(row6);
@@ -224,7 +224,7 @@ namespace Braneza.Zenrilin.MainPanels
             }
             if (levelBOutcomes.Count() > 0)
             {
-                refVersion.C0 = Math.Round(levelBOutcomes.Average(ResolveActivator) / outcomeSite.parentTimer[Parameters.BASOPc].ChangeRatio, outcomeSite.parentTimer[Parameters.BASOPc].Precision);
+                refVersion.C0 = Math.Round(levelBOutcomes.Average(ResolveActivator) / outcomeSite.parentTimer[Parameters.BASP].ChangeRatio, outcomeSite.parentTimer[Parameters.BASP].Precision);
             }
             if (levelCOutcomes.Count() > 0)
             {
@@ -240,7 +240,7 @@ namespace Braneza.Zenrilin.MainPanels
             }
             if (moreOutcomeB.Count() > 0)
             {
-                refVersion.C8 = Math.Round(moreOutcomeB.Average(BuildControl) / outcomeSite.parentTimer[Parameters.RDWSD].ChangeRatio, outcomeSite.parentTimer[Parameters.RDWSD].Precision);
+                refVersion.C8 = Math.Round(moreOutcomeB.Average(BuildControl) / outcomeSite.parentTimer[Parameters.RDWsd].ChangeRatio, outcomeSite.parentTimer[Parameters.RDWsd].Precision);
             }
             if (lowOutcomes.Count() > 0)
             {

@@ -120,7 +120,7 @@ namespace Braneza.Zenrilin.MainPanels
                             outcome.Gender = GenderTypes.Female;
                             break;
                         default:
-                            outcome.Gender = GenderTypes.Unknown;
+                            outcome.Gender = GenderTypes.Unspecified;
                             break;
                     }
 
@@ -161,10 +161,10 @@ namespace Braneza.Zenrilin.MainPanels
                             outcome.LimitKey = Limits.Instance.GetLastByType(
                                 (LimitTypes)(Enum.Parse(typeof(LimitTypes), status1.sessionInitialized[StreamEditor.SelectIcon(1221)], true))).ID;
                         else
-                            outcome.LimitKey = Limits.Instance.GetLastByType(LimitTypes.Sample).ID;
+                            outcome.LimitKey = Limits.Instance.GetLastByType(LimitTypes.Human).ID;
                     }
                     else
-                        outcome.LimitKey = Limits.Instance.GetLastByType(LimitTypes.Sample).ID;
+                        outcome.LimitKey = Limits.Instance.GetLastByType(LimitTypes.Human).ID;
                 }
 
                 //Check SampleID,OperatorID for ErMode
@@ -310,7 +310,7 @@ namespace Braneza.Zenrilin.MainPanels
                 outcome.LimitKey = OutcomeController.CInvalidKey;
                 outcome.State = OutComeStates.Running;
                 outcome.SamplingMode = SamplingModes.Automatic;
-                outcome.Type = OutcomeTypes.QCMeasure;
+                outcome.Type = OutcomeTypes.QC;
                 outcome.QCKey = reader.sessionInitialized.ID;
 
                 //Check Cleaning
@@ -373,7 +373,7 @@ namespace Braneza.Zenrilin.MainPanels
                 outcome.LimitKey = OutcomeController.CInvalidKey;
                 outcome.State = OutComeStates.Running;
                 outcome.SamplingMode = SamplingModes.Automatic;
-                outcome.Type = OutcomeTypes.CalibrationMeasure;
+                outcome.Type = OutcomeTypes.Calibration;
                 outcome.CalibrationKey = QCCalibration.CalibrationDemand.ID;
 
                 return InitializeOutcomeReagentKeys(ref outcome);

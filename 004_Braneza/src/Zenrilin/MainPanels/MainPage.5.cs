@@ -483,7 +483,7 @@ namespace Braneza.Zenrilin.MainPanels
                         AssistantEditor.SaveProject(Braneza.Hephaestus.Data.SoundVolumes.SelftestError, true);
                         AssistantEditor.SaveProject((Braneza.Hephaestus.Data.SoundVolumes)System.Enum.Parse(typeof
                             (Braneza.Hephaestus.Data.SoundVolumes),
-                            Braneza.Hephaestus.Data.Settings.Instance[Braneza.Hephaestus.Data.SettingNames.AssignVolumes].Value,
+                            Braneza.Hephaestus.Data.Settings.Instance[Braneza.Hephaestus.Data.SettingNames.SoundVolume].Value,
                             true), true);
                         Braneza.Zenrilin.User_Interface.UIData touchStartData = new Braneza.Zenrilin.User_Interface.UIData()
                         {

@@ -35,7 +35,7 @@ namespace Braneza.Zenrilin.MainPanels
                     // holds the old identifier; the entry records "old new", separated by a space.
                     Braneza.Hephaestus.Data.Logs.Instance.Save(new Braneza.Hephaestus.Data.Log
                         {
-                            Type = LogTypes.Setting,
+                            Type = LogTypes.InformationMachineIDChanged,
                             DataToTranslate = Strings.Mx,
                             Data = string.Concat(sett.Value, " ", mcb),
                             Level = LogLevels.Critical

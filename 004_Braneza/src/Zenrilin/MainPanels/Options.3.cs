@@ -370,7 +370,7 @@ namespace Braneza.Zenrilin.MainPanels
                 // attribute on the SettingNames field, the value is saved without any check.
                 // Enum.IsDefined throws on a null SettingType, and that exception also ends in the
                 // catch.
-                if (!((Options != null && Options.Length > 0) && (((EditorOptions)Options[0]).BindingPropertyType == BindingPropertyTypes.Selection || Action.sessionInitialized) &&
+                if (!((Options != null && Options.Length > 0) && (((EditorOptions)Options[0]).BindingPropertyType == BindingPropertyTypes.Selected || Action.sessionInitialized) &&
                  (((EditorOptions)Options[0]).BindingPropertyType != BindingPropertyTypes.Resource || ((EditorOptions)Options[0]).SettingType != null) &&
                  !Enum.IsDefined(((EditorOptions)Options[0]).SettingType, Values[1])))
                 {

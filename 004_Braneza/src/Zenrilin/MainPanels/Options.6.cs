@@ -19,65 +19,65 @@ namespace Braneza.Zenrilin.MainPanels
             {
                 // The user's last human limit is the source for every profile. If none is
                 // returned, the first field copy throws, and the catch turns that into a warning.
-                Limit baseLimit = Limits.Instance.GetLastByType(LimitTypes.PAP);
+                Limit baseLimit = Limits.Instance.GetLastByType(LimitTypes.Human);
                 List<LimitTypes> limitTypes = Limits.GetAvailableLimitTypes(CYSAFEN.CYSAFEN.Current, true);
 
                 // Only types that are both available for the current device and in this fixed list
                 // of six are updated; any other available type is left unchanged.
-                foreach (var limitType in limitTypes.Intersect(new List<LimitTypes> { LimitTypes.PAP, LimitTypes.DOG, LimitTypes.CAT, LimitTypes.HORSE, LimitTypes.MALE, LimitTypes.FEMALE }))
+                foreach (var limitType in limitTypes.Intersect(new List<LimitTypes> { LimitTypes.Human, LimitTypes.Dog, LimitTypes.Cat, LimitTypes.Horse, LimitTypes.Male, LimitTypes.Female }))
                 {
                     Limit limit;
                     switch (limitType)
                     {
-                        case LimitTypes.RBC:
+                        case LimitTypes.Blank:
                             limit = Limits.BlankDefault;
                             break;
-                        case LimitTypes.PAP:
+                        case LimitTypes.Human:
                             limit = Limits.HumanDefault;
                             break;
-                        case LimitTypes.POR:
+                        case LimitTypes.Control:
                             limit = Limits.ControlDefault;
                             break;
-                        case LimitTypes.MALE:
+                        case LimitTypes.Male:
                             limit = Limits.MaleDefault;
                             break;
-                        case LimitTypes.FEMALE:
+                        case LimitTypes.Female:
                             limit = Limits.FemaleDefault;
                             break;
-                        case LimitTypes.PIG:
+                        case LimitTypes.LT4:
                             limit = Limits.LT4Default;
                             break;
-                        case LimitTypes.UDT9:
+                        case LimitTypes.LT7:
                             limit = Limits.LT7Default;
                             break;
-                        case LimitTypes.UDT10:
+                        case LimitTypes.LT8:
                             limit = Limits.LT8Default;
                             break;
-                        case LimitTypes.DOG:
+                        case LimitTypes.Dog:
                             limit = Limits.DogDefault;
                             break;
-                        case LimitTypes.CAT:
+                        case LimitTypes.Cat:
                             limit = Limits.CatDefault;
                             break;
-                        case LimitTypes.HORSE:
+                        case LimitTypes.Horse:
                             limit = Limits.HorseDefault;
                             break;
-                        case LimitTypes.UDT12:
+                        case LimitTypes.Foal:
                             limit = Limits.FoalDefault;
                             break;
-                        case LimitTypes.UDT15:
+                        case LimitTypes.Camel:
                             limit = Limits.CamelDefault;
                             break;
-                        case LimitTypes.GUINEA_PIG:
+                        case LimitTypes.Guinea_Pig:
                             limit = Limits.GuineaPigDefault;
                             break;
-                        case LimitTypes.RABBIT:
+                        case LimitTypes.Rabbit:
                             limit = Limits.RabbitDefault;
                             break;
-                        case LimitTypes.MOUSE:
+                        case LimitTypes.Mouse_RUO:
                             limit = Limits.MouseDefault;
                             break;
-                        case LimitTypes.RAT:
+                        case LimitTypes.Rat_RUO:
                             limit = Limits.RatDefault;
                             break;
                         default:
@@ -107,7 +107,7 @@ namespace Braneza.Zenrilin.MainPanels
             {
                 HintView view = new HintView();
                 view.Type = HintType.WARNING;
-                view.Header = LogTypes.ERROR;
+                view.Header = LogTypes.Error;
                 view.DataToTranslate = Strings.LBL_ExceptionCaught;
                 view.Data = ex + Environment.NewLine + ex.StackTrace;
                 view.IsTechnocratic = true;

@@ -40,8 +40,8 @@ namespace Braneza.Zenrilin.MainPanels
             {
                 sessionInitialized = value;
 
-                if (Settings.Instance[SettingNames.LISEnabled] != null
-                    && Settings.Instance[SettingNames.LISEnabled].Value == "True")
+                if (Settings.Instance[SettingNames.ASTMServerActive] != null
+                    && Settings.Instance[SettingNames.ASTMServerActive].Value == "True")
                 {
                     // The flag is stored before this branch, so the getter already reflects the
                     // new value when LIS is called.

@@ -140,7 +140,7 @@ namespace Braneza.Zenrilin.MainPanels
 
             Log calibrationLog = Braneza.Hephaestus.Data.Logs.Instance.Save(new Log()
             {
-                Type = LogTypes.CALIBRATION,
+                Type = LogTypes.Calibration,
                 DataToTranslate = Strings.NEW_CALIBRATION,
 
                 Data = samplingMode.ToString() + Environment.NewLine +
@@ -161,7 +161,7 @@ namespace Braneza.Zenrilin.MainPanels
                     calibrationDemand.C8.ToString(Format(displayRounding[5])) + StreamEditor.SelectIcon(803) +
                     calibrationDemand.C9.ToString(Format(displayRounding[6])),
 
-                Level = Settings.Instance[SettingNames.isLogCalibrationActive].Value == StreamEditor.SelectIcon(885) ? LogLevels.WARNING : LogLevels.INFORMATION
+                Level = Settings.Instance[SettingNames.isLogCalibrationActive].Value == StreamEditor.SelectIcon(885) ? LogLevels.Warning : LogLevels.Info
 
             });
 
@@ -249,9 +249,9 @@ namespace Braneza.Zenrilin.MainPanels
             {
                 Log calibrationLog = Braneza.Hephaestus.Data.Logs.Instance.Save(new Log()
                 {
-                    Type = LogTypes.CALIBRATION,
+                    Type = LogTypes.Calibration,
                     DataToTranslate = Strings.CALIBRATION_RESET,
-                    Level = Settings.Instance[SettingNames.isLogCalibrationActive].Value == StreamEditor.SelectIcon(885) ? LogLevels.WARNING : LogLevels.INFORMATION
+                    Level = Settings.Instance[SettingNames.isLogCalibrationActive].Value == StreamEditor.SelectIcon(885) ? LogLevels.Warning : LogLevels.Info
                 });
             }
 

@@ -41,9 +41,9 @@ namespace Braneza.Zenrilin.MainPanels
         internal static System.Tuple<int, int, int, int> PublishFile(QC value)
         {
             var parameters = new List<Parameters> { };
-            parameters.AddRange(Hephaestus.Data.Settings.Instance[SettingNames.QCRBCTestParameters].Value == QCParameters.Standard.ToString() ? RBCParameters : RBCAllParameters);
-            parameters.AddRange(Hephaestus.Data.Settings.Instance[SettingNames.QCWBCTestParameters].Value == QCParameters.Standard.ToString() ? WBCParameters : WBCAllParameters);
-            parameters.AddRange(Hephaestus.Data.Settings.Instance[SettingNames.QCPLTTestParameters].Value == QCParameters.Standard.ToString() ? PLTParameters : PLTAllParameters);
+            parameters.AddRange(Hephaestus.Data.Settings.Instance[SettingNames.QCRBCTestParameters].Value == QCParameters.Short.ToString() ? RBCParameters : RBCAllParameters);
+            parameters.AddRange(Hephaestus.Data.Settings.Instance[SettingNames.QCWBCTestParameters].Value == QCParameters.Short.ToString() ? WBCParameters : WBCAllParameters);
+            parameters.AddRange(Hephaestus.Data.Settings.Instance[SettingNames.QCPLTTestParameters].Value == QCParameters.Short.ToString() ? PLTParameters : PLTAllParameters);
 
             var propertyInfoList = typeof(Charon.Braneza.Zenrilin.CommonObjects.QCInfo).GetProperties().Where(v => v.PropertyType == typeof(double)).ToList();
             // Only double properties are kept, and the RBC, HGB, WBC, PLT and CRP entries are
@@ -257,7 +257,7 @@ namespace Braneza.Zenrilin.MainPanels
             // The outcome filter depends on the sampling mode. CBC and CBCDIFF each use their own
             // predicate, and every other mode uses the third one.
             if (SelectedSamplingMode.Equals(SamplingModes.CBC.ToString())) return Hephaestus.Data.Outcomes.Instance.GetItems().Where(qc.SelectIcon).ToList();
-            else if (SelectedSamplingMode.Equals(SamplingModes.CBCDIFF.ToString())) list = Hephaestus.Data.Outcomes.Instance.GetItems().Where(qc.PublishConfig).ToList();
+            else if (SelectedSamplingMode.Equals(SamplingModes.CBC_DIFF.ToString())) list = Hephaestus.Data.Outcomes.Instance.GetItems().Where(qc.PublishConfig).ToList();
             else list = Hephaestus.Data.Outcomes.Instance.GetItems().Where(qc.UncheckSymbol).ToList();
             return list;
         }
@@ -273,7 +273,7 @@ namespace Braneza.Zenrilin.MainPanels
             string lineIconEntryUpTheRuneTree = Environment.NewLine;
             // The parameter set, standard or all, is taken from the summary setting. This is
             // separate from the per-group test settings that PublishFile reads.
-            bool isStandard = Hephaestus.Data.Settings.Instance[SettingNames.QCSummaryParameters].Value == QCParameters.Standard.ToString();
+            bool isStandard = Hephaestus.Data.Settings.Instance[SettingNames.QCParameters].Value == QCParameters.Short.ToString();
             switch (parameterType)
             {
                 case LineChartTypes.RBC:

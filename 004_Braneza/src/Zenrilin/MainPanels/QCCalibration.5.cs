@@ -96,7 +96,7 @@ namespace Braneza.Zenrilin.MainPanels
             var parameters = new List<Parameters>();
             var showAll =
                 Settings.Instance[SettingNames.QCParameters].Value ==
-                QCParameters.AllDisplayedParameters.ToString();
+                QCParameters.All.ToString();
 
             switch (chartType)
             {

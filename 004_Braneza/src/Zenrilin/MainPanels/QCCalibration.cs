@@ -42,10 +42,10 @@ namespace Braneza.Zenrilin.MainPanels
             // also list the derived parameters. RBC adds Hct, MCH, MCHC and RDW, WBC adds the
             // absolute counts, and PLT is the same in both.
             RBCParameters = new Parameters[]{ Parameters.RBC, Parameters.MCV };
-			WBCParameters = new Parameters[] { Parameters.WBC, Parameters.NEPercent, Parameters.LYMPercent, Parameters.MOPercent, Parameters.EOPercent, Parameters.BAPercent };
+			WBCParameters = new Parameters[] { Parameters.WBC, Parameters.NEUP, Parameters.LYMP, Parameters.MONP, Parameters.EOSP, Parameters.BASP };
 			PLTParameters = new Parameters[] { Parameters.PLT, Parameters.MPV };
-			RBCAllParameters = new Parameters[]{ Parameters.RBC, Parameters.MCV, Parameters.Hct, Parameters.MCH, Parameters.MCHC, Parameters.RDW };
-			WBCAllParameters = new Parameters[] { Parameters.WBC, Parameters.NEPercent, Parameters.LYMPercent, Parameters.MOPercent, Parameters.EOPercent, Parameters.BAPercent, Parameters.NECount, Parameters.LYMCount, Parameters.MOCount, Parameters.EOCount, Parameters.BACount };
+			RBCAllParameters = new Parameters[]{ Parameters.RBC, Parameters.MCV, Parameters.HCT, Parameters.MCH, Parameters.MCHC, Parameters.RDWcv };
+			WBCAllParameters = new Parameters[] { Parameters.WBC, Parameters.NEUP, Parameters.LYMP, Parameters.MONP, Parameters.EOSP, Parameters.BASP, Parameters.NEU, Parameters.LYM, Parameters.MON, Parameters.EOS, Parameters.BAS };
 			PLTAllParameters = new Parameters[] { Parameters.PLT, Parameters.MPV };
 			
 			// No control is selected at start-up, the path shows the unknown text and the mode

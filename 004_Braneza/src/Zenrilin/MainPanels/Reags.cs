@@ -265,8 +265,8 @@ namespace Braneza.Zenrilin.MainPanels
             // SingleOrDefault throws if two current reagents share a container type. At most one
             // current reagent per type is required here.
             var sigs = GetCurrentReagents();
-            var diluent = sigs.SingleOrDefault(r => r.ContainerType == ReagentContainerTypes.RawStack);
-            var cleans = sigs.SingleOrDefault(r => r.ContainerType == ReagentContainerTypes.Clean);
+            var diluent = sigs.SingleOrDefault(r => r.ContainerType == ReagentContainerTypes.Diluent);
+            var cleans = sigs.SingleOrDefault(r => r.ContainerType == ReagentContainerTypes.Cleaner);
             var lyse = sigs.SingleOrDefault(r => r.ContainerType == ReagentContainerTypes.Lyse);
 
             // A missing reagent of a type is logged with a configured placeholder key instead of
@@ -285,8 +285,8 @@ namespace Braneza.Zenrilin.MainPanels
             {
                 var sigs = GetCurrentReagents();
                 var setting = Settings.Instance[SettingNames.DeviceVolume];
-                var dil = sigs.SingleOrDefault(r => r.ContainerType == ReagentContainerTypes.RawStack);
-                var clean = sigs.SingleOrDefault(r => r.ContainerType == ReagentContainerTypes.Clean);
+                var dil = sigs.SingleOrDefault(r => r.ContainerType == ReagentContainerTypes.Diluent);
+                var clean = sigs.SingleOrDefault(r => r.ContainerType == ReagentContainerTypes.Cleaner);
                 var lysis = sigs.SingleOrDefault(r => r.ContainerType == ReagentContainerTypes.Lyse);
                 if (dil != null)
                 {
@@ -441,12 +441,12 @@ namespace Braneza.Zenrilin.MainPanels
                 // zeros falls through to a lyse bottle.
                 if (diluentVolume != 0 && cleanerVolume != 0 && lyseVolume != 0)
                 {
-                    var diluent = CreateReagent(reagInfo, ReagentTypes.Kit, ReagentContainerTypes.RawStack);
-                    var cleaner = CreateReagent(reagInfo, ReagentTypes.Kit, ReagentContainerTypes.Clean);
+                    var diluent = CreateReagent(reagInfo, ReagentTypes.Kit, ReagentContainerTypes.Diluent);
+                    var cleaner = CreateReagent(reagInfo, ReagentTypes.Kit, ReagentContainerTypes.Cleaner);
                     var lyse = CreateReagent(reagInfo, ReagentTypes.Kit, ReagentContainerTypes.Lyse);
 
                     // 같은 Lot으로 DB에서 찾았다면 찾은 시약을 준비
-                    var finded = Reagents.Instance.GetItems().SingleOrDefault(r => r.Lot == diluent.Lot && r.ContainerType == ReagentContainerTypes.RawStack);
+                    var finded = Reagents.Instance.GetItems().SingleOrDefault(r => r.Lot == diluent.Lot && r.ContainerType == ReagentContainerTypes.Diluent);
                     if (finded == null)
                     {
                         // 같은 Lot으로 DB에서 찾지 못했다면 새 시약을 만들어 DB에 집어넣기
@@ -476,7 +476,7 @@ namespace Braneza.Zenrilin.MainPanels
                 }
                 else if (diluentVolume != 0)
                 {
-                    var diluent = CreateReagent(reagInfo, ReagentTypes.Individual, ReagentContainerTypes.RawStack);
+                    var diluent = CreateReagent(reagInfo, ReagentTypes.Individual, ReagentContainerTypes.Diluent);
                     // A single bottle is matched by lot alone, across all container types.
                     var finded = Reagents.Instance.GetItems().SingleOrDefault(r => r.Lot == diluent.Lot);
                     if (finded == null)
@@ -496,7 +496,7 @@ namespace Braneza.Zenrilin.MainPanels
                 }
                 else if (cleanerVolume != 0)
                 {
-                    var cleaner = CreateReagent(reagInfo, ReagentTypes.Individual, ReagentContainerTypes.Clean);
+                    var cleaner = CreateReagent(reagInfo, ReagentTypes.Individual, ReagentContainerTypes.Cleaner);
                     var finded = Reagents.Instance.GetItems().SingleOrDefault(r => r.Lot == cleaner.Lot);
                     if (finded == null)
                     {
@@ -698,16 +698,16 @@ namespace Braneza.Zenrilin.MainPanels
             // Statistics cover kit reagents only. Current single bottles are ignored, and each
             // type must be unique or SingleOrDefault throws.
             var sub = reags.Where(r => r.Pack == false);
-            var diluent = sub.SingleOrDefault(r => r.ContainerType == ReagentContainerTypes.RawStack);
-            var clean = sub.SingleOrDefault(r => r.ContainerType == ReagentContainerTypes.Clean);
+            var diluent = sub.SingleOrDefault(r => r.ContainerType == ReagentContainerTypes.Diluent);
+            var clean = sub.SingleOrDefault(r => r.ContainerType == ReagentContainerTypes.Cleaner);
             var lyse = sub.SingleOrDefault(r => r.ContainerType == ReagentContainerTypes.Lyse);
 
             var dils = diluent == null ? ReagentStates.NotRegisted : GetReagentState(diluent);
             var cles = clean == null ? ReagentStates.NotRegisted : GetReagentState(clean);
             var lyss = lyse == null ? ReagentStates.NotRegisted : GetReagentState(lyse);
 
-            statistics.Add(new System.Tuple<string, string, string>(ReagentContainerTypes.RawStack.GetTranslateAttribute().Translate(), dils.GetTranslateAttribute().Translate(), dils.ToString()));
-            statistics.Add(new System.Tuple<string, string, string>(ReagentContainerTypes.Clean.GetTranslateAttribute().Translate(), cles.GetTranslateAttribute().Translate(), cles.ToString()));
+            statistics.Add(new System.Tuple<string, string, string>(ReagentContainerTypes.Diluent.GetTranslateAttribute().Translate(), dils.GetTranslateAttribute().Translate(), dils.ToString()));
+            statistics.Add(new System.Tuple<string, string, string>(ReagentContainerTypes.Cleaner.GetTranslateAttribute().Translate(), cles.GetTranslateAttribute().Translate(), cles.ToString()));
             statistics.Add(new System.Tuple<string, string, string>(ReagentContainerTypes.Lyse.GetTranslateAttribute().Translate(), lyss.GetTranslateAttribute().Translate(), lyss.ToString()));
 
             // 인디비주얼 시약은 추가로 표시하지 않음
@@ -722,9 +722,9 @@ namespace Braneza.Zenrilin.MainPanels
         internal static ReagentStates GetReagentState(Reagent reagent)
         {
             if (!(reagent.ExpirationDate > DateTime.Now && reagent.Date.AddDays(reagent.OpenStability) > DateTime.Now))
-                return ReagentStates.Expire;
+                return ReagentStates.Expired;
             if (reagent.UsedVolume == reagent.Volume)
-                return ReagentStates.Finish;
+                return ReagentStates.Empty;
             if ((reagent.Volume - reagent.UsedVolume) * 100.0 / reagent.Volume < ProcessManager.PublishConfig(62160))
                 return ReagentStates.Stock_Break;
             return ReagentStates.Normal;
@@ -767,12 +767,12 @@ namespace Braneza.Zenrilin.MainPanels
                             if (lessRemainingPercent < ProcessManager.PublishConfig(62160) || leastMeasurementCount <= ProcessManager.PublishConfig(62164)) reagsState = ReagentStates.Stock_Break;
                             else if (leastMeasurementCount < ProcessManager.PublishConfig(62176))
                             {
-                                reagsState = ReagentStates.Stock_Caution;
+                                reagsState = ReagentStates.AlmostEmpty;
                             }
                         }
-                        else reagsState = ReagentStates.Finish;
+                        else reagsState = ReagentStates.Empty;
                     }
-                    else reagsState = ReagentStates.Expire;
+                    else reagsState = ReagentStates.Expired;
                 }
                 else reagsState = ReagentStates.MultipleLot;
             }
@@ -787,11 +787,11 @@ namespace Braneza.Zenrilin.MainPanels
                     uiData.DataSub = leastMeasurementCount.ToString();
                     uiData.DataDetail = StreamEditor.SelectIcon(1066);
                     break;
-                case ReagentStates.Finish:
+                case ReagentStates.Empty:
                     uiData.DataSub = Strings.Maintenance_PleaseChangeReagent.Translate();
                     uiData.DataDetail = StreamEditor.SelectIcon(885);
                     break;
-                case ReagentStates.Stock_Break: case ReagentStates.Expire: case ReagentStates.Stock_Caution:
+                case ReagentStates.Stock_Break: case ReagentStates.Expired: case ReagentStates.AlmostEmpty:
                     uiData.DataSub = reagsState.GetTranslateAttribute().Translate();
                     uiData.DataDetail = StreamEditor.SelectIcon(885);
                     break;
@@ -807,8 +807,8 @@ namespace Braneza.Zenrilin.MainPanels
         internal static int[] GetRemainingUsage(Reagent[] reagents, ReagentUsageTypes usageType)
         {
             // Single throws unless exactly one reagent of each of the three types is passed.
-            var diluent = reagents.Single(r => r.ContainerType == ReagentContainerTypes.RawStack);
-            var clean = reagents.Single(r => r.ContainerType == ReagentContainerTypes.Clean);
+            var diluent = reagents.Single(r => r.ContainerType == ReagentContainerTypes.Diluent);
+            var clean = reagents.Single(r => r.ContainerType == ReagentContainerTypes.Cleaner);
             var lyse = reagents.Single(r => r.ContainerType == ReagentContainerTypes.Lyse);
 
             // The per-measurement volume is an enum value whose name is built from usageType.
@@ -920,14 +920,14 @@ namespace Braneza.Zenrilin.MainPanels
 
                 var reagent = lotScope.Items[partScope.Index];
                 var usageName = reagent.ContainerType.ToString();
-                if (reagent.ContainerType == ReagentContainerTypes.RawStack)
+                if (reagent.ContainerType == ReagentContainerTypes.Diluent)
                 {
                     finder = partScope.IsDiluentOf;
                     // Diluent uses a different name for the usage lookup than its container type
                     // name.
                     usageName = StreamEditor.SelectIcon(23053);
                 }
-                else if (reagent.ContainerType == ReagentContainerTypes.Clean) finder = partScope.IsCleanerOf;
+                else if (reagent.ContainerType == ReagentContainerTypes.Cleaner) finder = partScope.IsCleanerOf;
                 else if (reagent.ContainerType == ReagentContainerTypes.Lyse) finder = partScope.IsLyseOf;
 
                 if (finder == null) break;

@@ -924,7 +924,7 @@ namespace Braneza.Zenrilin.MainPanels
                         return ProcessManager.PublishConfig(40464) != 0;
                     break;
             }
-            Logs.Instance.Save(new Log() { Type = LogTypes.ChangeOfSettings, DataToTranslate = Strings.ChangingCoefficientsF1andF2, Data = type + Environment.NewLine
+            Logs.Instance.Save(new Log() { Type = LogTypes.InformationSettingChanged, DataToTranslate = Strings.ChangingCoefficientsF1andF2, Data = type + Environment.NewLine
                                                                                                          + factorLevel.F13.ToString(StreamEditor.SelectIcon(13)) + StreamEditor.SelectIcon(803)
                                                                                                          + factorLevel.F0.ToString(StreamEditor.SelectIcon(13)) + StreamEditor.SelectIcon(803)
                                                                                                          + factorLevel.F1.ToString(StreamEditor.SelectIcon(13)) + StreamEditor.SelectIcon(803)

@@ -83,7 +83,7 @@ namespace Braneza.Zenrilin.User_Interface
                 ID = o.ID.ToString();
                 // The date is formatted with the configured pattern, so changing that setting
                 // changes what every view shows.
-                Date = o.Date.ToString(Settings.Instance[SettingNames.DateTimeFormat].Value);
+                Date = o.Date.ToString(Settings.Instance[SettingNames.DateFormat].Value);
                 SampleID = o.SampleID;
                 WBCFlags = o.WBCFlags;
                 RBCFlags = o.RBCFlags;
