@@ -457,7 +457,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     }
                     HintView hint = new HintView();
                     hint.Type = HintType.OperationSucceed;
-                    hint.Header = LogTypes.WriteToLIS;
+                    hint.Header = LogTypes.ShortSummary;
                     hint.DataToTranslate = Thalia.Globalization.Strings.RegisterHasSentToLIS;
                     // The hint shows how many outcomes were sent against how many were given,
                     // which is what reveals a cancelled or partial batch.
@@ -481,7 +481,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     {
                         HintView hint = new HintView();
                         hint.Type = HintType.Exclamation;
-                        hint.Header = LogTypes.WriteToLIS;
+                        hint.Header = LogTypes.ShortSummary;
                         hint.DataToTranslate = Thalia.Globalization.Strings.SocketIPAddressBad;
                         MainPage.SendHint(hint);
                     }
@@ -489,7 +489,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     {
                         HintView hint2 = new HintView();
                         hint2.Type = HintType.Exclamation;
-                        hint2.Header = LogTypes.WriteToLIS;
+                        hint2.Header = LogTypes.ShortSummary;
                         hint2.DataToTranslate = Thalia.Globalization.Strings.SocketPortBad;
                         MainPage.SendHint(hint2);
                     }
@@ -497,7 +497,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     {
                         HintView hint3 = new HintView();
                         hint3.Type = HintType.NotAccomplished;
-                        hint3.Header = LogTypes.WriteToLIS;
+                        hint3.Header = LogTypes.ShortSummary;
                         hint3.DataToTranslate = Thalia.Globalization.Strings.SocketToLISBad;
                         MainPage.SendHint(hint3);
                     }
@@ -505,7 +505,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     {
                         HintView hint4 = new HintView();
                         hint4.Type = HintType.NotAccomplished;
-                        hint4.Header = LogTypes.WriteToLIS;
+                        hint4.Header = LogTypes.ShortSummary;
                         hint4.DataToTranslate = Thalia.Globalization.Strings.SocketToLISTimeout;
                         hint4.Data = 
                             ((ex.InnerException != null) ? ex.InnerException.Message : string.Empty);
@@ -515,7 +515,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     {
                         HintView hint5 = new HintView();
                         hint5.Type = HintType.BadCommunication;
-                        hint5.Header = LogTypes.WriteToLIS;
+                        hint5.Header = LogTypes.ShortSummary;
                         hint5.DataToTranslate = Thalia.Globalization.Strings.SocketAdvClosed;
                         MainPage.SendHint(hint5);
                     }
@@ -523,7 +523,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     {
                         HintView hint6 = new HintView();
                         hint6.Type = HintType.BadCommunication;
-                        hint6.Header = LogTypes.WriteToLIS;
+                        hint6.Header = LogTypes.ShortSummary;
                         hint6.DataToTranslate = Thalia.Globalization.Strings.SocketAdvRefused;
                         MainPage.SendHint(hint6);
                     }
@@ -531,7 +531,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     {
                         HintView hintView = new HintView();
                         hintView.Type = HintType.BadCommunication;
-                        hintView.Header = LogTypes.WriteToLIS;
+                        hintView.Header = LogTypes.ShortSummary;
                         hintView.DataToTranslate = Thalia.Globalization.Strings.SocketErrorComm;
                         hintView.Data = ex.Message;
                         MainPage.SendHint(hintView);

@@ -580,7 +580,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                         // SignatureText and appended after the translated label and the indent. It
                         // is computed at print time, so a failure here still ends the printout
                         // with false.
-                        signatureGraphics.DrawString(Braneza.Thalia.Globalization.TranslateExtension.Translate(Braneza.Thalia.Globalization.Strings.Signature) + Braneza.Zenrilin.Localization.Strings.Indent + Braneza.Thalia.CYSAFEN.CYSAFEN.Current.Sign(Encoding.Unicode.GetBytes(Braneza.Zenrilin.Localization.Strings.SignatureText)), stringFont, solidBrush, new Rectangle(0, height++ * lineHeight, _80mmPrinter.DotsPerLine, lineHeight), linesFormat3);
+                        signatureGraphics.DrawString(Braneza.Thalia.Globalization.TranslateExtension.Translate(Braneza.Thalia.Globalization.Strings.Signature) + Braneza.Zenrilin.Localization.Strings.Indent + DeploymentResolver.UncheckSymbol(Braneza.Thalia.CYSAFEN.CYSAFEN.Current, Encoding.Unicode.GetBytes(Braneza.Zenrilin.Localization.Strings.SignatureText)), stringFont, solidBrush, new Rectangle(0, height++ * lineHeight, _80mmPrinter.DotsPerLine, lineHeight), linesFormat3);
                     }
 
                     _80mmPrinter.SendBitmap(signatureBitmap);

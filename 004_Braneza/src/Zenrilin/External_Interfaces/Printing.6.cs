@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using Braneza.Hephaestus.Data;
+using Braneza.Thalia.Globalization;
 using Braneza.Zenrilin.User_Interface;
 
 namespace Braneza.Zenrilin.External_Interfaces

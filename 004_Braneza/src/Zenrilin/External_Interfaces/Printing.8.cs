@@ -237,7 +237,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                     // The page text has its "xxx" placeholder replaced by the page number "1",
                     // passed through the current CYSAFEN string conversion.
-                    backup.DrawString(TranslateExtension.Translate(Strings.Page).Replace("xxx", Braneza.Thalia.CYSAFEN.CYSAFEN.Current.GetString(Encoding.Unicode.GetBytes("1"))),
+                    backup.DrawString(TranslateExtension.Translate(Strings.Page).Replace("xxx", DeploymentResolver.UncheckSymbol(Braneza.Thalia.CYSAFEN.CYSAFEN.Current, Encoding.Unicode.GetBytes("1"))),
                     smallText, Brush, new RectangleF(0, 0, Width, Height), PageNum);
 
                     // The date shares the page number's rectangle but is aligned to the far side
@@ -245,7 +245,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     StringFormat DateAl; DateAl = new StringFormat();
                     DateAl.LineAlignment = StringAlignment.Near; DateAl.Alignment = StringAlignment.Far;
 
-                    backup.DrawString(MainPage.GetDateString(DateTime.Now),
+                    backup.DrawString(MainPage.QuoteEditor(DateTime.Now),
                     smallText, Brush, new RectangleF(0, 0, Width, Height), DateAl);
                 }
                 finally { if (thinPen != null) thinPen.Dispose(); }

@@ -321,7 +321,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 // written by reopening the same archive and saving it again, so one page that
                 // fails leaves the earlier pages in the archive.
                 var outcomes = Outcomes.Instance.GetItems().Where(x => x.Type != OutcomeTypes.Initializing &&
-                    x.Type != OutcomeTypes.Versatile && x.RecycleBin == Occupancy.No).OrderBy(x => x.Date);
+                    x.Type != OutcomeTypes.Versatile && x.RecycleBin == (OutcomeTypes)MyConstants.None).OrderBy(x => x.Date);
 
                 for (var page = ProcessManager.PublishConfig(21212); page * ProcessManager.PublishConfig(21232) < outcomes.Count(); page += ProcessManager.PublishConfig(21228))
                 {
@@ -577,7 +577,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     // result is read, so restoring an archive that has no result entries still
                     // leaves the device without those results.
                     var result2 = Outcomes.Instance.Delete(Outcomes.Instance.GetItems().Where(x => x.Type != OutcomeTypes.Initializing &&
-                        x.Type != OutcomeTypes.Versatile && x.RecycleBin == Occupancy.No).ToList());
+                        x.Type != OutcomeTypes.Versatile && x.RecycleBin == (OutcomeTypes)MyConstants.None).ToList());
 
                     entry = zip[StreamEditor.SelectIcon(12616)];
                     // Reagents are rewritten before limits, and both come after the results were
@@ -976,9 +976,9 @@ namespace Braneza.Zenrilin.External_Interfaces
         {
             // This shows the restart prompt for English and Korean only. Under any other language
             // nothing is posted.
-            switch (CYSAFEN.Current)
+            switch ((Languages)Enum.Parse(typeof(Languages), Settings.Instance[SettingNames.LanguageExterior].Value, true))
             {
-                case CYSAFEN.Languages.Eng:
+                case Languages.Eng:
                     {
                         try
                         {
@@ -1025,7 +1025,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     }
                     break;
 
-                case CYSAFEN.Languages.Kor:
+                case Languages.Kor:
                     {
                         try
                         {

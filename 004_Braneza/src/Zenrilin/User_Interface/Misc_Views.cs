@@ -7,7 +7,7 @@ namespace Braneza.Zenrilin.User_Interface
   using System.Xml.Serialization;
 
   using Braneza.Hephaestus.Data;
-  using Braneza.Hephaestus.Extensions;
+  using Settings = Braneza.Hephaestus.Extensions.Settings;
 
   using Braneza.Thalia.Globalization;
 

@@ -1072,8 +1072,8 @@ namespace Braneza.Hephaestus.Data
         Zenrilin = 2018,
 
         /// <summary>
-        /// Log and hint header of the LIS link (LIS). Its number is not in the repository: the next
-        /// free one of the Error group.
+        /// Log and hint header of the LIS link (LIS, ASTM). Its number is not in the repository:
+        /// the next free one of the Error group.
         /// </summary>
         [Translate(Strings.ERROR)]
         ShortSummary = 2019,
@@ -1371,6 +1371,12 @@ namespace Braneza.Hephaestus.Data
         /// Limit type named in the fluidics input of the self-test blank run (MainPage.5). Its number is not in the repository.
         /// </summary>
         NCarryover,
+
+        /// <summary>
+        /// Limit type that ASTM writes for an outcome whose limit key has no entry; only its name is
+        /// used. Its number is not in the repository.
+        /// </summary>
+        Enabled,
     }
 
     /// <summary>
@@ -1939,6 +1945,12 @@ namespace Braneza.Hephaestus.Data
         PCL6,
 
         ZJS,
+
+        /// <summary>
+        /// The language under which the printer-port scan prefers the second list of port names
+        /// (Printing.3). Its number is not in the repository.
+        /// </summary>
+        Os216,
     }
 
     /// <summary>
