@@ -81,9 +81,9 @@ namespace Braneza.Zenrilin.User_Interface
 
 
                 ID = o.ID.ToString();
-                // The date is formatted with the configured pattern, so changing that setting
-                // changes what every view shows.
-                Date = o.Date.ToString(Settings.Instance[SettingNames.DateFormat].Value);
+                // The date and time are formatted by the date and time format settings, as the
+                // other views format theirs.
+                Date = Braneza.Zenrilin.MainPanels.MainPage.QuoteEditor(o.Date);
                 SampleID = o.SampleID;
                 WBCFlags = o.WBCFlags;
                 RBCFlags = o.RBCFlags;
