@@ -711,7 +711,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                                 }
                         },
                         {
-                            Parameters.LY,
+                            Parameters.LYM,
                             new[]
                                 {
                                     data.LYM, 
@@ -721,7 +721,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                                 }
                         },
                         {
-                            Parameters.LYp,
+                            Parameters.LYMP,
                             new[]
                                 {
                                     data.LYMP, 
@@ -731,7 +731,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                                 }
                         },
                         {
-                            Parameters.MO,
+                            Parameters.MON,
                             new[]
                                 {
                                     data.MON, 
@@ -741,7 +741,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                                 }
                         },
                         {
-                            Parameters.MOp,
+                            Parameters.MONP,
                             new[]
                                 {
                                     data.MONP, 
@@ -751,7 +751,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                                 }
                         },
                         {
-                            Parameters.NE,
+                            Parameters.NEU,
                             new[]
                                 {
                                     data.NEU, 
@@ -761,7 +761,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                                 }
                         },
                         {
-                            Parameters.NEp,
+                            Parameters.NEUP,
                             new[]
                                 {
                                     data.NEUP, 
@@ -771,7 +771,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                                 }
                         },
                         {
-                            Parameters.EO,
+                            Parameters.EOS,
                             new[]
                                 {
                                     data.EOS, 
@@ -781,7 +781,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                                 }
                         },
                         {
-                            Parameters.EOp,
+                            Parameters.EOSP,
                             new[]
                                 {
                                     data.EOSP, 
@@ -791,7 +791,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                                 }
                         },
                         {
-                            Parameters.BA,
+                            Parameters.BAS,
                             new[]
                                 {
                                     data.BAS, 
@@ -801,7 +801,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                                 }
                         },
                         {
-                            Parameters.BAp,
+                            Parameters.BASP,
                             new[]
                                 {
                                     data.BASP, 
@@ -861,7 +861,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                                 }
                         },
                         {
-                            Parameters.CHCM,
+                            Parameters.MCHC,
                             new[]
                                 {
                                     data.MCHC, 
@@ -881,7 +881,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                                 }
                         },
                         {
-                            Parameters.DW,
+                            Parameters.RDWsd,
                             new[]
                                 {
                                     data.RDWsd, 
