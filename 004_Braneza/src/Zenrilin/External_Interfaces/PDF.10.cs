@@ -21,9 +21,10 @@ namespace Braneza.Zenrilin.External_Interfaces
         private static void ShowToolbox(PDFPage NanoProperty, QCTargetView testValidator)
         {
             // The font file depends on the SentinelRecord setting: one font when it equals the
-            // Hebrew language name, another for every other value. It is size 9 and is shared by
+            // Hebrew language name (this version's Languages has no such member, so its name is
+            // compared as text), another for every other value. It is size 9 and is shared by
             // every cell on the page.
-            TrueTypeFont trueTypeFont = new TrueTypeFont(Settings.Instance[SettingNames.SentinelRecord].Value == Languages.Hebrew.ToString() ? StreamEditor.SelectIcon(14992) : StreamEditor.SelectIcon(14951), 9, true, true);
+            TrueTypeFont trueTypeFont = new TrueTypeFont(Settings.Instance[SettingNames.SentinelRecord].Value == "Hebrew" ? StreamEditor.SelectIcon(14992) : StreamEditor.SelectIcon(14951), 9, true, true);
 
             PDFBrush pdfBrush = new PDFBrush(new PDFRgbColor(Color.Black));
 

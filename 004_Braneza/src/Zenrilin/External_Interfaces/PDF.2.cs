@@ -78,16 +78,17 @@ namespace Braneza.Zenrilin.External_Interfaces
 
             // The three fonts are static fields shared by the page-drawing helpers; they are
             // created only when null and chosen by the display language, so Japanese uses MSGOTHIC
-            // and every other language uses ARIALUNI.
-            if (currentId == null) currentId = new TrueTypeFont(Settings.Instance[SettingNames.LanguageExterior].Value == Languages.ja.ToString() ? Resources.MSGOTHIC : Resources.ARIALUNI, 26, false, false);
+            // and every other language uses ARIALUNI. This version's Languages has no Japanese
+            // member, so the name is compared as the text it would write.
+            if (currentId == null) currentId = new TrueTypeFont(Settings.Instance[SettingNames.LanguageExterior].Value == "ja" ? Resources.MSGOTHIC : Resources.ARIALUNI, 26, false, false);
             if (keywordsInstance == null)
             {
-                keywordsInstance = new TrueTypeFont(Settings.Instance[SettingNames.LanguageExterior].Value == Languages.ja.ToString() ? Resources.MSGOTHIC : Resources.ARIALUNI, 36, true, false)
+                keywordsInstance = new TrueTypeFont(Settings.Instance[SettingNames.LanguageExterior].Value == "ja" ? Resources.MSGOTHIC : Resources.ARIALUNI, 36, true, false)
                 {
                     Bold = true
                 };
             }
-            if (currentValues == null) currentValues = new TrueTypeFont(Settings.Instance[SettingNames.LanguageExterior].Value == Languages.ja.ToString() ? Resources.MSGOTHIC : Resources.ARIALUNI, 30, false, false);
+            if (currentValues == null) currentValues = new TrueTypeFont(Settings.Instance[SettingNames.LanguageExterior].Value == "ja" ? Resources.MSGOTHIC : Resources.ARIALUNI, 30, false, false);
 
             try
             {
