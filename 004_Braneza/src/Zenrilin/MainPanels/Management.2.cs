@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Braneza.Charon.Pneumatics;
 using Braneza.Hephaestus.Data;
-using Braneza.Thalia.Emulation;
 using Braneza.Thalia.Globalization;
 using Braneza.Zenrilin.User_Interface;
 

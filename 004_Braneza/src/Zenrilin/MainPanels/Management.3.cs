@@ -1,12 +1,9 @@
 using Braneza.Hephaestus.Data;
 using System;
-using Braneza.Zenrilin.User_Interface.View;
 using System.Text;
 using Braneza.Thalia.CYSAFEN;
-using Braneza.Zenrilin.MainPanels.Maintenance;
 using System.Collections.Generic;
 using Braneza.Zenrilin.User_Interface;
-using Braneza.Zenrilin.Procedure;
 using System.Windows.Forms;
 
 

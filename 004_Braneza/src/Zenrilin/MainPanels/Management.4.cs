@@ -2,22 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Braneza.Athene.GUI.Extended_Controls;
 using Braneza.Charon.Pneumatics;
-using Braneza.Zenrilin.Dialogs;
-using Braneza.Zenrilin.GUI.Constraints;
 using Braneza.Hephaestus.Data;
-using Braneza.Zenrilin.Main.GUI.Drawing;
 using Braneza.Thalia.Globalization;
-using Braneza.Zenrilin.Operators;
-using Braneza.Zenrilin.Main.Panels;
-using Braneza.Zenrilin.Helpers.Transfer;
-using Braneza.Zenrilin.OpenCloseMessages;
-using Braneza.Zenrilin.Security;
 using Braneza.Zenrilin.User_Interface;
-using Braneza.Charon.Interface;
-using Braneza.Zenrilin.MainPanels.Category_Child_Objects;
-using Braneza.Zenrilin.MainPanels.Category_Objects;
 
 namespace Braneza.Zenrilin.MainPanels
 {

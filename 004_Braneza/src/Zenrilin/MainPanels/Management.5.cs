@@ -4,17 +4,8 @@ using System.Text;
 using System.Windows.Forms;
 using Braneza.Zenrilin.User_Interface;
 using Braneza.Hephaestus.Data;
-using Braneza.Hephaestus.Process;
 
-using Braneza.Athene.Communications.Messages;
 using Braneza.Charon.Pneumatics;
-using Braneza.Zenrilin.Process;
-using Braneza.RemoteManagement.Data.Managers;
-using Braneza.RemoteManagement.Communications.Messages.Architecture;
-using Braneza.RemoteManagement.Data;
-using Braneza.RemoteManagement.Communications.Messages.Versioning;
-using Braneza.RemoteManagement.Communications.Messages.Diagnostics;
-using Braneza.Zenrilin.Presentation;
 using Braneza.Thalia.Globalization;
 
 namespace Braneza.Zenrilin.MainPanels

@@ -162,67 +162,67 @@ namespace Braneza.Zenrilin.MainPanels
     #endregion
 
     /// <summary>
-    /// Each reagent predicate matches exactly one container type, so a reagent passes at most one
-    /// of them.
+    /// Each reagent predicate matches exactly one container type (diluent, cleaner or lyse, as
+    /// the cleaning wizard uses them), so a reagent passes at most one of each three.
     /// </summary>
     private static bool FindBuilder(Reagent r)
     {
-      return r.ContainerType == ContainerTypes.PH_7_0;
+      return r.ContainerType == ReagentContainerTypes.Diluent;
     }
 
     private static bool NavigateCommand(Reagent r)
     {
-      return r.ContainerType == ContainerTypes.pH_10_0;
+      return r.ContainerType == ReagentContainerTypes.Cleaner;
     }
 
     private static bool ClearAssistant(Reagent r)
     {
-      return r.ContainerType == ContainerTypes.pH_4_0;
+      return r.ContainerType == ReagentContainerTypes.Lyse;
     }
 
     private static bool SearchDeployment(Reagent r)
     {
-      return r.ContainerType == ContainerTypes.Pco;
+      return r.ContainerType == ReagentContainerTypes.Diluent;
     }
 
     private static bool CloneQueue(Reagent r)
     {
-      return r.ContainerType == ContainerTypes.NaOH;
+      return r.ContainerType == ReagentContainerTypes.Cleaner;
     }
 
     private static bool SearchToolbox(Reagent r)
     {
-      return r.ContainerType == ContainerTypes.Reference1_4_0Na;
+      return r.ContainerType == ReagentContainerTypes.Lyse;
     }
 
     private static bool ExtractControl(Reagent r)
     {
-      return r.ContainerType == ContainerTypes.Reference0_8_0Na;
+      return r.ContainerType == ReagentContainerTypes.Diluent;
     }
 
     private static bool PublishIcon(Reagent r)
     {
-      return r.ContainerType == ContainerTypes.Reference0_3_0Na;
+      return r.ContainerType == ReagentContainerTypes.Cleaner;
     }
 
     private static bool CloneDockingPane(Reagent r)
     {
-      return r.ContainerType == ContainerTypes.Reference0_2_0Na;
+      return r.ContainerType == ReagentContainerTypes.Lyse;
     }
 
     private static bool ReduceXmlFile(Reagent r)
     {
-      return r.ContainerType == ContainerTypes.Reference0_1_0Na;
+      return r.ContainerType == ReagentContainerTypes.Diluent;
     }
 
     private static bool InsertComponent(Reagent r)
     {
-      return r.ContainerType == ContainerTypes.Reference0_0_5Pco;
+      return r.ContainerType == ReagentContainerTypes.Cleaner;
     }
 
     private static bool SearchPane(Reagent r)
     {
-      return r.ContainerType == ContainerTypes.Reference0_0_1Pco;
+      return r.ContainerType == ReagentContainerTypes.Lyse;
     }
     
     private static bool UpdateOptions(string s)

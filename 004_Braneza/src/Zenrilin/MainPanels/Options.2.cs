@@ -3,28 +3,14 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Braneza.Charon;
-using Braneza.DAL;
-using Braneza.Graphics;
 using Braneza.Hephaestus;
 using Braneza.Hephaestus.Data;
-using Braneza.Hephaestus.Network;
-using Braneza.Hephaestus.Network.LIS;
 using Braneza.Thalia;
 using Braneza.Thalia.Globalization;
-using Braneza.Zenrilin.Forms;
 using Braneza.Zenrilin.MainPanels;
 using Microsoft.WindowsCE.Forms;
-using OpenNETCF.Threading;
 using OpenNETCF.Net;
-using Braneza.Hermes.Network.Http;
-using Braneza.Hephaestus.System;
-using Braneza.Thalia.IO;
 using Braneza.Thalia.CYSAFEN;
-using Braneza.Thalia.Network;
-using Braneza.Thalia.UI;
-using Braneza.Thalia.Xml;
-using Braneza.Zenrilin.Printing;
-using Braneza.Zenrilin.UI;
 namespace Braneza.Zenrilin.MainPanels
 {
     public static partial class Options

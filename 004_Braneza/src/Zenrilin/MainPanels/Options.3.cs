@@ -1,7 +1,6 @@
 using Braneza.Hephaestus.Data;
 using Braneza.Thalia.Globalization;
 using Braneza.Thalia.CYSAFEN;
-using Braneza.Zenrilin.NM;
 using Braneza.Zenrilin.User_Interface;
 using System;
 using System.Collections.Generic;

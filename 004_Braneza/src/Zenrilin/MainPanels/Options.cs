@@ -1,18 +1,9 @@
 using System;
 using System.IO;
-using Braneza.Athene.ViewHelper.CoreObjects;
-using Braneza.Charon.Extensions;
-using Braneza.External.Classes.Connection;
-using Braneza.External.Interfaces;
 using Braneza.Hephaestus.Data;
-using Braneza.Hephaestus.Hardware;
 using Braneza.Hermes.IO;
-using Braneza.Thalia.Communication.Serial;
-using Braneza.Thalia.Communication.Serial.Old;
 using Braneza.Thalia.Globalization;
-using Zenrilin.External_Interfaces;
-using Braneza.Zenrilin.MainPanels.MainControllers.ProfileOptions;
-using Braneza.Zenrilin.Reports;
+using Braneza.Zenrilin.External_Interfaces;
 
 namespace Braneza.Zenrilin.MainPanels
 {

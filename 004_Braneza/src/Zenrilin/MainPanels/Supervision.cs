@@ -6,8 +6,6 @@ using Braneza.Thalia.Globalization;
 using Braneza.Thalia.CYSAFEN;
 using Braneza.Zenrilin.External_Interfaces;
 using Braneza.Zenrilin.User_Interface;
-using Braneza.Zenrilin.User_Itself;
-using Braneza.Zenrilin.Zuini;
 using Microsoft.Win32;
 using OpenNETCF.Net.NetworkInformation;
 using System;
