@@ -268,13 +268,13 @@ namespace Braneza.Zenrilin.MainPanels
                 DataDetail = Settings.Instance[SettingNames.TCPBufferSize].Value
             });
 
-            // The choices come from the NetworkTypes members in declaration order, and the enum
+            // The choices come from the PrimaryNetworkTypes members in declaration order, and the enum
             // needs at least one member for Aggregate.
             Data.Add(new UIData()
             {
                 ID = UIDataIDs.NetworkNetworkTypes,
                 DataMain = StreamEditor.SelectIcon(13851),
-                DataSub = typeof(NetworkTypes).GetMembers(BindingFlags.Public | BindingFlags.Static).ToList().Select<MemberInfo, string>(DisableView).Aggregate(EnablePackage),
+                DataSub = typeof(PrimaryNetworkTypes).GetMembers(BindingFlags.Public | BindingFlags.Static).ToList().Select<MemberInfo, string>(DisableView).Aggregate(EnablePackage),
                 DataDetail = StreamEditor.SelectIcon(25651)
             });
             #endregion
@@ -364,14 +364,14 @@ namespace Braneza.Zenrilin.MainPanels
 
                 Values[1].ToCharArray().ToList().ForEach(Action.SelectIcon);
 
-                object[] Options = typeof(SettingNames).GetField(Setting.Name.ToString()).GetCustomAttributes(typeof(EditorOptions), false);
-                // The value is saved unless every part of this test holds. With no EditorOptions
+                object[] Options = typeof(SettingNames).GetField(Setting.Name.ToString()).GetCustomAttributes(typeof(SettingAttribute), false);
+                // The value is saved unless every part of this test holds. With no Setting
                 // attribute on the SettingNames field, the value is saved without any check.
                 // Enum.IsDefined throws on a null SettingType, and that exception also ends in the
                 // catch.
-                if (!((Options != null && Options.Length > 0) && (((EditorOptions)Options[0]).BindingPropertyType == BindingPropertyTypes.Selected || Action.sessionInitialized) &&
-                 (((EditorOptions)Options[0]).BindingPropertyType != BindingPropertyTypes.Resource || ((EditorOptions)Options[0]).SettingType != null) &&
-                 !Enum.IsDefined(((EditorOptions)Options[0]).SettingType, Values[1])))
+                if (!((Options != null && Options.Length > 0) && (((SettingAttribute)Options[0]).BindingPropertyType == BindingPropertyTypes.Selected || Action.sessionInitialized) &&
+                 (((SettingAttribute)Options[0]).BindingPropertyType != BindingPropertyTypes.Resource || ((SettingAttribute)Options[0]).SettingType != null) &&
+                 !Enum.IsDefined(((SettingAttribute)Options[0]).SettingType, Values[1])))
                 {
                     // Only the value changes here. The setting keeps its type, and Modify writes
                     // the change to storage before the updated setting is returned.
@@ -383,7 +383,7 @@ namespace Braneza.Zenrilin.MainPanels
 
                 #region Catch
 
-                // This is reached only when the setting's field carries an EditorOptions attribute
+                // This is reached only when the setting's field carries a Setting attribute
                 // and its checks reject the value. Otherwise the condition above is true and the
                 // value is saved, so Options[0] always exists here.
                 MainPage.SendHint((new HintView()
@@ -391,7 +391,7 @@ namespace Braneza.Zenrilin.MainPanels
                     Type = HintType.Technocratic,
                     Header = LogTypes.IgncStghInd,
                     DataToTranslate = Strings.ActionResult,
-                    Data = StreamEditor.SelectIcon(26742) + Values[0] + StreamEditor.SelectIcon(26797) + ((EditorOptions)Options[0]).SettingType.Name,
+                    Data = StreamEditor.SelectIcon(26742) + Values[0] + StreamEditor.SelectIcon(26797) + ((SettingAttribute)Options[0]).SettingType.Name,
                     IsTechnocratic = false
                 }));
 

@@ -20,7 +20,7 @@ namespace Braneza.Zenrilin.MainPanels
                 // The user's last human limit is the source for every profile. If none is
                 // returned, the first field copy throws, and the catch turns that into a warning.
                 Limit baseLimit = Limits.Instance.GetLastByType(LimitTypes.Human);
-                List<LimitTypes> limitTypes = Limits.GetAvailableLimitTypes(CYSAFEN.CYSAFEN.Current, true);
+                List<LimitTypes> limitTypes = Limits.GetAvailableLimitTypes(Braneza.Thalia.CYSAFEN.CYSAFEN.Current, true);
 
                 // Only types that are both available for the current device and in this fixed list
                 // of six are updated; any other available type is left unchanged.

@@ -76,7 +76,7 @@ namespace Braneza.Zenrilin.MainPanels
             if (!Source.Exists)
                 throw new DirectoryNotFoundException();
 
-            IO.CopyDirectory(Source, Target);
+            IO.CopyDirectory(Source.FullName, Target.FullName);
         }
     }
 }

@@ -458,7 +458,7 @@ namespace Braneza.Zenrilin.MainPanels
                 dayIndex = ProcessManager.PublishConfig(37680);
                 // The loop bound is the length of the settings array, so the flags array must be
                 // at least that long.
-                while (dayIndex < SolutionQueue.EnableReference(daySettings))
+                while (dayIndex < (int)SolutionQueue.EnableReference(daySettings))
                 {
                     switchOffDays[dayIndex] = EmulatorTable.EnableReference(Braneza.Hephaestus.Data.Settings.Instance[daySettings[dayIndex]].Value.ToLower(), StreamEditor.SelectIcon(885));
                     dayIndex += ProcessManager.PublishConfig(37684);

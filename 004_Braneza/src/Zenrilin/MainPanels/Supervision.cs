@@ -774,7 +774,7 @@ namespace Braneza.Zenrilin.MainPanels
             #endregion
             #region Печатающие устройства.
 
-            List<PrinterProperties> allPrinterProperties = Printing.FreeWindow();
+            List<XmlFileProvider> allPrinterProperties = Printing.FreeWindow();
             // With no printer above the threshold count, a single placeholder line is written.
             if(allPrinterProperties.Count > ProcessManager.PublishConfig(40208))
                 allPrinterProperties.ForEach(printerProperty => systemInfo.AppendLine(String.Concat(StreamEditor.SelectIcon(56250),
