@@ -98,7 +98,7 @@ namespace Braneza.Zenrilin.MainPanels
 
         /// <summary>
         /// Checks the characters of a new setting value for SetOption: the flag stays set only
-        /// while every character is a letter, a digit or an underscore, as in a member name.
+        /// while every character is white space, so after the last one it tells a blank value.
         /// </summary>
         private sealed class ActionConverter
         {
@@ -106,7 +106,7 @@ namespace Braneza.Zenrilin.MainPanels
 
             public void SelectIcon(char character)
             {
-                if (!(char.IsLetterOrDigit(character) || character == '_'))
+                if (!char.IsWhiteSpace(character))
                     this.sessionInitialized = false;
             }
         }
