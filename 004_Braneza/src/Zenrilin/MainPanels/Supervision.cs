@@ -6,8 +6,6 @@ using Braneza.Thalia.Globalization;
 using Braneza.Thalia.CYSAFEN;
 using Braneza.Zenrilin.External_Interfaces;
 using Braneza.Zenrilin.User_Interface;
-using Braneza.Zenrilin.User_Itself;
-using Braneza.Zenrilin.Zuini;
 using Microsoft.Win32;
 using OpenNETCF.Net.NetworkInformation;
 using System;
@@ -776,7 +774,7 @@ namespace Braneza.Zenrilin.MainPanels
             #endregion
             #region Печатающие устройства.
 
-            List<PrinterProperties> allPrinterProperties = Printing.FreeWindow();
+            List<XmlFileProvider> allPrinterProperties = Printing.FreeWindow();
             // With no printer above the threshold count, a single placeholder line is written.
             if(allPrinterProperties.Count > ProcessManager.PublishConfig(40208))
                 allPrinterProperties.ForEach(printerProperty => systemInfo.AppendLine(String.Concat(StreamEditor.SelectIcon(56250),
