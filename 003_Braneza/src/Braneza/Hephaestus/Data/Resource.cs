@@ -369,7 +369,13 @@ namespace Braneza.Hephaestus.Data
 		/// <summary>
 		/// Platelet clumps
 		/// </summary>
-		C
+		C,
+		/// <summary>
+		/// Members of another version's flag alphabet that 004's OutcomeView and OutcomeQCView
+		/// read; the analysis of this version writes none of them.
+		/// </summary>
+		INDEX,
+		Okay
 	}
 	/// <summary>
 	/// These members have no explicit numbers, so each one's value is its position: x is 0 and c is
@@ -436,7 +442,12 @@ namespace Braneza.Hephaestus.Data
 		/// <summary>
 		/// Ferrodemeticum
 		/// </summary>
-		c
+		c,
+		/// <summary>
+		/// Members of another version's flag alphabet that 004's OutcomeView reads; the analysis of
+		/// this version writes none of them.
+		/// </summary>
+		A, B, C, D, E, F, G, I, J, K, L, M, N, O
 	}
 	/// <summary>
 	/// Values are explicit, so reordering the members keeps their numbers. Keep each letter tied to
@@ -454,7 +465,16 @@ namespace Braneza.Hephaestus.Data
 		/// Pre-dilution test results
 		/// </summary>
 		P = 3,
-		O = 4
+		O = 4,
+		/// <summary>
+		/// Members of another version's flag alphabet that 004's OutcomeView reads; the analysis of
+		/// this version writes none of them.
+		/// </summary>
+		RBC = 5,
+		MAINTENANCE = 6,
+		BLOOD_SAMPLE = 7,
+		QC = 8,
+		PRECLEAN = 9
 	}
 	/// <summary>
 	/// As with FlagsRBC, values are implicit positions: u is 0 and Q is 14. Append new flags at the
@@ -521,7 +541,16 @@ namespace Braneza.Hephaestus.Data
 		/// <summary>
 		/// BLAST Alarm for WNC scattergram
 		/// </summary>
-		Q 
+		Q,
+		/// <summary>
+		/// Members of another version's flag alphabet that 004's OutcomeView and OutcomeQCView
+		/// read; the analysis of this version writes none of them.
+		/// </summary>
+		B, C, F, H, I, J, K, M, O,
+		INDEX,
+		NRBC,
+		AbN,
+		Blast
 	}
 	public enum GenderTypes { 
 		/// <summary>
