@@ -2,6 +2,53 @@ namespace Braneza.Charon.Pneumatics
 {
     public partial class Fluidics
     {
+        #region Hidden constants
+
+        // The lock wait, the pauses and the valve-node frame bytes of this file. Their values are
+        // not in this build and are not guessed, so a read throws.
+
+        private static int MUTEX_TIMEOUT
+        {
+            get { throw HiddenConstants.Missing("Fluidics.MUTEX_TIMEOUT"); }
+        }
+
+        private static int MAX_TRANSI_UTF16_COUNT
+        {
+            get { throw HiddenConstants.Missing("Fluidics.MAX_TRANSI_UTF16_COUNT"); }
+        }
+
+        private static int ADC_SETTING_TIME
+        {
+            get { throw HiddenConstants.Missing("Fluidics.ADC_SETTING_TIME"); }
+        }
+
+        private static byte LIN_PADDING
+        {
+            get { throw HiddenConstants.Missing("Fluidics.LIN_PADDING"); }
+        }
+
+        private static byte LIN_VALVE
+        {
+            get { throw HiddenConstants.Missing("Fluidics.LIN_VALVE"); }
+        }
+
+        private static byte LIN_VALVE_SUBSYSTEM_NUM
+        {
+            get { throw HiddenConstants.Missing("Fluidics.LIN_VALVE_SUBSYSTEM_NUM"); }
+        }
+
+        private static byte VALVE_ON
+        {
+            get { throw HiddenConstants.Missing("Fluidics.VALVE_ON"); }
+        }
+
+        private static byte VALVE_OFF
+        {
+            get { throw HiddenConstants.Missing("Fluidics.VALVE_OFF"); }
+        }
+
+        #endregion
+
         /// <summary>
         /// Runs the full-stop program under the shared mutex. Any failure, including a failed table
         /// load, is rethrown as a PneuException with code PneuExFullStop; only a mutex timeout

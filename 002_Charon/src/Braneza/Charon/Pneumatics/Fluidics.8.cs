@@ -6,6 +6,7 @@ using System.Text;
 using System.Xml.Serialization;
 using Braneza.Charon.Communication;
 using Braneza.Hephaestus.Data;
+using Settings = Braneza.Charon.Properties.Settings;
 
 namespace Braneza.Charon.Pneumatics
 {
