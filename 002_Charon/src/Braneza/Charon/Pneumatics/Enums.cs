@@ -488,6 +488,24 @@ namespace Braneza.Charon.Pneumatics
         /// </summary>
         [FluidicsAttribute(ProgramName = "test_function", Init = true)]
         TestFunction,
+
+        /// <summary>
+        /// Self-test 1, which DoSelftest runs when VAR04 is 0. Its number is not in the repository and its program name is not
+        /// either, so it carries no FluidicsAttribute.
+        /// </summary>
+        SELFTEST1,
+
+        /// <summary>
+        /// Self-test 2, which DoSelftest runs for any other VAR04. Its number is not in the repository and its program name
+        /// is not either, so it carries no FluidicsAttribute.
+        /// </summary>
+        SELFTEST2,
+
+        /// <summary>
+        /// The program whose tables DoInjectorCalibration loads. Its number is not in the repository and its program name is
+        /// not either, so it carries no FluidicsAttribute.
+        /// </summary>
+        IND_CALIBRATION,
     }
 
     /// <summary>
@@ -612,7 +630,124 @@ namespace Braneza.Charon.Pneumatics
         /// The LIN bus address of the StartButton LED.
         /// </summary>
         [LIN(SerialPortTypes.ControlRbc)]
-        StartButton = 17
+        StartButton = 17,
+
+        // The LIN nodes of other versions that Fluidics addresses. Their bus addresses and ports
+        // are not in the repository: each takes a number above the declared addresses that
+        // collides with none, and no LIN attribute.
+
+        /// <summary>
+        /// The LIN bus address of the pneumatics node that holds the heater and the temperature sensor (Fluidics.6).
+        /// </summary>
+        PNEU = 30,
+        /// <summary>
+        /// The LIN bus address of the right LED node and the HGB green reader (Fluidics.3).
+        /// </summary>
+        Charon = 31,
+        /// <summary>
+        /// The LIN bus address of the left LED node (Fluidics.3).
+        /// </summary>
+        LightStars = 32,
+        /// <summary>
+        /// The LIN bus address of the node of the pressures, the start button, the motor status and the shutdown (Fluidics.4).
+        /// </summary>
+        NL1 = 33,
+        /// <summary>
+        /// The LIN bus address of the second pressure node and the pulse valve (Fluidics.4).
+        /// </summary>
+        NL2 = 34,
+        /// <summary>
+        /// The LIN bus address of the node whose machine ID is 50 bytes long (Fluidics.4).
+        /// </summary>
+        LIN1 = 35,
+        /// <summary>
+        /// The LIN bus address of the first pneumatic control board: wash-head, probe and prism optos (Fluidics.9).
+        /// </summary>
+        PneumaticControlBoard1 = 36,
+        /// <summary>
+        /// The LIN bus address of the second pneumatic control board: hole block (Fluidics.9).
+        /// </summary>
+        PneumaticControlBoard2 = 37,
+        /// <summary>
+        /// The LIN bus address of the chassis core board (Fluidics.9).
+        /// </summary>
+        ChassisCoreBoard = 38,
+        /// <summary>
+        /// The LIN bus address of the sample detect head (Fluidics.9).
+        /// </summary>
+        SampleDetectHead = 39,
+        /// <summary>
+        /// The LIN bus address of the sample injector (Fluidics.9).
+        /// </summary>
+        SampleInjector = 40,
+        /// <summary>
+        /// The LIN bus address of the magnet locator and its temperature (Fluidics.5).
+        /// </summary>
+        MagLocator = 41,
+        /// <summary>
+        /// The LIN bus address of the pump, whose encoder Fluidics.5 reads.
+        /// </summary>
+        FluidicsPump = 42,
+        /// <summary>
+        /// The LIN bus address of valve controller 1 (Fluidics.2).
+        /// </summary>
+        LIN_ADDRESS_VALVE_UC_1 = 43,
+        /// <summary>
+        /// The LIN bus address of valve controller 2 (Fluidics.2).
+        /// </summary>
+        LIN_ADDRESS_VALVE_UC_2 = 44,
+        /// <summary>
+        /// The LIN bus address of valve controller 3 (Fluidics.2).
+        /// </summary>
+        LIN_ADDRESS_VALVE_UC_3 = 45,
+        /// <summary>
+        /// The LIN bus address of valve controller 4 (Fluidics.2).
+        /// </summary>
+        LIN_ADDRESS_VALVE_UC_4 = 46,
+        /// <summary>
+        /// The LIN bus address of valve controller 5 (Fluidics.2).
+        /// </summary>
+        LIN_ADDRESS_VALVE_UC_5 = 47,
+        /// <summary>
+        /// The LIN bus address of valve controller 6 (Fluidics.2).
+        /// </summary>
+        LIN_ADDRESS_VALVE_UC_6 = 48,
+        /// <summary>
+        /// The LIN bus address of valve controller 7 (Fluidics.2).
+        /// </summary>
+        LIN_ADDRESS_VALVE_UC_7 = 49,
+        /// <summary>
+        /// The LIN bus address of valve controller 8 (Fluidics.2).
+        /// </summary>
+        LIN_ADDRESS_VALVE_UC_8 = 50,
+        /// <summary>
+        /// The LIN bus address of valve controller 9 (Fluidics.2).
+        /// </summary>
+        LIN_ADDRESS_VALVE_UC_9 = 51,
+        /// <summary>
+        /// The LIN bus address of the IM node (Fluidics.8).
+        /// </summary>
+        IM = 52,
+        /// <summary>
+        /// The LIN bus address of the IM1 node (Fluidics.8).
+        /// </summary>
+        IM1 = 53,
+        /// <summary>
+        /// The LIN bus address of the IM2 node (Fluidics.8).
+        /// </summary>
+        IM2 = 54,
+        /// <summary>
+        /// The LIN bus address of the WBC node (Fluidics.8).
+        /// </summary>
+        WBC = 55,
+        /// <summary>
+        /// The LIN bus address of the WBC1 node (Fluidics.8).
+        /// </summary>
+        WBC1 = 56,
+        /// <summary>
+        /// The LIN bus address of the WBC2 node (Fluidics.8).
+        /// </summary>
+        WBC2 = 57
     }
 
     /// <summary>
@@ -785,7 +920,25 @@ namespace Braneza.Charon.Pneumatics
         /// <summary>
         /// Position "STARTBUTTON"
         /// </summary>
-        STARTBUTTON
+        STARTBUTTON,
+
+        // The LED positions of other versions that Fluidics sets. Their numbers are not in the
+        // repository; they take the next implicit ones.
+
+        /// <summary>
+        /// The left LED, driven at LINAddresses.LightStars (Fluidics.3).
+        /// </summary>
+        Left,
+
+        /// <summary>
+        /// The LED whose colour Fluidics keeps in ledColor (DoSetLED).
+        /// </summary>
+        NODE_CENTER,
+
+        /// <summary>
+        /// The LED whose colour Fluidics keeps in ledColor2 (DoSetLED).
+        /// </summary>
+        CAPPING_TARGET
     }
 
     /// <summary>
@@ -890,7 +1043,45 @@ namespace Braneza.Charon.Pneumatics
         /// <summary>
         /// HGB (hydrat = High)
         /// </summary>
-        WBC
+        WBC,
+
+        // The Hydra tables of other versions that Fluidics loads and runs by type. Their numbers
+        // are not in the repository; they take the next implicit ones.
+
+        /// <summary>
+        /// The table of the primes, drains, stops and self-tests (Fluidics.2).
+        /// </summary>
+        FLUIDICS_TYPE,
+
+        /// <summary>
+        /// The table of the needle, path and bubble cleaning programs (Fluidics.7).
+        /// </summary>
+        MEASUREMENT,
+
+        /// <summary>
+        /// The table of the 5-part measurements (Fluidics.RunMeasurement).
+        /// </summary>
+        H3,
+
+        /// <summary>
+        /// The table run on the MAIN port (Fluidics.8).
+        /// </summary>
+        Hydra10green,
+
+        /// <summary>
+        /// The table run on the WBC port (Fluidics.8).
+        /// </summary>
+        Hydra16green,
+
+        /// <summary>
+        /// The service table (Fluidics.10).
+        /// </summary>
+        Service,
+
+        /// <summary>
+        /// The table whose milestones are read on port Option3 (Fluidics.GetMilestone).
+        /// </summary>
+        Right
     };
 
     /// <summary>
@@ -969,7 +1160,21 @@ namespace Braneza.Charon.Pneumatics
         Z = 4866,
 
         // measOut
-        M = 770
+        M = 770,
+
+        // The valves of another version that the laser DC tests close. Their codes are not in the
+        // repository; they take the next implicit ones, which DoSetValves reads as node 3 with the
+        // masks 0x03 and 0x04.
+
+        /// <summary>
+        /// The WBC differential block valve (Fluidics.9).
+        /// </summary>
+        Wbcdiff,
+
+        /// <summary>
+        /// The WBC differential ratio valve (Fluidics.9).
+        /// </summary>
+        WbcdiffRtc
     };
 
     /// <summary>

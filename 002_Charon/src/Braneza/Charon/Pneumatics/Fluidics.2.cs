@@ -51,25 +51,25 @@ namespace Braneza.Charon.Pneumatics
 
         /// <summary>
         /// Runs the full-stop program under the shared mutex. Any failure, including a failed table
-        /// load, is rethrown as a PneuException with code PneuExFullStop; only a mutex timeout
-        /// surfaces as MutexTimeout.
+        /// load, is rethrown as a PneuException with code FullStop; only a mutex timeout
+        /// surfaces as ProcessInProgress.
         /// </summary>
         public static void DoFullStop(FluidicsInParameter inParam)
         {
             // All runs share mutexPrTable, so only one fluidics program can run at a time; a
-            // second caller waits up to MUTEX_TIMEOUT and then gets MutexTimeout instead of
+            // second caller waits up to MUTEX_TIMEOUT and then gets ProcessInProgress instead of
             // queueing forever.
             if (!mutexPrTable.WaitOne(MUTEX_TIMEOUT, false))
             {
                 PneuException timeoutEx = new PneuException();
-                timeoutEx.PneuErrorCode = PneuErrorCodes.MutexTimeout;
+                timeoutEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw timeoutEx;
             }
             try
             {
-                LoadTables(HYDRATpyes.FLUIDICS_TYPE, FluidicsFunctions.FULL_STOP);
+                LoadTables(HYDRATpyes.FLUIDICS_TYPE, FluidicsFunctions.FullStop);
                 byte[] result = ExecuteProgramWithProgressControl(HYDRATpyes.FLUIDICS_TYPE,
-                    FluidicsFunctions.FULL_STOP,
+                    FluidicsFunctions.FullStop,
                     PldChecksumTypes.FLUIDICS_FULL_STOP,
                     new byte[]
                         {
@@ -79,7 +79,7 @@ namespace Braneza.Charon.Pneumatics
             catch (System.Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.PneuExFullStop;
+                ex.PneuErrorCode = PneuErrorCodes.FullStop;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -104,7 +104,7 @@ namespace Braneza.Charon.Pneumatics
             if (!mutexPrTable.WaitOne(MUTEX_TIMEOUT, false))
             {
                 PneuException timeoutEx = new PneuException();
-                timeoutEx.PneuErrorCode = PneuErrorCodes.MutexTimeout;
+                timeoutEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw timeoutEx;
             }
 
@@ -144,7 +144,7 @@ namespace Braneza.Charon.Pneumatics
             catch (System.Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.PneuExSelftest1;
+                ex.PneuErrorCode = PneuErrorCodes.Selftest;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -166,16 +166,16 @@ namespace Braneza.Charon.Pneumatics
             if (!mutexPrTable.WaitOne(MUTEX_TIMEOUT, false))
             {
                 PneuException timeoutEx = new PneuException();
-                timeoutEx.PneuErrorCode = PneuErrorCodes.MutexTimeout;
+                timeoutEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw timeoutEx;
             }
 
             try
             {
-                LoadTables(HYDRATpyes.FLUIDICS_TYPE, FluidicsFunctions.PNEUMATICS_INIT);
+                LoadTables(HYDRATpyes.FLUIDICS_TYPE, FluidicsFunctions.Init);
                 outParam = new FluidicsOutParameter();
                 outParam.MeasurementOutVariables = ExecuteProgramWithProgressControl(HYDRATpyes.FLUIDICS_TYPE,
-                    FluidicsFunctions.PNEUMATICS_INIT,
+                    FluidicsFunctions.Init,
                     PldChecksumTypes.FLUIDICS_PNEUM_INIT,
                     new byte[]
                     {
@@ -185,7 +185,7 @@ namespace Braneza.Charon.Pneumatics
             catch (System.Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.PneuExInit;
+                ex.PneuErrorCode = PneuErrorCodes.Initialize;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -196,7 +196,7 @@ namespace Braneza.Charon.Pneumatics
             }
         }
         /// <summary>
-        /// A shipment-wash failure is reported with code PneuExOpenTubesType1, not with a code of
+        /// A shipment-wash failure is reported with code ShipmentWash, not with a code of
         /// its own, so handlers keyed on that code also catch this case.
         /// </summary>
         public static void DoShipmentWash(FluidicsInParameter inParam)
@@ -204,15 +204,15 @@ namespace Braneza.Charon.Pneumatics
             if (!mutexPrTable.WaitOne(MUTEX_TIMEOUT, false))
             {
                 PneuException timeoutEx = new PneuException();
-                timeoutEx.PneuErrorCode = PneuErrorCodes.MutexTimeout;
+                timeoutEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw timeoutEx;
             }
 
             try
             {
-                LoadTables(HYDRATpyes.FLUIDICS_TYPE, FluidicsFunctions.SHIPMENT_WASH);
+                LoadTables(HYDRATpyes.FLUIDICS_TYPE, FluidicsFunctions.ShipmentWash);
                 byte[] result = ExecuteProgramWithProgressControl(HYDRATpyes.FLUIDICS_TYPE,
-                    FluidicsFunctions.SHIPMENT_WASH,
+                    FluidicsFunctions.ShipmentWash,
                     PldChecksumTypes.FLUIDICS_SHIPMENT_WASH,
                     new byte[]
                     {
@@ -222,7 +222,7 @@ namespace Braneza.Charon.Pneumatics
             catch (System.Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.PneuExOpenTubesType1;
+                ex.PneuErrorCode = PneuErrorCodes.ShipmentWash;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -241,15 +241,15 @@ namespace Braneza.Charon.Pneumatics
             if (!mutexPrTable.WaitOne(MUTEX_TIMEOUT, false))
             {
                 PneuException timeoutEx = new PneuException();
-                timeoutEx.PneuErrorCode = PneuErrorCodes.MutexTimeout;
+                timeoutEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw timeoutEx;
             }
 
             try
             {
-                LoadTables(HYDRATpyes.FLUIDICS_TYPE, FluidicsFunctions.DRAIN_FULL);
+                LoadTables(HYDRATpyes.FLUIDICS_TYPE, FluidicsFunctions.DrainFull);
                 byte[] result = ExecuteProgramWithProgressControl(HYDRATpyes.FLUIDICS_TYPE,
-                    FluidicsFunctions.DRAIN_FULL,
+                    FluidicsFunctions.DrainFull,
                     PldChecksumTypes.FLUIDICS_DRAIN_FULL,
                     new byte[]
                     {
@@ -260,7 +260,7 @@ namespace Braneza.Charon.Pneumatics
             catch (System.Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.PneuExFullDrain;
+                ex.PneuErrorCode = PneuErrorCodes.DrainFull;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -283,15 +283,15 @@ namespace Braneza.Charon.Pneumatics
             if (!mutexPrTable.WaitOne(MUTEX_TIMEOUT, false))
             {
                 PneuException timeoutEx = new PneuException();
-                timeoutEx.PneuErrorCode = PneuErrorCodes.MutexTimeout;
+                timeoutEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw timeoutEx;
             }
 
             try
             {
-                LoadTables(HYDRATpyes.FLUIDICS_TYPE, FluidicsFunctions.PRIME_DILUENT);
+                LoadTables(HYDRATpyes.FLUIDICS_TYPE, FluidicsFunctions.PrimeDil);
                 byte[] result = ExecuteProgramWithProgressControl(HYDRATpyes.FLUIDICS_TYPE,
-                    FluidicsFunctions.PRIME_DILUENT,
+                    FluidicsFunctions.PrimeDil,
                     PldChecksumTypes.FLUIDICS_PRIME_DILUENT,
                     new byte[]
                     {
@@ -303,7 +303,7 @@ namespace Braneza.Charon.Pneumatics
             catch (System.Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.PneuExPrimeDiluent;
+                ex.PneuErrorCode = PneuErrorCodes.PrimeDiluent;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -343,14 +343,14 @@ namespace Braneza.Charon.Pneumatics
             if (!mutexPrTable.WaitOne(MUTEX_TIMEOUT, false))
             {
                 PneuException timeoutEx = new PneuException();
-                timeoutEx.PneuErrorCode = PneuErrorCodes.MutexTimeout;
+                timeoutEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw timeoutEx;
             }
             try
             {
-                LoadTables(HYDRATpyes.FLUIDICS_TYPE, FluidicsFunctions.PRIME_LYSE);
+                LoadTables(HYDRATpyes.FLUIDICS_TYPE, FluidicsFunctions.PrimeLY);
                 byte[] result = ExecuteProgramWithProgressControl(HYDRATpyes.FLUIDICS_TYPE,
-                    FluidicsFunctions.PRIME_LYSE,
+                    FluidicsFunctions.PrimeLY,
                     PldChecksumTypes.FLUIDICS_PRIME_LYSE,
                     new byte[]
                     {
@@ -363,7 +363,7 @@ namespace Braneza.Charon.Pneumatics
             catch (System.Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.PneuExPrimeLyse;
+                ex.PneuErrorCode = PneuErrorCodes.PrimeLyse;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -387,22 +387,21 @@ namespace Braneza.Charon.Pneumatics
             }
         }
         /// <summary>
-        /// A failure here reports PneuExPrimeLyse, the same code as DoPrimeLyse, so the two cannot
-        /// be told apart by error code.
+        /// A failure here reports PrimeLyse2, so it is told apart from DoPrimeLyse by error code.
         /// </summary>
         public static void DoPrimeLyse2(FluidicsInParameter inParam)
         {
             if (!mutexPrTable.WaitOne(MUTEX_TIMEOUT, false))
             {
                 PneuException timeoutEx = new PneuException();
-                timeoutEx.PneuErrorCode = PneuErrorCodes.MutexTimeout;
+                timeoutEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw timeoutEx;
             }
             try
             {
-                LoadTables(HYDRATpyes.FLUIDICS_TYPE, FluidicsFunctions.PRIME_LYSE_2);
+                LoadTables(HYDRATpyes.FLUIDICS_TYPE, FluidicsFunctions.PrimeLY2);
                 byte[] result = ExecuteProgramWithProgressControl(HYDRATpyes.FLUIDICS_TYPE,
-                    FluidicsFunctions.PRIME_LYSE_2,
+                    FluidicsFunctions.PrimeLY2,
                     PldChecksumTypes.FLUIDICS_PRIME_LYSE_2,
                     new byte[]
                     {
@@ -414,7 +413,7 @@ namespace Braneza.Charon.Pneumatics
             catch (System.Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.PneuExPrimeLyse;
+                ex.PneuErrorCode = PneuErrorCodes.PrimeLyse2;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -436,16 +435,16 @@ namespace Braneza.Charon.Pneumatics
             if (!mutexPrTable.WaitOne(MUTEX_TIMEOUT, false))
             {
                 PneuException timeoutEx = new PneuException();
-                timeoutEx.PneuErrorCode = PneuErrorCodes.MutexTimeout;
+                timeoutEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw timeoutEx;
             }
             try
             {
                 probeVoltages = null;
-                LoadTables(HYDRATpyes.FLUIDICS_TYPE, FluidicsFunctions.PRIME_CLEANER);
+                LoadTables(HYDRATpyes.FLUIDICS_TYPE, FluidicsFunctions.PrimeCleaner);
                 inParam.VAR02 = 0x01;
                 result = ExecuteProgramWithProgressControl(HYDRATpyes.FLUIDICS_TYPE,
-                    FluidicsFunctions.PRIME_CLEANER,
+                    FluidicsFunctions.PrimeCleaner,
                     PldChecksumTypes.FLUIDICS_PRIME_DILUENT,
                     new byte[]
                     {
@@ -469,7 +468,7 @@ namespace Braneza.Charon.Pneumatics
             catch (System.Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.PneuExPrimeCleaner;
+                ex.PneuErrorCode = PneuErrorCodes.PrimeCleaner;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -498,7 +497,7 @@ namespace Braneza.Charon.Pneumatics
             catch (System.Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.PneuExSetValve;
+                ex.PneuErrorCode = PneuErrorCodes.SetValve;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -508,7 +507,7 @@ namespace Braneza.Charon.Pneumatics
         }
         /// <summary>
         /// Queries valve node 1 and reads bit 0 of response byte 7 as the lock flag. A response
-        /// shorter than 8 bytes throws, and that is reported as PneuExSetLock.
+        /// shorter than 8 bytes throws, and that is reported as GetLockState.
         /// </summary>
         public static void GetLockState(out bool locked)
         {
@@ -529,7 +528,7 @@ namespace Braneza.Charon.Pneumatics
             catch (System.Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.PneuExSetLock;
+                ex.PneuErrorCode = PneuErrorCodes.GetLockState;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -578,7 +577,7 @@ namespace Braneza.Charon.Pneumatics
             catch (System.Exception e)
             {
                 ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.PneuExGetValve;
+                ex.PneuErrorCode = PneuErrorCodes.GetValves;
                 ex.InnerException = e;
                 throw ex;
             }

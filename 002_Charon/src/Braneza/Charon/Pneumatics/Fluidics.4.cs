@@ -82,7 +82,7 @@ namespace Braneza.Charon.Pneumatics
                 // stack trace.
                 Logs.Instance.Save(new Braneza.Hephaestus.Data.Log()
                 {
-                    Type = LogTypes.Technical,
+                    Type = LogTypes.Exception,
                     DataToTranslate = Strings.sys_Exception,
                     Data = e.Message,
                     Level = LogLevels.Error
@@ -166,7 +166,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 Logs.Instance.Save(new Braneza.Hephaestus.Data.Log()
                 {
-                    Type = LogTypes.Technical,
+                    Type = LogTypes.Exception,
                     DataToTranslate = Strings.sys_Exception,
                     Data = e.ToString(),
                     Level = LogLevels.Error
@@ -236,7 +236,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 Logs.Instance.Save(new Braneza.Hephaestus.Data.Log()
                 {
-                    Type = LogTypes.Technical,
+                    Type = LogTypes.Exception,
                     DataToTranslate = Strings.sys_Exception,
                     Data = e.ToString(),
                     Level = LogLevels.Error
@@ -343,7 +343,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 Logs.Instance.Save(new Braneza.Hephaestus.Data.Log()
                 {
-                    Type = LogTypes.Technical,
+                    Type = LogTypes.Exception,
                     DataToTranslate = Strings.sys_Exception,
                     Data = e.Message,
                     Level = LogLevels.Error
@@ -420,7 +420,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 Logs.Instance.Save(new Braneza.Hephaestus.Data.Log()
                 {
-                    Type = LogTypes.Technical,
+                    Type = LogTypes.Exception,
                     DataToTranslate = Strings.sys_Exception,
                     Data = e.Message,
                     Level = LogLevels.Error
@@ -454,7 +454,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 Logs.Instance.Save(new Braneza.Hephaestus.Data.Log()
                 {
-                    Type = LogTypes.Technical,
+                    Type = LogTypes.Exception,
                     DataToTranslate = Strings.sys_Exception,
                     Data = e.Message,
                     Level = LogLevels.Error
@@ -550,13 +550,13 @@ namespace Braneza.Charon.Pneumatics
         public static void DoSVRecovery(FluidicsInParameter inParam)
         {
             // A zero timeout makes this a try-lock: if another fluidics program holds the table
-            // mutex, the call fails at once with LiquidCommunicationBlocked. It does not wait, and
+            // mutex, the call fails at once with ProcessInProgress. It does not wait, and
             // the mutex is not released, because it was never acquired.
             if (!mutexPrTable.WaitOne(0, false))
             {
                 // Mutex has been signaled
                 var exNotReady = new PneuException();
-                exNotReady.PneuErrorCode = PneuErrorCodes.LiquidCommunicationBlocked;
+                exNotReady.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw exNotReady;
             }
 
@@ -590,8 +590,8 @@ namespace Braneza.Charon.Pneumatics
                 // Exception
                 var exError2 = new PneuException();
                 // Every failure, including one inside ExecuteProgramWithProgressControl, is
-                // rethrown as LiquidCommunication with the cause kept as the inner exception.
-                exError2.PneuErrorCode = PneuErrorCodes.LiquidCommunication;
+                // rethrown as SVRecovery with the cause kept as the inner exception.
+                exError2.PneuErrorCode = PneuErrorCodes.SVRecovery;
                 exError2.InnerException = e;
                 throw exError2;
             }
@@ -615,14 +615,14 @@ namespace Braneza.Charon.Pneumatics
             {
                 // Mutex has been signaled
                 var exNotReady = new PneuException();
-                exNotReady.PneuErrorCode = PneuErrorCodes.LiquidCommunicationBlocked;
+                exNotReady.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw exNotReady;
             }
 
             try
             {
                 // Change Table
-                LoadTables(HYDRATpyes.WBC, FluidicsFunctions.WashHeadMode);
+                LoadTables(HYDRATpyes.WBC, FluidicsFunctions.WashHeadAdjust);
                 
                 // Initialization
                 int seqNo = (int)FluidicsIDs.WasteDischarge;
@@ -631,14 +631,14 @@ namespace Braneza.Charon.Pneumatics
                 byte[] data = new byte[6] { 0, 0, 0, 0, 0, 0 };
 
                 // Program is running
-                byte[] rError = ExecuteProgramWithProgressControl(HYDRATpyes.WBC, FluidicsFunctions.WashHeadMode,
+                byte[] rError = ExecuteProgramWithProgressControl(HYDRATpyes.WBC, FluidicsFunctions.WashHeadAdjust,
                 (byte)seqNo, data);
             }
             catch (Exception e)
             {
                 // Exception
                 var exError2 = new PneuException();
-                exError2.PneuErrorCode = PneuErrorCodes.LiquidCommunication;
+                exError2.PneuErrorCode = PneuErrorCodes.WashHeadAdjust;
                 exError2.InnerException = e;
                 throw exError2;
             }
@@ -664,7 +664,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 // Mutex has been signaled
                 var exNotReady = new PneuException();
-                exNotReady.PneuErrorCode = PneuErrorCodes.LiquidCommunicationBlocked;
+                exNotReady.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw exNotReady;
             }
 
@@ -695,7 +695,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 // Exception
                 var exError2 = new PneuException();
-                exError2.PneuErrorCode = PneuErrorCodes.LiquidCommunication;
+                exError2.PneuErrorCode = PneuErrorCodes.TestSVPos;
                 exError2.InnerException = e;
                 throw exError2;
             }

@@ -16,7 +16,7 @@ namespace Braneza.Charon.Pneumatics
             // The same mutex guards all test moves that touch the shared table, and waiting is
             // bounded so a busy bus fails fast with a resource error.
             if (!mutexPrTable.WaitOne(PneuConst.RetryLockOpto, false))
-                throw new PneuException() { PneuErrorCode = PneuErrorCodes.CannotTakeMilestoneResource };
+                throw new PneuException() { PneuErrorCode = PneuErrorCodes.ProcessInProgress };
 
             try
             {
@@ -28,7 +28,7 @@ namespace Braneza.Charon.Pneumatics
 
                 byte pluse = (byte)(PneuConst.DefaultPluse);
 
-                DCent.SendToLIN(LINAddresses.FluidicsWashHead, PneuLINProtocol.PN_RUN, (byte)cmd, PneuLINProtocol.STEP_TOPOINT, inParam.VAR04,
+                DCent.SendToLIN(LINAddresses.WHead, PneuLINProtocol.PN_RUN, (byte)cmd, PneuLINProtocol.STEP_TOPOINT, inParam.VAR04,
                     inParam.VAR05, 0x00, pluse, out bytes);
 
                 while (true)
@@ -36,7 +36,7 @@ namespace Braneza.Charon.Pneumatics
                     System.Threading.Thread.Sleep(PneuConst.DefaultDelay);
 
                     // execute next operation.
-                    DCent.SendToLIN(LINAddresses.FluidicsWashHead, PneuLINProtocol.PN_STATUS_READ, PneuLINProtocol.EXE_NEXT, 0x00,
+                    DCent.SendToLIN(LINAddresses.WHead, PneuLINProtocol.PN_STATUS_READ, PneuLINProtocol.EXE_NEXT, 0x00,
                         0x00 , 0x00, 0x00, 0x05, out bytes);
                     // Bit 2 of byte 6 marks completion; the loop polls with no limit, so a unit
                     // that never sets it blocks here while holding the mutex.
@@ -46,7 +46,7 @@ namespace Braneza.Charon.Pneumatics
             }
             catch (Exception e)
             {
-                throw new PneuException() { PneuErrorCode = PneuErrorCodes.CannotExcuteHome, InnerException = e };
+                throw new PneuException() { PneuErrorCode = PneuErrorCodes.TestSVMove, InnerException = e };
             }
             finally
             {
@@ -60,14 +60,14 @@ namespace Braneza.Charon.Pneumatics
         public static void DoTestPump(FluidicsInParameter inParam)
         {
             if (!mutexPrTable.WaitOne(PneuConst.RetryLockOpto, false))
-                throw new PneuException() { PneuErrorCode = PneuErrorCodes.CannotTakeMilestoneResource };
+                throw new PneuException() { PneuErrorCode = PneuErrorCodes.ProcessInProgress };
 
             try
             {
             }
             catch (Exception e)
             {
-                throw new PneuException() { PneuErrorCode = PneuErrorCodes.CannotExcuteHome, InnerException = e };
+                throw new PneuException() { PneuErrorCode = PneuErrorCodes.TestPump, InnerException = e };
             }
             finally
             {
@@ -116,7 +116,7 @@ namespace Braneza.Charon.Pneumatics
             }
             catch (Exception e)
             {
-                throw new PneuException() { PneuErrorCode = PneuErrorCodes.CannotExcuteHome, InnerException = e };
+                throw new PneuException() { PneuErrorCode = PneuErrorCodes.TestInjector, InnerException = e };
             }
             finally
             {
@@ -129,12 +129,12 @@ namespace Braneza.Charon.Pneumatics
             try
             {
                 LINAddresses[] addresses = {
-                                               LINAddresses.FluidicsInjector1,
-                                               LINAddresses.FluidicsInjector2,
-                                               LINAddresses.FluidicsInjector3,
-                                               LINAddresses.FluidicsInjector4,
-                                               LINAddresses.FluidicsInjector5,
-                                               LINAddresses.FluidicsInjector6
+                                               LINAddresses.Injector_MI,
+                                               LINAddresses.Injector_FI,
+                                               LINAddresses.Injector_BI,
+                                               LINAddresses.Injector_SI,
+                                               LINAddresses.Injector_LI,
+                                               LINAddresses.Injector_RI
                                            };
 
                 List<Optos> optoStatus = new List<Optos>();
@@ -149,7 +149,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 Log runLog = Logs.Instance.Save(new Log()
                 {
-                    Type = LogTypes.Hardware,
+                    Type = LogTypes.ErrorMechanical,
                     DataToTranslate = Strings.PneumaticException_LOG_MSG,
                     Data = e.ToString(),
                     Level = LogLevels.Error
@@ -186,7 +186,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 Log runLog = Logs.Instance.Save(new Log()
                 {
-                    Type = LogTypes.Hardware,
+                    Type = LogTypes.ErrorMechanical,
                     DataToTranslate = Strings.PneumaticException_LOG_MSG,
                     Data = e.ToString(),
                     Level = LogLevels.Error
@@ -204,12 +204,12 @@ namespace Braneza.Charon.Pneumatics
                 // This list covers the rotary unit and injectors 1 to 5; injector 6 is left out,
                 // unlike GetAllInjectorOptoStatus.
                 LINAddresses[] addresses = {
-                                        LINAddresses.FluidicsRotary,
-                                        LINAddresses.FluidicsInjector1,
-                                        LINAddresses.FluidicsInjector2,
-                                        LINAddresses.FluidicsInjector3,
-                                        LINAddresses.FluidicsInjector4,
-                                        LINAddresses.FluidicsInjector5
+                                        LINAddresses.ShearValve,
+                                        LINAddresses.Injector_MI,
+                                        LINAddresses.Injector_FI,
+                                        LINAddresses.Injector_BI,
+                                        LINAddresses.Injector_SI,
+                                        LINAddresses.Injector_LI
                                        };
 
                 List<Optos> optoStatus = new List<Optos>();
@@ -218,7 +218,7 @@ namespace Braneza.Charon.Pneumatics
 
                 byte[] bytes;
 
-                DCent.SendToLIN(LINAddresses.FluidicsWashHead, PneuLINProtocol.PN_RUN,
+                DCent.SendToLIN(LINAddresses.WHead, PneuLINProtocol.PN_RUN,
                         PneuLINProtocol.CHECK_MOTOR_OPTO, 0x00, 0x00, 0x00, 0x00, 0x05, out bytes);
 
                 if ((bytes[6] & 0xf0) <= 0)
@@ -255,7 +255,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 Log runLog = Logs.Instance.Save(new Log()
                 {
-                    Type = LogTypes.Hardware,
+                    Type = LogTypes.ErrorMechanical,
                     DataToTranslate = Strings.PneumaticException_LOG_MSG,
                     Data = e.ToString(),
                     Level = LogLevels.Error
@@ -275,7 +275,7 @@ namespace Braneza.Charon.Pneumatics
                 List<Optos> optoStatus = new List<Optos>();
                 byte[] bytes;
 
-                DCent.SendToLIN(LINAddresses.FluidicsWashHead, PneuLINProtocol.PN_RUN,
+                DCent.SendToLIN(LINAddresses.WHead, PneuLINProtocol.PN_RUN,
                         PneuLINProtocol.CHECK_MOTOR_OPTO, 0x00, 0x00, 0x00, 0x00, 0x05, out bytes);
 
                 if ((bytes[6] & 0xf0) <= 0)
@@ -306,7 +306,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 Log runLog = Logs.Instance.Save(new Log()
                 {
-                    Type = LogTypes.Hardware,
+                    Type = LogTypes.ErrorMechanical,
                     DataToTranslate = Strings.PneumaticException_LOG_MSG,
                     Data = e.ToString(),
                     Level = LogLevels.Error
@@ -338,7 +338,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 Log runLog = Logs.Instance.Save(new Log()
                 {
-                    Type = LogTypes.Hardware,
+                    Type = LogTypes.ErrorMechanical,
                     DataToTranslate = Strings.PneumaticException_LOG_MSG,
                     Data = e.ToString(),
                     Level = LogLevels.Error
@@ -354,7 +354,7 @@ namespace Braneza.Charon.Pneumatics
                 Communication.SerialPortTypes commType = Braneza.Charon.Communication.SerialPortTypes.Option4;
                 switch (type)
                 {
-                    case HYDRATpyes.NONE:
+                    case HYDRATpyes.None:
                         commType = Braneza.Charon.Communication.SerialPortTypes.Option4;
                         break;
                     case HYDRATpyes.Right:
@@ -386,7 +386,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 Log runLog = Logs.Instance.Save(new Log()
                 {
-                    Type = LogTypes.Hardware,
+                    Type = LogTypes.ErrorMechanical,
                     DataToTranslate = Strings.PneumaticException_LOG_MSG,
                     Data = e.ToString(),
                     Level = LogLevels.Error
@@ -419,9 +419,9 @@ namespace Braneza.Charon.Pneumatics
             }
             catch (Exception e)
             {
-                // Any failure, including a missing or short reply, surfaces as CannotRead with the
+                // Any failure, including a missing or short reply, surfaces as ReadTemp with the
                 // cause kept as the inner exception.
-                throw new PneuException() { PneuErrorCode = PneuErrorCodes.CannotRead, InnerException = e };
+                throw new PneuException() { PneuErrorCode = PneuErrorCodes.ReadTemp, InnerException = e };
             }
             finally
             {

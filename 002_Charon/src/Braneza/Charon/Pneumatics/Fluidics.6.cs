@@ -53,7 +53,7 @@ namespace Braneza.Charon.Pneumatics
                 // Any failure is reported under one connection error code, with the original
                 // exception kept as the inner exception.
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.CONNECTION_PROBLEM_WITH_FLUDICS_DATA;
+                ex.PneuErrorCode = PneuErrorCodes.ReadTemp;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -91,7 +91,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.CONNECTION_PROBLEM_WITH_FLUDICS_DATA;
+                ex.PneuErrorCode = PneuErrorCodes.WriteTempRef;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -123,7 +123,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.CONNECTION_PROBLEM_WITH_FLUDICS_DATA;
+                ex.PneuErrorCode = PneuErrorCodes.ReadTempRef;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -169,7 +169,7 @@ namespace Braneza.Charon.Pneumatics
                      0x00, 0x00, 0x00, out response);
                     break;
                 default:
-                    throw new Exception(StringEnum.GetStringValue(PneuErrorCodes.NOT_DEFINED_INPUT_DATA_ERROR));
+                    throw new PneuException(PneuErrorCodes.UnknownHeater);
             }
             
             if (response != null)
@@ -206,7 +206,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.CONNECTION_PROBLEM_WITH_FLUDICS_DATA;
+                ex.PneuErrorCode = PneuErrorCodes.ReadTemp;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -235,13 +235,13 @@ namespace Braneza.Charon.Pneumatics
                     case 0: return HeaterTypes.NHEATER;
                     case 2: return HeaterTypes.MEANDERHEATER;
                     default:
-                        throw new PneuException(PneuErrorCodes.NOT_DEFINED_HEATER_TYPE);
+                        throw new PneuException(PneuErrorCodes.UnknownHeater);
                 }
             }
             catch (Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.CONNECTION_PROBLEM_WITH_FLUDICS_DATA;
+                ex.PneuErrorCode = PneuErrorCodes.HeaterType;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -270,7 +270,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.CONNECTION_PROBLEM_WITH_FLUDICS_DATA;
+                ex.PneuErrorCode = PneuErrorCodes.WriteTemp;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -371,7 +371,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.CONNECTION_PROBLEM_WITH_FLUDICS_DATA;
+                ex.PneuErrorCode = PneuErrorCodes.WriteMeanderTemp;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -444,7 +444,7 @@ namespace Braneza.Charon.Pneumatics
                     if (i >= 2)
                     {
                         PneuException ex = new PneuException();
-                        ex.PneuErrorCode = PneuErrorCodes.OPTICS_WRITE_IMP_AMP_TIMEOUT;
+                        ex.PneuErrorCode = PneuErrorCodes.SetImpAmp;
                         ex.InnerException = e;
                         throw ex;
                     }
@@ -498,7 +498,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.OPTICS_WRITE_OPT_AMP_TIMEOUT;
+                ex.PneuErrorCode = PneuErrorCodes.SetOptAmp;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -531,7 +531,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.OPTICS_WRITE_OPT_AMP_TIMEOUT;
+                ex.PneuErrorCode = PneuErrorCodes.SetOptAmp;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -564,7 +564,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.OPTICS_READ_IMP_AMP_TIMEOUT;
+                ex.PneuErrorCode = PneuErrorCodes.GetImpAmp;
                 ex.InnerException = e;
                 throw ex;
             }
@@ -628,7 +628,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception e)
             {
                 PneuException ex = new PneuException();
-                ex.PneuErrorCode = PneuErrorCodes.OPTICS_READ_OPT_AMP_TIMEOUT;
+                ex.PneuErrorCode = PneuErrorCodes.GetOptAmp;
                 ex.InnerException = e;
                 throw ex;
             }

@@ -15,7 +15,7 @@ namespace Braneza.Charon.Pneumatics
         /// <summary>
         /// Two LIN frames are sent back to back. The first carries the value, and the second only
         /// configured bytes, so both are needed for one write. Any failure, including a cast
-        /// overflow, is wrapped as a Command error.
+        /// overflow, is wrapped as a WriteReagSensor error.
         /// </summary>
         public static void WriteSensor(LINAddresses injector, int value)
         {
@@ -34,7 +34,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 var pe = new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.Command
+                    PneuErrorCode = PneuErrorCodes.WriteReagSensor
                     ,
                     InnerException = ex
                 };
@@ -60,14 +60,14 @@ namespace Braneza.Charon.Pneumatics
                 (byte)global::Charon.ComponentInfo.PublishConfig(6046), (byte)global::Charon.ComponentInfo.PublishConfig(6050), out currentTable);
                 // Only one byte of the reply table is returned, as decimal text. The index comes
                 // from configuration, so a reply shorter than that index throws and is reported as
-                // a Command error.
+                // a ReadReagSensor error.
                 value = currentTable[global::Charon.ComponentInfo.PublishConfig(6054)].ToString();
             }
             catch (Exception ex)
             {
                 var pe = new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.Command
+                    PneuErrorCode = PneuErrorCodes.ReadReagSensor
                     ,
                     InnerException = ex
                 };
@@ -85,27 +85,27 @@ namespace Braneza.Charon.Pneumatics
         public static void DoWashNeedle(FluidicsInParameter inParam)
         {
             // All operations share mutexPrTable, so only one fluidics program runs at a time. A
-            // timed-out wait is reported as InstStateAccess, and no finally runs then, so the
+            // timed-out wait is reported as ProcessInProgress, and no finally runs then, so the
             // mutex is not released when it was never taken.
             if (!mutexPrTable.WaitOne(global::Charon.ComponentInfo.PublishConfig(6062), global::Charon.ComponentInfo.PublishConfig(6066) != 0))
             {
                 var pe = new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.InstStateAccess
+                    PneuErrorCode = PneuErrorCodes.ProcessInProgress
                 };
                 throw pe;
             }
             try
             {
-                LoadTables(HYDRATpyes.MEASUREMENT, FluidicsFunctions.WN_PATH);
-                ExecuteProgramWithProgressControl(HYDRATpyes.MEASUREMENT, FluidicsFunctions.WN_PATH, (byte)global::Charon.ComponentInfo.PublishConfig(6090),
+                LoadTables(HYDRATpyes.MEASUREMENT, FluidicsFunctions.WashNeedle);
+                ExecuteProgramWithProgressControl(HYDRATpyes.MEASUREMENT, FluidicsFunctions.WashNeedle, (byte)global::Charon.ComponentInfo.PublishConfig(6090),
                                                 global::Charon.ProjectList.EnableReference(global::Charon.ComponentInfo.PublishConfig(6094)));
             }
             catch (Exception ex)
             {
                 var pe = new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.WashNeedlePrime
+                    PneuErrorCode = PneuErrorCodes.WashNeedle
                     ,
                     InnerException = ex
                 };
@@ -134,14 +134,14 @@ namespace Braneza.Charon.Pneumatics
             {
                 var pe = new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.InstStateAccess
+                    PneuErrorCode = PneuErrorCodes.ProcessInProgress
                 };
                 throw pe;
             }
             try
             {
-                LoadTables(HYDRATpyes.MEASUREMENT, FluidicsFunctions.INST_CLEANER);
-                byte[] currentTable = ExecuteProgramWithProgressControl(HYDRATpyes.MEASUREMENT, FluidicsFunctions.INST_CLEANER, (byte)global::Charon.ComponentInfo.PublishConfig(6134),
+                LoadTables(HYDRATpyes.MEASUREMENT, FluidicsFunctions.CleanNeedle);
+                byte[] currentTable = ExecuteProgramWithProgressControl(HYDRATpyes.MEASUREMENT, FluidicsFunctions.CleanNeedle, (byte)global::Charon.ComponentInfo.PublishConfig(6134),
                                                 global::Charon.ProjectList.EnableReference(global::Charon.ComponentInfo.PublishConfig(6138)));
 
             }
@@ -149,7 +149,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 var pe = new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.WashNeedleCleaner
+                    PneuErrorCode = PneuErrorCodes.CleanNeedle
                     ,
                     InnerException = ex
                 };
@@ -167,21 +167,21 @@ namespace Braneza.Charon.Pneumatics
         /// <param name="inParam"></param>
         public static void DoPrepMeas(FluidicsInParameter inParam)
         {
-            // A timeout is reported as InstStateAccess before any tables are loaded, so the
+            // A timeout is reported as ProcessInProgress before any tables are loaded, so the
             // instrument is left untouched when it is busy.
             if (!mutexPrTable.WaitOne(global::Charon.ComponentInfo.PublishConfig(6150), global::Charon.ComponentInfo.PublishConfig(6154) != 0))
             {
                 var pe = new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.InstStateAccess
+                    PneuErrorCode = PneuErrorCodes.ProcessInProgress
                 };
                 throw pe;
             }
 
             try
             {
-                LoadTables(HYDRATpyes.MEASUREMENT, FluidicsFunctions.DARK_GEAR_SEQ);
-                ExecuteProgramWithProgressControl(HYDRATpyes.MEASUREMENT, FluidicsFunctions.DARK_GEAR_SEQ,
+                LoadTables(HYDRATpyes.MEASUREMENT, FluidicsFunctions.PrepMeas);
+                ExecuteProgramWithProgressControl(HYDRATpyes.MEASUREMENT, FluidicsFunctions.PrepMeas,
                                     (byte)global::Charon.ComponentInfo.PublishConfig(6178), global::Charon.ProjectList.EnableReference(global::Charon.ComponentInfo.PublishConfig(6182)));
 
             }
@@ -189,7 +189,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 var pe = new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.DarkGearSeq
+                    PneuErrorCode = PneuErrorCodes.PrepMeas
                     ,
                     InnerException = ex
                 };
@@ -213,7 +213,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 var pe = new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.InstStateAccess
+                    PneuErrorCode = PneuErrorCodes.ProcessInProgress
                 };
                 throw pe;
             }
@@ -249,7 +249,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 var pe = new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.IndCalibration
+                    PneuErrorCode = PneuErrorCodes.InjectorCalibration
                     ,
                     InnerException = ex
                 };
@@ -268,15 +268,15 @@ namespace Braneza.Charon.Pneumatics
             {
                 var pe = new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.InstStateAccess
+                    PneuErrorCode = PneuErrorCodes.ProcessInProgress
                 };
                 throw pe;
             }
             try
             {
-                // The program output is not returned here. Only success or a WBCPathClean error
+                // The program output is not returned here. Only success or a CleanWBCPath error
                 // tells the caller the outcome.
-                LoadTables(HYDRATpyes.MEASUREMENT, FluidicsFunctions.CLEAN_WBC_PATH);
+                LoadTables(HYDRATpyes.MEASUREMENT, FluidicsFunctions.CleanWBCPath);
                 var programType = global::Charon.ComponentInfo.PublishConfig(6266);
                 var cleanWBCPathFixedParam = global::Charon.ComponentInfo.PublishConfig(6270);
                 var useDefaultPumpCoefficient = global::Charon.ComponentInfo.PublishConfig(6274);
@@ -292,7 +292,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 var pe = new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.WBCPathClean
+                    PneuErrorCode = PneuErrorCodes.CleanWBCPath
                     ,
                     InnerException = ex
                 };
@@ -314,7 +314,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 var pe = new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.InstStateAccess
+                    PneuErrorCode = PneuErrorCodes.ProcessInProgress
                 };
                 throw pe;
             }
@@ -326,7 +326,7 @@ namespace Braneza.Charon.Pneumatics
 
             try
             {
-                LoadTables(HYDRATpyes.MEASUREMENT, FluidicsFunctions.CLEAN_PATH);
+                LoadTables(HYDRATpyes.MEASUREMENT, FluidicsFunctions.CleanRBCPath);
 
                 // This overwrites the caller's VAR02. The new value is both sent to the program
                 // and tested below, so the caller's object is changed after the call.
@@ -361,7 +361,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 var pe = new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.RBCPathClean
+                    PneuErrorCode = PneuErrorCodes.CleanRBCPath
                     ,
                     InnerException = ex
                 };
@@ -415,7 +415,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 var pe = new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.InstStateAccess
+                    PneuErrorCode = PneuErrorCodes.ProcessInProgress
                 };
                 throw pe;
             }
@@ -450,7 +450,7 @@ namespace Braneza.Charon.Pneumatics
                             //check laser
                             laserDC = DoReadLaserDC();
                             //log this check
-                            Logs.Instance.Save(new Log { Type = LogTypes.Info, DataToTranslate = Strings.LaserDC_Of_0, Data = laserDC.Select(x => x.ToString()).Aggregate((aggr, next) => aggr + ',' + next) });
+                            Logs.Instance.Save(new Log { Type = LogTypes.Information, DataToTranslate = Strings.LaserDC_Of_0, Data = laserDC.Select(x => x.ToString()).Aggregate((aggr, next) => aggr + ',' + next) });
 
                             // The cleaning-needed test runs only when the caller asked to start at
                             // FirstPhase. Any other startPhase goes straight to FirstPhase without
@@ -481,7 +481,7 @@ namespace Braneza.Charon.Pneumatics
                             checksCounter += global::Charon.ComponentInfo.PublishConfig(6454);
                             //check laser
                             laserDC = DoReadLaserDC();
-                            Logs.Instance.Save(new Log { Type = LogTypes.Info, DataToTranslate = Strings.LaserDC_Of_0, Data = laserDC.Select(v => v.ToString()).Aggregate((a, b) => a + ',' + b) });
+                            Logs.Instance.Save(new Log { Type = LogTypes.Information, DataToTranslate = Strings.LaserDC_Of_0, Data = laserDC.Select(v => v.ToString()).Aggregate((a, b) => a + ',' + b) });
 
 
                             ReadOptAmp(out optAmp, out autGainAmp, out optGainMin, out optGainMax);
@@ -507,7 +507,7 @@ namespace Braneza.Charon.Pneumatics
                             cleanCounter += global::Charon.ComponentInfo.PublishConfig(6502);
                             //check laser
                             laserDC = DoReadLaserDC();
-                            Logs.Instance.Save(new Log { Type = LogTypes.Info, DataToTranslate = Strings.LaserDC_Of_0, Data = laserDC.Select(v => v.ToString()).Aggregate((prod, next) => prod + ',' + next) });
+                            Logs.Instance.Save(new Log { Type = LogTypes.Information, DataToTranslate = Strings.LaserDC_Of_0, Data = laserDC.Select(v => v.ToString()).Aggregate((prod, next) => prod + ',' + next) });
 
                             ReadOptAmp(out optAmp, out autGainAmp, out optGainMin, out optGainMax);
 
@@ -533,13 +533,13 @@ namespace Braneza.Charon.Pneumatics
                             checksCounter = global::Charon.ComponentInfo.PublishConfig(6546);
                             break;
 
-                        // FirstPhase, SecondPhase and ThirdPhase all reload the CLEAN_RBC_PATH
+                        // FirstPhase, SecondPhase and ThirdPhase all reload the CleanRBCPathInternallyUsed
                         // tables and copy the same inParam fields into a fresh parameter block.
                         // They differ only in the configured program type, fixed parameter and
                         // pump setting each one reads. Tables are reloaded on every pass, because
                         // a phase may follow a different program.
                         case CleanWBCPathBubblesStates.FirstPhase:
-                            LoadTables(HYDRATpyes.MEASUREMENT, FluidicsFunctions.CLEAN_RBC_PATH);
+                            LoadTables(HYDRATpyes.MEASUREMENT, FluidicsFunctions.CleanRBCPathInternallyUsed);
 
                             var programType = global::Charon.ComponentInfo.PublishConfig(6558);
                             var indCalibrationFixedParam = global::Charon.ComponentInfo.PublishConfig(6562);
@@ -565,7 +565,7 @@ namespace Braneza.Charon.Pneumatics
                         // SecondPhase always returns to SecondChecking, so it repeats until that
                         // check moves on to ThirdPhase.
                         case CleanWBCPathBubblesStates.SecondPhase:
-                            LoadTables(HYDRATpyes.MEASUREMENT, FluidicsFunctions.CLEAN_RBC_PATH);
+                            LoadTables(HYDRATpyes.MEASUREMENT, FluidicsFunctions.CleanRBCPathInternallyUsed);
 
                             var programType2 = global::Charon.ComponentInfo.PublishConfig(6622);
                             var indCalibrationFixedParam2 = global::Charon.ComponentInfo.PublishConfig(6626);
@@ -591,7 +591,7 @@ namespace Braneza.Charon.Pneumatics
                         // ThirdPhase hands over to ThirdChecking, which decides whether the method
                         // ends or this phase runs again.
                         case CleanWBCPathBubblesStates.ThirdPhase:
-                            LoadTables(HYDRATpyes.MEASUREMENT, FluidicsFunctions.CLEAN_RBC_PATH);
+                            LoadTables(HYDRATpyes.MEASUREMENT, FluidicsFunctions.CleanRBCPathInternallyUsed);
 
                             var programType3 = global::Charon.ComponentInfo.PublishConfig(6686);
                             var indCalibrationFixedParam3 = global::Charon.ComponentInfo.PublishConfig(6690);
@@ -619,7 +619,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 var pe = new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.BubblesMonitoringSchedule
+                    PneuErrorCode = PneuErrorCodes.CleanWBCPathBubbles
                     ,
                     InnerException = ex
                 };
@@ -648,7 +648,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 var pe = new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.InstStateAccess
+                    PneuErrorCode = PneuErrorCodes.ProcessInProgress
                 };
                 throw pe;
             }

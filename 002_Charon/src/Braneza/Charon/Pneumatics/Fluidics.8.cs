@@ -29,7 +29,7 @@ namespace Braneza.Charon.Pneumatics
             // The lock is taken before the try, so a timeout throws without reaching the finally
             // that releases a mutex this thread does not own.
             if (!mutexPrTable.WaitOne(Settings.Default.FillInjector_Not_Lock, Settings.Default.FillInjector_No_ExitContext_For_Lock))
-                throw new PneuException(){PneuErrorCode = PneuErrorCodes.Cannot_lock_mutex};
+                throw new PneuException(){PneuErrorCode = PneuErrorCodes.ProcessInProgress};
             try
             {
                 LoadTables(Settings.Default.FillInjector_Pneu_Type, function);
@@ -46,10 +46,10 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception ex)
             {
                 // Every failure, including a failure to load the tables, reaches callers as an
-                // EexecuteProgram PneuException with the cause kept as InnerException.
+                // ExecuteProgram PneuException with the cause kept as InnerException.
                 throw new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.EexecuteProgram,
+                    PneuErrorCode = PneuErrorCodes.ExecuteProgram,
                     InnerException = ex
                 };
             }
@@ -68,7 +68,7 @@ namespace Braneza.Charon.Pneumatics
         public static void StartWBCTable(FluidicsInParameter inParam)
         {
             if (!mutexPrTable.WaitOne(Settings.Default.StartWBCTable_Not_Lock, Settings.Default.StartWBCTable_No_ExitContext_For_Lock))
-                throw new PneuException(){PneuErrorCode = PneuErrorCodes.Cannot_lock_mutex};
+                throw new PneuException(){PneuErrorCode = PneuErrorCodes.ProcessInProgress};
             
             try
             {
@@ -83,22 +83,22 @@ namespace Braneza.Charon.Pneumatics
                                                      new byte[] {MadoguchiCommands.ESPC_1,},
                                                      out tableData);
                 // Only Ready counts as success. Busy gets its own code, and every other answer
-                // maps to Pneu_Answer_Other.
+                // maps to DCentAnswerUnknown.
                 switch (ret)
                 {
                     case DCentAnswers.Ready:
                         break;
                     case DCentAnswers.Busy:
-                        throw new PneuException(PneuErrorCodes.Pneu_Answer_Busy);
+                        throw new PneuException(PneuErrorCodes.ProcessInProgress);
                     default:
-                        throw new PneuException(PneuErrorCodes.Pneu_Answer_Other);
+                        throw new PneuException(PneuErrorCodes.DCentAnswerUnknown);
                 }
             }
             catch (Exception ex)
             {
                 throw new PneuException()
                           {
-                              PneuErrorCode = PneuErrorCodes.EexecuteProgram,
+                              PneuErrorCode = PneuErrorCodes.ExecuteProgram,
                               InnerException = ex
                           };
             }
@@ -115,7 +115,7 @@ namespace Braneza.Charon.Pneumatics
         public static void StartWBCDCReading(FluidicsInParameter inParam)
         {
             if (!mutexPrTable.WaitOne(Settings.Default.StartWBCDCReading_Not_Lock, Settings.Default.StartWBCDCReading_No_ExitContext_For_Lock))
-                throw new PneuException(){PneuErrorCode = PneuErrorCodes.Cannot_lock_mutex};
+                throw new PneuException(){PneuErrorCode = PneuErrorCodes.ProcessInProgress};
 
             try
             {
@@ -130,16 +130,16 @@ namespace Braneza.Charon.Pneumatics
                     case DCentAnswers.Ready:
                         break;
                     case DCentAnswers.Busy:
-                        throw new PneuException(PneuErrorCodes.Pneu_Answer_Busy);
+                        throw new PneuException(PneuErrorCodes.ProcessInProgress);
                     default:
-                        throw new PneuException(PneuErrorCodes.Pneu_Answer_Other);
+                        throw new PneuException(PneuErrorCodes.DCentAnswerUnknown);
                 }
             }
             catch (Exception ex)
             {
                 throw new PneuException()
                           {
-                              PneuErrorCode = PneuErrorCodes.EexecuteProgram,
+                              PneuErrorCode = PneuErrorCodes.ExecuteProgram,
                               InnerException = ex
                           };
             }
@@ -152,7 +152,7 @@ namespace Braneza.Charon.Pneumatics
         public static void DoPressureControl(FluidicsInParameter inParam)
         {
             if (!mutexPrTable.WaitOne(Settings.Default.DoPressureControl_Not_Lock, Settings.Default.DoPressureControl_No_ExitContext_For_Lock))
-                throw new PneuException(){PneuErrorCode = PneuErrorCodes.Cannot_lock_mutex};
+                throw new PneuException(){PneuErrorCode = PneuErrorCodes.ProcessInProgress};
             try
             {
                 LoadTables(Settings.Default.DoPressureControl_Pnue_Type, Settings.Default.DoPressureControl);
@@ -165,7 +165,7 @@ namespace Braneza.Charon.Pneumatics
                 }
                 catch (PneuException ex)
                 {
-                    // Only a protocol-level failure whose root cause is an EexecuteProgram
+                    // Only a protocol-level failure whose root cause is an ExecuteProgram
                     // PneuException carrying the DCent AddEditorTxErr code counts as success for
                     // pressure control. Every other failure is rethrown and wrapped below.
                     Exception rootCause = ex.GetRootCause();
@@ -173,7 +173,7 @@ namespace Braneza.Charon.Pneumatics
                     // an InvalidCastException is thrown here, and the outer catch wraps it like
                     // any other failure.
                     if (rootCause != null &&                                                                           // Исключения на уровне протокола
-                        ((PneuException)rootCause).PneuErrorCode == PneuErrorCodes.EexecuteProgram &&                  //        и
+                        ((PneuException)rootCause).PneuErrorCode == PneuErrorCodes.ExecuteProgram &&                  //        и
                         ((PneuException)rootCause).DCentErrorCode == (uint)DCentErrorCodes.AddEditorTxErr)             //        ошибка передачи DCent
                         return;
                     throw ex;
@@ -183,7 +183,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 throw new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.EexecuteProgram,
+                    PneuErrorCode = PneuErrorCodes.ExecuteProgram,
                     InnerException = ex
                 };
             }
@@ -263,15 +263,15 @@ namespace Braneza.Charon.Pneumatics
                             switch (attrReagentConsumption.ContainerType)
                             {
                                 // Разбавитель
-                                case ReagentContainerTypes.D:
+                                case ReagentContainerTypes.Diluent:
                                     diluent += diffUsageMCl;
                                     break;
                                 // Очиститель
-                                case ReagentContainerTypes.C:
+                                case ReagentContainerTypes.Cleaner:
                                     cleaner += diffUsageMCl;
                                     break;
                                 // Лизис
-                                case ReagentContainerTypes.L:
+                                case ReagentContainerTypes.Lyse:
                                     lyse += diffUsageMCl;
                                     break;
                             }
@@ -420,7 +420,7 @@ namespace Braneza.Charon.Pneumatics
 
             // Чтению WBC DC протоколы не нужны
 
-            if (programName == FluidicsFunctions.StartWBCDCReading)
+            if (programName == FluidicsFunctions.WBCDCReading)
                 return;
 
             // Проверка соответствия таблиц; если они несоответствуют, то загружаем заново
@@ -520,7 +520,7 @@ namespace Braneza.Charon.Pneumatics
             }
             catch (Exception ex)
             {
-                throw new PneuException() { PneuErrorCode = PneuErrorCodes.LoadTable, InnerException = ex };
+                throw new PneuException() { PneuErrorCode = PneuErrorCodes.CommonTable, InnerException = ex };
             }
         }
 
@@ -551,7 +551,7 @@ namespace Braneza.Charon.Pneumatics
             }
             catch (Exception ex)
             {
-                throw new PneuException() {PneuErrorCode = PneuErrorCodes.LoadTable, InnerException = ex};
+                throw new PneuException() {PneuErrorCode = PneuErrorCodes.Program, InnerException = ex};
             }
 		}
 
@@ -591,7 +591,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 // A file or deserialization failure leaves the collection unchanged, because
                 // nothing is added before the new copy is complete.
-                throw new PneuException(){PneuErrorCode = PneuErrorCodes.Local_HydraXML, InnerException = ex};
+                throw new PneuException(){PneuErrorCode = PneuErrorCodes.LoadHydraFile, InnerException = ex};
             }
         }
 
@@ -615,7 +615,7 @@ namespace Braneza.Charon.Pneumatics
 			}
 			catch (Exception ex)
 			{
-				throw new PneuException() {PneuErrorCode = PneuErrorCodes.Local_HydraXML, InnerException = ex};
+				throw new PneuException() {PneuErrorCode = PneuErrorCodes.ReadHydraFile, InnerException = ex};
 			}
 		}
 

@@ -22,13 +22,13 @@ namespace Braneza.Charon.Pneumatics
 
             bool getRunCpuOptimization = true;//BOTH:Thread Parallel
 
-            // Every test takes mutexPrTable first and gives up after 500 ms with StopTimeOut, so
+            // Every test takes mutexPrTable first and gives up after 500 ms with ProcessInProgress, so
             // only one test drives the hardware at a time. The mutex is released only in the
             // finally block below.
             if (!mutexPrTable.WaitOne(500, !getRunCpuOptimization))
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StopTimeOut;
+                pneEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw pneEx;
             }
 
@@ -70,10 +70,10 @@ namespace Braneza.Charon.Pneumatics
             {
                 #region Any Exception
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StartSubFailed;
+                pneEx.PneuErrorCode = PneuErrorCodes.TestOpto;
                 pneEx.InnerException = ex;
-                // Any failure inside the test is rethrown as StartSubFailed, with the cause kept
-                // as the inner exception.
+                // Any failure inside the test is rethrown as TestOpto, with the cause kept as the
+                // inner exception.
                 throw pneEx;
                 #endregion
             }
@@ -101,7 +101,7 @@ namespace Braneza.Charon.Pneumatics
             if (!mutexPrTable.WaitOne(500, !getRunCpuOptimization))
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StopTimeOut;
+                pneEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw pneEx;
             }
 
@@ -119,7 +119,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 #region Any Exception
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StartSubFailed;
+                pneEx.PneuErrorCode = PneuErrorCodes.TestReagentOpto;
                 pneEx.InnerException = ex;
                 throw pneEx;
                 #endregion
@@ -160,7 +160,7 @@ namespace Braneza.Charon.Pneumatics
             if (!mutexPrTable.WaitOne(500, !true))
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StopTimeOut;
+                pneEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw pneEx;
             }
 
@@ -237,7 +237,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception ex)
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StartSubFailed;
+                pneEx.PneuErrorCode = PneuErrorCodes.TestHGB;
                 pneEx.InnerException = ex;
                 throw pneEx;
             }
@@ -267,7 +267,7 @@ namespace Braneza.Charon.Pneumatics
             if (!mutexPrTable.WaitOne(500, false))
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StopTimeOut;
+                pneEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw pneEx;
             }
 
@@ -302,7 +302,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception ex)
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StartSubFailed;
+                pneEx.PneuErrorCode = PneuErrorCodes.TestPrSensor;
                 pneEx.InnerException = ex;
                 throw pneEx;
             }
@@ -329,7 +329,7 @@ namespace Braneza.Charon.Pneumatics
             if (!mutexPrTable.WaitOne(500, !getRunCpuOptimization))
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StopTimeOut;
+                pneEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw pneEx;
             }
 
@@ -404,7 +404,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception ex)
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StartSubFailed;
+                pneEx.PneuErrorCode = PneuErrorCodes.TestLaserDC;
                 pneEx.InnerException = ex;
                 throw pneEx;
             }
@@ -508,7 +508,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception ex)
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StartSubFailed;
+                pneEx.PneuErrorCode = PneuErrorCodes.ReadLaserDC;
                 pneEx.InnerException = ex;
                 throw pneEx;
             }
@@ -553,7 +553,7 @@ namespace Braneza.Charon.Pneumatics
             if (!mutexPrTable.WaitOne(500, !getRunCpuOptimization))
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StopTimeOut;
+                pneEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw pneEx;
             }
 
@@ -581,7 +581,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception ex)
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StartSubFailed;
+                pneEx.PneuErrorCode = PneuErrorCodes.TestHeater;
                 pneEx.InnerException = ex;
                 throw pneEx;
             }
@@ -606,7 +606,7 @@ namespace Braneza.Charon.Pneumatics
             if (!mutexPrTable.WaitOne(500, !getRunCpuOptimization))
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StopTimeOut;
+                pneEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw pneEx;
             }
 
@@ -621,7 +621,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception ex)
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StartSubFailed;
+                pneEx.PneuErrorCode = PneuErrorCodes.TestValve;
                 pneEx.InnerException = ex;
                 throw pneEx;
             }

@@ -82,27 +82,27 @@ namespace Braneza.Charon.Pneumatics
 
         public static void DoOpen5PartMeasurementBlank(FluidicsInParameter inParam, out FluidicsOutParameter outParam)
         {
-            RunMeasurement(FluidicsFunctions.IDAnalysisH3_executeMeasurementBlank, inParam, out outParam);
+            RunMeasurement(FluidicsFunctions.OpenMeasurementBlank, inParam, out outParam);
         }
 
         public static void DoOpen5PartMeasurementCalibration(FluidicsInParameter inParam, out FluidicsOutParameter outParam)
         {
-            RunMeasurement(FluidicsFunctions.IDAnalysisH3_executeMeasurementCalibration, inParam, out outParam);
+            RunMeasurement(FluidicsFunctions.OpenMeasurementCalibration, inParam, out outParam);
         }
 
         public static void DoOpen5PartMeasurementQC(FluidicsInParameter inParam, out FluidicsOutParameter outParam)
         {
-            RunMeasurement(FluidicsFunctions.IDAnalysisH3_executeMeasurementQC, inParam, out outParam);
+            RunMeasurement(FluidicsFunctions.OpenMeasurementQC, inParam, out outParam);
         }
 
         public static void DoOpen5PartMeasurementVet(FluidicsInParameter inParam, out FluidicsOutParameter outParam)
         {
-            RunMeasurement(FluidicsFunctions.IDAnalysisH3_executeMeasurementCustomQC, inParam, out outParam);
+            RunMeasurement(FluidicsFunctions.OpenMeasurementVet, inParam, out outParam);
         }
 
         public static void DoOpen5PartMeasurementStress(FluidicsInParameter inParam, out FluidicsOutParameter outParam)
         {
-            RunMeasurement(FluidicsFunctions.IDAnalysisH3_executeMeasurementStress, inParam, out outParam);
+            RunMeasurement(FluidicsFunctions.StressMeasurement, inParam, out outParam);
         }
 
 

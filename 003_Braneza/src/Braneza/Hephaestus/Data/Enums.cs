@@ -1491,6 +1491,13 @@ namespace Braneza.Hephaestus.Data
         /// Mode of the whole-blood factor set deleted by Supervision.
         /// </summary>
         WholeBlood,
+
+        /// <summary>
+        /// Mode Charon's Fluidics hands to RawDataReadyEvent with the raw data of a measurement
+        /// milestone (Fluidics.OnMilestone). Its number is not in the repository; it takes the next
+        /// implicit one.
+        /// </summary>
+        IDPreAnalysis,
     }
 
     /// <summary>
