@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Braneza.Charon.Pneumatics
 {
@@ -43,7 +44,7 @@ namespace Braneza.Charon.Pneumatics
         {
             // When data equals Protocol.Success, Milestone stays 0. Otherwise it is the byte at
             // the offset read from the embedded table. A null data throws here.
-            if (!data.Equals(Protocol.Success))
+            if (!data.SequenceEqual(Protocol.Success))
                 Milestone = data[global::Charon.ComponentInfo.PublishConfig(12)];
             MaxMilestone = maxMilestone;
             Function = function;

@@ -1,3 +1,5 @@
+using Braneza.Charon.Communication;
+
 namespace Braneza.Charon.Pneumatics
 {
     public partial class Fluidics

@@ -326,7 +326,7 @@ namespace Braneza.Charon.Pneumatics
 
                     Communication.DCent.SendToLIN(LINAddresses.PNEU,
                         LinCanPneuIDs.HEATER,
-                        (byte)HeaterRegisters.ERR_TH0 + 0x10,
+                        (byte)(HeaterRegisters.ERR_TH0 + 0x10),
                         byteFuz1[0], byteFuz1[1],
                         byteFuz2[0], byteFuz2[1],
                         (byte)LinCanCMDs.SET, out response);
@@ -344,7 +344,7 @@ namespace Braneza.Charon.Pneumatics
 
                     Communication.DCent.SendToLIN(LINAddresses.PNEU,
                         LinCanPneuIDs.HEATER,
-                        (byte)HeaterRegisters.ERR_TH1 + 0x10,
+                        (byte)(HeaterRegisters.ERR_TH1 + 0x10),
                         byteFuz1[0], byteFuz1[1],
                         byteFuz2[0], byteFuz2[1],
                         (byte)LinCanCMDs.SET, out response);
@@ -361,7 +361,7 @@ namespace Braneza.Charon.Pneumatics
 
                     Communication.DCent.SendToLIN(LINAddresses.PNEU,
                         LinCanPneuIDs.HEATER,
-                        (byte)HeaterRegisters.ERR_TH2 + 0x10,
+                        (byte)(HeaterRegisters.ERR_TH2 + 0x10),
                         byteFuz1[0], byteFuz1[1],
                         byteFuz2[0], byteFuz2[1],
                         (byte)LinCanCMDs.SET, out response);

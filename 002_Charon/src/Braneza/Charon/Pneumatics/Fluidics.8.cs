@@ -57,7 +57,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 // The opto status is read on both success and failure, while the mutex is still
                 // held, and only then is the mutex released.
-                GetOptoStatus();
+                GetOptoStatus(false);
                 mutexPrTable.ReleaseMutex();
             }
         }
@@ -191,7 +191,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 // As in FillInjector, the opto status is read before the release, including after
                 // an ignored transmission error.
-                GetOptoStatus();
+                GetOptoStatus(false);
                 mutexPrTable.ReleaseMutex();
             }	
 		}
@@ -208,6 +208,80 @@ namespace Braneza.Charon.Pneumatics
 			// The progress column comes from settings, and the remaining arguments are passed
 			// unchanged to ResolvePartition.
 			return ResolvePartition(type, ff, (byte)Settings.Default.ExecuteProgramWithProgressControl_Progress_Column, startRow, arguments);
+        }
+
+        /// <summary>
+        /// Runs a program that LoadTables has sent and waits for each of its contexts to end. The
+        /// run's variables go to the board first as one program-table row, numbered startRow and
+        /// carrying the progress column and then the arguments, through the same calls that
+        /// ContextTableWriter uses for the program's own rows. The board then starts the program,
+        /// and ContextExecutor selects each context of the program in turn, waits while the board
+        /// reports it running and keeps its status. A context whose exit code is not EXIT_CODE_OK
+        /// fails the run with ExecuteProgram and that context's codes, and no inner exception, so
+        /// that GetRootCause finds it. After the contexts the last milestone is read, and the
+        /// board's data is returned as the program's output.
+        /// </summary>
+        /// <param name="type">The Hydra table the program belongs to; it picks the board as in LoadProgramTable.</param>
+        /// <param name="ff">The program.</param>
+        /// <param name="progressColumn">The column of the program that reports its progress.</param>
+        /// <param name="startRow">The row the run's variables are written to.</param>
+        /// <param name="arguments">The program's input variables.</param>
+        private static byte[] ResolvePartition(HYDRATpyes type, FluidicsFunctions ff, byte progressColumn, byte startRow, byte[] arguments)
+        {
+            var executor = new ContextExecutor();
+            executor.result = new List<ContextStatus>();
+            executor.hydraType = type;
+            executor.hydraLine = ff;
+            executor.commState = Settings.Default.LoadProgramTable_Comm_Port;
+            switch (type)
+            {
+                case HYDRATpyes.Hydra10green:
+                    executor.commState = SerialPortTypes.MAIN;
+                    break;
+                case HYDRATpyes.Hydra16green:
+                    executor.commState = SerialPortTypes.WBC;
+                    break;
+            }
+
+            // Arguments longer than a row are cut to the row; shorter ones are padded with zeros.
+            byte[] variables = new byte[ProgramTableRowLength + 1];
+            variables[0] = startRow;
+            variables[1] = progressColumn;
+            if (arguments != null)
+                Array.Copy(arguments, 0, variables, 2, Math.Min(arguments.Length, ProgramTableRowLength - 1));
+            if (ProgramTableRowLength == 64)
+                DCent.WriteProgramLine(executor.commState, variables);
+            else
+                DCent.WriteProgramTableLine(executor.commState, variables);
+
+            DCent.ProgramRun(executor.commState);
+
+            // A type or program that is not loaded leaves no context to wait for.
+            childName.Where(executor.MatchesType)
+                     .SelectMany(hydra => hydra.Progams)
+                     .Where(executor.MatchesProgram)
+                     .SelectMany(program => program.Contexts)
+                     .ToList()
+                     .ForEach(executor.RunContext);
+
+            ContextStatus failed = executor.result.FirstOrDefault(status => status.DCentErrorCode != (uint)PldExitCodes.EXIT_CODE_OK);
+            if (failed != null)
+                throw new PneuException(PneuErrorCodes.ExecuteProgram)
+                {
+                    Function = ff,
+                    ContextStatuses = executor.result,
+                    DCentErrorCode = failed.DCentErrorCode,
+                    DCentLineCode = failed.DCentLineCode,
+                    DCentLastWaitStatus = failed.DCentLastWaitStatus,
+                    DCentLastWaitWayPoint = failed.DCentLastWaitWayPoint,
+                    DCentLastMotorAddress = failed.DCentLastMotorAddress
+                };
+
+            GetMilestone(type, ff, true);
+
+            byte[] output;
+            DCent.GetData(executor.commState, out output);
+            return output;
         }
 
         /// <summary>
@@ -326,7 +400,7 @@ namespace Braneza.Charon.Pneumatics
 				// one matches, SingleOrDefault throws. Both cases are swallowed below, and an
 				// empty list is returned.
 				xProgram = childName.SingleOrDefault(hXml => hXml.HydraType == type)
-                                                  .Progams.SingleOrDefault(xmlProg => xmlProg.Name == programName);
+                                                  .Progams.SingleOrDefault(xmlProg => xmlProg.Name == programName.GetFluidicsAttribute().ProgramName);
 
 
                 // One Pending entry is added per context whose ShowStatus is exactly "true", using
@@ -424,7 +498,7 @@ namespace Braneza.Charon.Pneumatics
                 return;
 
             // Проверка соответствия таблиц; если они несоответствуют, то загружаем заново
-			HydraXMLProgram xProgram = xHydra.Progams.SingleOrDefault(prog => prog.Name == programName);
+			HydraXMLProgram xProgram = xHydra.Progams.SingleOrDefault(prog => prog.Name == programName.GetFluidicsAttribute().ProgramName);
 
 			// Programs are compared by name only. A changed program with the same name is not
 			// re-sent until a failure or reload clears LastSentProgram.

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Braneza.Charon.Communication;
+using Braneza.Thalia.Globalization;
 
 
 namespace Braneza.Charon.Pneumatics
@@ -665,8 +666,17 @@ namespace Braneza.Charon.Pneumatics
                 // The timeout, in seconds, is read from the standard settings on every pass. A
                 // value that does not parse as an integer throws a FormatException.
                 if (elapsedTime.TotalSeconds > Convert.ToInt32(StdReadFile(StdConstants.TIMEOUT_PMHOME_MOV)))
-                    throw new Exception(Strings.StartedProcess);
+                    throw new Exception(Strings.StartedProcess.Translate());
             } while (true);
+        }
+
+        /// <summary>
+        /// Reads a value of the standard settings by its key. The standard settings file is not
+        /// in this build, so a read throws.
+        /// </summary>
+        private static string StdReadFile(string key)
+        {
+            throw new InvalidOperationException("The standard setting " + key + " is a hidden value; it is not in this build.");
         }
 
         /// <summary>

@@ -56,5 +56,22 @@ namespace Braneza.Charon.Pneumatics
             // Functions without the attribute get default settings rather than null.
             return new FluidicsAttribute();
         }
+
+        /// <summary>
+        /// The innermost exception of the chain. A PneuException keeps its cause in its own
+        /// InnerException, which hides the base one, so that one is followed for it.
+        /// </summary>
+        public static Exception GetRootCause(this Exception exception)
+        {
+            Exception cause = exception;
+            while (true)
+            {
+                PneuException pneuException = cause as PneuException;
+                Exception inner = pneuException != null ? pneuException.InnerException : cause.InnerException;
+                if (inner == null)
+                    return cause;
+                cause = inner;
+            }
+        }
     }
 }

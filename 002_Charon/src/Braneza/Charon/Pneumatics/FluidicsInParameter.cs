@@ -10,6 +10,19 @@ namespace Braneza.Charon.Pneumatics
     /// </summary>
     public class FluidicsInParameter
     {
+        /// <summary>
+        /// The line codes of the pneumatic control board's normal requests (Fluidics.9). Their
+        /// values are not in this build and are not guessed, so a read throws.
+        /// </summary>
+        public static byte PM_LINE_NORMAL_01
+        {
+            get { throw HiddenConstants.Missing("FluidicsInParameter.PM_LINE_NORMAL_01"); }
+        }
+
+        public static byte PM_LINE_NORMAL_02
+        {
+            get { throw HiddenConstants.Missing("FluidicsInParameter.PM_LINE_NORMAL_02"); }
+        }
 
         private DateTime _logStart = DateTime.MinValue;
         public DateTime LogStart

@@ -25,6 +25,18 @@ namespace Braneza.Charon.Pneumatics
 			set { this.index = value; }
 		}
 
+		/// <summary>
+		/// "true" where the program reports this context's status (Fluidics.PublishXmlFile); an
+		/// absent attribute reads null and is not written.
+		/// </summary>
+		private string showStatus;
+		[XmlAttribute]
+		public string ShowStatus
+		{
+			get { return this.showStatus; }
+			set { this.showStatus = value; }
+		}
+
 		private string value;
 		[XmlText]
 		public string Value

@@ -485,6 +485,43 @@ namespace Braneza.Charon.Pneumatics
     }
 
     /// <summary>
+    /// The marker the ImpAmpGain setting holds while no gain was read from the board
+    /// (FluidicsInParameter). Its value is not in this build and is not guessed, so a read throws.
+    /// </summary>
+    internal static class GainValue
+    {
+        internal static int NotInitialized
+        {
+            get { throw HiddenConstants.Missing("GainValue.NotInitialized"); }
+        }
+    }
+
+    /// <summary>
+    /// The milestone data that marks a program step that ended well (MilestoneEventArgs). Its
+    /// value is not in this build and is not guessed, so a read throws.
+    /// </summary>
+    internal static class Protocol
+    {
+        internal static byte[] Success
+        {
+            get { throw HiddenConstants.Missing("Protocol.Success"); }
+        }
+    }
+
+    /// <summary>
+    /// The key of the standard setting that bounds the wash-head home move, in seconds
+    /// (Fluidics.DoWashHeadAdjustStart). Its value is not in this build and is not guessed, so a
+    /// read throws.
+    /// </summary>
+    internal static class StdConstants
+    {
+        internal static string TIMEOUT_PMHOME_MOV
+        {
+            get { throw HiddenConstants.Missing("StdConstants.TIMEOUT_PMHOME_MOV"); }
+        }
+    }
+
+    /// <summary>
     /// Builds the exception a read of a hidden constant throws.
     /// </summary>
     internal static class HiddenConstants

@@ -25,6 +25,14 @@ namespace Braneza.Charon.Pneumatics
         {
         }
 
+        /// <summary>
+        /// A new status for a context the board has not reported yet: every value is 0.
+        /// </summary>
+        public static ContextStatus Pending
+        {
+            get { return new ContextStatus(); }
+        }
+
         public uint ContextID
         {
             get { return contextid; }

@@ -4,7 +4,6 @@ namespace Braneza.Charon.Pneumatics
     using System.Runtime;
     using System.Threading;
     using System.Linq;
-    using Braneza.Exceptions;
 
     /// <summary>
     /// Wraps the method the reading thread runs, with flags the method and the controlling class
@@ -59,6 +58,25 @@ namespace Braneza.Charon.Pneumatics
             }
         }
 
+        /// <summary>
+        /// The reading thread's body: runs the wrapped method again and again while Enabled, and
+        /// marks ThreadRunning for that time. Clearing Enabled ends the loop after the current
+        /// pass.
+        /// </summary>
+        public void ThreadProcess()
+        {
+            this.threadRunning = true;
+            try
+            {
+                while (this.enabled)
+                    this.tspassthrough();
+            }
+            finally
+            {
+                this.threadRunning = false;
+            }
+        }
+
         // this method variable resets the start button image when the thread is stopped.
         private static void UncheckSymbol()
         {
@@ -104,7 +122,6 @@ namespace Braneza.Charon.Pneumatics
             startReading = null;
             startReading = new ThreadWithData(method);
             startReading.Enabled = true;
-            // ThreadProcess is not defined in ThreadWithData as shown.
             tPass16BytesToReading = new Thread(startReading.ThreadProcess);
             // A background thread does not keep the process alive on exit.
             tPass16BytesToReading.IsBackground = true;
