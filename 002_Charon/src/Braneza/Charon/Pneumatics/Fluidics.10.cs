@@ -129,10 +129,9 @@ namespace Braneza.Charon.Pneumatics
             		// Any failure, including an empty response, leaves result unchanged for this
             		// board.
             		DCent.SendToLIN(hydraContext, 0x40 | 0x37, 1, 0x55, 0x55, 0xff, 0xff, 0xff, out resp);
-            		for (int n = 0; n < 16; n++)
+            		for (int n = 0; n < 8; n++)
                     {
             			// A cleared bit in the first response byte marks the valve at that bit.
-            			// Only the low 8 of the 16 bits tested can be set in one byte.
             			if (((resp[0] & (0x0001 << (n & 0x1F))) > 0) == false)
                         {
             				// The valve value is the board address in the upper byte plus the bit

@@ -328,11 +328,9 @@ namespace Braneza.Charon.Pneumatics
                 DCent.SendToLIN(LINAddresses.FluidicsPump, PneuLINProtocol.PN_STATUS_READ,
                         PneuLINProtocol.READ_ENCODER, 0x00, 0x00, 0x00, 0x00, 0x05, out bytes);
 
-                // Each high byte is scaled by 0xff (255), not 256, so bytes 0x01,0x00 give 255 and
-                // 0x00,0xFF also give 255; two different readings can map to the same encoder
-                // value.
-                encoder1 = (uint)(bytes[2] * 0xff + bytes[3]);
-                encoder2 = (uint)(bytes[4] * 0xff + bytes[5]);
+                // Each value is big-endian: the high byte times 256 plus the low byte.
+                encoder1 = (uint)(bytes[2] * 256 + bytes[3]);
+                encoder2 = (uint)(bytes[4] * 256 + bytes[5]);
             }
             catch (PneuException e)
             {
@@ -408,14 +406,13 @@ namespace Braneza.Charon.Pneumatics
                     DCent.SendToLIN(LINAddresses.MagLocator, PneuLINProtocol.PN_STATUS_READ,
                         PneuLINProtocol.READ_MAG_LOCATOR_TEMPERATURE, 0x00, 0x00, 0x00, 0x00, 0x05, out bytes);
                     // The reference is read once and kept; a stored value of 200 or more skips
-                    // this read on later calls, and the same 255-based scaling as the encoder
-                    // applies.
-                    HGBTempReference = bytes[2] * 0xff + bytes[3];
+                    // this read on later calls. Values are big-endian, as for the encoder.
+                    HGBTempReference = bytes[2] * 256 + bytes[3];
                 }
                 byte[] bytes1;
                 DCent.SendToLIN(LINAddresses.MagLocator, PneuLINProtocol.PN_STATUS_READ,
                     PneuLINProtocol.READ_MAG_LOCATOR_TEMPERATURE, 0x00, 0x00, 0x00, 0x00, 0x05, out bytes1);
-                value = bytes1[2] * 0xff + bytes1[3];
+                value = bytes1[2] * 256 + bytes1[3];
             }
             catch (Exception e)
             {
