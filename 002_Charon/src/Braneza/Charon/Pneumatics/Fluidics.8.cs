@@ -6,6 +6,7 @@ using System.Text;
 using System.Xml.Serialization;
 using Braneza.Charon.Communication;
 using Braneza.Hephaestus.Data;
+using Settings = Braneza.Charon.Properties.Settings;
 
 namespace Braneza.Charon.Pneumatics
 {
@@ -28,7 +29,7 @@ namespace Braneza.Charon.Pneumatics
             // The lock is taken before the try, so a timeout throws without reaching the finally
             // that releases a mutex this thread does not own.
             if (!mutexPrTable.WaitOne(Settings.Default.FillInjector_Not_Lock, Settings.Default.FillInjector_No_ExitContext_For_Lock))
-                throw new PneuException(){PneuErrorCode = PneuErrorCodes.Cannot_lock_mutex};
+                throw new PneuException(){PneuErrorCode = PneuErrorCodes.ProcessInProgress};
             try
             {
                 LoadTables(Settings.Default.FillInjector_Pneu_Type, function);
@@ -45,10 +46,10 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception ex)
             {
                 // Every failure, including a failure to load the tables, reaches callers as an
-                // EexecuteProgram PneuException with the cause kept as InnerException.
+                // ExecuteProgram PneuException with the cause kept as InnerException.
                 throw new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.EexecuteProgram,
+                    PneuErrorCode = PneuErrorCodes.ExecuteProgram,
                     InnerException = ex
                 };
             }
@@ -56,7 +57,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 // The opto status is read on both success and failure, while the mutex is still
                 // held, and only then is the mutex released.
-                GetOptoStatus();
+                GetOptoStatus(false);
                 mutexPrTable.ReleaseMutex();
             }
         }
@@ -67,7 +68,7 @@ namespace Braneza.Charon.Pneumatics
         public static void StartWBCTable(FluidicsInParameter inParam)
         {
             if (!mutexPrTable.WaitOne(Settings.Default.StartWBCTable_Not_Lock, Settings.Default.StartWBCTable_No_ExitContext_For_Lock))
-                throw new PneuException(){PneuErrorCode = PneuErrorCodes.Cannot_lock_mutex};
+                throw new PneuException(){PneuErrorCode = PneuErrorCodes.ProcessInProgress};
             
             try
             {
@@ -82,22 +83,22 @@ namespace Braneza.Charon.Pneumatics
                                                      new byte[] {MadoguchiCommands.ESPC_1,},
                                                      out tableData);
                 // Only Ready counts as success. Busy gets its own code, and every other answer
-                // maps to Pneu_Answer_Other.
+                // maps to DCentAnswerUnknown.
                 switch (ret)
                 {
                     case DCentAnswers.Ready:
                         break;
                     case DCentAnswers.Busy:
-                        throw new PneuException(PneuErrorCodes.Pneu_Answer_Busy);
+                        throw new PneuException(PneuErrorCodes.ProcessInProgress);
                     default:
-                        throw new PneuException(PneuErrorCodes.Pneu_Answer_Other);
+                        throw new PneuException(PneuErrorCodes.DCentAnswerUnknown);
                 }
             }
             catch (Exception ex)
             {
                 throw new PneuException()
                           {
-                              PneuErrorCode = PneuErrorCodes.EexecuteProgram,
+                              PneuErrorCode = PneuErrorCodes.ExecuteProgram,
                               InnerException = ex
                           };
             }
@@ -114,7 +115,7 @@ namespace Braneza.Charon.Pneumatics
         public static void StartWBCDCReading(FluidicsInParameter inParam)
         {
             if (!mutexPrTable.WaitOne(Settings.Default.StartWBCDCReading_Not_Lock, Settings.Default.StartWBCDCReading_No_ExitContext_For_Lock))
-                throw new PneuException(){PneuErrorCode = PneuErrorCodes.Cannot_lock_mutex};
+                throw new PneuException(){PneuErrorCode = PneuErrorCodes.ProcessInProgress};
 
             try
             {
@@ -129,16 +130,16 @@ namespace Braneza.Charon.Pneumatics
                     case DCentAnswers.Ready:
                         break;
                     case DCentAnswers.Busy:
-                        throw new PneuException(PneuErrorCodes.Pneu_Answer_Busy);
+                        throw new PneuException(PneuErrorCodes.ProcessInProgress);
                     default:
-                        throw new PneuException(PneuErrorCodes.Pneu_Answer_Other);
+                        throw new PneuException(PneuErrorCodes.DCentAnswerUnknown);
                 }
             }
             catch (Exception ex)
             {
                 throw new PneuException()
                           {
-                              PneuErrorCode = PneuErrorCodes.EexecuteProgram,
+                              PneuErrorCode = PneuErrorCodes.ExecuteProgram,
                               InnerException = ex
                           };
             }
@@ -151,7 +152,7 @@ namespace Braneza.Charon.Pneumatics
         public static void DoPressureControl(FluidicsInParameter inParam)
         {
             if (!mutexPrTable.WaitOne(Settings.Default.DoPressureControl_Not_Lock, Settings.Default.DoPressureControl_No_ExitContext_For_Lock))
-                throw new PneuException(){PneuErrorCode = PneuErrorCodes.Cannot_lock_mutex};
+                throw new PneuException(){PneuErrorCode = PneuErrorCodes.ProcessInProgress};
             try
             {
                 LoadTables(Settings.Default.DoPressureControl_Pnue_Type, Settings.Default.DoPressureControl);
@@ -164,7 +165,7 @@ namespace Braneza.Charon.Pneumatics
                 }
                 catch (PneuException ex)
                 {
-                    // Only a protocol-level failure whose root cause is an EexecuteProgram
+                    // Only a protocol-level failure whose root cause is an ExecuteProgram
                     // PneuException carrying the DCent AddEditorTxErr code counts as success for
                     // pressure control. Every other failure is rethrown and wrapped below.
                     Exception rootCause = ex.GetRootCause();
@@ -172,7 +173,7 @@ namespace Braneza.Charon.Pneumatics
                     // an InvalidCastException is thrown here, and the outer catch wraps it like
                     // any other failure.
                     if (rootCause != null &&                                                                           // Исключения на уровне протокола
-                        ((PneuException)rootCause).PneuErrorCode == PneuErrorCodes.EexecuteProgram &&                  //        и
+                        ((PneuException)rootCause).PneuErrorCode == PneuErrorCodes.ExecuteProgram &&                  //        и
                         ((PneuException)rootCause).DCentErrorCode == (uint)DCentErrorCodes.AddEditorTxErr)             //        ошибка передачи DCent
                         return;
                     throw ex;
@@ -182,7 +183,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 throw new PneuException()
                 {
-                    PneuErrorCode = PneuErrorCodes.EexecuteProgram,
+                    PneuErrorCode = PneuErrorCodes.ExecuteProgram,
                     InnerException = ex
                 };
             }
@@ -190,7 +191,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 // As in FillInjector, the opto status is read before the release, including after
                 // an ignored transmission error.
-                GetOptoStatus();
+                GetOptoStatus(false);
                 mutexPrTable.ReleaseMutex();
             }	
 		}
@@ -207,6 +208,80 @@ namespace Braneza.Charon.Pneumatics
 			// The progress column comes from settings, and the remaining arguments are passed
 			// unchanged to ResolvePartition.
 			return ResolvePartition(type, ff, (byte)Settings.Default.ExecuteProgramWithProgressControl_Progress_Column, startRow, arguments);
+        }
+
+        /// <summary>
+        /// Runs a program that LoadTables has sent and waits for each of its contexts to end. The
+        /// run's variables go to the board first as one program-table row, numbered startRow and
+        /// carrying the progress column and then the arguments, through the same calls that
+        /// ContextTableWriter uses for the program's own rows. The board then starts the program,
+        /// and ContextExecutor selects each context of the program in turn, waits while the board
+        /// reports it running and keeps its status. A context whose exit code is not EXIT_CODE_OK
+        /// fails the run with ExecuteProgram and that context's codes, and no inner exception, so
+        /// that GetRootCause finds it. After the contexts the last milestone is read, and the
+        /// board's data is returned as the program's output.
+        /// </summary>
+        /// <param name="type">The Hydra table the program belongs to; it picks the board as in LoadProgramTable.</param>
+        /// <param name="ff">The program.</param>
+        /// <param name="progressColumn">The column of the program that reports its progress.</param>
+        /// <param name="startRow">The row the run's variables are written to.</param>
+        /// <param name="arguments">The program's input variables.</param>
+        private static byte[] ResolvePartition(HYDRATpyes type, FluidicsFunctions ff, byte progressColumn, byte startRow, byte[] arguments)
+        {
+            var executor = new ContextExecutor();
+            executor.result = new List<ContextStatus>();
+            executor.hydraType = type;
+            executor.hydraLine = ff;
+            executor.commState = Settings.Default.LoadProgramTable_Comm_Port;
+            switch (type)
+            {
+                case HYDRATpyes.Hydra10green:
+                    executor.commState = SerialPortTypes.MAIN;
+                    break;
+                case HYDRATpyes.Hydra16green:
+                    executor.commState = SerialPortTypes.WBC;
+                    break;
+            }
+
+            // Arguments longer than a row are cut to the row; shorter ones are padded with zeros.
+            byte[] variables = new byte[ProgramTableRowLength + 1];
+            variables[0] = startRow;
+            variables[1] = progressColumn;
+            if (arguments != null)
+                Array.Copy(arguments, 0, variables, 2, Math.Min(arguments.Length, ProgramTableRowLength - 1));
+            if (ProgramTableRowLength == 64)
+                DCent.WriteProgramLine(executor.commState, variables);
+            else
+                DCent.WriteProgramTableLine(executor.commState, variables);
+
+            DCent.ProgramRun(executor.commState);
+
+            // A type or program that is not loaded leaves no context to wait for.
+            childName.Where(executor.MatchesType)
+                     .SelectMany(hydra => hydra.Progams)
+                     .Where(executor.MatchesProgram)
+                     .SelectMany(program => program.Contexts)
+                     .ToList()
+                     .ForEach(executor.RunContext);
+
+            ContextStatus failed = executor.result.FirstOrDefault(status => status.DCentErrorCode != (uint)PldExitCodes.EXIT_CODE_OK);
+            if (failed != null)
+                throw new PneuException(PneuErrorCodes.ExecuteProgram)
+                {
+                    Function = ff,
+                    ContextStatuses = executor.result,
+                    DCentErrorCode = failed.DCentErrorCode,
+                    DCentLineCode = failed.DCentLineCode,
+                    DCentLastWaitStatus = failed.DCentLastWaitStatus,
+                    DCentLastWaitWayPoint = failed.DCentLastWaitWayPoint,
+                    DCentLastMotorAddress = failed.DCentLastMotorAddress
+                };
+
+            GetMilestone(type, ff, true);
+
+            byte[] output;
+            DCent.GetData(executor.commState, out output);
+            return output;
         }
 
         /// <summary>
@@ -262,15 +337,15 @@ namespace Braneza.Charon.Pneumatics
                             switch (attrReagentConsumption.ContainerType)
                             {
                                 // Разбавитель
-                                case ReagentContainerTypes.D:
+                                case ReagentContainerTypes.Diluent:
                                     diluent += diffUsageMCl;
                                     break;
                                 // Очиститель
-                                case ReagentContainerTypes.C:
+                                case ReagentContainerTypes.Cleaner:
                                     cleaner += diffUsageMCl;
                                     break;
                                 // Лизис
-                                case ReagentContainerTypes.L:
+                                case ReagentContainerTypes.Lyse:
                                     lyse += diffUsageMCl;
                                     break;
                             }
@@ -325,7 +400,7 @@ namespace Braneza.Charon.Pneumatics
 				// one matches, SingleOrDefault throws. Both cases are swallowed below, and an
 				// empty list is returned.
 				xProgram = childName.SingleOrDefault(hXml => hXml.HydraType == type)
-                                                  .Progams.SingleOrDefault(xmlProg => xmlProg.Name == programName);
+                                                  .Progams.SingleOrDefault(xmlProg => xmlProg.Name == programName.GetFluidicsAttribute().ProgramName);
 
 
                 // One Pending entry is added per context whose ShowStatus is exactly "true", using
@@ -419,11 +494,11 @@ namespace Braneza.Charon.Pneumatics
 
             // Чтению WBC DC протоколы не нужны
 
-            if (programName == FluidicsFunctions.StartWBCDCReading)
+            if (programName == FluidicsFunctions.WBCDCReading)
                 return;
 
             // Проверка соответствия таблиц; если они несоответствуют, то загружаем заново
-			HydraXMLProgram xProgram = xHydra.Progams.SingleOrDefault(prog => prog.Name == programName);
+			HydraXMLProgram xProgram = xHydra.Progams.SingleOrDefault(prog => prog.Name == programName.GetFluidicsAttribute().ProgramName);
 
 			// Programs are compared by name only. A changed program with the same name is not
 			// re-sent until a failure or reload clears LastSentProgram.
@@ -519,7 +594,7 @@ namespace Braneza.Charon.Pneumatics
             }
             catch (Exception ex)
             {
-                throw new PneuException() { PneuErrorCode = PneuErrorCodes.LoadTable, InnerException = ex };
+                throw new PneuException() { PneuErrorCode = PneuErrorCodes.CommonTable, InnerException = ex };
             }
         }
 
@@ -550,7 +625,7 @@ namespace Braneza.Charon.Pneumatics
             }
             catch (Exception ex)
             {
-                throw new PneuException() {PneuErrorCode = PneuErrorCodes.LoadTable, InnerException = ex};
+                throw new PneuException() {PneuErrorCode = PneuErrorCodes.Program, InnerException = ex};
             }
 		}
 
@@ -590,7 +665,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 // A file or deserialization failure leaves the collection unchanged, because
                 // nothing is added before the new copy is complete.
-                throw new PneuException(){PneuErrorCode = PneuErrorCodes.Local_HydraXML, InnerException = ex};
+                throw new PneuException(){PneuErrorCode = PneuErrorCodes.LoadHydraFile, InnerException = ex};
             }
         }
 
@@ -614,7 +689,7 @@ namespace Braneza.Charon.Pneumatics
 			}
 			catch (Exception ex)
 			{
-				throw new PneuException() {PneuErrorCode = PneuErrorCodes.Local_HydraXML, InnerException = ex};
+				throw new PneuException() {PneuErrorCode = PneuErrorCodes.ReadHydraFile, InnerException = ex};
 			}
 		}
 

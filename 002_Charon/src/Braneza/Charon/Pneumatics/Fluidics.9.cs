@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Braneza.Charon.Communication;
+using Braneza.Thalia.Globalization;
 
 
 namespace Braneza.Charon.Pneumatics
@@ -22,13 +23,13 @@ namespace Braneza.Charon.Pneumatics
 
             bool getRunCpuOptimization = true;//BOTH:Thread Parallel
 
-            // Every test takes mutexPrTable first and gives up after 500 ms with StopTimeOut, so
+            // Every test takes mutexPrTable first and gives up after 500 ms with ProcessInProgress, so
             // only one test drives the hardware at a time. The mutex is released only in the
             // finally block below.
             if (!mutexPrTable.WaitOne(500, !getRunCpuOptimization))
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StopTimeOut;
+                pneEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw pneEx;
             }
 
@@ -70,10 +71,10 @@ namespace Braneza.Charon.Pneumatics
             {
                 #region Any Exception
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StartSubFailed;
+                pneEx.PneuErrorCode = PneuErrorCodes.TestOpto;
                 pneEx.InnerException = ex;
-                // Any failure inside the test is rethrown as StartSubFailed, with the cause kept
-                // as the inner exception.
+                // Any failure inside the test is rethrown as TestOpto, with the cause kept as the
+                // inner exception.
                 throw pneEx;
                 #endregion
             }
@@ -101,7 +102,7 @@ namespace Braneza.Charon.Pneumatics
             if (!mutexPrTable.WaitOne(500, !getRunCpuOptimization))
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StopTimeOut;
+                pneEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw pneEx;
             }
 
@@ -119,7 +120,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 #region Any Exception
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StartSubFailed;
+                pneEx.PneuErrorCode = PneuErrorCodes.TestReagentOpto;
                 pneEx.InnerException = ex;
                 throw pneEx;
                 #endregion
@@ -160,7 +161,7 @@ namespace Braneza.Charon.Pneumatics
             if (!mutexPrTable.WaitOne(500, !true))
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StopTimeOut;
+                pneEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw pneEx;
             }
 
@@ -237,7 +238,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception ex)
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StartSubFailed;
+                pneEx.PneuErrorCode = PneuErrorCodes.TestHGB;
                 pneEx.InnerException = ex;
                 throw pneEx;
             }
@@ -267,7 +268,7 @@ namespace Braneza.Charon.Pneumatics
             if (!mutexPrTable.WaitOne(500, false))
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StopTimeOut;
+                pneEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw pneEx;
             }
 
@@ -302,7 +303,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception ex)
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StartSubFailed;
+                pneEx.PneuErrorCode = PneuErrorCodes.TestPrSensor;
                 pneEx.InnerException = ex;
                 throw pneEx;
             }
@@ -329,7 +330,7 @@ namespace Braneza.Charon.Pneumatics
             if (!mutexPrTable.WaitOne(500, !getRunCpuOptimization))
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StopTimeOut;
+                pneEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw pneEx;
             }
 
@@ -404,7 +405,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception ex)
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StartSubFailed;
+                pneEx.PneuErrorCode = PneuErrorCodes.TestLaserDC;
                 pneEx.InnerException = ex;
                 throw pneEx;
             }
@@ -508,7 +509,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception ex)
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StartSubFailed;
+                pneEx.PneuErrorCode = PneuErrorCodes.ReadLaserDC;
                 pneEx.InnerException = ex;
                 throw pneEx;
             }
@@ -553,7 +554,7 @@ namespace Braneza.Charon.Pneumatics
             if (!mutexPrTable.WaitOne(500, !getRunCpuOptimization))
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StopTimeOut;
+                pneEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw pneEx;
             }
 
@@ -581,7 +582,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception ex)
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StartSubFailed;
+                pneEx.PneuErrorCode = PneuErrorCodes.TestHeater;
                 pneEx.InnerException = ex;
                 throw pneEx;
             }
@@ -606,7 +607,7 @@ namespace Braneza.Charon.Pneumatics
             if (!mutexPrTable.WaitOne(500, !getRunCpuOptimization))
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StopTimeOut;
+                pneEx.PneuErrorCode = PneuErrorCodes.ProcessInProgress;
                 throw pneEx;
             }
 
@@ -621,7 +622,7 @@ namespace Braneza.Charon.Pneumatics
             catch (Exception ex)
             {
                 PneuException pneEx = new PneuException();
-                pneEx.PneuErrorCode = PneuErrorCodes.StartSubFailed;
+                pneEx.PneuErrorCode = PneuErrorCodes.TestValve;
                 pneEx.InnerException = ex;
                 throw pneEx;
             }
@@ -665,8 +666,17 @@ namespace Braneza.Charon.Pneumatics
                 // The timeout, in seconds, is read from the standard settings on every pass. A
                 // value that does not parse as an integer throws a FormatException.
                 if (elapsedTime.TotalSeconds > Convert.ToInt32(StdReadFile(StdConstants.TIMEOUT_PMHOME_MOV)))
-                    throw new Exception(Strings.StartedProcess);
+                    throw new Exception(Strings.StartedProcess.Translate());
             } while (true);
+        }
+
+        /// <summary>
+        /// Reads a value of the standard settings by its key. The standard settings file is not
+        /// in this build, so a read throws.
+        /// </summary>
+        private static string StdReadFile(string key)
+        {
+            throw new InvalidOperationException("The standard setting " + key + " is a hidden value; it is not in this build.");
         }
 
         /// <summary>
