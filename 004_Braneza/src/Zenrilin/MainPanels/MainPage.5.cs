@@ -347,7 +347,7 @@ namespace Braneza.Zenrilin.MainPanels
                         {
                             // Abort errors are ignored, so a channel that is already idle does not
                             // fail the step. The 50 ms pause comes before the new reading starts.
-                            Braneza.Charon.Communication.DCent.ProgramAbort(Braneza.Charon.Communication.SerialPortTypes.WBC);
+                            Braneza.Charon.Communication.DCent.ProgramAbort(Braneza.Charon.Communication.SerialPortTypes.ControlWbc);
                         }
                         catch (System.Exception)
                         {
@@ -362,21 +362,21 @@ namespace Braneza.Zenrilin.MainPanels
                         Braneza.Charon.Pneumatics.Fluidics.StartWBCDCReading(DCByteCount);
                         Braneza.Charon.Pneumatics.Fluidics.DoSetValves(Braneza.Charon.Pneumatics.Valves.Valve1, true);
                         byte[] ddcValue;
-                        Braneza.Charon.Communication.DCent.GetADValue(Braneza.Charon.Communication.SerialPortTypes.WBC, 3, out ddcValue);
+                        Braneza.Charon.Communication.DCent.GetADValue(Braneza.Charon.Communication.SerialPortTypes.ControlWbc, 3, out ddcValue);
                         // Each value is a 16-bit big-endian number: bytes 0x01 and 0x2C give 300.
                         // A reply shorter than two bytes throws, and the step fails.
                         sessionInitialized.LaserON_DDC = ddcValue[0] * 256 + ddcValue[1] + "";
                         byte[] ldcValue;
-                        Braneza.Charon.Communication.DCent.GetADValue(Braneza.Charon.Communication.SerialPortTypes.WBC, 4, out ldcValue);
+                        Braneza.Charon.Communication.DCent.GetADValue(Braneza.Charon.Communication.SerialPortTypes.ControlWbc, 4, out ldcValue);
                         sessionInitialized.LaserON_LDC = ldcValue[0] * 256 + ldcValue[1] + "";
                         byte[] hdcValue;
-                        Braneza.Charon.Communication.DCent.GetADValue(Braneza.Charon.Communication.SerialPortTypes.WBC, 5, out hdcValue);
+                        Braneza.Charon.Communication.DCent.GetADValue(Braneza.Charon.Communication.SerialPortTypes.ControlWbc, 5, out hdcValue);
                         sessionInitialized.LaserON_HDC = hdcValue[0] * 256 + hdcValue[1] + "";
                         PostSelftestProgress(messageKey, Braneza.Zenrilin.User_Interface.UIItemTypes.Move,
                             Braneza.Thalia.Globalization.Strings.TimerData);
                         try
                         {
-                            Braneza.Charon.Communication.DCent.ProgramAbort(Braneza.Charon.Communication.SerialPortTypes.WBC);
+                            Braneza.Charon.Communication.DCent.ProgramAbort(Braneza.Charon.Communication.SerialPortTypes.ControlWbc);
                         }
                         catch (System.Exception)
                         {
@@ -390,11 +390,11 @@ namespace Braneza.Zenrilin.MainPanels
                         Braneza.Charon.Pneumatics.Fluidics.DoSetValves(Braneza.Charon.Pneumatics.Valves.Valve1, false);
                         // The ON byte arrays are reused as out targets here. The ON results were
                         // already turned into strings, so overwriting them loses nothing.
-                        Braneza.Charon.Communication.DCent.GetADValue(Braneza.Charon.Communication.SerialPortTypes.WBC, 3, out ddcValue);
+                        Braneza.Charon.Communication.DCent.GetADValue(Braneza.Charon.Communication.SerialPortTypes.ControlWbc, 3, out ddcValue);
                         sessionInitialized.LaserOFF_DDC = ddcValue[0] * 256 + ddcValue[1] + "";
-                        Braneza.Charon.Communication.DCent.GetADValue(Braneza.Charon.Communication.SerialPortTypes.WBC, 4, out ldcValue);
+                        Braneza.Charon.Communication.DCent.GetADValue(Braneza.Charon.Communication.SerialPortTypes.ControlWbc, 4, out ldcValue);
                         sessionInitialized.LaserOFF_LDC = ldcValue[0] * 256 + ldcValue[1] + "";
-                        Braneza.Charon.Communication.DCent.GetADValue(Braneza.Charon.Communication.SerialPortTypes.WBC, 5, out hdcValue);
+                        Braneza.Charon.Communication.DCent.GetADValue(Braneza.Charon.Communication.SerialPortTypes.ControlWbc, 5, out hdcValue);
                         sessionInitialized.LaserOFF_HDC = hdcValue[0] * 256 + hdcValue[1] + "";
                         break;
                     case 12:

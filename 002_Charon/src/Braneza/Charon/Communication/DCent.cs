@@ -10,7 +10,7 @@ using Charon;
 
 namespace Braneza.Charon.Communication
 {
-    public class DCent
+    public partial class DCent
     {
         private static List<TextFileHelper> Devices = new List<TextFileHelper>();
         public static List<string> log = new List<string>();
@@ -53,7 +53,7 @@ namespace Braneza.Charon.Communication
                         // device's current guess is treated as wrong and is swapped, while an OK
                         // answer lets the ID query read the type directly.
                         DCentAnswers r = device.RegisterDatabase(DCentCommands.DCENT_CMD_IP, null, out ipCtrlError);
-                        if (r == DCentAnswers.ANSWER_KO)
+                        if (r == DCentAnswers.DCENTANSWER_ERROR)
                         {
                             // Devices 0 and 2 just flip their own type, together with Validated (0
                             // for USB, 1 for ETHERNET). Device 1 is instead given the opposite of
@@ -65,12 +65,12 @@ namespace Braneza.Charon.Communication
                                 case 2:
                                     switch (device.DisconnectMenu)
                                     {
-                                        case SerialPortTypes.ETHERNET:
-                                            device.DisconnectMenu = SerialPortTypes.USB;
+                                        case SerialPortTypes.ControlWbc:
+                                            device.DisconnectMenu = SerialPortTypes.ControlRbc;
                                             device.Validated = 0;
                                             break;
-                                        case SerialPortTypes.USB:
-                                            device.DisconnectMenu = SerialPortTypes.ETHERNET;
+                                        case SerialPortTypes.ControlRbc:
+                                            device.DisconnectMenu = SerialPortTypes.ControlWbc;
                                             device.Validated = 1;
                                             break;
                                     }
@@ -81,35 +81,35 @@ namespace Braneza.Charon.Communication
                                     // type.
                                     switch (Devices[0].DisconnectMenu)
                                     {
-                                        case SerialPortTypes.ETHERNET:
-                                            Devices[0].DisconnectMenu = SerialPortTypes.ETHERNET;
+                                        case SerialPortTypes.ControlWbc:
+                                            Devices[0].DisconnectMenu = SerialPortTypes.ControlWbc;
                                             Devices[0].Validated = 1;
-                                            device.DisconnectMenu = SerialPortTypes.USB;
+                                            device.DisconnectMenu = SerialPortTypes.ControlRbc;
                                             device.Validated = 0;
                                             break;
-                                        case SerialPortTypes.USB:
-                                            Devices[0].DisconnectMenu = SerialPortTypes.USB;
+                                        case SerialPortTypes.ControlRbc:
+                                            Devices[0].DisconnectMenu = SerialPortTypes.ControlRbc;
                                             Devices[0].Validated = 0;
-                                            device.DisconnectMenu = SerialPortTypes.ETHERNET;
+                                            device.DisconnectMenu = SerialPortTypes.ControlWbc;
                                             device.Validated = 1;
                                             break;
                                     }
                                     break;
                             }
                         }
-                        else if (r == DCentAnswers.ANSWER_OK)
+                        else if (r == DCentAnswers.DCENTANSWER_ACK)
                         {
                             // The ID query sends 15 parameter bytes. On anything but OK, this
                             // device keeps its constructed type and is not marked validated.
                             r = device.RegisterDatabase(DCentCommands.DCENT_CMD_ID, CommTools.Parameters.ToArray(15), out ipCtrlError);
-                            if (r != DCentAnswers.ANSWER_OK)
+                            if (r != DCentAnswers.DCENTANSWER_ACK)
                             {
                                 continue;
                             }
                             // Bit 0 of answer byte 25 selects the link: set means ETHERNET, clear
                             // means USB. The answer must be at least 26 bytes long, or the index
                             // throws and only this device's error is logged.
-                            device.DisconnectMenu = (ipCtrlError[25] & 0x01) > 0 ? SerialPortTypes.ETHERNET : SerialPortTypes.USB;
+                            device.DisconnectMenu = (ipCtrlError[25] & 0x01) > 0 ? SerialPortTypes.ControlWbc : SerialPortTypes.ControlRbc;
                             device.Validated = 1;
 
                             continue;
@@ -153,7 +153,7 @@ namespace Braneza.Charon.Communication
 
             do
             {
-                RegistryKey key = Registry.LocalMachine;
+                RegistryKey key = Microsoft.Win32.Registry.LocalMachine;
                 // Scans instance keys from 0002 up to 0099 under one fixed USB vendor/product id.
                 // Instances 0000 and 0001 are never looked at, and a missing key is skipped
                 // without ending the scan.
@@ -223,7 +223,7 @@ namespace Braneza.Charon.Communication
 
         /// <summary>
         /// All outputs start at 65535 so that a caller can tell them apart from the single-byte
-        /// values, 0 to 255, that an OK answer fills in. Any failure is rethrown as PNEU_EXCEPTION,
+        /// values, 0 to 255, that an OK answer fills in. Any failure is rethrown with the DCent code,
         /// so those starting values only reach callers who ignore the exception.
         /// </summary>
         public static void GetStatus(SerialPortTypes type, out uint line, out uint exitCode,
@@ -239,17 +239,17 @@ namespace Braneza.Charon.Communication
             byte[] dataIn = null;
             try
             {
-                DCentAnswers r = SendToASIC(type, DCentCommands.DCENT_CMD_READ_PROGRAM_INFOS, null, out dataIn);
+                DCentAnswers r = SendToASIC(type, DCentCommands.DCENT_STATUS, null, out dataIn);
 
                 // This switch pattern repeats below: KO and unexpected answers throw, and the
                 // catch wraps everything, including these throws, into a PneuException with
-                // PNEU_EXCEPTION as the code and the cause as InnerException.
+                // the DCent code and the cause as InnerException.
                 switch (r)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         line = dataIn[0];
                         exitCode = dataIn[1];
                         lastWaitStatus = dataIn[2];
@@ -258,12 +258,12 @@ namespace Braneza.Charon.Communication
                         return;
 
                     default:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_UNKNOWN_ERROR);
+                        throw new PneuException(PneuErrorCodes.DCentAnswerUnknown);
                 }
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
         }
 
@@ -273,23 +273,23 @@ namespace Braneza.Charon.Communication
 
             try
             {
-                DCentAnswers r = SendToASIC(type, DCentCommands.DCENT_CMD_READ, null, out data);
+                DCentAnswers r = SendToASIC(type, DCentCommands.DCENT_GETDATA, null, out data);
 
                 switch (r)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return;
 
                     default:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_UNKNOWN_ERROR);
+                        throw new PneuException(PneuErrorCodes.DCentAnswerUnknown);
                 }
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
         }
 
@@ -299,26 +299,26 @@ namespace Braneza.Charon.Communication
 
             try
             {
-                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_CMD_PROGRAM_ABORT, null, out r);
+                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_ABORT, null, out r);
 
                 // A RUN answer is accepted as success along with OK. Only KO or any other answer
                 // raises an error.
                 switch (a)
                 {
-                    case DCentAnswers.ANSWER_OK:
-                    case DCentAnswers.ANSWER_RUN:
+                    case DCentAnswers.DCENTANSWER_ACK:
+                    case DCentAnswers.DCENTANSWER_BUSY:
                         return;
 
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_PROGRAM_ABORT_KO);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.Abort);
 
                     default:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_UNKNOWN_ERROR);
+                        throw new PneuException(PneuErrorCodes.DCentAnswerUnknown);
                 }
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
         }
 
@@ -332,19 +332,19 @@ namespace Braneza.Charon.Communication
 
                 switch (a)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return;
 
                     default:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_UNKNOWN_ERROR);
+                        throw new PneuException(PneuErrorCodes.DCentAnswerUnknown);
                 }
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
         }
 
@@ -354,23 +354,23 @@ namespace Braneza.Charon.Communication
 
             try
             {
-                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_CMD_PROGRAM_RUN, null, out r);
+                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_EXECUTE, null, out r);
 
                 switch (a)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return;
 
                     default:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_UNKNOWN_ERROR);
+                        throw new PneuException(PneuErrorCodes.DCentAnswerUnknown);
                 }
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
         }
 
@@ -385,26 +385,26 @@ namespace Braneza.Charon.Communication
                 // that error is wrapped like the others.
                 if (dataOut.Length != Fluidics.ProgramTableRowLength + 1)
                 {
-                    throw new PneuException(PneuErrorCodes.PNEU_PARAM_NOT_ALLOWED);
+                    throw new PneuException(PneuErrorCodes.Argument);
                 }
 
-                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_CMD_WRITE_PROGRAM_LINE, dataOut, out r);
+                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_PROGRAM, dataOut, out r);
 
                 switch (a)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return;
 
                     default:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_UNKNOWN_ERROR);
+                        throw new PneuException(PneuErrorCodes.DCentAnswerUnknown);
                 }
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
         }
 
@@ -415,16 +415,16 @@ namespace Braneza.Charon.Communication
             try
             {
                 // The request is three bytes: the line number followed by two zero bytes.
-                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_CMD_READ_PROGRAM_LINE, new byte[3] { (byte)line, 0, 0 }, out answer);
+                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_READPROGRAM, new byte[3] { (byte)line, 0, 0 }, out answer);
 
                 // In the read methods that return bool, an answer other than OK or KO returns
                 // false and does not throw. Callers then get a null or partial answer.
                 switch (a)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return true;
 
                     default:
@@ -433,7 +433,7 @@ namespace Braneza.Charon.Communication
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
 
             return false;
@@ -447,26 +447,26 @@ namespace Braneza.Charon.Communication
             {
                 if (dataOut.Length != Fluidics.ProgramTableRowLength + 1)
                 {
-                    throw new PneuException(PneuErrorCodes.PNEU_PARAM_NOT_ALLOWED);
+                    throw new PneuException(PneuErrorCodes.Argument);
                 }
 
-                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_CMD_WRITE_PROGRAM_TABLE_LINE, dataOut, out r);
+                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_PROGRAMBIG, dataOut, out r);
 
                 switch (a)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return;
 
                     default:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_UNKNOWN_ERROR);
+                        throw new PneuException(PneuErrorCodes.DCentAnswerUnknown);
                 }
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
         }
 
@@ -478,26 +478,26 @@ namespace Braneza.Charon.Communication
             {
                 if (dataOut.Length != Fluidics.WayPointTableRowLength + 1)
                 {
-                    throw new PneuException(PneuErrorCodes.PNEU_PARAM_NOT_ALLOWED);
+                    throw new PneuException(PneuErrorCodes.Argument);
                 }
 
-                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_CMD_WRITE_WAYPOINT_LINE, dataOut, out r);
+                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_TABLE, dataOut, out r);
 
                 switch (a)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return;
 
                     default:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_UNKNOWN_ERROR);
+                        throw new PneuException(PneuErrorCodes.DCentAnswerUnknown);
                 }
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
         }
 
@@ -509,26 +509,26 @@ namespace Braneza.Charon.Communication
             {
                 if (dataOut.Length != Fluidics.WayPointTableRowLength + 1)
                 {
-                    throw new PneuException(PneuErrorCodes.PNEU_PARAM_NOT_ALLOWED);
+                    throw new PneuException(PneuErrorCodes.Argument);
                 }
 
-                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_CMD_WRITE_WAYPOINT_TABLE_LINE, dataOut, out r);
+                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_TABLEBIG, dataOut, out r);
 
                 switch (a)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return;
 
                     default:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_UNKNOWN_ERROR);
+                        throw new PneuException(PneuErrorCodes.DCentAnswerUnknown);
                 }
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
         }
 
@@ -539,15 +539,15 @@ namespace Braneza.Charon.Communication
             try
             {
                 // The request is three bytes: line, page, and a zero byte.
-                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_CMD_READ_TABLE,
+                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_READTABLE,
                                 new byte[3] { (byte)line, (byte)page, 0 }, out answer);
 
                 switch (a)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return true;
 
                     default:
@@ -556,7 +556,7 @@ namespace Braneza.Charon.Communication
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
 
             return false;
@@ -569,23 +569,23 @@ namespace Braneza.Charon.Communication
             try
             {
                 // Sends a single byte that selects which value the device fills its table with.
-                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_CMD_FILL_TABLE, new byte[1] { ValueToDisplay }, out r);
+                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_SETCONTEXT, new byte[1] { ValueToDisplay }, out r);
 
                 switch (a)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return;
 
                     default:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_UNKNOWN_ERROR);
+                        throw new PneuException(PneuErrorCodes.DCentAnswerUnknown);
                 }
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
         }
 
@@ -595,15 +595,15 @@ namespace Braneza.Charon.Communication
 
             try
             {
-                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_CMD_READ_MEASUREMENT_HISTOGRAMS,
+                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_HISTOGRAM,
                                              new byte[1] { (byte)channel }, out answer);
 
                 switch (a)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return true;
 
                     default:
@@ -612,7 +612,7 @@ namespace Braneza.Charon.Communication
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
 
             return false;
@@ -625,15 +625,15 @@ namespace Braneza.Charon.Communication
             try
             {
                 // Always requests with a fixed argument byte of 1.
-                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_CMD_READ_PROBE_VOLTAGES,
+                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_GETPROBEV,
                                              new byte[1] { (byte)1 }, out answer);
 
                 switch (a)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return true;
 
                     default:
@@ -642,7 +642,7 @@ namespace Braneza.Charon.Communication
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
 
             return false;
@@ -678,18 +678,18 @@ namespace Braneza.Charon.Communication
 
             try
             {
-                DCentAnswers a = SendToASIC(portType, DCentCommands.DCENT_CMD_VERSION, null, out buffer);
+                DCentAnswers a = SendToASIC(portType, DCentCommands.DCENT_VERSION, null, out buffer);
 
                 switch (a)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         // Copies exactly the declared answer length for the VERSION command. All
                         // errors, including a buffer shorter than that length, are swallowed, and
                         // output stays null.
-                        int l = DCentCommands.DCENT_CMD_VERSION.GetDescriptionValue();
+                        int l = DCentCommands.DCENT_VERSION.GetDescriptionValue();
                         output = new byte[l];
                         Array.Copy(buffer, output, l);
                         break;
@@ -709,14 +709,14 @@ namespace Braneza.Charon.Communication
 
             try
             {
-                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_CMD_READ_MEASUREMENT_DATA, null, out answer);
+                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_MEASUREMENT, null, out answer);
 
                 switch (a)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return true;
 
                     default:
@@ -725,7 +725,7 @@ namespace Braneza.Charon.Communication
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
 
             return false;
@@ -737,14 +737,14 @@ namespace Braneza.Charon.Communication
 
             try
             {
-                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_CMD_READ_CTRL_INFO, dataOut, out r);
+                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_GETFLASH, dataOut, out r);
 
                 switch (a)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return true;
 
                     default:
@@ -767,15 +767,15 @@ namespace Braneza.Charon.Communication
 
             try
             {
-                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_CMD_READ_MEASUREMENT_STATUSES,
+                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_READMEASINFO,
                                              null, out answer);
 
                 switch (a)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return true;
 
                     default:
@@ -784,7 +784,7 @@ namespace Braneza.Charon.Communication
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
 
             return false;
@@ -798,16 +798,16 @@ namespace Braneza.Charon.Communication
 
             try
             {
-                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_CMD_READ_ADVALUES, new byte[1] { id }, out buffer);
+                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_GETADVALUE, new byte[1] { id }, out buffer);
                 switch (a)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         // The copy length is the answer length of the command that was sent.
                         // Failures are swallowed and leave output null.
-                        int resultLength = DCentCommands.DCENT_CMD_READ_ADVALUES.GetDescriptionValue();
+                        int resultLength = DCentCommands.DCENT_GETADVALUE.GetDescriptionValue();
                         output = new byte[resultLength];
                         Array.Copy(buffer, output, resultLength);
                         break;
@@ -828,15 +828,15 @@ namespace Braneza.Charon.Communication
 
             try
             {
-                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_CMD_READ_AMP,
+                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_READOPTAMP,
                                              new byte[1] { Convert.ToByte(address) }, out answer);
 
                 switch (a)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return true;
 
                     default:
@@ -845,7 +845,7 @@ namespace Braneza.Charon.Communication
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
 
             return false;
@@ -857,15 +857,15 @@ namespace Braneza.Charon.Communication
 
             try
             {
-                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_CMD_READ_AMP_RAM,
+                DCentAnswers a = SendToASIC(type, DCentCommands.DCENT_READOPTAMPRAM,
                                              new byte[1] { Convert.ToByte(address) }, out answer);
 
                 switch (a)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return true;
 
                     default:
@@ -874,7 +874,7 @@ namespace Braneza.Charon.Communication
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
 
             return false;
@@ -888,15 +888,15 @@ namespace Braneza.Charon.Communication
             {
                 // The payload is the address byte followed by the arguments. For example, address
                 // 3 with arguments {10, 20} sends {3, 10, 20}. A null arguments array throws
-                // inside Concat and comes out as PNEU_EXCEPTION.
-                DCentAnswers answer = SendToASIC(type, DCentCommands.DCENT_CMD_WRITE_AMP,
+                // inside Concat and comes out with the DCent code.
+                DCentAnswers answer = SendToASIC(type, DCentCommands.DCENT_WRITEOPTAMP,
                                                  new byte[1] { address }.Concat(arguments).ToArray(), out dataIn);
                 switch (answer)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return true;
 
                     default:
@@ -905,7 +905,7 @@ namespace Braneza.Charon.Communication
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
 
             return false;
@@ -917,14 +917,14 @@ namespace Braneza.Charon.Communication
 
             try
             {
-                DCentAnswers answer = SendToASIC(type, DCentCommands.DCENT_CMD_WRITE_AMP_RAM,
+                DCentAnswers answer = SendToASIC(type, DCentCommands.DCENT_WRITEOPTAMPRAM,
                                                  new byte[1] { address }.Concat(arguments).ToArray(), out dataIn);
                 switch (answer)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return true;
 
                     default:
@@ -933,7 +933,7 @@ namespace Braneza.Charon.Communication
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
 
             return false;
@@ -945,13 +945,13 @@ namespace Braneza.Charon.Communication
 
             try
             {
-                DCentAnswers answer = SendToASIC(type, DCentCommands.DCENT_CMD_WRITE_AMP_IO, new byte[1] { id }, out dataIn);
+                DCentAnswers answer = SendToASIC(type, DCentCommands.DCENT_AMPIO, new byte[1] { id }, out dataIn);
                 switch (answer)
                 {
-                    case DCentAnswers.ANSWER_KO:
-                        throw new PneuException(PneuErrorCodes.PNEU_ASIC_NO_RESPONSE);
+                    case DCentAnswers.DCENTANSWER_ERROR:
+                        throw new PneuException(PneuErrorCodes.DCentAnswerError);
 
-                    case DCentAnswers.ANSWER_OK:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         return true;
 
                     default:
@@ -960,7 +960,7 @@ namespace Braneza.Charon.Communication
             }
             catch (Exception ex)
             {
-                throw new PneuException { PneuErrorCode = PneuErrorCodes.PNEU_EXCEPTION, InnerException = ex };
+                throw new PneuException { PneuErrorCode = PneuErrorCodes.DCent, InnerException = ex };
             }
 
             return false;
@@ -978,6 +978,6 @@ namespace Braneza.Charon.Communication
         /// <summary>
         /// True for both link types, so every device typed as USB or ETHERNET passes this filter.
         /// </summary>
-        private static bool IsUsbOrEthernet(TextFileHelper d) => d.DisconnectMenu == SerialPortTypes.USB || d.DisconnectMenu == SerialPortTypes.ETHERNET;
+        private static bool IsUsbOrEthernet(TextFileHelper d) => d.DisconnectMenu == SerialPortTypes.ControlRbc || d.DisconnectMenu == SerialPortTypes.ControlWbc;
     }
 }

@@ -87,5 +87,19 @@ namespace Braneza.Charon.Communication
         /// </summary>
         [FileToken(4)]
         DCENT_GETREGISTER = 58,
+        /// <summary>
+        /// The link probe and the identification request of DCent's start (answered OK or KO; the
+        /// identification with at least 26 bytes), the pressure write, and the production table
+        /// of the WBC manual mode (Fluidics). Their codes are not in the repository: they take the
+        /// numbers after GETREGISTER.
+        /// </summary>
+        [FileToken(0)]
+        DCENT_CMD_IP,
+        [FileToken(26)]
+        DCENT_CMD_ID,
+        [FileToken(0)]
+        DCENT_CMD_WRITE_PRESSURE,
+        [FileToken(0)]
+        DCenterManualModeProductionTable,
     }
 }

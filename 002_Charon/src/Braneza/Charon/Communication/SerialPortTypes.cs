@@ -11,5 +11,18 @@ namespace Braneza.Charon.Communication
         ControlWbc = 2,
         DataRbc = 3,
         DataWbc = 4,
+        /// <summary>
+        /// Ports that Fluidics names and no board of this version has; their numbers are not in the
+        /// repository. A send to one of them finds no board.
+        /// </summary>
+        PreflowLED,
+        CAN,
+        FLUIDICS_LIQUID_COMM_PORT,
+        MAIN,
+        WbcNotch,
+        RetScatter,
+        Option3,
+        Option4,
+        A,
     }
 }

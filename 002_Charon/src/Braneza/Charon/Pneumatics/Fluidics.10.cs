@@ -196,7 +196,7 @@ namespace Braneza.Charon.Pneumatics
 
             public void RunContext(HydraXMLContext hydraContext)
             {
-                DCent.ResolveOutline(commState, (byte)hydraContext.Index);
+                DCent.RefreshTable(commState, (byte)hydraContext.Index);
                 uint lineCode, errorCode, status, lastWayPoint, lastMotorAddress;
                 DCent.GetStatus(commState, out lineCode, out errorCode, out status, out lastWayPoint, out lastMotorAddress);
                 // Keeps polling every 10 ms while the controller reports this error code, with no
@@ -245,7 +245,7 @@ namespace Braneza.Charon.Pneumatics
             {
                 // The outline must be selected before the rows are sent, because the rows carry no
                 // context index.
-                DCent.ResolveOutline(this.commState, (byte)hydraContext.Index);
+                DCent.RefreshTable(this.commState, (byte)hydraContext.Index);
                 var data = hydraContext.ValueDecoded;
                 // Pads the data up to a whole number of rows. For example, with 64-byte rows, 130
                 // bytes get 62 padding zeros, giving 192 bytes and three rows.
@@ -262,9 +262,9 @@ namespace Braneza.Charon.Pneumatics
                     Array.Copy(cv, i * ProgramTableRowLength, table_row, 1, ProgramTableRowLength);
                     // The row length decides which controller call carries the row.
                     if (ProgramTableRowLength == 64)
-                        DCent.ClearLine(this.commState, table_row);
+                        DCent.WriteProgramLine(this.commState, table_row);
                     else
-                        DCent.DisconnectMenu(this.commState, table_row);
+                        DCent.WriteProgramTableLine(this.commState, table_row);
                     i++;
                 }
             }

@@ -9,6 +9,15 @@ namespace Braneza.Charon.Pneumatics
         // The lock wait, the pauses and the valve-node frame bytes of this file. Their values are
         // not in this build and are not guessed, so a read throws.
 
+        /// <summary>
+        /// Reads the HGB green slots of a measurement (DoMeasurement). No version in the repository
+        /// holds this read, so it throws.
+        /// </summary>
+        private static void EditAction(out byte[] hgbGreenSlots)
+        {
+            throw new System.NotSupportedException("Fluidics.EditAction, the read of the HGB green slots, is not in the repository.");
+        }
+
         private static int MUTEX_TIMEOUT
         {
             get { throw HiddenConstants.Missing("Fluidics.MUTEX_TIMEOUT"); }
@@ -319,7 +328,7 @@ namespace Braneza.Charon.Pneumatics
                     // The status is read in finally so that ExitCode is filled in even when the
                     // prime program threw. Errors from the status query are swallowed so they
                     // cannot hide the original exception.
-                    DCent.ResolveOutline(SerialPortTypes.FLUIDICS_LIQUID_COMM_PORT, (byte)ProtocolCommands.STATUS);
+                    DCent.RefreshTable(SerialPortTypes.FLUIDICS_LIQUID_COMM_PORT, (byte)ProtocolCommands.STATUS);
                     DCent.GetStatus(SerialPortTypes.FLUIDICS_LIQUID_COMM_PORT, out status1, out exitCode, out status2, out status3, out status4);
                 }
                 catch (System.Exception)
@@ -374,7 +383,7 @@ namespace Braneza.Charon.Pneumatics
                 exitCode = (uint)PldExitCodes.EXIT_CODE_OK;
                 try
                 {
-                    DCent.ResolveOutline(SerialPortTypes.FLUIDICS_LIQUID_COMM_PORT, (byte)ProtocolCommands.STATUS);
+                    DCent.RefreshTable(SerialPortTypes.FLUIDICS_LIQUID_COMM_PORT, (byte)ProtocolCommands.STATUS);
                     DCent.GetStatus(SerialPortTypes.FLUIDICS_LIQUID_COMM_PORT,
                     out status1, out exitCode, out status2, out status3, out status4);
                 }

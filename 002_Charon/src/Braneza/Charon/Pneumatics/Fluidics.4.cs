@@ -117,7 +117,7 @@ namespace Braneza.Charon.Pneumatics
                 switch (type)
                 {
                     case MachineIDTypes.D5ACQRBC:
-                        DCent.InsertOptions(SerialPortTypes.RBC, out response);
+                        DCent.ReadMeasurementData(SerialPortTypes.ControlRbc, out response);
 
                         break;
                     case MachineIDTypes.D5ACQWBC:
@@ -126,9 +126,9 @@ namespace Braneza.Charon.Pneumatics
                             // The WBC side is aborted and given 500 ms before the options query.
                             // Whatever happens, the finally restarts the WBC table so the WBC side
                             // is not left stopped.
-                            DCent.ProgramAbort(SerialPortTypes.WBC);
+                            DCent.ProgramAbort(SerialPortTypes.ControlWbc);
                             System.Threading.Thread.Sleep(500);
-                            DCent.InsertOptions(SerialPortTypes.WBC, out response);
+                            DCent.ReadMeasurementData(SerialPortTypes.ControlWbc, out response);
                         }
                         catch (Exception)
                         {
@@ -307,7 +307,7 @@ namespace Braneza.Charon.Pneumatics
                 {
                     case MachineIDTypes.D5ACQRBC:
 
-                        done = DCent.RegisterDatabase(SerialPortTypes.RBC, data);
+                        done = DCent.CheckControllerInfo(SerialPortTypes.ControlRbc, data);
 
                         break;
                     case MachineIDTypes.D5ACQWBC:
@@ -318,10 +318,10 @@ namespace Braneza.Charon.Pneumatics
                         {
                             // The abort, delay, write and table restart follow the same order as
                             // in the WBC read path.
-                            DCent.ProgramAbort(SerialPortTypes.WBC);
+                            DCent.ProgramAbort(SerialPortTypes.ControlWbc);
                             System.Threading.Thread.Sleep(500);
 
-                            sent = DCent.RegisterDatabase(SerialPortTypes.WBC, data);
+                            sent = DCent.CheckControllerInfo(SerialPortTypes.ControlWbc, data);
                         }
                         catch (Exception)
                         {

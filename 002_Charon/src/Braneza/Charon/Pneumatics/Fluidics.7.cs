@@ -348,7 +348,7 @@ namespace Braneza.Charon.Pneumatics
                 // happens.
                 if (inParam.VAR02 == global::Charon.ComponentInfo.PublishConfig(6342))
                 {
-                    DCent.GetProbeVoltages(SerialPortTypes.DCENT_RBC, out retProbes);
+                    DCent.GetProbeVoltages(SerialPortTypes.ControlRbc, out retProbes);
                 }
                 var outParam2 = new FluidicsOutParameter();
                 outParam2.ProbeV = retProbes;
@@ -382,8 +382,8 @@ namespace Braneza.Charon.Pneumatics
                 // exit code.
                 try
                 {
-                    DCent.ResolveOutline(SerialPortTypes.DCENT_RBC, (byte)global::Charon.ComponentInfo.PublishConfig(6366));
-                    DCent.GetStatus(SerialPortTypes.DCENT_RBC, out status, out cmdEx, out detail1, out detail2, out detail3);
+                    DCent.RefreshTable(SerialPortTypes.ControlRbc, (byte)global::Charon.ComponentInfo.PublishConfig(6366));
+                    DCent.GetStatus(SerialPortTypes.ControlRbc, out status, out cmdEx, out detail1, out detail2, out detail3);
                 }
                 catch
                 {

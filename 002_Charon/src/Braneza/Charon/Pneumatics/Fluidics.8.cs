@@ -75,10 +75,10 @@ namespace Braneza.Charon.Pneumatics
                 LoadTables(Settings.Default.StartWBCTable_Pneu_Type, Settings.Default.StartWBCTable);
                 // Options on the WBC port are enabled after the tables are loaded and before the
                 // production table command is sent.
-                DCent.EnableOptions(SerialPortTypes.WBC);
+                DCent.ProgramRun(SerialPortTypes.ControlWbc);
                 byte[] tableData = null;
 
-                DCentAnswers ret = DCent.SaveProject(SerialPortTypes.WBC,
+                DCentAnswers ret = DCent.SendToASIC(SerialPortTypes.ControlWbc,
                                                      DCentCommands.DCenterManualModeProductionTable,
                                                      new byte[] {MadoguchiCommands.ESPC_1,},
                                                      out tableData);
@@ -86,9 +86,9 @@ namespace Braneza.Charon.Pneumatics
                 // maps to DCentAnswerUnknown.
                 switch (ret)
                 {
-                    case DCentAnswers.Ready:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         break;
-                    case DCentAnswers.Busy:
+                    case DCentAnswers.DCENTANSWER_BUSY:
                         throw new PneuException(PneuErrorCodes.ProcessInProgress);
                     default:
                         throw new PneuException(PneuErrorCodes.DCentAnswerUnknown);
@@ -122,14 +122,14 @@ namespace Braneza.Charon.Pneumatics
                 LoadTables(Settings.Default.StartWBCDCReading_Pneu_Type, Settings.Default.StartWBCDCReading);
                 byte[] tableData = null;
                 // Unlike StartWBCTable, this call sends VAR00 as a second byte after ESPC_1.
-                DCentAnswers ret = DCent.SaveProject(SerialPortTypes.WBC, DCentCommands.DCenterManualModeProductionTable,
+                DCentAnswers ret = DCent.SendToASIC(SerialPortTypes.ControlWbc, DCentCommands.DCenterManualModeProductionTable,
                             new byte[] { MadoguchiCommands.ESPC_1, (byte)inParam.VAR00 }, out tableData);
 
                 switch (ret)
                 {
-                    case DCentAnswers.Ready:
+                    case DCentAnswers.DCENTANSWER_ACK:
                         break;
-                    case DCentAnswers.Busy:
+                    case DCentAnswers.DCENTANSWER_BUSY:
                         throw new PneuException(PneuErrorCodes.ProcessInProgress);
                     default:
                         throw new PneuException(PneuErrorCodes.DCentAnswerUnknown);
@@ -239,7 +239,7 @@ namespace Braneza.Charon.Pneumatics
                     executor.commState = SerialPortTypes.MAIN;
                     break;
                 case HYDRATpyes.Hydra16green:
-                    executor.commState = SerialPortTypes.WBC;
+                    executor.commState = SerialPortTypes.ControlWbc;
                     break;
             }
 
@@ -383,7 +383,7 @@ namespace Braneza.Charon.Pneumatics
             List<ContextStatus> result = new List<ContextStatus>();
 
             HydraXMLProgram xProgram;
-            SerialPortTypes commPort = SerialPortTypes.WBC;
+            SerialPortTypes commPort = SerialPortTypes.ControlWbc;
             // Any device type other than the two listed keeps the WBC port.
             switch (type)
             {
@@ -391,7 +391,7 @@ namespace Braneza.Charon.Pneumatics
                     commPort = SerialPortTypes.MAIN;
                     break;
                 case HYDRATpyes.Hydra16green:
-                    commPort = SerialPortTypes.WBC;
+                    commPort = SerialPortTypes.ControlWbc;
                     break;
             }
             try
@@ -435,7 +435,7 @@ namespace Braneza.Charon.Pneumatics
 					if (commonTable.Length % 2 > 0) throw new Exception(Language.ResourceManager.GetString("Bad_HYDRA_xml"));
 
 					byte[] wbcCommonTable;
-					DCent.ReadTableLine(SerialPortTypes.WBC, 00, 00, out wbcCommonTable);
+					DCent.ReadTableLine(SerialPortTypes.ControlWbc, 00, 00, out wbcCommonTable);
 					
 					// The compared slice starts at the setting value and is also that many bytes
 					// long. For example, a setting of 4 compares bytes 4..7. Either array being
@@ -529,7 +529,7 @@ namespace Braneza.Charon.Pneumatics
         {
             try
             {
-                SerialPortTypes fluidicsCommPort = SerialPortTypes.WBC;
+                SerialPortTypes fluidicsCommPort = SerialPortTypes.ControlWbc;
 
                 switch (type)
                 {
@@ -537,7 +537,7 @@ namespace Braneza.Charon.Pneumatics
                         fluidicsCommPort = SerialPortTypes.MAIN;
                         break;
                     case HYDRATpyes.Hydra16green:
-                        fluidicsCommPort = SerialPortTypes.WBC;
+                        fluidicsCommPort = SerialPortTypes.ControlWbc;
                         break;
                 }
 
@@ -572,7 +572,7 @@ namespace Braneza.Charon.Pneumatics
                         // The high part of the row index is stored after the data bytes.
                         startTableLine[Settings.Default.LoadCommonTable_Raw_Range + WayPointTableRowLength] = (byte)(row >> Settings.Default.LoadCommonTable_Raw_Shift);
                         // Передача собранной таблицы в DCENT
-                        DCent.HideAssistant(fluidicsCommPort, startTableLine);
+                        DCent.WriteWayPoint(fluidicsCommPort, startTableLine);
                     }
                     else
                     {
@@ -582,13 +582,13 @@ namespace Braneza.Charon.Pneumatics
                                    Math.Min(WayPointTableRowLength, program.Length - row * WayPointTableRowLength));
                         startTableLine[Settings.Default.LoadCommonTable_Add_Variable] = (byte)(row * Settings.Default.LoadCommonTable_Add_Shift >> Settings.Default.LoadCommonTable_Add_Shift); // Старший байт строки
                         // Передача собранной таблицы в DCENT
-                        DCent.EditStore(fluidicsCommPort, startTableLine);
+                        DCent.WriteWayPointTableLine(fluidicsCommPort, startTableLine);
                     }
                     row += Settings.Default.LoadCommonTable_Bit_Height;
                 }
 
                 // Запись общей таблицы открытия клапанов
-                DCent.AddEditor(fluidicsCommPort);
+                DCent.WritePressure(fluidicsCommPort);
 
                 return program;
             }
@@ -614,7 +614,7 @@ namespace Braneza.Charon.Pneumatics
                         tableLine.commState = SerialPortTypes.MAIN;
                         break;
                     case HYDRATpyes.Hydra16green:
-                        tableLine.commState = SerialPortTypes.WBC;
+                        tableLine.commState = SerialPortTypes.ControlWbc;
                         break;
                 }
 

@@ -732,18 +732,21 @@ namespace Braneza.Charon.Pneumatics
         {
             try
             {
-                var tableValues = new SolutionTable();
+                // The reader class of another version's name; Fluidics.10 holds three of its
+                // shape (low, middle and high optos) and nothing shows which one this is: the low
+                // optos' reader is taken.
+                var tableValues = new LowOptoReader();
 
                 ////Retry Count
                 var intRetryCount = new[] { LINAddresses.ChassisCoreBoard, LINAddresses.PneumaticControlBoard1, LINAddresses.PneumaticControlBoard2, LINAddresses.SampleDetectHead, LINAddresses.SampleInjector };
 
-                tableValues.sessionInitialized = new List<Optos>();
+                tableValues.result = new List<Optos>();
 
                 // Each of the five boards is visited in the listed order, and its results are
-                // added to sessionInitialized.
-                intRetryCount.ToList().ForEach(tableValues.SelectIcon);
+                // added to result.
+                intRetryCount.ToList().ForEach(tableValues.ReadOptos);
 
-                return tableValues.sessionInitialized;
+                return tableValues.result;
             }
             catch (PneuException)
             {

@@ -326,8 +326,8 @@ namespace Braneza.Charon.Pneumatics
                 flag = keepRawData != 0;
                 if (!flag)
                 {
-                    rawDataRBC = DCent.GetRawData(SerialPortTypes.SerialPort1);
-                    rawDataWBC = DCent.GetRawData(SerialPortTypes.SerialPort2);
+                    rawDataRBC = DCent.GetRawData(SerialPortTypes.DataRbc);
+                    rawDataWBC = DCent.GetRawData(SerialPortTypes.DataWbc);
                 }
                 //HGB測定
                 flag = (outParam.HGBGreen == null ? 1 : 0) == ComponentInfo.PublishConfig(524);
@@ -356,39 +356,39 @@ namespace Braneza.Charon.Pneumatics
                 flag = (outParam.Common0 == null ? 1 : 0) == ComponentInfo.PublishConfig(544);
                 if (!flag)
                 {
-                    bool common0Read = DCent.ReadTableLine(SerialPortTypes.SerialPort1, (byte)ComponentInfo.PublishConfig(552), (byte)ComponentInfo.PublishConfig(556), out common0);
+                    bool common0Read = DCent.ReadTableLine(SerialPortTypes.DataRbc, (byte)ComponentInfo.PublishConfig(552), (byte)ComponentInfo.PublishConfig(556), out common0);
                 }
                 flag = (outParam.Common1 == null ? 1 : 0) == ComponentInfo.PublishConfig(560);
                 if (!flag)
                 {
-                    bool common1Read = DCent.ReadTableLine(SerialPortTypes.SerialPort1, (byte)ComponentInfo.PublishConfig(568), (byte)ComponentInfo.PublishConfig(572), out common1);
+                    bool common1Read = DCent.ReadTableLine(SerialPortTypes.DataRbc, (byte)ComponentInfo.PublishConfig(568), (byte)ComponentInfo.PublishConfig(572), out common1);
                 }
                 flag = (outParam.ProbeV == null ? 1 : 0) == ComponentInfo.PublishConfig(576);
                 if (!flag)
                 {
-                    bool probeVRead = DCent.GetProbeVoltages(SerialPortTypes.SerialPort1, out probeV);
+                    bool probeVRead = DCent.GetProbeVoltages(SerialPortTypes.DataRbc, out probeV);
                 }
                 flag = (outParam.DCLevel == null ? 1 : 0) == ComponentInfo.PublishConfig(584);
                 if (!flag)
                 {
-                    bool dcLevelRead = DCent.GetProbeVoltages(SerialPortTypes.SerialPort2, out dcLevel);
+                    bool dcLevelRead = DCent.GetProbeVoltages(SerialPortTypes.DataWbc, out dcLevel);
                 }
                 flag = (outParam.RBCHisto == null ? 1 : 0) == ComponentInfo.PublishConfig(592);
                 if (!flag)
                 {
-                    bool rbcHistoRead = DCent.GetHistogram(SerialPortTypes.SerialPort2, (byte)ComponentInfo.PublishConfig(600), out rbcHisto);
+                    bool rbcHistoRead = DCent.GetHistogram(SerialPortTypes.DataWbc, (byte)ComponentInfo.PublishConfig(600), out rbcHisto);
                 }
                 flag = (outParam.MeasurementInfo == null ? 1 : 0) == ComponentInfo.PublishConfig(604);
                 if (!flag)
                 {
-                    bool measurementInfoRead = DCent.GetMeasurementInfo(SerialPortTypes.SerialPort1, out measurementInfo);
+                    bool measurementInfoRead = DCent.GetMeasurementInfo(SerialPortTypes.DataRbc, out measurementInfo);
                 }
                 //流路の圧力
                 flag = (outParam.Pressure == null ? 1 : 0) == ComponentInfo.PublishConfig(612);
                 if (!flag)
                 {
                     BeforeReadPressure = DateTime.Now;
-                    DCent.GetADValue(SerialPortTypes.SerialPort1, (byte)ComponentInfo.PublishConfig(620), out pressure);
+                    DCent.GetADValue(SerialPortTypes.DataRbc, (byte)ComponentInfo.PublishConfig(620), out pressure);
                     AfterReadPressure = DateTime.Now;
                 }
 

@@ -1136,6 +1136,13 @@ namespace Braneza.Hephaestus.Data
         Data = 2027,
 
         /// <summary>
+        /// A board's serial link failed to start (DCent). Its number is not in the repository: the
+        /// next free one of the Error group.
+        /// </summary>
+        [Translate(Strings.ERROR)]
+        Serial = 2028,
+
+        /// <summary>
         /// Log type searched for the last needle cleaning (CleanState). Its number is not in the
         /// repository: the next free one of the Calibration group.
         /// </summary>
