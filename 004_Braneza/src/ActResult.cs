@@ -409,10 +409,13 @@ namespace Braneza
     {
         internal static RuntimeTypeHandle EnableReference() => typeof(Hephaestus.Data.FlagsRBC).TypeHandle;
     }
+#if STRESS_LIST_VIEW
+    // The type handle of StressListView, which is out of the build (README); nothing calls it.
     sealed class DialogConverter
     {
         internal static RuntimeTypeHandle EnableReference() => typeof(Zenrilin.User_Interface.StressListView).TypeHandle;
     }
+#endif
     sealed class DialogDesigner
     {
         internal static void EnableReference(ref bool? sessionInitialized)

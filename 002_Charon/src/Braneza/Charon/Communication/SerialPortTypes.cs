@@ -12,7 +12,8 @@ namespace Braneza.Charon.Communication
         DataRbc = 3,
         DataWbc = 4,
         /// <summary>
-        /// Ports that Fluidics names and no board of this version has; their numbers are not in the
+        /// Ports that Fluidics and 004 (M3, the battery table of HL7's results) name and no board of
+        /// this version has; their numbers are not in the
         /// repository. A send to one of them finds no board.
         /// </summary>
         PreflowLED,
@@ -24,5 +25,6 @@ namespace Braneza.Charon.Communication
         Option3,
         Option4,
         A,
+        M3,
     }
 }
