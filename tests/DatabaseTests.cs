@@ -3,6 +3,7 @@ using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
 using Braneza.Hephaestus.Data;
+using Braneza.Hephaestus.Misc;
 using Braneza.Thalia.CYSAFEN;
 using Braneza.Thalia.Globalization;
 using Xunit;
@@ -68,6 +69,15 @@ namespace Braneza.Tests
             // Step 11 saved its 14 default sets; Fill cannot read them back.
             Assert.Empty(Limits.Instance.GetItems());
             Assert.Equal(14, LimitCount(""));
+        }
+
+        [Fact]
+        public void ASettingsLevelComesFromItsAttributeAndIsUnchangeableWithoutOne()
+        {
+            // What a backup restore (004 USB) keeps of the device's settings rests on these levels.
+            Assert.Equal(SettingLevels.Service, SettingNames.IsDemo.GetSettingAttributeLevel());
+            Assert.Equal(SettingLevels.Pod, SettingNames.Distributor.GetSettingAttributeLevel());
+            Assert.Equal(SettingLevels.Unchangeable, ((SettingNames)(-1)).GetSettingAttributeLevel());
         }
 
         [Fact]
