@@ -103,5 +103,28 @@ namespace Braneza.Tests
             Assert.Equal(SerialPortTypes.ControlRbc, LINAddresses.DHGB.GetLINAttributeType());
             Assert.Equal(SerialPortTypes.None, ((LINAddresses)99).GetLINAttributeType());
         }
+
+        [Fact]
+        public void AMeasurementsPartialResultsMergeWithoutWipingAndAreCheckedForTheirLengths()
+        {
+            FluidicsOutParameter received = new FluidicsOutParameter { RawDataWBC = new byte[] { 7 }, Temperature = 36 };
+            received.Merge(new FluidicsOutParameter
+            {
+                RawDataWBC = new byte[0], RawDataRBC = new byte[] { 8 }, Temperature = 0,
+                Common0 = new byte[21], Common1 = new byte[21], MeasurementOutVariables = new byte[22],
+                MeasurementInVariables = new byte[22], Pressure = new byte[22], MeasurementInfo = new byte[31],
+                HGBGreen = new byte[23], HGBGreenSlots = new byte[0], DCLevel = new byte[21],
+                RBCHisto = new byte[64], ProbeV = new byte[107],
+            });
+
+            // An empty raw sequence and a zero reading count as not reported.
+            Assert.Equal(new byte[] { 7 }, received.RawDataWBC);
+            Assert.Equal(36, received.Temperature);
+            Assert.True(received.IsValid());
+
+            // A wrong length fails; its message is a hidden resource text, so the reader throws.
+            received.ProbeV = new byte[106];
+            Assert.ThrowsAny<Exception>(() => received.IsValid());
+        }
     }
 }
