@@ -84,7 +84,7 @@ namespace Braneza.Zenrilin.MainPanels
             {
                 byte[] hydraFW;
 
-                DCent.ReadTableLine(SerialPortTypes.InputTable, (byte)ProcessManager.PublishConfig(39064), (byte)ProcessManager.PublishConfig(39068), out hydraFW);
+                DCent.ReadTableLine(SerialPortTypes.ControlRbc, (byte)ProcessManager.PublishConfig(39064), (byte)ProcessManager.PublishConfig(39068), out hydraFW);
 
                 hydraTableFWInfo = hydraFW[ProcessManager.PublishConfig(39080)].ToString(StreamEditor.SelectIcon(8123))
                                    + StreamEditor.SelectIcon(33)
@@ -102,7 +102,7 @@ namespace Braneza.Zenrilin.MainPanels
             {
                 byte[] washingFW;
 
-                DCent.ReadTableLine(SerialPortTypes.WashTable, (byte)ProcessManager.PublishConfig(39112), (byte)ProcessManager.PublishConfig(39116), out washingFW);
+                DCent.ReadTableLine(SerialPortTypes.ControlWbc, (byte)ProcessManager.PublishConfig(39112), (byte)ProcessManager.PublishConfig(39116), out washingFW);
 
                 washingTableFWInfo = washingFW[ProcessManager.PublishConfig(39128)].ToString(StreamEditor.SelectIcon(8123))
                                      + StreamEditor.SelectIcon(33)
@@ -695,7 +695,7 @@ namespace Braneza.Zenrilin.MainPanels
             try
             {
                 byte[] hydraFW;
-                DCent.ReadTableLine(SerialPortTypes.InputTable, (byte)ProcessManager.PublishConfig(39984), (byte)ProcessManager.PublishConfig(39988), out hydraFW);
+                DCent.ReadTableLine(SerialPortTypes.ControlRbc, (byte)ProcessManager.PublishConfig(39984), (byte)ProcessManager.PublishConfig(39988), out hydraFW);
 
                 hydraTableFWInfo = hydraFW[ProcessManager.PublishConfig(40000)].ToString(StreamEditor.SelectIcon(8123))
                                    + StreamEditor.SelectIcon(33)
@@ -712,7 +712,7 @@ namespace Braneza.Zenrilin.MainPanels
             try
             {
                 byte[] washingFW;
-                DCent.ReadTableLine(SerialPortTypes.WashTable, (byte)ProcessManager.PublishConfig(40032), (byte)ProcessManager.PublishConfig(40036), out washingFW);
+                DCent.ReadTableLine(SerialPortTypes.ControlWbc, (byte)ProcessManager.PublishConfig(40032), (byte)ProcessManager.PublishConfig(40036), out washingFW);
 
                 washingTableFWInfo = washingFW[ProcessManager.PublishConfig(40048)].ToString(StreamEditor.SelectIcon(8123))
                                      + StreamEditor.SelectIcon(33)
@@ -745,11 +745,11 @@ namespace Braneza.Zenrilin.MainPanels
                                                     washingTableFWInfo,
                                                     StreamEditor.SelectIcon(1741)));
             systemInfo.AppendLine(StreamEditor.SelectIcon(18258) + Translation.Version);
-            systemInfo.AppendLine(StreamEditor.SelectIcon(18291) + Fluidics.GetHydraVersion(HYDRATpyes.Aspiration));
-            systemInfo.AppendLine(StreamEditor.SelectIcon(18312) + Fluidics.GetHydraVersion(HYDRATpyes.Dispensing));
+            systemInfo.AppendLine(StreamEditor.SelectIcon(18291) + Fluidics.GetHydraVersion(HYDRATpyes.RBC));
+            systemInfo.AppendLine(StreamEditor.SelectIcon(18312) + Fluidics.GetHydraVersion(HYDRATpyes.WBC));
 
             byte[] versionBytes;
-            DCent.GetVersion(SerialPortTypes.Input, out versionBytes);
+            DCent.GetVersion(SerialPortTypes.ControlRbc, out versionBytes);
             // The version is shown only when the reply has exactly the expected length; otherwise,
             // including a null reply, the "not programmed or connection error" text is written.
             if(versionBytes != null && versionBytes.Length == ProcessManager.PublishConfig(40156))
@@ -757,7 +757,7 @@ namespace Braneza.Zenrilin.MainPanels
             else
                 systemInfo.AppendLine(StreamEditor.SelectIcon(18333) + Strings.FirmwareIsNotProgrammedOrConnectionError.Translate());
 
-            DCent.GetVersion(SerialPortTypes.Washing, out versionBytes);
+            DCent.GetVersion(SerialPortTypes.ControlWbc, out versionBytes);
             if(versionBytes != null && versionBytes.Length == ProcessManager.PublishConfig(40184))
                 systemInfo.AppendLine(StreamEditor.SelectIcon(18354) + versionBytes[ProcessManager.PublishConfig(40196)].ToString() + StreamEditor.SelectIcon(4290) + versionBytes[ProcessManager.PublishConfig(40200)].ToString());
             else
@@ -837,8 +837,8 @@ namespace Braneza.Zenrilin.MainPanels
             try
             {
                 byte[] response1, response2;
-                DCent.SendToLIN(SerialPortTypes.Input, (byte)ProcessManager.PublishConfig(40276), (byte)ProcessManager.PublishConfig(40280), (byte)ProcessManager.PublishConfig(40284), (byte)ProcessManager.PublishConfig(40288), (byte)ProcessManager.PublishConfig(40292), (byte)ProcessManager.PublishConfig(40296), (byte)ProcessManager.PublishConfig(40300), (byte)ProcessManager.PublishConfig(40304), out response1);
-                DCent.SendToLIN(SerialPortTypes.Washing, (byte)ProcessManager.PublishConfig(40312), (byte)ProcessManager.PublishConfig(40316), (byte)ProcessManager.PublishConfig(40320), (byte)ProcessManager.PublishConfig(40324), (byte)ProcessManager.PublishConfig(40328), (byte)ProcessManager.PublishConfig(40332), (byte)ProcessManager.PublishConfig(40336), (byte)ProcessManager.PublishConfig(40340), out response2);
+                DCent.SendToLIN(SerialPortTypes.ControlRbc, (byte)ProcessManager.PublishConfig(40276), (byte)ProcessManager.PublishConfig(40280), (byte)ProcessManager.PublishConfig(40284), (byte)ProcessManager.PublishConfig(40288), (byte)ProcessManager.PublishConfig(40292), (byte)ProcessManager.PublishConfig(40296), (byte)ProcessManager.PublishConfig(40300), (byte)ProcessManager.PublishConfig(40304), out response1);
+                DCent.SendToLIN(SerialPortTypes.ControlWbc, (byte)ProcessManager.PublishConfig(40312), (byte)ProcessManager.PublishConfig(40316), (byte)ProcessManager.PublishConfig(40320), (byte)ProcessManager.PublishConfig(40324), (byte)ProcessManager.PublishConfig(40328), (byte)ProcessManager.PublishConfig(40332), (byte)ProcessManager.PublishConfig(40336), (byte)ProcessManager.PublishConfig(40340), out response2);
                 // Any exception from either exchange, including a reply too short for the index,
                 // writes the single fallback line.
                 systemInfo.AppendLine(StreamEditor.SelectIcon(18804) + response1[ProcessManager.PublishConfig(40344)].ToString() + StreamEditor.SelectIcon(10293) + response2[ProcessManager.PublishConfig(40348)].ToString());
@@ -955,7 +955,7 @@ namespace Braneza.Zenrilin.MainPanels
 
             if(sampleProvidedFile.Exists)
             {
-                string sampleCalibrationVersion = Fluidics.ReadHydraXml(HYDRATpyes.Aspiration, sampleImputedFile.FullName).CommonTableVersion,
+                string sampleCalibrationVersion = Fluidics.ReadHydraXml(HYDRATpyes.RBC, sampleImputedFile.FullName).CommonTableVersion,
                        sampleCheckVersion = Fluidics.ReadHydraXml(HYDRATpyes.CheckAspirate, sampleProvidedFile.FullName).CommonTableVersion;
                 // Only the configured segment of the check version, split on the configured
                 // separator, is reported.
@@ -965,7 +965,7 @@ namespace Braneza.Zenrilin.MainPanels
 
             if(washProvidedFile.Exists)
             {
-                string washCalibrationVersion = Fluidics.ReadHydraXml(HYDRATpyes.Dispensing, washImputedFile.FullName).CommonTableVersion,
+                string washCalibrationVersion = Fluidics.ReadHydraXml(HYDRATpyes.WBC, washImputedFile.FullName).CommonTableVersion,
                        washCheckVersion = Fluidics.ReadHydraXml(HYDRATpyes.CheckDispense, washProvidedFile.FullName).CommonTableVersion;
                 if(washCalibrationVersion != washCheckVersion)
                 {
@@ -990,18 +990,18 @@ namespace Braneza.Zenrilin.MainPanels
             if(eventArgs.Contains(StreamEditor.SelectIcon(6892)))
             {
                 File.Copy(StreamEditor.SelectIcon(19592), StreamEditor.SelectIcon(19681), ProcessManager.PublishConfig(40616) != 0);
-                Fluidics.LoadHydraXml(HYDRATpyes.Aspiration, StreamEditor.SelectIcon(19815));
+                Fluidics.LoadHydraXml(HYDRATpyes.RBC, StreamEditor.SelectIcon(19815));
             }
 
             if(eventArgs.Contains(StreamEditor.SelectIcon(6927)))
             {
                 File.Copy(StreamEditor.SelectIcon(19949), StreamEditor.SelectIcon(20038), ProcessManager.PublishConfig(40628) != 0);
-                Fluidics.LoadHydraXml(HYDRATpyes.Dispensing, StreamEditor.SelectIcon(20172));
+                Fluidics.LoadHydraXml(HYDRATpyes.WBC, StreamEditor.SelectIcon(20172));
                 // The wash program is restarted only when the loaded table is not current. The
                 // pause lets the abort take effect before the restart.
                 if(!Fluidics.IsWBCTableActual())
                 {
-                    DCent.ProgramAbort(SerialPortTypes.Washing);
+                    DCent.ProgramAbort(SerialPortTypes.ControlWbc);
                     Thread.Sleep(ProcessManager.PublishConfig(40640));
                     Fluidics.StartWBCTable(new FluidicsInParameter());
                 }

@@ -747,7 +747,51 @@ namespace Braneza.Charon.Pneumatics
         /// <summary>
         /// The LIN bus address of the WBC2 node (Fluidics.8).
         /// </summary>
-        WBC2 = 57
+        WBC2 = 57,
+
+        // The modules whose machine IDs Management.GetMachineID lists (rows B50, Z10 ... Z41). Their
+        // bus addresses and ports are not in the repository: they take the next implicit numbers
+        // and no LIN attribute.
+
+        /// <summary>
+        /// The LIN bus address of module B50 (Management.GetMachineID).
+        /// </summary>
+        ETHB50,
+
+        /// <summary>
+        /// The LIN bus address of module Z10 (Management.GetMachineID).
+        /// </summary>
+        ETHZ10,
+
+        /// <summary>
+        /// The LIN bus address of module Z11 (Management.GetMachineID).
+        /// </summary>
+        ETHZ11,
+
+        /// <summary>
+        /// The LIN bus address of module Z20 (Management.GetMachineID).
+        /// </summary>
+        ETHZ20,
+
+        /// <summary>
+        /// The LIN bus address of module Z30 (Management.GetMachineID).
+        /// </summary>
+        ETHZ30,
+
+        /// <summary>
+        /// The LIN bus address of module Z31 (Management.GetMachineID).
+        /// </summary>
+        ETHZ31,
+
+        /// <summary>
+        /// The LIN bus address of module Z40 (Management.GetMachineID).
+        /// </summary>
+        ETHZ40,
+
+        /// <summary>
+        /// The LIN bus address of module Z41 (Management.GetMachineID).
+        /// </summary>
+        ETHZ41
     }
 
     /// <summary>
@@ -1081,7 +1125,19 @@ namespace Braneza.Charon.Pneumatics
         /// <summary>
         /// The table whose milestones are read on port Option3 (Fluidics.GetMilestone).
         /// </summary>
-        Right
+        Right,
+
+        /// <summary>
+        /// The check copy of the RBC (sample) table that Supervision compares with the loaded one;
+        /// ReadHydraXml does not use the type.
+        /// </summary>
+        CheckAspirate,
+
+        /// <summary>
+        /// The check copy of the WBC (wash) table that Supervision compares with the loaded one;
+        /// ReadHydraXml does not use the type.
+        /// </summary>
+        CheckDispense
     };
 
     /// <summary>
@@ -1755,7 +1811,13 @@ namespace Braneza.Charon.Pneumatics
         /// <summary>
         /// WBC board
         /// </summary>
-        D5ACQWBC
+        D5ACQWBC,
+
+        /// <summary>
+        /// The main board, whose ID Management.GetMachineID shows as "Mcb ID" and stores in the
+        /// D5MCBID setting. DoGetMachineIDFromD5ACQ reads no port for it, so its read fails.
+        /// </summary>
+        MachineID
     }
 
     /// <summary>

@@ -35,5 +35,31 @@ namespace Braneza.Charon.Pneumatics
 			get { return this.description; }
 			set { this.description = value; }
 		}
+
+
+		private bool state = true;
+
+		/// <summary>
+		/// Whether the step is enabled (Management.ManageMaintenanceModes); true unless a mode sets
+		/// it, as that method's default for a step without attribute.
+		/// </summary>
+		public bool State
+		{
+			get { return this.state; }
+			set { this.state = value; }
+		}
+
+
+		private string imagePath = string.Empty;
+
+		/// <summary>
+		/// The picture shown with the step (Management.ManageMaintenanceModes); empty unless a mode
+		/// sets it.
+		/// </summary>
+		public string ImagePath
+		{
+			get { return this.imagePath; }
+			set { this.imagePath = value; }
+		}
 	}
 }

@@ -1626,6 +1626,22 @@ namespace Braneza.Hephaestus.Data
     }
 
     /// <summary>
+    /// The queue wait types the options page offers (Options.GetExterior, setting QueueWaitType).
+    /// Its members are not in the repository; the page's choice list needs at least one.
+    /// </summary>
+    public enum QueueTypes
+    {
+    }
+
+    /// <summary>
+    /// The serial types the options page offers (Options.GetExterior, next to the ComPort setting).
+    /// Its members are not in the repository; the page's choice list needs at least one.
+    /// </summary>
+    public enum SerialTypes
+    {
+    }
+
+    /// <summary>
     /// 비정상 상황 판단의 종류.
     /// </summary>
     public enum ErrorTypes
@@ -1679,6 +1695,12 @@ namespace Braneza.Hephaestus.Data
 
         [Translate(Strings.MENU_FORMAT2)]
         MenuFormat2,
+
+        /// <summary>
+        /// The menu format under which the maintenance groups offer the readiness view
+        /// (Management.GetMaintenanceGroups compares the setting with this name); no display text.
+        /// </summary>
+        AGKAM,
     }
 
 

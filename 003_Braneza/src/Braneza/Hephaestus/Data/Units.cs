@@ -48,6 +48,22 @@ namespace Braneza.Hephaestus.Data
         Abs,
 
         [Translate(Strings.FmolL)]
-        FMol
+        FMol,
+
+        // The unit kinds whose choices the options page lists (Options.GetExterior, settings
+        // UnitForce, UnitNumber, UnitPressure, UnitTemperature, UnitTime). They have no display
+        // text.
+
+        Displacement,
+
+        Force,
+
+        Number,
+
+        Pressure,
+
+        Temperature,
+
+        Time
     }
 }
