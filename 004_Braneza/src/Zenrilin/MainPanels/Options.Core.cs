@@ -2,8 +2,10 @@ namespace Braneza.Zenrilin.MainPanels
 {
     using Braneza.Hephaestus.Data;
     using Braneza.Thalia.Globalization;
+    using Braneza.Zenrilin.User_Interface;
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Reflection;
 
     public static partial class Options
@@ -13,6 +15,9 @@ namespace Braneza.Zenrilin.MainPanels
         private static Func<string, string, string> cancelMap;
         private static Func<LimitTypes, string> rootVersion;
         private static Func<string, string, string> parentId;
+        // Delegates cached on first use by JoinMenu.
+        private static Func<MemberInfo, string> childSyncObject;
+        private static Func<MemberInfo, string> pathHandle;
 
         #region Choice lists of GetExterior, ListToolbox and PrintEditor
         /// <summary>
@@ -47,6 +52,22 @@ namespace Braneza.Zenrilin.MainPanels
         }
 
         private static string FreeBitmap(MemberInfo member)
+        {
+            return member.Name;
+        }
+
+        /// <summary>
+        /// The name of a UI identifier, as JoinMenu collects it.
+        /// </summary>
+        private static string DeleteAssembly(MemberInfo member)
+        {
+            return member.Name;
+        }
+
+        /// <summary>
+        /// The name of a UI variable, as JoinMenu collects it.
+        /// </summary>
+        private static string GenerateConfig(MemberInfo member)
         {
             return member.Name;
         }
@@ -122,6 +143,53 @@ namespace Braneza.Zenrilin.MainPanels
             {
                 if (Options.ClearDisk((FluidicsState)Enum.Parse(typeof(FluidicsState), name)))
                     this.sessionInitialized.Add(name);
+            }
+        }
+
+        /// <summary>
+        /// Collects, for JoinMenu, the UI's items per screen address: each CyclopsIdentifier
+        /// attribute of a UI identifier or variable gives one entry under its Address, with the
+        /// member's name, the item type, and the item's text (the translation, or the translation
+        /// list joined by its separator; for a variable, the parameter it fills).
+        /// </summary>
+        private sealed class StoreService
+        {
+            public Dictionary<string, List<UIData>> sessionInitialized;
+
+            public void SelectIcon(string name)
+            {
+                foreach (CyclopsIdentifierAttribute attribute in ((UIItemIDs)Enum.Parse(typeof(UIItemIDs), name)).GetCyclopsIdentifierAttributes())
+                {
+                    this.Add(attribute.Address, new UIData
+                    {
+                        DataMain = name,
+                        DataSub = attribute.Type.ToString(),
+                        DataDetail = attribute.TranslationList.Length > 0
+                            ? string.Join(attribute.TranslationListSeparator, attribute.TranslationList.Select(text => text.Translate()).ToArray())
+                            : attribute.Translation.Translate()
+                    });
+                }
+            }
+
+            public void PublishConfig(string name)
+            {
+                foreach (CyclopsIdentifierAttribute attribute in ((UIItemVariables)Enum.Parse(typeof(UIItemVariables), name)).GetCyclopsIdentifierAttributes())
+                {
+                    this.Add(attribute.Address, new UIData
+                    {
+                        DataMain = name,
+                        DataSub = attribute.Type.ToString(),
+                        DataDetail = attribute.Parameter
+                    });
+                }
+            }
+
+            private void Add(string address, UIData item)
+            {
+                if (!this.sessionInitialized.ContainsKey(address))
+                    this.sessionInitialized.Add(address, new List<UIData>());
+
+                this.sessionInitialized[address].Add(item);
             }
         }
 
