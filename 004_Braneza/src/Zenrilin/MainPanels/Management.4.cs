@@ -347,6 +347,9 @@ namespace Braneza.Zenrilin.MainPanels
         }
 
 
+#if SESSION_MANAGERS
+        // Another product's session managers (PrimeDrain, Clean, Shake, ... .Client_Manager), which
+        // no file holds; nothing calls this.
         /// <summary>
         /// closes a session
         /// </summary>
@@ -387,5 +390,6 @@ namespace Braneza.Zenrilin.MainPanels
                     return;
             }
         }
+#endif
     }
 }

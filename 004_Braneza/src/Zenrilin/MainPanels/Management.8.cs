@@ -85,12 +85,16 @@ namespace Braneza.Zenrilin.MainPanels
     #endregion
 
     #region Data Repository
+#if TABLE_NAMES
+    // Tables of another version carry a Name; this version's IDBTable has none, and nothing calls
+    // this filter.
     private static bool CopyGroup(IDBTable obj)
     {
       // Keeps every table except the one whose name equals the ServerDatabase setting; the setting
       // is read on each call, so a change applies to the next filter run.
       return obj.Name != Settings.Instance[SettingNames.ServerDatabase].Value;
     }
+#endif
 
     private static bool SaveDialog(IDBTable obj)
     {
