@@ -19,7 +19,11 @@ namespace Braneza.Zenrilin.MainPanels
             RBC,
             PLT,
             WBC,
-            ALL
+            ALL,
+            T0,
+            Vo,
+            N2,
+            T13
         }
 
         #endregion
@@ -85,6 +89,26 @@ namespace Braneza
     internal class CalibrationLimitException : Exception
     {
         public CalibrationLimitException(string message) : base(message)
+        {
+        }
+    }
+
+    /// <summary>
+    /// Thrown when the QC runs of a calibration carry more flagged results than allowed.
+    /// </summary>
+    internal class CalibrationWarningsException : Exception
+    {
+        public CalibrationWarningsException(string message) : base(message)
+        {
+        }
+    }
+
+    /// <summary>
+    /// Thrown when there are too few QC runs for a calibration.
+    /// </summary>
+    internal class CalibrationMeasuresException : Exception
+    {
+        public CalibrationMeasuresException(string message) : base(message)
         {
         }
     }

@@ -3,7 +3,6 @@ using Braneza.Hephaestus.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Braneza.Zenrilin.Common;
 
 namespace Braneza.Zenrilin.MainPanels
 {

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Braneza.Athene.Windows;
 using Braneza.Hephaestus.Data;
-using Braneza.Hephaestus.Mobile.Components;
 using Braneza.Zenrilin.User_Interface;
-using Braneza.Hephaestus.Util;
-using Braneza.Hephaestus.Util.Extensions;
 
 namespace Braneza.Zenrilin.MainPanels
 {

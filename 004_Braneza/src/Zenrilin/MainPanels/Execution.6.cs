@@ -1,7 +1,5 @@
 using Braneza.Hephaestus.Data;
-using Braneza.Hephaestus.Lab;
 using Braneza.Thalia.Globalization;
-using Braneza.Zenrilin.Modules;
 using Braneza.Zenrilin.User_Interface;
 using System;
 using System.Collections.Generic;
@@ -53,7 +51,7 @@ namespace Braneza.Zenrilin.MainPanels
                     Strings.WBC.Translate() + " (SD) (%)(CV)\r\n",
                     Static.UnsetETC,
                     moreOutcomeA.Count() == 0 ?
-                    Static.UnsetETC : moreOutcomeA.Average(AllocatePane).ToString(QCCalibration.Format(toolboxResolver.Units[Parameters.WBC].Precision)),
+                    Static.UnsetETC : moreOutcomeA.Average(AllocatePane).ToString(QCCalibration.Format(toolboxResolver.Units[(int)Parameters.WBC].Precision)),
                     Static.MinusCt,
                     calculatingResults[0].WBCUnit,
                     Static.UnderCircumflex,
@@ -67,7 +65,7 @@ namespace Braneza.Zenrilin.MainPanels
                     Strings.RBC.Translate() + " (SD) (%)(CV)\r\n",
                     Static.UnsetETC,
                     moreOutcomeB.Count() == 0 ?
-                    Static.UnsetETC : moreOutcomeB.Average(ClearPartition).ToString(QCCalibration.Format(toolboxResolver.Units[Parameters.RBC].Precision)),
+                    Static.UnsetETC : moreOutcomeB.Average(ClearPartition).ToString(QCCalibration.Format(toolboxResolver.Units[(int)Parameters.RBC].Precision)),
                     Static.MinusCt,
                     calculatingResults[0].RBCUnit,
                     Static.UnderCircumflex,
@@ -81,7 +79,7 @@ namespace Braneza.Zenrilin.MainPanels
                     Strings.HGB.Translate() + " (SD) (%)(CV)\r\n",
                     Static.UnsetETC,
                     moreOutcomeC.Count() == 0 ?
-                    Static.UnsetETC : moreOutcomeC.Average(AttachConnection).ToString(QCCalibration.Format(toolboxResolver.Units[Parameters.HGB].Precision)),
+                    Static.UnsetETC : moreOutcomeC.Average(AttachConnection).ToString(QCCalibration.Format(toolboxResolver.Units[(int)Parameters.HGB].Precision)),
                     Static.MinusCt,
                     calculatingResults[0].HGBUnit,
                     Static.UnderCircumflex,
@@ -95,7 +93,7 @@ namespace Braneza.Zenrilin.MainPanels
                     Strings.MCV.Translate() + " (SD) (%)(CV)\r\n",
                     Static.UnsetETC,
                     moreOutcomeD.Count() == 0 ?
-                    Static.UnsetETC : moreOutcomeD.Average(FormatBuilder).ToString(QCCalibration.Format(toolboxResolver.Units[Parameters.MCV].Precision)),
+                    Static.UnsetETC : moreOutcomeD.Average(FormatBuilder).ToString(QCCalibration.Format(toolboxResolver.Units[(int)Parameters.MCV].Precision)),
                     Static.MinusCt,
                     calculatingResults[0].MCVUnit,
                     Static.UnderCircumflex,
@@ -109,7 +107,7 @@ namespace Braneza.Zenrilin.MainPanels
                     Strings.PLT.Translate() + " (SD) (%)(CV)\r\n",
                     Static.UnsetETC,
                     moreOutcomeE.Count() == 0 ?
-                    Static.UnsetETC : moreOutcomeE.Average(FindPane).ToString(QCCalibration.Format(toolboxResolver.Units[Parameters.PLT].Precision)),
+                    Static.UnsetETC : moreOutcomeE.Average(FindPane).ToString(QCCalibration.Format(toolboxResolver.Units[(int)Parameters.PLT].Precision)),
                     Static.MinusCt,
                     calculatingResults[0].PLTUnit,
                     Static.UnderCircumflex,
@@ -119,11 +117,11 @@ namespace Braneza.Zenrilin.MainPanels
                 string row5Result = string.Concat(row5);
 
                 // Rows are joined in fixed order, with a newline between them.
-                sHint = sHint.EnableReference(row1Result, Environment.NewLine);
-                sHint = sHint.EnableReference(row2Result, Environment.NewLine);
-                sHint = sHint.EnableReference(row3Result, Environment.NewLine);
-                sHint = sHint.EnableReference(row4Result, Environment.NewLine);
-                sHint = sHint.EnableReference(row5Result, Environment.NewLine);
+                sHint = ContextLoader.EnableReference(sHint, row1Result, Environment.NewLine);
+                sHint = ContextLoader.EnableReference(sHint, row2Result, Environment.NewLine);
+                sHint = ContextLoader.EnableReference(sHint, row3Result, Environment.NewLine);
+                sHint = ContextLoader.EnableReference(sHint, row4Result, Environment.NewLine);
+                sHint = ContextLoader.EnableReference(sHint, row5Result, Environment.NewLine);
 
                 // The two extra rows are appended only when logging is enabled. They use fixed
                 // unit strings and format strings instead of the unit table's precision.
@@ -157,8 +155,8 @@ namespace Braneza.Zenrilin.MainPanels
                     };
                     string row7Result = string.Concat(row7);
 
-                    sHint = sHint.EnableReference(row6Result, Environment.NewLine);
-                    sHint = sHint.EnableReference(row7Result, Environment.NewLine);
+                    sHint = ContextLoader.EnableReference(sHint, row6Result, Environment.NewLine);
+                    sHint = ContextLoader.EnableReference(sHint, row7Result, Environment.NewLine);
                 }
             }
             else
@@ -220,31 +218,31 @@ namespace Braneza.Zenrilin.MainPanels
                 // ChangeRatio, then rounded to that unit's Precision. For example, an average of
                 // 10.5 with ratio 2 and precision 1 gives 5.3. Math.Round rounds midpoints to
                 // even, so 0.125 at precision 2 gives 0.12, not 0.13.
-                refVersion.C13 = Math.Round(levelAOutcomes.Average(CleanToolbox) / outcomeSite.parentTimer[Parameters.WBC].ChangeRatio, outcomeSite.parentTimer[Parameters.WBC].Precision);
+                refVersion.C13 = Math.Round(levelAOutcomes.Average(CleanToolbox) / outcomeSite.parentTimer[(int)Parameters.WBC].ChangeRatio, outcomeSite.parentTimer[(int)Parameters.WBC].Precision);
             }
             if (levelBOutcomes.Count() > 0)
             {
-                refVersion.C0 = Math.Round(levelBOutcomes.Average(ResolveActivator) / outcomeSite.parentTimer[Parameters.BASP].ChangeRatio, outcomeSite.parentTimer[Parameters.BASP].Precision);
+                refVersion.C0 = Math.Round(levelBOutcomes.Average(ResolveActivator) / outcomeSite.parentTimer[(int)Parameters.BASP].ChangeRatio, outcomeSite.parentTimer[(int)Parameters.BASP].Precision);
             }
             if (levelCOutcomes.Count() > 0)
             {
-                refVersion.C1 = Math.Round(levelCOutcomes.Average(LoadForm) / outcomeSite.parentTimer[Parameters.RBC].ChangeRatio, outcomeSite.parentTimer[Parameters.RBC].Precision);
+                refVersion.C1 = Math.Round(levelCOutcomes.Average(LoadForm) / outcomeSite.parentTimer[(int)Parameters.RBC].ChangeRatio, outcomeSite.parentTimer[(int)Parameters.RBC].Precision);
             }
             if (highOutcomes.Count() > 0)
             {
-                refVersion.C2 = Math.Round(highOutcomes.Average(BuildAssistant) / outcomeSite.parentTimer[Parameters.HGB].ChangeRatio, outcomeSite.parentTimer[Parameters.HGB].Precision);
+                refVersion.C2 = Math.Round(highOutcomes.Average(BuildAssistant) / outcomeSite.parentTimer[(int)Parameters.HGB].ChangeRatio, outcomeSite.parentTimer[(int)Parameters.HGB].Precision);
             }
             if (moreOutcomeA.Count() > 0)
             {
-                refVersion.C7 = Math.Round(moreOutcomeA.Average(UpdateTemplate) / outcomeSite.parentTimer[Parameters.MCV].ChangeRatio, outcomeSite.parentTimer[Parameters.MCV].Precision);
+                refVersion.C7 = Math.Round(moreOutcomeA.Average(UpdateTemplate) / outcomeSite.parentTimer[(int)Parameters.MCV].ChangeRatio, outcomeSite.parentTimer[(int)Parameters.MCV].Precision);
             }
             if (moreOutcomeB.Count() > 0)
             {
-                refVersion.C8 = Math.Round(moreOutcomeB.Average(BuildControl) / outcomeSite.parentTimer[Parameters.RDWsd].ChangeRatio, outcomeSite.parentTimer[Parameters.RDWsd].Precision);
+                refVersion.C8 = Math.Round(moreOutcomeB.Average(BuildControl) / outcomeSite.parentTimer[(int)Parameters.RDWsd].ChangeRatio, outcomeSite.parentTimer[(int)Parameters.RDWsd].Precision);
             }
             if (lowOutcomes.Count() > 0)
             {
-                refVersion.C9 = Math.Round(lowOutcomes.Average(IncreaseStub) / outcomeSite.parentTimer[Parameters.PLT].ChangeRatio, outcomeSite.parentTimer[Parameters.PLT].Precision);
+                refVersion.C9 = Math.Round(lowOutcomes.Average(IncreaseStub) / outcomeSite.parentTimer[(int)Parameters.PLT].ChangeRatio, outcomeSite.parentTimer[(int)Parameters.PLT].Precision);
             }
 
             return refVersion;

@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using Braneza.Hephaestus.Data;
 using Braneza.Zenrilin.MainPanels;
-using CCL = Braneza.Athene.CCL;
 using OutcomesDB = Braneza.Hephaestus.Data.Outcomes;
 using Braneza.Athene;
-using Braneza.Charon.Forms;
 using System.Text;
 using Braneza.Thalia;
 using StringTable = Braneza.Charon.Forms.StringTable;
 using System.Reflection;
-using Braneza.Hephaestus.BarcodeLabelPrinter;
 
 namespace Braneza.Zenrilin.MainPanels
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Braneza.Hephaestus.Data;
-using Braneza.Hephaestus.Concepts;
 using Braneza.Zenrilin.User_Interface;
 namespace Braneza.Zenrilin.MainPanels
 {

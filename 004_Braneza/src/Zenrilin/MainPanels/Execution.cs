@@ -1,13 +1,10 @@
 using System.Windows.Forms;
 using Braneza.Hephaestus.Data;
-using Braneza.Thalia.Services;
 using Braneza.Zenrilin.User_Interface;
 using System.Collections.Generic;
 using Braneza.Athene;
 using Braneza.Hephaestus;
 using System.Linq;
-using Braneza.Thalia.Services.Manager;
-using Braneza.Thalia.Services.Utilities;
 using Braneza.Thalia.CYSAFEN;
 
 namespace Braneza.Zenrilin.MainPanels

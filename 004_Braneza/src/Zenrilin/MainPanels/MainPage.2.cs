@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Xml;
-using Braneza.Athene.Core;
-using Braneza.Athene.Script;
-using Braneza.Charon.OS;
 using Braneza.Charon.Pneumatics;
 using Braneza.Hephaestus.Data;
-using Braneza.Thalia.XML_Script;
 using Braneza.Zenrilin.User_Interface;
 using theFramework;
 

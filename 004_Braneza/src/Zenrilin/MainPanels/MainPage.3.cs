@@ -2,17 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Braneza.Hephaestus.Data;
-using Braneza.Hermes.Error;
-using Braneza.Hermes.Protocol;
 using Braneza.Thalia.Globalization;
 using Braneza.Zenrilin;
-using Braneza.Zenrilin.Communication;
-using Braneza.Zenrilin.ErrorManager;
-using Braneza.Zenrilin.FileManager;
-using Braneza.Zenrilin.I18n;
-using Braneza.Zenrilin.Logging;
-using Braneza.Zenrilin.MeasureController;
-using Braneza.Zenrilin.StatusManager;
 using Braneza.Zenrilin.User_Interface;
 
 namespace Braneza.Zenrilin.MainPanels

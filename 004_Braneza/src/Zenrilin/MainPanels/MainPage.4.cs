@@ -5,23 +5,13 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using Braneza.Thalia.CYSAFEN;
-using Braneza.Thalia.OST;
 using Braneza.Thalia.Globalization;
 
 using Braneza.Hermes;
-using Braneza.Hermes.ODMS;
-using Braneza.Hermes.Math;
 using Braneza.Hermes.QRCode;
 
-using Braneza.Hephaestus.Math;
 using Braneza.Hephaestus.Data;
-using Braneza.Hephaestus.Data.GPIOPort;
-using Braneza.Hephaestus.Data.ConductiveBlock;
-using Braneza.Hephaestus.Data.PowerManager;
-using Braneza.Hephaestus.Data.Transducer;
 
-using Braneza.Athene.Licensing;
-using Braneza.Athene.CommObject;
 
 using Braneza.Zenrilin.User_Interface;
 namespace Braneza.Zenrilin.MainPanels

@@ -2,19 +2,12 @@
 
 using System;
 using System.Collections.Generic;
-using Braneza.Charon.Mathematics;
 using Braneza.Hephaestus.Data;
 using Braneza.Thalia.Globalization;
 using Braneza.Zenrilin.User_Interface;
 using System.Reflection;
 using System.Linq;
 using Windows.Data;
-using Athene.Forms;
-using Braneza.Hephaestus.StandardLib;
-using Braneza.Hephaestus.Data.BasicClasses;
-using Hephaestus.Utilitites;
-using Charon.Net;
-using Braneza.Charon.System;
 using System.Collections;
 
 #endregion

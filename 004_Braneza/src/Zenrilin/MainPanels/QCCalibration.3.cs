@@ -4,6 +4,8 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Braneza.Zenrilin.User_Interface;
+using Braneza.Thalia.Globalization;
+using Strings = Braneza.Thalia.Globalization.Strings;
 using Braneza.Hephaestus.Data;
 
 namespace Braneza.Zenrilin.MainPanels
@@ -50,11 +52,11 @@ namespace Braneza.Zenrilin.MainPanels
 
             // The limit is inclusive: exactly QC_MAX_WARNINGS warnings still passes.
             if (!(runningText <= CalibrationConsts.QC_MAX_WARNINGS))
-                throw new CalibrationWarningsException(Strings.Calibration_ExceedMaximumWarnings);
+                throw new CalibrationWarningsException(Strings.Calibration_ExceedMaximumWarnings.Translate());
 
             // The minimum is inclusive: exactly QC_MIN_MEASURES outcomes is enough.
             if (!(calibrationOutcomes.Count >= CalibrationConsts.QC_MIN_MEASURES))
-                throw new CalibrationMeasuresException(Strings.Calibration_NoEnoughMeasures);
+                throw new CalibrationMeasuresException(Strings.Calibration_NoEnoughMeasures.Translate());
 
             // Count with an always-true predicate equals the plain list count.
             CalibrationRunningIndex = calibrationOutcomes.Count(i => true);
@@ -82,7 +84,7 @@ namespace Braneza.Zenrilin.MainPanels
                            1.00) <=
                   0.001))
             {
-                throw new CalibrationException(string.Format(Strings.Calibration_ErrorBaseFactor,
+                throw new CalibrationException(string.Format(Strings.Calibration_ErrorBaseFactor.Translate(),
                                                 newFactors[0].NewFactor, "0.001"));
             }
 
@@ -91,13 +93,13 @@ namespace Braneza.Zenrilin.MainPanels
             // pairs a WhiteCell label with its factor, in a fixed order that the range check below
             // follows by index.
             detailedMessage = string.Format("{0}:{1}\n{2}:{3}\n{4}:{5}\n{6}:{7}\n{8}:{9}\n{10}:{11}\n{12}:{13}",
-                                   Strings.WhiteCell_Temperature, newFactors[1].NewFactor,
-                                   Strings.WhiteCell_Humidity, newFactors[2].NewFactor,
-                                   Strings.WhiteCell_Pressure, newFactors[3].NewFactor,
-                                   Strings.WhiteCell_AirFlow, newFactors[4].NewFactor,
-                                   Strings.WhiteCell_Vocamplitude, newFactors[5].NewFactor,
-                                   Strings.WhiteCell_NO2amplitude, newFactors[6].NewFactor,
-                                   Strings.WhiteCell_Temperature2, newFactors[7].NewFactor);
+                                   Strings.WhiteCell_Temperature.Translate(), newFactors[1].NewFactor,
+                                   Strings.WhiteCell_Humidity.Translate(), newFactors[2].NewFactor,
+                                   Strings.WhiteCell_Pressure.Translate(), newFactors[3].NewFactor,
+                                   Strings.WhiteCell_AirFlow.Translate(), newFactors[4].NewFactor,
+                                   Strings.WhiteCell_Vocamplitude.Translate(), newFactors[5].NewFactor,
+                                   Strings.WhiteCell_NO2amplitude.Translate(), newFactors[6].NewFactor,
+                                   Strings.WhiteCell_Temperature2.Translate(), newFactors[7].NewFactor);
 
             // Factors 1 to 7 are checked against inclusive bounds, and the set of bounds depends
             // on ExtendedCalibration. Factors 3 and 4 have the same limits in both modes. The
@@ -128,13 +130,13 @@ namespace Braneza.Zenrilin.MainPanels
 
             // A rejected calibration returns null rather than throwing, so callers must treat null
             // as "user declined".
-            if (!(AcceptCalibration(string.Format(Strings.Calibration_PopAccept,
+            if (!(AcceptCalibration(string.Format(Strings.Calibration_PopAccept.Translate(),
                                   samplingmode.ToString(), detailedMessage))))
                 return null;
             // The prompt above receives two format arguments. This returned text receives three: a
             // single space comes second and detailedMessage third, so the placeholders of
             // Calibration_PopAccept are filled differently from the prompt.
-            return string.Format(Strings.Calibration_PopAccept,
+            return string.Format(Strings.Calibration_PopAccept.Translate(),
                   samplingmode.ToString(), " ", detailedMessage);
         }
 
@@ -199,7 +201,7 @@ namespace Braneza.Zenrilin.MainPanels
             returned.Add(new UIData
                              {
                                  ID = UIDataIDs.T0_LineChart,
-                                 DataMain = Strings.Messages_Title_T0,
+                                 DataMain = Strings.Messages_Title_T0.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Chart.ToString(),
                                  DataDetail =
@@ -210,7 +212,7 @@ namespace Braneza.Zenrilin.MainPanels
                              {
                                  ID =
                                      UIDataIDs.Vo_LineChart,
-                                 DataMain = Strings.Messages_Title_Vo,
+                                 DataMain = Strings.Messages_Title_Vo.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Chart.ToString(),
                                  DataDetail =
@@ -221,7 +223,7 @@ namespace Braneza.Zenrilin.MainPanels
                              {
                                  ID =
                                      UIDataIDs.N2_LineChart,
-                                 DataMain = Strings.Messages_Title_N2,
+                                 DataMain = Strings.Messages_Title_N2.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Chart.ToString(),
                                  DataDetail =
@@ -233,7 +235,7 @@ namespace Braneza.Zenrilin.MainPanels
                                  ID =
                                      UIDataIDs.T13_LineChart,
                                  DataMain =
-                                     Strings.Messages_Title_T13,
+                                     Strings.Messages_Title_T13.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Chart.ToString(),
                                  DataDetail =
@@ -248,7 +250,7 @@ namespace Braneza.Zenrilin.MainPanels
                 returned.Add(new UIData
                                  {
                                      ID = UIDataIDs.Info_QC,
-                                     DataMain = Strings.QC_Caption_QC,
+                                     DataMain = Strings.QC_Caption_QC.Translate(),
                                      DataSub =
                                          UIItemTypes.G_Label.ToString(),
                                      DataDetail = SelectedQCID
@@ -258,46 +260,46 @@ namespace Braneza.Zenrilin.MainPanels
                                      ID =
                                          UIDataIDs.Info_T0_Mean,
                                      DataMain =
-                                         Strings.QC_Caption_T0Average,
+                                         Strings.QC_Caption_T0Average.Translate(),
                                      DataSub =
                                          UIItemTypes.G_Label.ToString(),
-                                     DataDetail = Strings.General_NO
+                                     DataDetail = Strings.General_NO.Translate()
                                  });
                 returned.Add(new UIData
                                  {
                                      ID =
                                          UIDataIDs.Info_Vo_Mean,
                                      DataMain =
-                                         Strings.QC_Caption_VoAverage,
+                                         Strings.QC_Caption_VoAverage.Translate(),
                                      DataSub =
                                          UIItemTypes.G_Label.ToString(),
-                                     DataDetail = Strings.General_NO
+                                     DataDetail = Strings.General_NO.Translate()
                                  });
                 returned.Add(new UIData
                                  {
                                      ID =
                                          UIDataIDs.Info_N2_Mean,
                                      DataMain =
-                                         Strings.QC_Caption_N2Average,
+                                         Strings.QC_Caption_N2Average.Translate(),
                                      DataSub =
                                          UIItemTypes.G_Label.ToString(),
-                                     DataDetail = Strings.General_NO
+                                     DataDetail = Strings.General_NO.Translate()
                                  });
                 returned.Add(new UIData
                                  {
                                      ID =
                                          UIDataIDs.Info_T13_Mean,
                                      DataMain =
-                                         Strings.QC_Caption_T13Average,
+                                         Strings.QC_Caption_T13Average.Translate(),
                                      DataSub =
                                          UIItemTypes.G_Label.ToString(),
-                                     DataDetail = Strings.General_NO
+                                     DataDetail = Strings.General_NO.Translate()
                                  });
                 returned.Add(new UIData
                                  {
                                      ID =
                                          UIDataIDs.Info_T0_Days,
-                                     DataMain = Strings.Messages_Title_T0,
+                                     DataMain = Strings.Messages_Title_T0.Translate(),
                                      DataSub =
                                          UIItemTypes.G_Label.ToString(),
                                      DataDetail = ""
@@ -307,7 +309,7 @@ namespace Braneza.Zenrilin.MainPanels
                                      ID =
                                          UIDataIDs.Info_Vo_Days,
                                      DataMain =
-                                         Strings.Messages_Title_Vo,
+                                         Strings.Messages_Title_Vo.Translate(),
                                      DataSub =
                                          UIItemTypes.G_Label.ToString(),
                                      DataDetail = ""
@@ -317,7 +319,7 @@ namespace Braneza.Zenrilin.MainPanels
                                      ID =
                                          UIDataIDs.Info_N2_Days,
                                      DataMain =
-                                         Strings.Messages_Title_N2,
+                                         Strings.Messages_Title_N2.Translate(),
                                      DataSub =
                                          UIItemTypes.G_Label.ToString(),
                                      DataDetail = ""
@@ -327,12 +329,12 @@ namespace Braneza.Zenrilin.MainPanels
                                      ID =
                                          UIDataIDs.Info_T13_Days,
                                      DataMain =
-                                         Strings.Messages_Title_T13,
+                                         Strings.Messages_Title_T13.Translate(),
                                      DataSub =
                                          UIItemTypes.G_Label.ToString(),
                                      DataDetail = ""
                                  });
-                SelectedQCPath = Strings.General_NO;
+                SelectedQCPath = Strings.General_NO.Translate();
                 return returned;
             }
             // The predicate delegate is created once and reused, like the one in CalibrateByQC.
@@ -369,7 +371,7 @@ namespace Braneza.Zenrilin.MainPanels
             returned.Add(new UIData
                              {
                                  ID = UIDataIDs.Info_QC,
-                                 DataMain = Strings.QC_Caption_QC,
+                                 DataMain = Strings.QC_Caption_QC.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Label.ToString(),
                                  DataDetail = SelectedQCID
@@ -384,7 +386,7 @@ namespace Braneza.Zenrilin.MainPanels
                                  ID =
                                      UIDataIDs.Info_T0_Mean,
                                  DataMain =
-                                     Strings.QC_Caption_T0Average,
+                                     Strings.QC_Caption_T0Average.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Label.ToString(),
                                  DataDetail =
@@ -395,7 +397,7 @@ namespace Braneza.Zenrilin.MainPanels
                                  ID =
                                      UIDataIDs.Info_Vo_Mean,
                                  DataMain =
-                                     Strings.QC_Caption_VoAverage,
+                                     Strings.QC_Caption_VoAverage.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Label.ToString(),
                                  DataDetail =
@@ -406,7 +408,7 @@ namespace Braneza.Zenrilin.MainPanels
                                  ID =
                                      UIDataIDs.Info_N2_Mean,
                                  DataMain =
-                                     Strings.QC_Caption_N2Average,
+                                     Strings.QC_Caption_N2Average.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Label.ToString(),
                                  DataDetail =
@@ -417,7 +419,7 @@ namespace Braneza.Zenrilin.MainPanels
                                  ID =
                                      UIDataIDs.Info_T13_Mean,
                                  DataMain =
-                                     Strings.QC_Caption_T13Average,
+                                     Strings.QC_Caption_T13Average.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Label.ToString(),
                                  DataDetail =
@@ -429,7 +431,7 @@ namespace Braneza.Zenrilin.MainPanels
                              {
                                  ID =
                                      UIDataIDs.Info_T0_Days,
-                                 DataMain = Strings.Messages_Title_T0,
+                                 DataMain = Strings.Messages_Title_T0.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Label.ToString(),
                                  DataDetail = CleanMethod()
@@ -439,7 +441,7 @@ namespace Braneza.Zenrilin.MainPanels
                                  ID =
                                      UIDataIDs.Info_Vo_Days,
                                  DataMain =
-                                     Strings.Messages_Title_Vo,
+                                     Strings.Messages_Title_Vo.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Label.ToString(),
                                  DataDetail = SelectedQCPath
@@ -449,7 +451,7 @@ namespace Braneza.Zenrilin.MainPanels
                                  ID =
                                      UIDataIDs.Info_N2_Days,
                                  DataMain =
-                                     Strings.Messages_Title_N2,
+                                     Strings.Messages_Title_N2.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Label.ToString(),
                                  DataDetail = ConnectBitmap()
@@ -459,7 +461,7 @@ namespace Braneza.Zenrilin.MainPanels
                                  ID =
                                      UIDataIDs.Info_T13_Days,
                                  DataMain =
-                                     Strings.Messages_Title_T13,
+                                     Strings.Messages_Title_T13.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Label.ToString(),
                                  DataDetail =
@@ -473,7 +475,7 @@ namespace Braneza.Zenrilin.MainPanels
                              {
                                  ID =
                                      UIDataIDs.T0_LineChart,
-                                 DataMain = Strings.Messages_Title_T0,
+                                 DataMain = Strings.Messages_Title_T0.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Chart.ToString(),
                                  DataDetail =
@@ -484,7 +486,7 @@ namespace Braneza.Zenrilin.MainPanels
                              {
                                  ID =
                                      UIDataIDs.Vo_LineChart,
-                                 DataMain = Strings.Messages_Title_Vo,
+                                 DataMain = Strings.Messages_Title_Vo.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Chart.ToString(),
                                  DataDetail =
@@ -495,7 +497,7 @@ namespace Braneza.Zenrilin.MainPanels
                              {
                                  ID =
                                      UIDataIDs.N2_LineChart,
-                                 DataMain = Strings.Messages_Title_N2,
+                                 DataMain = Strings.Messages_Title_N2.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Chart.ToString(),
                                  DataDetail =
@@ -507,7 +509,7 @@ namespace Braneza.Zenrilin.MainPanels
                                  ID =
                                      UIDataIDs.T13_LineChart,
                                  DataMain =
-                                     Strings.Messages_Title_T13,
+                                     Strings.Messages_Title_T13.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Chart.ToString(),
                                  DataDetail =
@@ -519,7 +521,7 @@ namespace Braneza.Zenrilin.MainPanels
             returned.Add(new UIData
                              {
                                  ID = UIDataIDs.T0_LineChart,
-                                 DataMain = Strings.Messages_Title_T0,
+                                 DataMain = Strings.Messages_Title_T0.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Chart.ToString(),
                                  DataDetail = SelectedQCPath
@@ -528,7 +530,7 @@ namespace Braneza.Zenrilin.MainPanels
                              {
                                  ID =
                                      UIDataIDs.Vo_LineChart,
-                                 DataMain = Strings.Messages_Title_Vo,
+                                 DataMain = Strings.Messages_Title_Vo.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Chart.ToString(),
                                  DataDetail = SelectedQCPath
@@ -537,7 +539,7 @@ namespace Braneza.Zenrilin.MainPanels
                              {
                                  ID =
                                      UIDataIDs.N2_LineChart,
-                                 DataMain = Strings.Messages_Title_N2,
+                                 DataMain = Strings.Messages_Title_N2.Translate(),
                                  DataSub =
                                      UIItemTypes.G_Chart.ToString(),
                                  DataDetail = SelectedQCPath
@@ -550,8 +552,53 @@ namespace Braneza.Zenrilin.MainPanels
             // The radar chart message is posted only when an outcome exists for that index.
             // Otherwise the list is returned without it.
             if (!!(holder != null))
-                CyclopsInterface.PostMessage(new StringBuilder(Strings.CDA_QC_Radar_Chart), holder);
+                CyclopsInterface.PostMessage(new StringBuilder(Strings.CDA_QC_Radar_Chart.Translate()), holder);
             return returned;
+        }
+
+        /// <summary>
+        /// Closure of CalibrateByQC: the selected QC and the sampling mode whose runs calibrate.
+        /// </summary>
+        private sealed class AssistantCollection
+        {
+            /// <summary>
+            /// True for a run of the selected QC in the chosen sampling mode.
+            /// </summary>
+            public bool PublishConfig(Outcome item)
+            {
+                return item.QCKey == this.sessionInitialized.ID && item.SamplingMode == this.parentTimer;
+            }
+
+            public QC sessionInitialized;
+
+            public SamplingModes parentTimer;
+        }
+
+        /// <summary>
+        /// Closure of GetCurrentQCRadarAndLineCharts: the selected QC, with one run filter per
+        /// selected sampling mode.
+        /// </summary>
+        private sealed class TreeNodeStream
+        {
+            public bool SelectIcon(Outcome item)
+            {
+                return item.QCKey == this.sessionInitialized.ID && item.SamplingMode == SamplingModes.Conservative;
+            }
+
+            public bool PublishConfig(Outcome item)
+            {
+                return item.QCKey == this.sessionInitialized.ID && item.SamplingMode == SamplingModes.Intermediate;
+            }
+
+            /// <summary>
+            /// Any other selected mode: every run of the QC.
+            /// </summary>
+            public bool UncheckSymbol(Outcome item)
+            {
+                return item.QCKey == this.sessionInitialized.ID;
+            }
+
+            public QC sessionInitialized;
         }
     }
 }

@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using Braneza.Hephaestus.Data;
-using Braneza.Thalia.CSV;
 using Braneza.Thalia.Globalization;
-using Braneza.Thalia.SpectrumPlot;
 using Braneza.Zenrilin.User_Interface;
 using RemoteManagementMessageCF;
 

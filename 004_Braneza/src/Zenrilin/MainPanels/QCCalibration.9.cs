@@ -5,9 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Braneza.Hephaestus.Data;
 using Braneza.Zenrilin.User_Interface;
-using Braneza.Hephaestus.EntityExtension;
 using Braneza.Thalia.Globalization;
-using Braneza.Hephaestus.System;
 
 namespace Braneza.Zenrilin.MainPanels
 {

@@ -1,14 +1,8 @@
 using System.Collections.Generic;
 using System.Text;
 using Braneza.Hephaestus.Data;
-using Braneza.Hephaestus.Management;
 using Braneza.Zenrilin.User_Interface;
-using Braneza.Zenrilin.LogIn_Procedure;
-using Braneza.Zenrilin.Worklist_Procedure;
-using Braneza.Hephaestus.DAL.DataAccess;
-using Braneza.Hephaestus.UserConfig;
 using Braneza.Hephaestus;
-using Braneza.Hephaestus.Languages;
 
 namespace Braneza.Zenrilin.MainPanels
 {

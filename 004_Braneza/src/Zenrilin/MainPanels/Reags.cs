@@ -7,7 +7,6 @@ using Braneza.Thalia.Globalization;
 using Braneza.Thalia.CYSAFEN;
 using Braneza.Hephaestus.Data;
 using Braneza.Zenrilin.User_Interface;
-using Braneza.Hermes.Communication;
 using Braneza.Charon.Pneumatics;
 
 namespace Braneza.Zenrilin.MainPanels
