@@ -62,14 +62,14 @@ namespace Braneza.Zenrilin.MainPanels
 
             foreach (
                 PropertyInfo r in
-                    resultsProperties.Where(p => Attribute.GetCustomAttribute(p, typeof(ReferenceAttribute)) != null)
+                    resultsProperties.Where(p => Attribute.GetCustomAttribute(p, typeof(System.ComponentModel.CategoryAttribute)) != null)
                 )
             {
                 // The list works as a symmetric difference: a test parameter found in the file is
                 // removed, and one absent from the file is added. Example: file has A, B and X,
                 // the test parameters are A, B and C, so the list ends as X and C, the unknown
                 // name plus the missing one.
-                if (((ReferenceAttribute)Attribute.GetCustomAttribute(r, typeof(ReferenceAttribute))).Category == "Test parameters")
+                if (ReferenceAttribute.EnableReference(Attribute.GetCustomAttribute(r, typeof(System.ComponentModel.CategoryAttribute))).Category == "Test parameters")
                 {
                     // A duplicate element leaves one copy of its name in the list, since Remove
                     // drops only the first occurrence, so a repeated setting is also reported.
@@ -99,19 +99,19 @@ namespace Braneza.Zenrilin.MainPanels
 
         public static void SendHint(HintView hView)
         {
-            SendHintUI(hView, true, Addresses.Main);
+            SendHintUI(hView, true, Addresses.Normal);
         }
 
         public static void SendHint(HintView hView, bool needToLog)
         {
-            SendHintUI(hView, needToLog, Addresses.Main);
+            SendHintUI(hView, needToLog, Addresses.Normal);
         }
 
         public static void SendHintUI(HintView hView, bool needToLog, Addresses address)
         {
-            // Any hint counts as user activity and moves the main session to Active, even when
-            // nothing is logged.
-            Sessions.Main.Change(Sessions.SessionStates.Active);
+            // Any hint counts as user activity and stamps the last operation, even when nothing is
+            // logged.
+            Scheduler.LastOperation = DateTime.Now;
             switch (hView.Type)
             {
                 case HintType.Warning:
@@ -147,9 +147,8 @@ namespace Braneza.Zenrilin.MainPanels
 
         public static int IndexOfCurrentUnitCharacteristics(Parameters parameter)
         {
-            // The enum name must equal a ResultsRepository property name; SingleOrDefault matches
-            // exactly one.
-            var prop = typeof (ResultsRepository).GetProperties().SingleOrDefault(p => p.Name == parameter.ToString());
+            // The outcome value that carries the parameter; SingleOrDefault matches exactly one.
+            var prop = UnitProperties().SingleOrDefault(p => ParameterOf(p) == parameter);
 
             if (prop == null)
                 throw
@@ -157,51 +156,38 @@ namespace Braneza.Zenrilin.MainPanels
 
             var unitCharacteristics = prop.GetCustomAttributes(typeof (UnitCharacteristicsAttribute), false);
 
-            // Sorts caption first and scale second so the unit attributes follow them; adding 2
-            // gives the position among the units counted from the first unit after those two.
-            // IndexOf gives -1 if UpdatePath returns an attribute not in the sorted list, so the
-            // result would be 1.
-            return unitCharacteristics.OrderBy(c => c is CaptionUnitAttribute ? 0 : c is ScaleUnitAttribute ? 1 : 2).ToList().IndexOf(UpdatePath(prop)) + 2;
+            // The position of the current unit among the units of the value in the order of their
+            // priority, counted from 1. IndexOf gives -1 if no unit is current, so the result
+            // would be 0.
+            return unitCharacteristics.Cast<UnitCharacteristicsAttribute>().OrderBy(c => c.Priority).ToList().IndexOf(UpdatePath(prop)) + 1;
         }
 
+        /// <summary>
+        /// The outcome values that carry a parameter, in the order of the parameters (RBC = 0 to
+        /// BASP = 25), so that a unit list built from them is indexed by (int)Parameters.
+        /// </summary>
+        private static IEnumerable<PropertyInfo> UnitProperties()
+        {
+            return typeof (Outcome).GetProperties().Where(p => ParameterOf(p) != Parameters.None).OrderBy(p => (int)ParameterOf(p));
+        }
+
+        private static Parameters ParameterOf(PropertyInfo prop)
+        {
+            var names = prop.GetCustomAttributes(typeof (ParameterNameAttribute), false);
+
+            return names.Length > 0 ? ((ParameterNameAttribute)names[0]).Parameter : Parameters.None;
+        }
 
         /// <summary>
         /// Reading last units used by user
         /// </summary>
         public static List<UnitCharacteristicsAttribute> GetCurrentUnitCharacteristics()
         {
-            // The same property list and order appear in GetDefaultUnitCharacteristics; keep them
-            // aligned so that current and default entries match index by index.
-            var updatedUnitCharacteristics = new[]
-                {
-                    typeof (ResultsRepository).GetProperty("MarBoxVolumeBefore"),
-                    typeof (ResultsRepository).GetProperty("MarBoxVolumeAfter"),
-                    typeof (ResultsRepository).GetProperty("PostMarBoxDropVolume"),
-                    typeof (ResultsRepository).GetProperty("Set_R_Wash_Volume"),
-                    typeof (ResultsRepository).GetProperty("Set_R_Conc_Volume"),
-                    typeof (ResultsRepository).GetProperty("Set_R_Dil_Volume"),
-                    typeof (ResultsRepository).GetProperty("Set_R_Lyse_Volume"),
-                    typeof (ResultsRepository).GetProperty("Set_R_EB_Volume"),
-                    typeof (ResultsRepository).GetProperty("Set_R_Neut_Volume"),
-                    typeof (ResultsRepository).GetProperty("Set_R_Stain_Volume"),
-                    typeof (ResultsRepository).GetProperty("D_Set_R_Wash_Volume"),
-                    typeof (ResultsRepository).GetProperty("D_Set_R_Conc_Volume"),
-                    typeof (ResultsRepository).GetProperty("D_Set_R_Dil_Volume"),
-                    typeof (ResultsRepository).GetProperty("D_Set_R_Lyse_Volume"),
-                    typeof (ResultsRepository).GetProperty("D_Set_R_EB_Volume"),
-                    typeof (ResultsRepository).GetProperty("D_Set_R_Neut_Volume"),
-                    typeof (ResultsRepository).GetProperty("D_Set_R_Stain_Volume"),
-                    typeof (ResultsRepository).GetProperty("MarBoxWaitingTime"),
-                    typeof (ResultsRepository).GetProperty("Set_PreMarbBox_NeutWashWaitingTime"),
-                    typeof (ResultsRepository).GetProperty("BackFlush_Time"),
-                    typeof (ResultsRepository).GetProperty("Set_T_Lyse_Incubation"),
-                    typeof (ResultsRepository).GetProperty("Set_T_Dil_Incubation"),
-                    typeof (ResultsRepository).GetProperty("Set_T_Neut_Incubation")
-                };
-
+            // The same property list and order appear in GetDefaultUnitCharacteristics, so that
+            // current and default entries match index by index.
             var currentUnitCharacteristics = new List<UnitCharacteristicsAttribute>();
 
-            foreach (var prop in updatedUnitCharacteristics)
+            foreach (var prop in UnitProperties())
                 currentUnitCharacteristics.Add(UpdatePath(prop));
 
             return currentUnitCharacteristics;
@@ -214,65 +200,28 @@ namespace Braneza.Zenrilin.MainPanels
         {
             UnitCharacteristicsAttribute currentChar = null;
 
-            // The attribute order comes from reflection and is not guaranteed, which is why
-            // callers sort or filter by type rather than by position.
             var unitCharacteristics = prop.GetCustomAttributes(typeof (UnitCharacteristicsAttribute), false);
 
-            var unitChars = unitCharacteristics.Cast<UnitCharacteristicsAttribute>().Where(u => !(u is ScaleUnitAttribute || u is CaptionUnitAttribute));
+            // Units tied to a setting are chosen by the unit stored under that setting.
+            var unitChars = unitCharacteristics.Cast<UnitCharacteristicsAttribute>().Where(u => u.SettingName != SettingNames.None);
 
-            // When unit attributes exist, exactly one should be enabled; none gives null and more
-            // than one throws. Without any unit attribute, the first caption or scale attribute is
-            // returned, and First throws if the property has none at all.
+            // When units tied to a setting exist, exactly one should be the stored one; none gives
+            // null and more than one throws. Without such units, the default unit is returned.
             if (unitChars.Count() > 0)
-                currentChar = unitChars.SingleOrDefault(u => u.IsEnabled);
+                currentChar = unitChars.SingleOrDefault(u => u.Unit == (Units)Enum.Parse(typeof(Units), Settings.Instance[u.SettingName].Value, true));
             else
-                currentChar = prop.GetCustomAttributes(typeof(UnitCharacteristicsAttribute), false).Cast<UnitCharacteristicsAttribute>().First();
+                currentChar = GetDefaultUnitCharacteristic(prop);
 
             return currentChar;
         }
 
         public static List<UnitCharacteristicsAttribute> GetDefaultUnitCharacteristics()
         {
-            var updatedUnitCharacteristics = new[]
-                {
-                    typeof (ResultsRepository).GetProperty("MarBoxVolumeBefore"),
-                    typeof (ResultsRepository).GetProperty("MarBoxVolumeAfter"),
-                    typeof (ResultsRepository).GetProperty("PostMarBoxDropVolume"),
-                    typeof (ResultsRepository).GetProperty("Set_R_Wash_Volume"),
-                    typeof (ResultsRepository).GetProperty("Set_R_Conc_Volume"),
-                    typeof (ResultsRepository).GetProperty("Set_R_Dil_Volume"),
-                    typeof (ResultsRepository).GetProperty("Set_R_Lyse_Volume"),
-                    typeof (ResultsRepository).GetProperty("Set_R_EB_Volume"),
-                    typeof (ResultsRepository).GetProperty("Set_R_Neut_Volume"),
-                    typeof (ResultsRepository).GetProperty("Set_R_Stain_Volume"),
-                    typeof (ResultsRepository).GetProperty("D_Set_R_Wash_Volume"),
-                    typeof (ResultsRepository).GetProperty("D_Set_R_Conc_Volume"),
-                    typeof (ResultsRepository).GetProperty("D_Set_R_Dil_Volume"),
-                    typeof (ResultsRepository).GetProperty("D_Set_R_Lyse_Volume"),
-                    typeof (ResultsRepository).GetProperty("D_Set_R_EB_Volume"),
-                    typeof (ResultsRepository).GetProperty("D_Set_R_Neut_Volume"),
-                    typeof (ResultsRepository).GetProperty("D_Set_R_Stain_Volume"),
-                    typeof (ResultsRepository).GetProperty("MarBoxWaitingTime"),
-                    typeof (ResultsRepository).GetProperty("Set_PreMarbBox_NeutWashWaitingTime"),
-                    typeof (ResultsRepository).GetProperty("BackFlush_Time"),
-                    typeof (ResultsRepository).GetProperty("Set_T_Lyse_Incubation"),
-                    typeof (ResultsRepository).GetProperty("Set_T_Dil_Incubation"),
-                    typeof (ResultsRepository).GetProperty("Set_T_Neut_Incubation")
-                };
-
             var currentUnitCharacteristics = new List<UnitCharacteristicsAttribute>();
 
-            UnitCharacteristicsAttribute currentChar = null;
+            foreach (PropertyInfo pInfo in UnitProperties())
+                currentUnitCharacteristics.Add(GetDefaultUnitCharacteristic(pInfo));
 
-            foreach (PropertyInfo pInfo in updatedUnitCharacteristics)
-            {
-                var unitCharacteristics = pInfo.GetCustomAttributes(typeof (UnitCharacteristicsAttribute), false);
-
-                // Single throws unless exactly one attribute of the property has FirstContainer
-                // set, so each listed property must carry one default unit.
-                currentChar = unitCharacteristics.Cast<UnitCharacteristicsAttribute>().Single(f => f.FirstContainer);
-                currentUnitCharacteristics.Add(currentChar);
-            }
             return currentUnitCharacteristics;
         }
 
@@ -280,9 +229,8 @@ namespace Braneza.Zenrilin.MainPanels
         {
             var unitCharacteristics = pInfo.GetCustomAttributes(typeof(UnitCharacteristicsAttribute), false);
 
-            // Picks the default here by SyncObjectAvailable, not by FirstContainer as in
-            // GetDefaultUnitCharacteristics; it also throws unless exactly one matches.
-            return unitCharacteristics.Cast<UnitCharacteristicsAttribute>().Single(f => f.SyncObjectAvailable);
+            // Throws unless exactly one unit of the property is marked Default.
+            return unitCharacteristics.Cast<UnitCharacteristicsAttribute>().Single(f => f.Type == UnitCharacteristicTypes.Default);
         }
     }
 }
