@@ -45,7 +45,7 @@ namespace Braneza.Zenrilin.MainPanels
 			// No control is selected at start-up, the path shows the unknown text and the mode
 			// defaults to CBC, so the panel has values to display before any control is chosen.
 			SelectedQCID = string.Empty;
-			SelectedQCPath = Resource.GetString("sQCPathUnknown");
+			SelectedQCPath = Localization.Strings.ResourceManager.GetString("sQCPathUnknown");
             SelectedSamplingMode = Braneza.Hephaestus.Data.SamplingModes.CBC.ToString();
 		}
 		#endregion static QCCalibration (static constructor)
@@ -122,7 +122,7 @@ namespace Braneza.Zenrilin.MainPanels
 			if (index > 0 && calibrationOutcomes.Count >= index)
 				return calibrationOutcomes[index - 1];
 			else 
-				return SessionManager.Instance.Session;
+				return Execution.LastOutcome;
 		}
 		#endregion public static Outcome GetOutcome(int index)
 
@@ -139,7 +139,7 @@ namespace Braneza.Zenrilin.MainPanels
 			// The mode is compared with localized resource strings, so callers must pass the text
 			// exactly as the resource returns it. Any other text, including an empty string, takes
 			// the default branch.
-			if (mode == Resource.GetString("sQCModeCBC"))
+			if (mode == Localization.Strings.ResourceManager.GetString("sQCModeCBC"))
 			{
 				// Each factor is read from a fixed slot of the stored record: F13 is WBC, F0 RBC,
 				// F1 HGB, F2 MCV, F7 RDW, F8 PLT and F9 MPV. The same mapping is repeated in all
@@ -161,7 +161,7 @@ namespace Braneza.Zenrilin.MainPanels
 				ret.FactorPLT = initialValues.F8.ToString(Parser.DefaultFormat);
 				ret.FactorMPV = initialValues.F9.ToString(Parser.DefaultFormat);
 			}
-			else if (mode == Resource.GetString("sQCModeCBCDiff"))
+			else if (mode == Localization.Strings.ResourceManager.GetString("sQCModeCBCDiff"))
 			{
 				Factor initialValues  = Factors.Instance.GetLastByLevel(FactorLevels.CBC_DIFF);
 				ret = new CalibrationFactorsData(extendedCalibration); 
