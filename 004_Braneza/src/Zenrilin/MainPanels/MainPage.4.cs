@@ -104,7 +104,7 @@ namespace Braneza.Zenrilin.MainPanels
                             {
                                 // The bulk list is posted before the general reagent list, in that
                                 // order.
-                                CyclopsInterface.PostMessage(new StringBuilder(View.MainPage), Reags.GetBulkReagentListView(_CurrentBulkReagentIndex));
+                                CyclopsInterface.PostMessage(new StringBuilder(View.MainPage), Reags.GetBulkReagentListView(null));
                                 CyclopsInterface.PostMessage(new StringBuilder(View.MainPage), Reags.GetReagentListView());
                             }
                             break;
