@@ -383,7 +383,7 @@ namespace Braneza.Zenrilin.MainPanels
         private static bool PrintSolution(Outcome @out)
         {
             // Only completed results are ever listed.
-            if (@out.State != OutcomeStates.Complete)
+            if (@out.State != OutComeStates.OK)
                 return false;
             // Calibration, QC and verification report lists ignore the sample filter.
             switch (OutcomeType)

@@ -10,6 +10,7 @@ using Braneza.Thalia.Globalization;
 using AP = Braneza.Athene;
 using AEV = Braneza.Athene;
 using System.IO;
+using RunWorkerCompletedEventHandlerCE = System.ComponentModel.RunWorkerCompletedEventHandlerCE;
 
 namespace Braneza.Zenrilin.MainPanels
 {

@@ -2,6 +2,7 @@
 
 using System;
 using System.Linq;
+using RunWorkerCompletedEventArgsCE = System.ComponentModel.RunWorkerCompletedEventArgsCE;
 using System.Collections.Generic;
 
 using Braneza.Hephaestus.Data;

@@ -6,6 +6,7 @@ using Braneza.Athene;
 using Braneza.Hephaestus;
 using System.Linq;
 using Braneza.Thalia.CYSAFEN;
+using OutcomeTypes = Braneza.Hephaestus.Data.OutcomeTypes;
 
 namespace Braneza.Zenrilin.MainPanels
 {
