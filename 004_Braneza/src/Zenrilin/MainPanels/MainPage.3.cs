@@ -171,7 +171,7 @@ namespace Braneza.Zenrilin.MainPanels
                     throw new PcitureTree(Strings.ThereisNoOperatorID.ToString());
 
                 //Check Cleaning
-                if (Supervision.LogLevel != LogTypes.DeviceDebugging && Management.SendCleaningRecommendedHintIfNeeded(isErMode))
+                if (Supervision.LogLevel != LogLevels.Debug && Management.SendCleaningRecommendedHintIfNeeded(isErMode))
                 {
                     // Returns false without building reagent keys when a cleaning hint was sent.
                     // The hint itself is sent from Management, not here. The check is skipped
@@ -305,7 +305,7 @@ namespace Braneza.Zenrilin.MainPanels
                 outcome.QCKey = reader.sessionInitialized.ID;
 
                 //Check Cleaning
-                if (Supervision.LogLevel != LogTypes.DeviceDebugging && Management.SendCleaningRecommendedHintIfNeeded(false))
+                if (Supervision.LogLevel != LogLevels.Debug && Management.SendCleaningRecommendedHintIfNeeded(false))
                 {
                     return false;
                 }

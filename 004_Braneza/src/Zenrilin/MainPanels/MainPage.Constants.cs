@@ -116,3 +116,18 @@ namespace Braneza.Zenrilin.MainPanels
         SNI
     }
 }
+
+namespace Braneza.Zenrilin.MainPanels
+{
+    /// <summary>
+    /// The key an outcome carries when no limit is tied to it (MainPage.3). The program declares
+    /// it nowhere and its value is not shown in the code, so it is a hidden value: a read throws.
+    /// </summary>
+    internal static class OutcomeController
+    {
+        internal static int CInvalidKey
+        {
+            get { throw new InvalidOperationException("OutcomeController.CInvalidKey is a hidden value; it is not in this build."); }
+        }
+    }
+}

@@ -330,6 +330,25 @@ namespace Braneza.Zenrilin.MainPanels
 
         #endregion
 
+        #region Raw files
+
+        /// <summary>
+        /// The path of a new raw file of a measurement: the measurement time and the suffix that
+        /// tells the files of one time apart ("", "-f1", "-f2", "-f3"), in the program's folder. A
+        /// name already taken gets a running number, so no earlier file is overwritten.
+        /// </summary>
+        internal static string NextRawName(string suffix, DateTime time)
+        {
+            string folder = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+            string name = time.ToString("yyyyMMdd_HHmmss") + suffix;
+            string path = System.IO.Path.Combine(folder, name + ".raw");
+            for (int number = 1; System.IO.File.Exists(path); number++)
+                path = System.IO.Path.Combine(folder, name + "_" + number + ".raw");
+            return path;
+        }
+
+        #endregion
+
         #region Reagents and mail
 
         /// <summary>
