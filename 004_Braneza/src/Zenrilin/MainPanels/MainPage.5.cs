@@ -312,7 +312,7 @@ namespace Braneza.Zenrilin.MainPanels
                         // ManageFluidics returns false, the step fails before any reagent lookup.
                         bool fluidicsDone = ManageFluidics((Braneza.Charon.Pneumatics.FluidicsFunctions)blankFunction, blankParameter, out synParam);
                         check = fluidicsDone;
-                        if (!check) throw new System.Exception(Braneza.Hephaestus.Globalization.Strings.Error);
+                        if (!check) throw new System.Exception(Braneza.Thalia.Globalization.Strings.Error.Translate());
                         Braneza.Hephaestus.Data.Reagent[] reagents = Reags.GetCurrentReagents();
                         // SingleOrDefault returns null when there is no match, and then the fixed
                         // IDs 11, 10 and 12 are used. It throws if more than one reagent matches,
@@ -338,7 +338,7 @@ namespace Braneza.Zenrilin.MainPanels
                             outcome.Save();
                             sessionInitialized.FastBlank = new Braneza.Zenrilin.User_Interface.OutcomeView(outcome).ToString();
                         }
-                        else throw new System.Exception(Braneza.Hephaestus.Globalization.Strings.Error);
+                        else throw new System.Exception(Braneza.Thalia.Globalization.Strings.Error.Translate());
                         break;
                     case 11:
                         PostSelftestProgress(messageKey, Braneza.Zenrilin.User_Interface.UIItemTypes.Move,
@@ -421,8 +421,8 @@ namespace Braneza.Zenrilin.MainPanels
                         check = dialogResult == System.Windows.Forms.DialogResult.OK;
                         if (!check)
                         {
-                            sessionInitialized.Camera = Braneza.Hephaestus.Globalization.Strings.Cancelled_by_user;
-                            throw new System.Exception(Braneza.Hephaestus.Globalization.Strings.Cancelled_by_user);
+                            sessionInitialized.Camera = Braneza.Thalia.Globalization.Strings.Cancelled_by_user.Translate();
+                            throw new System.Exception(Braneza.Thalia.Globalization.Strings.Cancelled_by_user.Translate());
                         }
                         sessionInitialized.Camera = qrReader.QRCodeString;
                         break;
@@ -467,14 +467,14 @@ namespace Braneza.Zenrilin.MainPanels
                         sessionInitialized.Valves = currentValues.ToString();
                         state = currentValues;
                         if (state != TestState.Passed)
-                            throw new System.Exception(Braneza.Hephaestus.Globalization.Strings.Error);
+                            throw new System.Exception(Braneza.Thalia.Globalization.Strings.Error.Translate());
                         break;
                     case 14:
                         // Step 14 does not run anything. It re-checks the state that step 13 left,
                         // so running it before step 13 reads whatever value was there before.
                         state = currentValues;
                         if (state != TestState.Passed)
-                            throw new System.Exception(Braneza.Hephaestus.Globalization.Strings.Error);
+                            throw new System.Exception(Braneza.Thalia.Globalization.Strings.Error.Translate());
                         break;
                     case 15:
                         // The self-test error sound is applied first. Then the configured volume
@@ -501,13 +501,13 @@ namespace Braneza.Zenrilin.MainPanels
                         sessionInitialized.Touch = keywordsInstance.ToString();
                         state = keywordsInstance;
                         if (state != TestState.Passed)
-                            throw new System.Exception(Braneza.Hephaestus.Globalization.Strings.Error);
+                            throw new System.Exception(Braneza.Thalia.Globalization.Strings.Error.Translate());
                         break;
                     case 16:
                         // Step 16 only re-checks the touch state left by step 15.
                         state = keywordsInstance;
                         if (state != TestState.Passed)
-                            throw new System.Exception(Braneza.Hephaestus.Globalization.Strings.Error);
+                            throw new System.Exception(Braneza.Thalia.Globalization.Strings.Error.Translate());
                         break;
                     case 17:
                         Braneza.Zenrilin.User_Interface.UIData ledStartData = new Braneza.Zenrilin.User_Interface.UIData()
@@ -544,13 +544,13 @@ namespace Braneza.Zenrilin.MainPanels
                         sessionInitialized.LED = currentId.ToString();
                         state = currentId;
                         if (state != TestState.Passed)
-                            throw new System.Exception(Braneza.Hephaestus.Globalization.Strings.Error);
+                            throw new System.Exception(Braneza.Thalia.Globalization.Strings.Error.Translate());
                         break;
                     case 18:
                         // Step 18 only re-checks the LED state left by step 17.
                         state = currentId;
                         if (state != TestState.Passed)
-                            throw new System.Exception(Braneza.Hephaestus.Globalization.Strings.Error);
+                            throw new System.Exception(Braneza.Thalia.Globalization.Strings.Error.Translate());
                         break;
                     default:
                         Braneza.Zenrilin.User_Interface.UIData finishedData = new Braneza.Zenrilin.User_Interface.UIData()
