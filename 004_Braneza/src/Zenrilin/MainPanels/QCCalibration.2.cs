@@ -7,7 +7,6 @@ using Braneza.Thalia.Globalization;
 using Braneza.Zenrilin.User_Interface;
 using System.Reflection;
 using System.Linq;
-using Windows.Data;
 using System.Collections;
 
 #endregion
@@ -121,13 +120,13 @@ namespace Braneza.Zenrilin.MainPanels
             // logged below. int.Parse throws if a stored setting is not an integer.
             int[] displayRounding = new int[]
                 {
-                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(CompactInfo).GetProperty(StreamEditor.SelectIcon(2192)), DBView.UnitCharacteristicsTypes.DisplayedCurrentRounding)),
-                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(CompactInfo).GetProperty(StreamEditor.SelectIcon(2121)), DBView.UnitCharacteristicsTypes.DisplayedTransmissionRounding)),
-                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(CompactInfo).GetProperty(StreamEditor.SelectIcon(2126)), DBView.UnitCharacteristicsTypes.DisplayedChlorophyllARounding)),
-                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(CompactInfo).GetProperty(StreamEditor.SelectIcon(2131)), DBView.UnitCharacteristicsTypes.DisplayedChlorophyllBRounding)),
-                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(CompactInfo).GetProperty(StreamEditor.SelectIcon(2156)), DBView.UnitCharacteristicsTypes.DisplayedCatalaseRounding)),
-                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(CompactInfo).GetProperty(StreamEditor.SelectIcon(2161)), DBView.UnitCharacteristicsTypes.DisplayedIBARRounding)),
-                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(CompactInfo).GetProperty(StreamEditor.SelectIcon(2166)), DBView.UnitCharacteristicsTypes.DisplayedP680Rounding))
+                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(Outcome).GetProperty(StreamEditor.SelectIcon(2192)), DBView.UnitCharacteristicsTypes.DisplayedCurrentRounding)),
+                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(Outcome).GetProperty(StreamEditor.SelectIcon(2121)), DBView.UnitCharacteristicsTypes.DisplayedTransmissionRounding)),
+                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(Outcome).GetProperty(StreamEditor.SelectIcon(2126)), DBView.UnitCharacteristicsTypes.DisplayedChlorophyllARounding)),
+                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(Outcome).GetProperty(StreamEditor.SelectIcon(2131)), DBView.UnitCharacteristicsTypes.DisplayedChlorophyllBRounding)),
+                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(Outcome).GetProperty(StreamEditor.SelectIcon(2156)), DBView.UnitCharacteristicsTypes.DisplayedCatalaseRounding)),
+                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(Outcome).GetProperty(StreamEditor.SelectIcon(2161)), DBView.UnitCharacteristicsTypes.DisplayedIBARRounding)),
+                    int.Parse(DBView.GetUnitCharacteristicsOfProperty(typeof(Outcome).GetProperty(StreamEditor.SelectIcon(2166)), DBView.UnitCharacteristicsTypes.DisplayedP680Rounding))
                 };
 
 
@@ -189,7 +188,7 @@ namespace Braneza.Zenrilin.MainPanels
                         // exactly once, otherwise Single throws. Its name, with the prefix
                         // swapped, must also name a Calibration property, otherwise SetValue is
                         // called on null.
-                        PropertyInfo valueProperty = typeof(CompactInfo).GetProperties().Where(valuesID ?? (valuesID = e => true)).Single(e => e.Name == StreamEditor.SelectIcon(6034) + factorDetails[0]);
+                        PropertyInfo valueProperty = typeof(Outcome).GetProperties().Where(valuesID ?? (valuesID = e => true)).Single(e => e.Name == StreamEditor.SelectIcon(6034) + factorDetails[0]);
                         typeof(Calibration).GetProperty(valueProperty.Name.Replace(StreamEditor.SelectIcon(6034), StreamEditor.SelectIcon(6037))).SetValue(calibrationDemand, double.Parse(factorDetails[1]), null);
                     }
                     else
