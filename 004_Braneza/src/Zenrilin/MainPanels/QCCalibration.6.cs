@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using Braneza.Zenrilin.User_Interface;
 using Braneza.Hephaestus.Data;
-using NDP.Athene;
+using Braneza.Thalia.Globalization;
 using Braneza.Zenrilin;
 using System.Windows.Forms;
 using System.Reflection;
@@ -48,7 +48,7 @@ namespace Braneza.Zenrilin.MainPanels
                         var output = new List<string>();
 
                         for (int i = 0; i < outcomeProperties.Count(); i++)
-                            output.Add(Math.Max(0, Math.Min(1, (Math.Round((double)outcomeProperties[i].GetValue(outcome, null), outcomeProperties[i].GetDefaultUnitCharacteristic().Precision) - QClows[i]) / (QChighs[i] - QClows[i]))).ToString("N2"));
+                            output.Add(Math.Max(0, Math.Min(1, (Math.Round((double)outcomeProperties[i].GetValue(outcome, null), MainPage.GetDefaultUnitCharacteristic(outcomeProperties[i]).Precision) - QClows[i]) / (QChighs[i] - QClows[i]))).ToString("N2"));
 
                         strCleanOutcomes.Add(output.Aggregate(((a, b) => (a + Zenrilin.Constants.CHR_DELIMITER_OUTCOMES + b))));
                     }
@@ -116,11 +116,11 @@ namespace Braneza.Zenrilin.MainPanels
             var view = new LJIndividualView();
 
             var property = typeof(Outcome).GetProperties().Single(v => v.Name.Contains(string.Format("{0}{1}", Zenrilin.Constants.STR_QC_PREFIX, parameter)));
-            var englishRange = (double)typeof(QC).GetProperty(property.Name.Replace(Zenrilin.Constants.STR_QC_PREFIX, Zenrilin.Constants.STR_EMPTY)).GetValue(qcObject, null) * property.GetDefaultUnitCharacteristic().ChangeRatio;
+            var englishRange = (double)typeof(QC).GetProperty(property.Name.Replace(Zenrilin.Constants.STR_QC_PREFIX, Zenrilin.Constants.STR_EMPTY)).GetValue(qcObject, null) * MainPage.GetDefaultUnitCharacteristic(property).ChangeRatio;
 
-            view.Target = englishRange.ToString(Format(property.GetDefaultUnitCharacteristic().Precision));
+            view.Target = englishRange.ToString(Format(MainPage.GetDefaultUnitCharacteristic(property).Precision));
 
-            view.Unit = property.GetDefaultUnitCharacteristic().Unit.GetTranslateAttribute().Translate();
+            view.Unit = MainPage.GetDefaultUnitCharacteristic(property).Unit.GetTranslateAttribute().Translate();
             view.Mean = FreeAssembly(new[] { parameter });
             view.LJPoints = RegisterView(new[] { parameter });
             view.Name = parameter.GetTranslateAttribute().Translate();
