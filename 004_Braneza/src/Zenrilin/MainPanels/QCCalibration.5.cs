@@ -37,7 +37,7 @@ namespace Braneza.Zenrilin.MainPanels
                 {
                     // Indexing [0] throws if a selected property carries no Parameter attribute,
                     // so every property that passes both filters must have one.
-                    var segmentFlags = CalculateDeviation(outcomes.ToList(), ((Parameter) properties[i].GetCustomAttributes(typeof (Parameter), false)[0]).Parameter.ToString());
+                    var segmentFlags = CalculateDeviation(outcomes.ToList(), ((ParameterNameAttribute) properties[i].GetCustomAttributes(typeof (ParameterNameAttribute), false)[0]).Parameter.ToString());
                     summary.Add(new Braneza.Hephaestus.Data.Tuple<PropertyInfo, string>(properties[i],
                         segmentFlags.Contains("p") ? segmentFlags : "-"));
                 }
@@ -189,6 +189,122 @@ namespace Braneza.Zenrilin.MainPanels
             }
 
             return plot;
+        }
+
+        #endregion
+
+        #region Closures
+
+        /// <summary>
+        /// Closure of ProcessComponent: the parameters to list and the caption put after each
+        /// deviation.
+        /// </summary>
+        private sealed class ActionInfo
+        {
+            /// <summary>
+            /// True for a view property of one of the parameters (the view's property names are
+            /// the parameter names).
+            /// </summary>
+            public bool PublishConfig(PropertyInfo property)
+            {
+                return this.sessionInitialized.Any(parameter => parameter.ToString() == property.Name);
+            }
+
+            public string UncheckSymbol(Braneza.Hephaestus.Data.Tuple<PropertyInfo, string> item)
+            {
+                return item.Item2 + this.parentTimer;
+            }
+
+            public Parameters[] sessionInitialized;
+
+            public string parentTimer;
+        }
+
+        /// <summary>
+        /// Closure of ConnectBitmap: the selected QC, with one run filter per selected sampling
+        /// mode.
+        /// </summary>
+        private sealed class StoreTree
+        {
+            public bool SelectIcon(Outcome item)
+            {
+                return item.QCKey == this.sessionInitialized.ID && item.SamplingMode == SamplingModes.ManualCapillaryOne;
+            }
+
+            public bool PublishConfig(Outcome item)
+            {
+                return item.QCKey == this.sessionInitialized.ID && item.SamplingMode == SamplingModes.ManualCapillaryTwo;
+            }
+
+            /// <summary>
+            /// Any other selected mode: every run of the QC.
+            /// </summary>
+            public bool UncheckSymbol(Outcome item)
+            {
+                return item.QCKey == this.sessionInitialized.ID;
+            }
+
+            public QC sessionInitialized;
+        }
+
+        /// <summary>
+        /// Closure of RegisterView: the selected QC and the parameters to plot, with the run filters
+        /// of StoreTree and the plot range of each parameter from the QC's target and delta.
+        /// </summary>
+        private sealed class ToolboxStream
+        {
+            public bool PublishConfig(Outcome item)
+            {
+                return item.QCKey == this.sessionInitialized.ID && item.SamplingMode == SamplingModes.ManualCapillaryOne;
+            }
+
+            public bool UncheckSymbol(Outcome item)
+            {
+                return item.QCKey == this.sessionInitialized.ID && item.SamplingMode == SamplingModes.ManualCapillaryTwo;
+            }
+
+            public bool QuoteProcess(Outcome item)
+            {
+                return item.QCKey == this.sessionInitialized.ID;
+            }
+
+            /// <summary>
+            /// True for a view property of one of the parameters to plot.
+            /// </summary>
+            public bool SearchLine(PropertyInfo property)
+            {
+                return this.parentTimer.Any(parameter => parameter.ToString() == property.Name);
+            }
+
+            /// <summary>
+            /// The low end of the plot: the QC's target minus its delta.
+            /// </summary>
+            public double SaveProject(PropertyInfo property)
+            {
+                return this.QCValue("T", property) - this.QCValue("D", property);
+            }
+
+            /// <summary>
+            /// The high end of the plot: the QC's target plus its delta.
+            /// </summary>
+            public double AddEditor(PropertyInfo property)
+            {
+                return this.QCValue("T", property) + this.QCValue("D", property);
+            }
+
+            /// <summary>
+            /// The QC's target (T) or delta (D) of the parameter the view property is named after:
+            /// the QC value of the same number as the outcome value (Pn) of that parameter.
+            /// </summary>
+            private double QCValue(string kind, PropertyInfo property)
+            {
+                PropertyInfo outcomeValue = typeof(Outcome).GetProperties().Single(p => p.GetCustomAttributes(typeof(ParameterNameAttribute), false).Cast<ParameterNameAttribute>().Any(a => a.Parameter.ToString() == property.Name));
+                return (double)typeof(QC).GetProperty(kind + outcomeValue.Name.Substring(1)).GetValue(this.sessionInitialized, null);
+            }
+
+            public Parameters[] parentTimer;
+
+            public QC sessionInitialized;
         }
 
         #endregion
