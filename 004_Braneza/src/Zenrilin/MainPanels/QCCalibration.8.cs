@@ -11,9 +11,6 @@ using Braneza.Thalia.Globalization;
 using Braneza.Hephaestus.Data;
 using Braneza.Zenrilin.User_Interface;
 using System.Xml.XPath;
-using Athena.Database.Entities;
-using Athena.Database.Entities.Report;
-using Athena.Database.Print;
 
 namespace Braneza.Zenrilin.MainPanels
 {
@@ -71,7 +68,7 @@ namespace Braneza.Zenrilin.MainPanels
             List<Factor> PU_DATA = Factors.Instance.GetItems()
 							.Where(l => (FactorLevels)l.Level == FactorLevels.LevelPUCV ||
 								(FactorLevels)l.Level == FactorLevels.LevelPUMean)
-							.OrderByDescending(y => y.Time).ToList();
+							.OrderByDescending(y => y.Date).ToList();
             // CV and Mean records are mixed in one list, so the newest of the two kinds wins,
             // whichever it is.
             if (PU_DATA.Count > 0)
@@ -92,7 +89,7 @@ namespace Braneza.Zenrilin.MainPanels
             //you calculate PF
             List<Factor> PF_DATA = Factors.Instance.GetItems()
 							.Where(l => (FactorLevels)l.Level == FactorLevels.LevelPFMean)
-							.OrderByDescending(y => y.Time).ToList();
+							.OrderByDescending(y => y.Date).ToList();
             if (PF_DATA.Count > 0)
 				packagePF = PF_DATA[0];
             
@@ -120,12 +117,12 @@ namespace Braneza.Zenrilin.MainPanels
             //you calculate OF
             List<Factor> OF_DATA = Factors.Instance.GetItems()
 							.Where(l => (FactorLevels)l.Level == FactorLevels.LevelOFMean)
-							.OrderBy(y => y.Time).ToList();
+							.OrderBy(y => y.Date).ToList();
             // Sorted ascending so OF_ENTRY[0] is the earliest entry, which is the one used as the
             // reference time below.
             List<Factor> OF_ENTRY = Factors.Instance.GetItems()
 							.Where(l => (FactorLevels)l.Level == FactorLevels.LevelOFEntry)
-							.OrderBy(y => y.Time).ToList();
+							.OrderBy(y => y.Date).ToList();
             if (OF_DATA.Count > 0)
             {
 				// OF_DATA is sorted ascending, so without any OFEntry this takes the oldest
@@ -138,7 +135,7 @@ namespace Braneza.Zenrilin.MainPanels
 					// means at 09:50 and 10:20 picks the 09:50 mean. A tie keeps the earlier mean,
 					// because OrderBy is stable and OF_DATA is already sorted oldest first.
 					List<Factor> OF_NEAREST = OF_DATA
-							.OrderBy(y => (y.Time - OF_ENTRY[0].Time).Duration()).ToList();
+							.OrderBy(y => (y.Date - OF_ENTRY[0].Date).Duration()).ToList();
 					if (OF_NEAREST.Count > 0)
 						OFMean = OF_NEAREST[0];
 				}
