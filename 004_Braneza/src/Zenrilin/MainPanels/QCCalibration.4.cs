@@ -6,7 +6,6 @@ using System.Text;
 using Braneza.Hephaestus.Data;
 using Braneza.Thalia.Globalization;
 using Braneza.Zenrilin.User_Interface;
-using RemoteManagementMessageCF;
 
 namespace Braneza.Zenrilin.MainPanels
 {
@@ -297,6 +296,55 @@ namespace Braneza.Zenrilin.MainPanels
         internal static string ProcessComponent(Parameters[] parameters, string qcOutcomeView)
         {
             return ProcessComponent(ReplaceResource(), parameters, qcOutcomeView);
+        }
+
+        /// <summary>
+        /// The page size of the QC lot list. Its value is not shown in the code, so it is a hidden
+        /// value: a read throws, and no value is guessed.
+        /// </summary>
+        private static int keywordsDisposed
+        {
+            get { throw new InvalidOperationException("QCCalibration.keywordsDisposed is a hidden value; it is not in this build."); }
+        }
+
+        /// <summary>
+        /// Closure of ReplaceResource: the units the outcome views are shown in.
+        /// </summary>
+        private sealed class StateSystemConnection
+        {
+            public OutcomeView Convert(Outcome outcome)
+            {
+                return new OutcomeView(outcome, this.currentUnit);
+            }
+
+            public List<UnitCharacteristicsAttribute> currentUnit;
+        }
+
+        /// <summary>
+        /// Closure of IncreaseControl: the selected QC lot, with one run filter per selected
+        /// sampling mode.
+        /// </summary>
+        private sealed class XMLParser
+        {
+            public bool SelectIcon(Outcome item)
+            {
+                return item.QCKey == this.value.ID && item.SamplingMode == SamplingModes.CBC;
+            }
+
+            public bool PublishConfig(Outcome item)
+            {
+                return item.QCKey == this.value.ID && item.SamplingMode == SamplingModes.CBC_DIFF;
+            }
+
+            /// <summary>
+            /// Any other selected mode: every run of the lot.
+            /// </summary>
+            public bool UncheckSymbol(Outcome item)
+            {
+                return item.QCKey == this.value.ID;
+            }
+
+            public QC value;
         }
     }
 }
