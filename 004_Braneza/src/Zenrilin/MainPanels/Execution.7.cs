@@ -7,7 +7,6 @@ using OutcomesDB = Braneza.Hephaestus.Data.Outcomes;
 using Braneza.Athene;
 using System.Text;
 using Braneza.Thalia;
-using StringTable = Braneza.Charon.Forms.StringTable;
 using System.Reflection;
 
 namespace Braneza.Zenrilin.MainPanels

@@ -43,3 +43,19 @@ namespace Braneza.Zenrilin.MainPanels
         internal static LogLevels LogLevelNone { get { throw Hidden("LogLevelNone"); } }
     }
 }
+
+namespace Braneza.Zenrilin.MainPanels
+{
+    /// <summary>
+    /// The text added to the error of a histogram evaluation that gave no result
+    /// (Execution.CleanAssistant). The program declares it nowhere and its value is not shown in
+    /// the code, so it is a hidden value: a read throws, and no value is guessed.
+    /// </summary>
+    internal static class StringTable
+    {
+        internal static string MenuParameterSettingError
+        {
+            get { throw new InvalidOperationException("StringTable.MenuParameterSettingError is a hidden value; it is not in this build."); }
+        }
+    }
+}
