@@ -1,3 +1,5 @@
+using Braneza.Thalia.Globalization;
+
 namespace Braneza.Zenrilin.MainPanels
 {
     /// <summary>
