@@ -624,6 +624,15 @@ namespace theFramework
         }
 
         /// <summary>
+        /// Takes the name of a member of the analysis (004 MainPage.UnregisterPath hands over every
+        /// member name of Analyzer). No version in the repository holds what it does, so it throws.
+        /// </summary>
+        public void PublishConfig(string memberName)
+        {
+            throw new NotSupportedException("RawFile.PublishConfig is in no version of the repository.");
+        }
+
+        /// <summary>
         /// Feed first parses the array, which also merges any packet chunks into packetArray. The
         /// assignment afterwards replaces that merged result with the raw array itself, so this
         /// order means the caller's bytes win.

@@ -99,6 +99,15 @@ namespace Braneza.Zenrilin
 
         #region members
         /// <summary>
+        /// The sample ID of the self-test's blank outcome (MainPage.5). Its text is a hidden value
+        /// that is not in this build, so reading it throws.
+        /// </summary>
+        public static string Source
+        {
+            get { throw new InvalidOperationException("CyclopsInterface.Source is a hidden value; it is not in this build."); }
+        }
+
+        /// <summary>
         /// Shared static list with no locking of its own.
         /// </summary>
         public static List<KeyValuePair<StringBuilder, StringBuilder>> PostQueue = new List<KeyValuePair<StringBuilder, StringBuilder>>();

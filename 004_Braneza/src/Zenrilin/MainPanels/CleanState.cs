@@ -9,6 +9,16 @@ namespace Braneza.Zenrilin.MainPanels
   /// </summary>
   public class CleanState
   {
+    /// <summary>
+    /// The log texts of another version that mark a needle cleaning and a measurement. They are
+    /// not in the repository, so reading one throws.
+    /// </summary>
+    private static class LogEventTypes
+    {
+      internal static Braneza.Thalia.Globalization.Strings NeedleCleaned { get { throw new InvalidOperationException("LogEventTypes.NeedleCleaned is a hidden value; it is not in this build."); } }
+      internal static Braneza.Thalia.Globalization.Strings Measured { get { throw new InvalidOperationException("LogEventTypes.Measured is a hidden value; it is not in this build."); } }
+    }
+
     public static int CleanNeedleDaysWarningLimit = 3;
     public static int CleanNeedleMeasurementsWarningLimit = 50;
 

@@ -11,6 +11,16 @@ using System.Reflection;
 
 namespace Braneza.Zenrilin.MainPanels
 {
+    /// <summary>
+    /// The names of the two halves of a sample's results, as Execution.9's completion handlers pass
+    /// them to CleanAssistant (hidden texts of StreamEditor).
+    /// </summary>
+    internal static class StateManager
+    {
+        internal static string parentTimer { get { return StreamEditor.SelectIcon(6892); } }
+        internal static string logLength { get { return StreamEditor.SelectIcon(6927); } }
+    }
+
     public static partial class Execution
     {
         /// <summary>
@@ -108,7 +118,9 @@ namespace Braneza.Zenrilin.MainPanels
             // So a repeated call after both flags are set invokes completed again.
             switch (dataType)
             {
-                case StateManager.parentTimer:
+                // The two halves' names are hidden texts (the callers of Execution.9 pass them), so
+                // they are matched by guards.
+                case string half when half == StateManager.parentTimer:
                     parentFilter = true;
                     if (evaluation == null)
                         syncObjectEnabled = String.Concat(syncObjectEnabled, StringTable.MenuParameterSettingError);
@@ -125,7 +137,7 @@ namespace Braneza.Zenrilin.MainPanels
                         windowCount.P19 = evaluation.P19;                            
                     }                        
                     break;
-                case StateManager.logLength:
+                case string half when half == StateManager.logLength:
                     addressList = true;
                     if (evaluation == null)
                         syncObjectEnabled = String.Concat(syncObjectEnabled, StringTable.MenuParameterSettingError);
@@ -163,15 +175,25 @@ namespace Braneza.Zenrilin.MainPanels
                     false));
             }
         }
+        /// <summary>
+        /// Another version kept a flag and a status on each outcome; here an outcome in the recycle
+        /// bin keeps its former type in RecycleBin (Outcomes.ModifyRecycleBin), a removed one is
+        /// Deleted, and there is no modified status.
+        /// </summary>
+        private static bool IsInRecycleBin(Braneza.Hephaestus.Data.Outcome outcome)
+        {
+            return outcome.RecycleBin != (Braneza.Hephaestus.Data.OutcomeTypes)Braneza.Hephaestus.Data.MyConstants.None;
+        }
+
         internal static Braneza.Zenrilin.User_Interface.LISOrderListView LoadClient() => LoadClient(false);
         internal static Braneza.Zenrilin.User_Interface.LISOrderListView LoadClient(bool quiet)
         {
             List<Braneza.Hephaestus.Data.Outcome> outcomes = OutcomesDB.Instance.GetItems();
             IEnumerable<Braneza.Hephaestus.Data.Outcome> final =
-                outcomes.Where(c => (c.Type == OutcomeType && !c.Flag.IsInRecycleBin
-                    && c.Flag.Status != OutcomeStatuses.Removed && c.Flag.Status != OutcomeStatuses.Modified));
-            // In quiet mode the list-state message is posted only when another app is current.
-            if (!quiet || Braneza.Thalia.CYSAFEN.CYSAFEN.Current != Braneza.Thalia.CYSAFEN.CYSAFEN.Apps.Zenrilin)
+                outcomes.Where(c => (c.Type == OutcomeType && !IsInRecycleBin(c) && c.State != OutComeStates.Deleted));
+            // In quiet mode the list-state message was posted only when another app was current;
+            // this program is the only app, so quiet mode posts nothing.
+            if (!quiet)
             {
                 StringBuilder sb = new StringBuilder("YAM");
                 Braneza.Zenrilin.User_Interface.UIData uiData = new Braneza.Zenrilin.User_Interface.UIData();
@@ -255,8 +277,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             List<Braneza.Hephaestus.Data.Outcome> outcomes = OutcomesDB.Instance.GetItems();
             List<Braneza.Hephaestus.Data.Outcome> toBeDone = outcomes.Where(d =>
-                    !d.Flag.IsInRecycleBin &&
-                    d.Flag.Status != OutcomeStatuses.Removed && d.Flag.Status != OutcomeStatuses.Modified).ToList();
+                    !IsInRecycleBin(d) && d.State != OutComeStates.Deleted).ToList();
             toBeDone.ForEach(ListGroup);
             return true;
         }
@@ -304,6 +325,8 @@ namespace Braneza.Zenrilin.MainPanels
                 global::Braneza.Zenrilin.External_Interfaces.LIS.ConnectConfig(done);
             return true;
         }
+#if EVALUATION_VALIDATORS
+        // Another version's EvaluationValidatorFactory, which no file holds; nothing calls this.
         /// <summary>
         /// Applies EnableToolbar to the name that FreeStub produces for each public static member
         /// of EvaluationValidatorFactory. Fields and properties are included, not just methods.
@@ -314,6 +337,7 @@ namespace Braneza.Zenrilin.MainPanels
             List<String> methodNames = methods.Select(FreeStub).ToList();
             methodNames.ForEach(EnableToolbar);
         }
+#endif
 
         private static string ListOutline(Braneza.Hephaestus.Data.LimitTypes limitType) => limitType.ToString();
         private static string RemoveMenuItem(string name, string value) => String.Concat(name, @"                                                                   (", value);

@@ -63,9 +63,10 @@ namespace Braneza.Zenrilin.MainPanels
                     // share one path, and any other character falls to the not-recognized hint.
                     switch (_MethodPath[IndexHTML])
                     {
-                        case IDPlasma:
-                        case IDPlasmaSuppl:
-                        case IDPlamaRecalibrator://Plasma
+                        // The type characters are hidden values, not constants, so they are
+                        // matched by guards.
+                        case char type when type == IDPlasma || type == IDPlasmaSuppl
+                            || type == IDPlamaRecalibrator://Plasma
                             DatabaseConverter _ReagentProcessorBulk = new DatabaseConverter();
 
                             String _AuxData;
@@ -108,7 +109,7 @@ namespace Braneza.Zenrilin.MainPanels
                                 CyclopsInterface.PostMessage(new StringBuilder(View.MainPage), Reags.GetReagentListView());
                             }
                             break;
-                        case IDQC: //QC
+                        case char type when type == IDQC: //QC
                             System.Tuple<bool, Strings, String> _UpdateActionProperties = QCCalibration.SortTemplate(_MethodPath);//Make sort and extract concentrations from QeRcode
 
                             // Save log
@@ -135,7 +136,7 @@ namespace Braneza.Zenrilin.MainPanels
                             // Show hint
                             SendHint(new HintView() { Type = HintType.Toast, Header = LogTypes.Information, DataToTranslate = _UpdateActionProperties.Item2, Data = _UpdateActionProperties.Item3, IsTechnocratic = false });
                             break;
-                        case IDAsistantQC://Assistant
+                        case char type when type == IDAsistantQC://Assistant
                             System.Tuple<QC, Strings, String> _UpdateCalibration = QCCalibration.EditAssistant(_MethodPath);
                             // Save log
                             Log _LogAssistant = Logs.Instance.Save(new Log() { Type = _UpdateCalibration.Item1 != null ? LogTypes.Information : LogTypes.Error, DataToTranslate = _UpdateCalibration.Item2, Data = _UpdateCalibration.Item3, Level = Settings.Instance[SettingNames.EnableLog].Value == TrueString ? LogLevels.Debug : LogLevels.Release });

@@ -61,14 +61,14 @@ namespace Braneza.Zenrilin.MainPanels
                         moveParameter.VAR02 = 5;
                         PostSelftestProgress(messageKey, Braneza.Zenrilin.User_Interface.UIItemTypes.Sample,
                             Braneza.Thalia.Globalization.Strings.FI_BlankMove);
-                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.Pinbar_c3_to_c7, moveParameter);
+                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.MoveSV, moveParameter);
                         // Only VAR06 changes between the two moves: bit 0 is cleared, so 0xA0 is
                         // sent as 0xA0. Position, speed, VAR01 and VAR02 carry over from the blank
                         // move.
                         moveParameter.VAR06 = (byte)(control & ~1);
                         PostSelftestProgress(messageKey, Braneza.Zenrilin.User_Interface.UIItemTypes.Sample,
                             Braneza.Thalia.Globalization.Strings.FI_ReagentMove);
-                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.Pinbar_c3_to_c7, moveParameter);
+                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.MoveSV, moveParameter);
                         sessionInitialized.FI_Move = true;
                         break;
                     case 1:
@@ -86,11 +86,11 @@ namespace Braneza.Zenrilin.MainPanels
                         moveParameter.VAR02 = 5;
                         PostSelftestProgress(messageKey, Braneza.Zenrilin.User_Interface.UIItemTypes.Sample,
                             Braneza.Thalia.Globalization.Strings.BI_BlankMove);
-                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.Pinbar_c3_to_c7, moveParameter);
+                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.MoveSV, moveParameter);
                         moveParameter.VAR06 = (byte)(control & ~1);
                         PostSelftestProgress(messageKey, Braneza.Zenrilin.User_Interface.UIItemTypes.Sample,
                             Braneza.Thalia.Globalization.Strings.BI_ReagentMove);
-                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.Pinbar_c3_to_c7, moveParameter);
+                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.MoveSV, moveParameter);
                         sessionInitialized.BI_Move = true;
                         break;
                     case 2:
@@ -108,11 +108,11 @@ namespace Braneza.Zenrilin.MainPanels
                         moveParameter.VAR02 = 5;
                         PostSelftestProgress(messageKey, Braneza.Zenrilin.User_Interface.UIItemTypes.Sample,
                             Braneza.Thalia.Globalization.Strings.RI_BlankMove);
-                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.Pinbar_c3_to_c7, moveParameter);
+                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.MoveSV, moveParameter);
                         moveParameter.VAR06 = (byte)(control & ~1);
                         PostSelftestProgress(messageKey, Braneza.Zenrilin.User_Interface.UIItemTypes.Sample,
                             Braneza.Thalia.Globalization.Strings.RI_ReagentMove);
-                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.Pinbar_c3_to_c7, moveParameter);
+                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.MoveSV, moveParameter);
                         sessionInitialized.RI_Move = true;
                         break;
                     case 3:
@@ -130,11 +130,11 @@ namespace Braneza.Zenrilin.MainPanels
                         moveParameter.VAR02 = 5;
                         PostSelftestProgress(messageKey, Braneza.Zenrilin.User_Interface.UIItemTypes.Sample,
                             Braneza.Thalia.Globalization.Strings.LI_BlankMove);
-                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.Pinbar_c3_to_c7, moveParameter);
+                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.MoveSV, moveParameter);
                         moveParameter.VAR06 = (byte)(control & ~1);
                         PostSelftestProgress(messageKey, Braneza.Zenrilin.User_Interface.UIItemTypes.Sample,
                             Braneza.Thalia.Globalization.Strings.LI_ReagentMove);
-                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.Pinbar_c3_to_c7, moveParameter);
+                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.MoveSV, moveParameter);
                         sessionInitialized.LI_Move = true;
                         break;
                     case 4:
@@ -152,11 +152,11 @@ namespace Braneza.Zenrilin.MainPanels
                         moveParameter.VAR02 = 5;
                         PostSelftestProgress(messageKey, Braneza.Zenrilin.User_Interface.UIItemTypes.Sample,
                             Braneza.Thalia.Globalization.Strings.SI_BlankMove);
-                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.Pinbar_c3_to_c7, moveParameter);
+                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.MoveSV, moveParameter);
                         moveParameter.VAR06 = (byte)(control & ~1);
                         PostSelftestProgress(messageKey, Braneza.Zenrilin.User_Interface.UIItemTypes.Sample,
                             Braneza.Thalia.Globalization.Strings.SI_ReagentMove);
-                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.Pinbar_c3_to_c7, moveParameter);
+                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.MoveSV, moveParameter);
                         sessionInitialized.SI_Move = true;
                         break;
                     case 5:
@@ -174,11 +174,11 @@ namespace Braneza.Zenrilin.MainPanels
                         moveParameter.VAR02 = 5;
                         PostSelftestProgress(messageKey, Braneza.Zenrilin.User_Interface.UIItemTypes.Sample,
                             Braneza.Thalia.Globalization.Strings.MI_BlankMove);
-                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.Pinbar_c3_to_c7, moveParameter);
+                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.MoveSV, moveParameter);
                         moveParameter.VAR06 = (byte)(control & ~1);
                         PostSelftestProgress(messageKey, Braneza.Zenrilin.User_Interface.UIItemTypes.Sample,
                             Braneza.Thalia.Globalization.Strings.MI_ReagentMove);
-                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.Pinbar_c3_to_c7, moveParameter);
+                        AttachPath(Braneza.Charon.Pneumatics.FluidicsFunctions.MoveSV, moveParameter);
                         sessionInitialized.MI_Move = true;
                         break;
                     // Two valve positions are tested: VAR04 = 0 for the 65 move and VAR04 = 1 for
@@ -331,7 +331,7 @@ namespace Braneza.Zenrilin.MainPanels
                             ReagentKey_Cleaner = reagentCleaner != null ? reagentCleaner.ID : 10,
                             ReagentKey_Lyse = reagentLyse != null ? reagentLyse.ID : 12
                         };
-                        Braneza.Hephaestus.Data.Outcome outcome = ProcessData(synParam, blankOutcome, Braneza.Charon.Pneumatics.FluidicsFunctions.Selftest, 0);
+                        Braneza.Hephaestus.Data.Outcome outcome = ProcessData(synParam, blankOutcome, Braneza.Charon.Pneumatics.FluidicsFunctions.SELFTEST1, 0);
                         // A null outcome counts as failure. A non-null outcome is saved before its
                         // text is stored in FastBlank.
                         check = fluidicsDone = outcome == null;

@@ -24,12 +24,12 @@ namespace Braneza.Zenrilin.MainPanels
         /// </summary>
         private static bool BatchBuildNode(Reagent item)
         {
-            return item.ContainerType == new ReagentTypes?(ReagentTypes.Serum);
+            return item.ContainerType == ReagentContainerTypes.Cleaner;
         }
 
         private static bool ListGroup(Reagent item)
         {
-            return item.ContainerType == new ReagentTypes?(ReagentTypes.Plasma);
+            return item.ContainerType == ReagentContainerTypes.Lyse;
         }
 
         /// <summary>

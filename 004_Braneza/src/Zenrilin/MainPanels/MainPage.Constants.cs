@@ -50,6 +50,16 @@ namespace Braneza.Zenrilin.MainPanels
         /// </summary>
         private static bool EnableTips { get { throw Hidden("EnableTips"); } }
 
+        /// <summary>
+        /// The type characters of the plasma, supplementary plasma and recalibrator reagent codes,
+        /// of a QC code and of an assistant QC code (DeletePane's switch).
+        /// </summary>
+        private static char IDPlasma { get { throw Hidden("IDPlasma"); } }
+        private static char IDPlasmaSuppl { get { throw Hidden("IDPlasmaSuppl"); } }
+        private static char IDPlamaRecalibrator { get { throw Hidden("IDPlamaRecalibrator"); } }
+        private static char IDQC { get { throw Hidden("IDQC"); } }
+        private static char IDAsistantQC { get { throw Hidden("IDAsistantQC"); } }
+
         #endregion
     }
 

@@ -28,11 +28,11 @@ namespace Braneza.Zenrilin.MainPanels
             try
             {
                 if ((fluidicsOutParameter.LogStart != default(DateTime)))
-                    Console.WriteLine(Fluidics.SelectIcon((int) Strings.Import_Start_N) +
+                    Console.WriteLine(Strings.Import_Start_N.Translate() +
                                       (DateTime.Now - fluidicsOutParameter.LogStart));
                 if (!fluidicsOutParameter.IsValid())
                 {
-                    throw new Exception(Fluidics.SelectIcon((int) Strings.Blank_N_not_valid));
+                    throw new Exception(Strings.Blank_N_not_valid.Translate());
                 }
                 var rawDat = new RawFile {Time = DateTime.Now};
                 rawDat.SetPacketArray2(fluidicsOutParameter.RawDataRBC.ToArray(),
@@ -154,7 +154,7 @@ namespace Braneza.Zenrilin.MainPanels
                     // are used instead.
                     if (normalStacktrace.Profile != LimitTypes.__Multiple)
                     {
-                        var info = normalStacktrace.GetType().GetProperty(Fluidics.SelectIcon((int) Strings.Db_Limits));
+                        var info = normalStacktrace.GetType().GetProperty(Strings.Db_Limits.Translate());
                         var fieldType = normalStacktrace.Profile.ToString();
                         var mi = typeof(LimitTypes).GetMembers().SingleOrDefault(sequence => sequence.Name == fieldType) ??
                                  typeof(LimitTypes).GetMember(LimitTypes.__Multiple.ToString())[
@@ -167,7 +167,7 @@ namespace Braneza.Zenrilin.MainPanels
                     }
                     else if (
                         Settings.Instance[SettingNames.Limit_Results_Artefact_List].Value !=
-                        Fluidics.SelectIcon((int) Strings.Artefacts_Are_Not_Flagged))
+                        Strings.Artefacts_Are_Not_Flagged.Translate())
                         if (((normalStacktrace.Disables & Results5.Disable.Cluster) > 0))
                             normalStacktrace.Disables -= Results5.Disable.Cluster;
                 }
@@ -178,7 +178,7 @@ namespace Braneza.Zenrilin.MainPanels
                                                Type = LogTypes.Validation,
                                                DataToTranslate = Strings.Invalid_Setting_X_X,
                                                Data =
-                                                   string.Concat(Fluidics.SelectIcon((int) Strings.Limits_Type),
+                                                   string.Concat(Strings.Limits_Type.Translate(),
                                                                  Environment.NewLine, exception.Message),
                                                Level = LogLevels.Error
                                            });
@@ -275,9 +275,9 @@ namespace Braneza.Zenrilin.MainPanels
                 int optAmpP1, optAmpP2, ampLowA, ampHighA, tableNumber;
                 Fluidics.ReadOptAmp(out optAmpP1, out optAmpP2, out ampLowA, out ampHighA,
                                     out tableNumber);
-                rawDat.Comments += Fluidics.SelectIcon((int) Strings.Optical_Amplification_N) +
+                rawDat.Comments += Strings.Optical_Amplification_N.Translate() +
                                    tableNumber +
-                                   Fluidics.SelectIcon((int) Strings.__CRLF);
+                                   Strings.__CRLF.Translate();
                 rawDat.ImproperLowAngleAverage = ampLowA;
                 rawDat.ImproperHighAngleAverage = ampHighA;
                 // TableNumber is always stored as 0; the table read from the hardware appears only
@@ -329,7 +329,7 @@ namespace Braneza.Zenrilin.MainPanels
                                            Type = LogTypes.Management,
                                            DataToTranslate = Strings.Analysis_Exception_X_X,
                                            Data =
-                                               Fluidics.SelectIcon((int) Strings.Exception_X_X) + Environment.NewLine +
+                                               Strings.Exception_X_X.Translate() + Environment.NewLine +
                                                exception.Message,
                                            Level = LogLevels.Error
                                        });
@@ -340,7 +340,7 @@ namespace Braneza.Zenrilin.MainPanels
                 // time was set.
                 if ((fluidicsOutParameter.LogStart != default(DateTime)))
                     Console.WriteLine(
-                        Fluidics.SelectIcon((int) Strings.Import_End_N) +
+                        Strings.Import_End_N.Translate() +
                         (DateTime.Now - fluidicsOutParameter.LogStart));
             }
         }

@@ -299,15 +299,15 @@ namespace Braneza.Zenrilin.MainPanels
                     // consume volume without counting.
                     switch (function)
                     {
-                        case FluidicsFunctions.DilWbcCount: case FluidicsFunctions.DilRbcCount:
+                        case FluidicsFunctions.StressMeasurement: case FluidicsFunctions.StressMeasurementLoC:
                             dil.MeasCountStress++; break;
-                        case FluidicsFunctions.DilFullCount:
+                        case FluidicsFunctions.OpenMeasurementBlank:
                             dil.MeasCountFastBlank++; break;
-                        case FluidicsFunctions.Flow:
+                        case FluidicsFunctions.OpenMeasurementCalibration:
                             dil.MeasCountCalibration++; break;
-                        case FluidicsFunctions.DilControlWc:
+                        case FluidicsFunctions.OpenMeasurementQC:
                             dil.MeasCountQC++; break;
-                        case FluidicsFunctions.DilVetWc:
+                        case FluidicsFunctions.OpenMeasurementVet:
                             dil.MeasCountVet++; break;
                         default: break;
                     }
@@ -322,15 +322,15 @@ namespace Braneza.Zenrilin.MainPanels
                     clean.UsedVolume = Math.Min(clean.UsedVolume, clean.Volume);
                     switch (function)
                     {
-                        case FluidicsFunctions.DilWbcCount: case FluidicsFunctions.DilRbcCount:
+                        case FluidicsFunctions.StressMeasurement: case FluidicsFunctions.StressMeasurementLoC:
                             clean.MeasCountStress++; break;
-                        case FluidicsFunctions.DilFullCount:
+                        case FluidicsFunctions.OpenMeasurementBlank:
                             clean.MeasCountFastBlank++; break;
-                        case FluidicsFunctions.Flow:
+                        case FluidicsFunctions.OpenMeasurementCalibration:
                             clean.MeasCountCalibration++; break;
-                        case FluidicsFunctions.DilControlWc:
+                        case FluidicsFunctions.OpenMeasurementQC:
                             clean.MeasCountQC++; break;
-                        case FluidicsFunctions.DilVetWc:
+                        case FluidicsFunctions.OpenMeasurementVet:
                             clean.MeasCountVet++; break;
                         default: break;
                     }
@@ -343,15 +343,15 @@ namespace Braneza.Zenrilin.MainPanels
                     lysis.UsedVolume = Math.Min(lysis.UsedVolume, lysis.Volume);
                     switch (function)
                     {
-                        case FluidicsFunctions.DilWbcCount: case FluidicsFunctions.DilRbcCount:
+                        case FluidicsFunctions.StressMeasurement: case FluidicsFunctions.StressMeasurementLoC:
                             lysis.MeasCountStress++; break;
-                        case FluidicsFunctions.DilFullCount:
+                        case FluidicsFunctions.OpenMeasurementBlank:
                             lysis.MeasCountFastBlank++; break;
-                        case FluidicsFunctions.Flow:
+                        case FluidicsFunctions.OpenMeasurementCalibration:
                             lysis.MeasCountCalibration++; break;
-                        case FluidicsFunctions.DilControlWc:
+                        case FluidicsFunctions.OpenMeasurementQC:
                             lysis.MeasCountQC++; break;
-                        case FluidicsFunctions.DilVetWc:
+                        case FluidicsFunctions.OpenMeasurementVet:
                             lysis.MeasCountVet++; break;
                         default: break;
                     }

@@ -948,7 +948,13 @@ namespace Braneza.Charon.Pneumatics
         /// <summary>
         /// LED is orange
         /// </summary>
-        Orange
+        Orange,
+
+        /// <summary>
+        /// White at full strength, of another version's self-test (004 MainPage.5); its number is
+        /// not in the repository.
+        /// </summary>
+        While100
     }
 
     /// <summary>
@@ -982,7 +988,13 @@ namespace Braneza.Charon.Pneumatics
         /// <summary>
         /// The LED whose colour Fluidics keeps in ledColor2 (DoSetLED).
         /// </summary>
-        CAPPING_TARGET
+        CAPPING_TARGET,
+
+        /// <summary>
+        /// The white LED of another version's self-test (004 MainPage.5, the dark-current step);
+        /// its number is not in the repository.
+        /// </summary>
+        Ledweiss
     }
 
     /// <summary>
@@ -1230,7 +1242,13 @@ namespace Braneza.Charon.Pneumatics
         /// <summary>
         /// The WBC differential ratio valve (Fluidics.9).
         /// </summary>
-        WbcdiffRtc
+        WbcdiffRtc,
+
+        /// <summary>
+        /// The laser valve of another version's self-test (004 MainPage.5, laser on and off); its
+        /// code is not in the repository.
+        /// </summary>
+        Valve1
     };
 
     /// <summary>

@@ -126,6 +126,15 @@ namespace Braneza.Hephaestus.Data
             return DeviceLayout.SelectClient(type, ignoreClearLog);
         }
 
+        /// <summary>
+        /// The latest entry of the type that also matches the predicate, read from the database as
+        /// the other overload reads it.
+        /// </summary>
+        public Log GetLastByType(LogTypes type, bool ignoreClearLog, Func<Log, bool> predicate)
+        {
+            return DeviceLayout.OrderMemory(ignoreClearLog).FirstOrDefault(log => log.Type == type && predicate(log));
+        }
+
         public int GetCount(LogTypes type, bool ignoreCleerLog)
         {
             return DeviceLayout.CopyGroup(type, ignoreCleerLog);

@@ -9,6 +9,11 @@ namespace Braneza.Hephaestus.Data
     {
         Muted,
         Quiet,
-        Loud
+        Loud,
+
+        /// <summary>
+        /// The sound of a failed self-test (004 MainPage.5, step 15); it is not in the repository.
+        /// </summary>
+        SelftestError
     }
 }
