@@ -42,20 +42,23 @@ namespace Braneza.Zenrilin.MainPanels
             parameters.AddRange(Hephaestus.Data.Settings.Instance[SettingNames.QCWBCTestParameters].Value == QCParameters.Short.ToString() ? WBCParameters : WBCAllParameters);
             parameters.AddRange(Hephaestus.Data.Settings.Instance[SettingNames.QCPLTTestParameters].Value == QCParameters.Short.ToString() ? PLTParameters : PLTAllParameters);
 
+#if QC_INFO
+            // Another product's QCInfo, which no file holds; nothing below reads this list.
             var propertyInfoList = typeof(Charon.Braneza.Zenrilin.CommonObjects.QCInfo).GetProperties().Where(v => v.PropertyType == typeof(double)).ToList();
             // Only double properties are kept, and the RBC, HGB, WBC, PLT and CRP entries are
             // dropped from that list.
             propertyInfoList = propertyInfoList.Where(v => v.Name != "RBC" && v.Name != "HGB" && v.Name != "WBC" && v.Name != "PLT" && v.Name != "CRP").ToList();
+#endif
 
             // Ordinary measurements are those whose Type differs from ListExtension.type, and
             // files are those whose Type equals it. Both are limited to this lot and to the
             // currently selected sampling mode, QC and path.
-            var allParameters = Outcomes.Instance.GetItems().Where(v => v.Type != ListExtension.type && v.FactoryID == value.FactoryID && v.SamplingMode == SelectedSamplingMode && v.QC.FactoryID == SelectedQCID && v.QCPath == SelectedQCPath && v.QCMeasurement == true);
+            var allParameters = Outcomes.Instance.GetItems().Where(v => v.Type != ListExtension.type && v.QCKey == value.ID && v.SamplingMode.ToString() == SelectedSamplingMode && value.FactoryID == SelectedQCID && v.QCPath == SelectedQCPath && v.QCMeasurement == true);
             // The second number counts only measurements with a nonzero RBC + WBC + PLT sum. Rows
             // where all three are zero appear in the first count but not in this one.
-            int totalCount = allParameters.ToList().Count(v => (v.RBC + v.WBC + v.PLT) > 0);
-            var files = Outcomes.Instance.GetItems().Where(v => v.Type == ListExtension.type && v.FactoryID == value.FactoryID && v.SamplingMode == SelectedSamplingMode && v.QC.FactoryID == SelectedQCID && v.QCPath == SelectedQCPath && v.QCMeasurement == true);
-            int filesCount = files.ToList().Count(v => (v.RBC + v.WBC + v.PLT) > 0);
+            int totalCount = allParameters.ToList().Count(v => (v.P0 + v.P13 + v.P8) > 0);
+            var files = Outcomes.Instance.GetItems().Where(v => v.Type == ListExtension.type && v.QCKey == value.ID && v.SamplingMode.ToString() == SelectedSamplingMode && value.FactoryID == SelectedQCID && v.QCPath == SelectedQCPath && v.QCMeasurement == true);
+            int filesCount = files.ToList().Count(v => (v.P0 + v.P13 + v.P8) > 0);
             // The four returned numbers feed the two Points of the list row: the first two go to
             // one point and the last two to the other.
             return new System.Tuple<int, int, int, int>(allParameters.Count(), totalCount, files.Count(), filesCount);
@@ -110,6 +113,10 @@ namespace Braneza.Zenrilin.MainPanels
             return data;
         }
 
+#if QC_PATHS
+        // Another product's QC paths, QC-measurement flag and exception kinds (Outcome.QCPath,
+        // QC.QCPath, Outcome.QCMeasurement, Outcome.ExceptionKind), which no file holds; nothing
+        // calls these three.
         /// <summary>
         /// Deletes the CQ.
         /// </summary>
@@ -212,6 +219,7 @@ namespace Braneza.Zenrilin.MainPanels
                 });
             }
         }
+#endif
 
         /// <summary>
         /// Gets the QC outcome view from index.
@@ -305,6 +313,18 @@ namespace Braneza.Zenrilin.MainPanels
         private static int keywordsDisposed
         {
             get { throw new InvalidOperationException("QCCalibration.keywordsDisposed is a hidden value; it is not in this build."); }
+        }
+
+        /// <summary>
+        /// The outcome type PublishFile counts as files; outcomes of any other type are its
+        /// measurements. Its value is not shown in the code, so it is a hidden value.
+        /// </summary>
+        private static class ListExtension
+        {
+            internal static OutcomeTypes type
+            {
+                get { throw new InvalidOperationException("ListExtension.type is a hidden value; it is not in this build."); }
+            }
         }
 
         /// <summary>

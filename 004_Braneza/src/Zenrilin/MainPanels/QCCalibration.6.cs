@@ -87,7 +87,9 @@ namespace Braneza.Zenrilin.MainPanels
                     var views = outcomes.Select(o => new OutcomeView(o, unitCharacteristics));
                     var listMeans = new List<string>();
 
-                    #if DEBUG
+                    // Another product's chemistry values (OutcomeView.Cholesterol, TotalBilirubin,
+                    // OutcomeObj), which no file holds.
+                    #if DEBUG && CHEMISTRY_OUTCOMES
                         if (views.Count() > 0)
                         {
                             System.Diagnostics.Debug.WriteLine(views.First().Cholesterol + " " + views.First().OutcomeObj.Cholesterol);
@@ -192,6 +194,16 @@ namespace Braneza.Zenrilin.MainPanels
             {
                 return new System.Tuple<bool, Braneza.Thalia.Globalization.Strings, string>(false, Braneza.Thalia.Globalization.Strings.s258_wordFailure, string.Empty);
             }
+        }
+
+        /// <summary>
+        /// Reads a QC lot from the text of its QR code (SortTemplate, EditAssistant). The layout of
+        /// that text is shown nowhere in the code, so it is a hidden value: the call throws, and
+        /// both callers answer with their failure result.
+        /// </summary>
+        private static QC ExtractNode(string blob)
+        {
+            throw new InvalidOperationException("The QC QR code layout is a hidden value; it is not in this build.");
         }
 
         internal static System.Tuple<QC, Braneza.Thalia.Globalization.Strings, string> EditAssistant(string blob)

@@ -17,6 +17,8 @@ namespace Braneza.Zenrilin.MainPanels
     public static partial class QCCalibration
     {
 		#region SelectClient
+#if FACTOR_FLAGS
+		// Another product's Factor.Flags ("Active"), which no file holds; nothing calls this.
 		internal static void SelectClient()
 		{
 			// Only the F0, F1, F2, F7, F8, F9 and F13 fields are read, mapped to RBC, HGB, MCV,
@@ -184,6 +186,7 @@ namespace Braneza.Zenrilin.MainPanels
 			// before this call.
 			CyclopsInterface.PostMessage(new StringBuilder("Calibration"), create);
 		}
+#endif
 		#endregion
         #region Filters
 
