@@ -1292,6 +1292,18 @@ namespace Braneza.Hephaestus.Data
         Short = 0,
 
         All = 1,
+
+        /// <summary>
+        /// LJInformation value: the Levey-Jennings outcome properties leave the mean out
+        /// (QCCalibration.6). Its number is not in the repository.
+        /// </summary>
+        Target,
+
+        /// <summary>
+        /// Name of the mean among the Levey-Jennings outcome properties (QCCalibration.6). Its
+        /// number is not in the repository.
+        /// </summary>
+        Mean,
     }
 
     /// <summary>
