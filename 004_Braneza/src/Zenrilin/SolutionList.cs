@@ -91,7 +91,15 @@ namespace Braneza.Zenrilin
         /// </summary>
         public static void Dispatch(string msg, string sender, string eventArgs)
         {
-            Scheduler.LastOperation = DateTime.Now;
+            try
+            {
+                Scheduler.LastOperation = DateTime.Now;
+            }
+            catch (TypeInitializationException ex)
+            {
+                // Scheduler stops at a hidden value as it loads; the command still goes on.
+                Console.Error.WriteLine(msg + ": the activity stamp failed: " + ex.InnerException.Message);
+            }
             try
             {
                 MethodInfo handler = FindHandler(msg);

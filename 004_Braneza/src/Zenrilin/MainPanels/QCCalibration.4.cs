@@ -53,11 +53,11 @@ namespace Braneza.Zenrilin.MainPanels
             // Ordinary measurements are those whose Type differs from ListExtension.type, and
             // files are those whose Type equals it. Both are limited to this lot and to the
             // currently selected sampling mode, QC and path.
-            var allParameters = Outcomes.Instance.GetItems().Where(v => v.Type != ListExtension.type && v.QCKey == value.ID && v.SamplingMode.ToString() == SelectedSamplingMode && value.FactoryID == SelectedQCID && v.QCPath == SelectedQCPath && v.QCMeasurement == true);
+            var allParameters = Outcomes.Instance.GetItems().Where(v => v.Type != ListExtension.type && v.QCKey == value.ID && v.SamplingMode.ToString() == SelectedSamplingMode && value.FactoryID == SelectedQCID && QCPath(v) == SelectedQCPath && QCMeasurement(v));
             // The second number counts only measurements with a nonzero RBC + WBC + PLT sum. Rows
             // where all three are zero appear in the first count but not in this one.
             int totalCount = allParameters.ToList().Count(v => (v.P0 + v.P13 + v.P8) > 0);
-            var files = Outcomes.Instance.GetItems().Where(v => v.Type == ListExtension.type && v.QCKey == value.ID && v.SamplingMode.ToString() == SelectedSamplingMode && value.FactoryID == SelectedQCID && v.QCPath == SelectedQCPath && v.QCMeasurement == true);
+            var files = Outcomes.Instance.GetItems().Where(v => v.Type == ListExtension.type && v.QCKey == value.ID && v.SamplingMode.ToString() == SelectedSamplingMode && value.FactoryID == SelectedQCID && QCPath(v) == SelectedQCPath && QCMeasurement(v));
             int filesCount = files.ToList().Count(v => (v.P0 + v.P13 + v.P8) > 0);
             // The four returned numbers feed the two Points of the list row: the first two go to
             // one point and the last two to the other.

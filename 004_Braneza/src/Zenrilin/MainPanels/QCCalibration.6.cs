@@ -16,18 +16,18 @@ namespace Braneza.Zenrilin.MainPanels
         internal static string CleanMethod()
         {
             string strMessage = string.Empty;
-            var currentQC = Braneza.Hephaestus.Data.QCs.Instance.GetItems().SingleOrDefault(qc => qc.IsLot1 == 1);
+            var currentQC = Braneza.Hephaestus.Data.QCs.Instance.GetItems().SingleOrDefault(qc => IsLot1(qc) == 1);
 
             if(currentQC != null && SelectedSamplingMode != SamplingModes.Patient.ToString())
             {
                 IEnumerable<Outcome> outcomes;
 
                 if (SelectedSamplingMode == SamplingModes.Lot1.ToString())
-                    outcomes = Outcomes.Instance.GetItems().Where(o => o.IsLot1 == 1);
+                    outcomes = Outcomes.Instance.GetItems().Where(o => o.SamplingMode == SamplingModes.Lot1);
                 else if (SelectedSamplingMode == SamplingModes.Lot2.ToString())
-                    outcomes = Outcomes.Instance.GetItems().Where(o => o.IsLot2 == 1);
+                    outcomes = Outcomes.Instance.GetItems().Where(o => o.SamplingMode == SamplingModes.Lot2);
                 else
-                    outcomes = Outcomes.Instance.GetItems().Where(o => o.IsLot3 == 1);
+                    outcomes = Outcomes.Instance.GetItems().Where(o => o.SamplingMode == SamplingModes.Lot3);
 
                 if (outcomes != null)
                 {
@@ -38,8 +38,8 @@ namespace Braneza.Zenrilin.MainPanels
                     else
                         outcomeProperties = outcomeProperties.Where(p => p.Name != Braneza.Zenrilin.Constants.STR_OUTCOME_PREFIX + QCParameters.Target.ToString()).ToList();
 
-                    var QClows = outcomeProperties.Select(p => currentQC.Low[(QCParameters)Convert.ToInt32(p.Name.Replace(Zenrilin.Constants.STR_OUTCOME_PREFIX, string.Empty))]).ToArray();
-                    var QChighs = outcomeProperties.Select(p => currentQC.High[(QCParameters)Convert.ToInt32(p.Name.Replace(Zenrilin.Constants.STR_OUTCOME_PREFIX, string.Empty))]).ToArray();
+                    var QClows = outcomeProperties.Select(p => Low(currentQC, (QCParameters)Convert.ToInt32(p.Name.Replace(Zenrilin.Constants.STR_OUTCOME_PREFIX, string.Empty)))).ToArray();
+                    var QChighs = outcomeProperties.Select(p => High(currentQC, (QCParameters)Convert.ToInt32(p.Name.Replace(Zenrilin.Constants.STR_OUTCOME_PREFIX, string.Empty)))).ToArray();
 
                     var strCleanOutcomes = new List<string>();
 
@@ -68,18 +68,18 @@ namespace Braneza.Zenrilin.MainPanels
         internal static string FreeAssembly(Parameters[] collections)
         {
             string strMessage = string.Empty;
-            var currentQC = QCs.Instance.GetItems().SingleOrDefault(qc => qc.IsLot1 == 1);
+            var currentQC = QCs.Instance.GetItems().SingleOrDefault(qc => IsLot1(qc) == 1);
 
             if(currentQC != null && SelectedSamplingMode != SamplingModes.Patient.ToString())
             {
                 IEnumerable<Outcome> outcomes;
 
                 if (SelectedSamplingMode == SamplingModes.Lot1.ToString())
-                    outcomes = Outcomes.Instance.GetItems().Where(o => o.IsLot1 == 1);
+                    outcomes = Outcomes.Instance.GetItems().Where(o => o.SamplingMode == SamplingModes.Lot1);
                 else if (SelectedSamplingMode == SamplingModes.Lot2.ToString())
-                    outcomes = Outcomes.Instance.GetItems().Where(o => o.IsLot2 == 1);
+                    outcomes = Outcomes.Instance.GetItems().Where(o => o.SamplingMode == SamplingModes.Lot2);
                 else
-                    outcomes = Outcomes.Instance.GetItems().Where(o => o.IsLot3 == 1);
+                    outcomes = Outcomes.Instance.GetItems().Where(o => o.SamplingMode == SamplingModes.Lot3);
 
                 if (outcomes != null)
                 {
@@ -139,7 +139,7 @@ namespace Braneza.Zenrilin.MainPanels
             try
             {
                 var qcObject = ExtractNode(blob);
-                bool blResult = QCs.Instance.GetItems().SingleOrDefault(qc => qc.IsLot1 == 1) == null;
+                bool blResult = QCs.Instance.GetItems().SingleOrDefault(qc => IsLot1(qc) == 1) == null;
                 //edit loaded QC Lot
                 if (blResult)
                 {

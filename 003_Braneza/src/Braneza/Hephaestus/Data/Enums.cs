@@ -1517,6 +1517,11 @@ namespace Braneza.Hephaestus.Data
         /// implicit one.
         /// </summary>
         IDPreAnalysis,
+
+        /// <summary>
+        /// Selected QC mode: the outcomes of lot 3 (QCCalibration.6, after Lot1 and Lot2).
+        /// </summary>
+        Lot3,
     }
 
     /// <summary>
