@@ -49,7 +49,17 @@ namespace Braneza.Zenrilin
             Step("default settings", () => Options.SetSettingsToDefault(true, false));
             Step("boards", () =>
             {
+                // The Hydra tables as Supervision.OverwritePrograms loads them, the WBC table started.
+                Fluidics.LoadHydraXml(HYDRATpyes.RBC, StreamEditor.SelectIcon(19815));
+                Fluidics.LoadHydraXml(HYDRATpyes.WBC, StreamEditor.SelectIcon(20172));
+                Fluidics.StartWBCTable(new FluidicsInParameter());
+            });
+            Step("fluidics", () =>
+            {
                 Fluidics.ReagentUsageAction = Reags.ConsumeReagents;
+                // The raw data of a measurement go to the analysis; the opto, heater and test events
+                // have no view in the build (OptoStatusView and HeaterView are out of it).
+                Fluidics.RawDataReadyEvent += RawDataReady;
                 Supervision.CheckMissingComponents();
             });
             Step("LIS", () => Options.NetworkIsConnected = NetworkInterface.GetIsNetworkAvailable());
@@ -77,6 +87,14 @@ namespace Braneza.Zenrilin
         #endregion
 
         #region callbacks
+        /// <summary>
+        /// A measurement's raw data, analysed as one sample per blank.
+        /// </summary>
+        private static void RawDataReady(FluidicsOutParameter outParam, SamplingModes modes, out theFramework.Results5 results)
+        {
+            MainPage.UnregisterPath(outParam, modes, out results, 1);
+        }
+
         private static void WatchDog(string msg)
         {
             currentAddress = DateTime.Now;

@@ -20,7 +20,7 @@ namespace Braneza.Zenrilin.MainPanels
         /// <param name="samplingModes">sampling mode</param>
         /// <param name="normalStacktrace">analysis results</param>
         /// <param name="multiplicityOfSamples">sample count per blank</param>
-        private static void UnregisterPath(FluidicsOutParameter fluidicsOutParameter, SamplingModes samplingModes, out Results5 normalStacktrace, int multiplicityOfSamples)
+        internal static void UnregisterPath(FluidicsOutParameter fluidicsOutParameter, SamplingModes samplingModes, out Results5 normalStacktrace, int multiplicityOfSamples)
         {
             // The out value stays null when validation or any later step throws; callers must
             // treat null as "no result".
