@@ -8,5 +8,6 @@ mkdir -p bin
 gcc -shared -fPIC -O2 -Wall -o bin/libcepaths.so cepaths/cepaths.c -ldl
 gcc -shared -fPIC -O2 -Wall -o bin/libCyclops.so cyclops/cyclops.c -lpthread
 gcc -shared -fPIC -O2 -Wall -o bin/libcoredll.so coredll/coredll.c
+gcc -shared -fPIC -O2 -Wall -o bin/libSocketDLL.so socketdll/socketdll.c
 mkdir -p /Windows
 ln -sf "$PWD/wceload/wceload.exe" /Windows/wceload.exe

@@ -77,7 +77,7 @@ namespace RemoteManagementMessage
                 return (false); // return false because TryParse is failed.
             }
 
-            if (data.Count < (nHeader.Length + nHeader.ToString().Length))
+            if (data.Count < (nHeader.Length + Encoding.UTF8.GetByteCount(nHeader.ToString())))
             {
                 return (false);
             }
@@ -85,7 +85,7 @@ namespace RemoteManagementMessage
             index += Encoding.UTF8.GetByteCount(nHeader.ToString());
             dataStream.Position = index;
 
-            while (index < (nHeader.Length + nHeader.ToString().Length))
+            while (index < (nHeader.Length + Encoding.UTF8.GetByteCount(nHeader.ToString())))
             {
                 Content nContent = Content.TryParse(dataStream);
                 if (nContent == null)
@@ -99,7 +99,7 @@ namespace RemoteManagementMessage
                 dataStream.Position = index;
             }
 
-            if (index != (nHeader.Length + nHeader.ToString().Length))
+            if (index != (nHeader.Length + Encoding.UTF8.GetByteCount(nHeader.ToString())))
             {
                 return (false);
             }

@@ -21,7 +21,7 @@ namespace RemoteManagementMessage
             aes.KeySize = 256;
             aes.Mode = CipherMode.CBC;
             aes.Key = Key;
-            aes.IV = Key;  // same value as Key.
+            aes.IV = Key.Take(aes.BlockSize / 8).ToArray();  // the key's first block.
 
             using (MemoryStream memoryStream = new MemoryStream())
             {
@@ -50,7 +50,7 @@ namespace RemoteManagementMessage
             aes.KeySize = 256;
             aes.Mode = CipherMode.CBC;
             aes.Key = Key;
-            aes.IV = Key;   // same value as Key.
+            aes.IV = Key.Take(aes.BlockSize / 8).ToArray();  // the key's first block.
 
             using (MemoryStream memoryStream = new MemoryStream())
             {

@@ -3,6 +3,8 @@ using System.Text;
 using RemoteManagement;
 using System.Net.Sockets;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Braneza.Tests")]
+
 namespace RemoteManagement
 {
     /// <summary>
@@ -410,8 +412,11 @@ namespace RemoteManagement
                         // Convert session key to a byte array 
                         Key = Convert.FromBase64String(parts[2]);
 
-                        // Close the socket connection
-                        sslSocketHelper.SelectServer(false);
+                        // Close the socket connection; its closed handler opens the route.
+                        sslSocketHelper.SelectServer(true);
+
+                        // The session is open: the UI's messages go to the remote side.
+                        Braneza.Zenrilin.CyclopsInterface.RemoteUserinterface = this;
                     }
                     else if (error == Language.MessageReceived)
                     {
