@@ -35,7 +35,7 @@ namespace Braneza.Tests
             session.ExceptionThrower += new EmulatorManager(SolutionList.BuildStream);
             session.m_updateConfig += new MemoryScope(SolutionList.GenerateDevice);
             session.m_updateConfig += new MemoryScope(received);
-            Assert.True(session.UpdateWindow(null));
+            Assert.True(session.UpdateWindow(BookmarkProvider.sessionInitialized));
             return session;
         }
 
