@@ -15,12 +15,22 @@ namespace Braneza.Tests
     /// database lies in the folder of tests/App.config's DatabasePath (tests/bin/Debug/DatabaseTests),
     /// made afresh for each case.
     /// </summary>
+    [Collection("Database")]
     public class DatabaseTests : IDisposable
     {
         static readonly string Folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DatabaseTests");
         static readonly string File_ = Path.Combine(Folder, "Braneza.sdf");
 
         public DatabaseTests()
+        {
+            Reset();
+        }
+
+        /// <summary>
+        /// Removes the database and the controllers' caches; the classes of the collection
+        /// "Database" share the database's folder, so they run one after another.
+        /// </summary>
+        internal static void Reset()
         {
             DBUtilities.Close();
             if (Directory.Exists(Folder))
@@ -45,7 +55,7 @@ namespace Braneza.Tests
         /// whose statement is a hidden value; DBInit reports that as -1, and the database stays
         /// open at version 14.
         /// </summary>
-        static void Open()
+        internal static void Open()
         {
             Assert.Equal(-1, DBUtilities.DBInit(null));
         }

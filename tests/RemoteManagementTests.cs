@@ -16,6 +16,7 @@ namespace Braneza.Tests
     /// 127.0.0.1 and the code's port 443; the session is opened, used and closed as
     /// Scheduler.FreeWindow does.
     /// </summary>
+    [Collection("Database")]
     public class RemoteManagementTests
     {
         static readonly string Project = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../.."));
@@ -96,6 +97,39 @@ namespace Braneza.Tests
 
                 Assert.Contains("Supervision.GetAbout: System.TypeInitializationException", log.ToString());
                 Assert.True(server.RouteClosed.WaitOne(Wait));
+            }
+        }
+
+        [Fact]
+        public void RawDataAreUploadedOverTheSession()
+        {
+            ExportTests.SaveRawFile(Braneza.Hephaestus.Data.SettingNames.ServerFolder, "Lab 2");
+            using (Server server = new Server(true))
+            {
+                RemoteManagement.RemoteManagement session = Open(m => { });
+                SolutionList.firstMessage = session;
+                try
+                {
+                    string registration;
+                    Assert.True(server.Registrations.TryTake(out registration, Wait));
+                    Assert.True(server.Registrations.TryTake(out registration, Wait));
+
+                    // Only the outcome with a raw file is sent: a control message with its view.
+                    System.Collections.Generic.List<Braneza.Hephaestus.Data.Outcome> outcomes = new System.Collections.Generic.List<Braneza.Hephaestus.Data.Outcome> { new Braneza.Hephaestus.Data.Outcome(new DateTime(2024, 3, 7, 14, 25, 9)), new Braneza.Hephaestus.Data.Outcome(new DateTime(2024, 3, 7, 14, 25, 10)) };
+                    Assert.Equal(1, Braneza.Zenrilin.External_Interfaces.Export.SendRawDataToUSB(outcomes, p => { }));
+                    Message message;
+                    string id, xml;
+                    Assert.True(server.Received.TryTake(out message, Wait));
+                    Assert.True(message.GetAsControlMessage(out id, out xml));
+                    Assert.Equal("RawData", id);
+                    Assert.Contains("<RawDataView Folder=\"20240307\" MachineID=\"Lab 2\" Name=\"142509\" RawData=\"" + Convert.ToBase64String(new byte[] { 7, 0, 255 }) + "\" />", xml);
+                }
+                finally
+                {
+                    SolutionList.firstMessage = null;
+                    Close(session);
+                    Directory.Delete("C:", true);
+                }
             }
         }
 

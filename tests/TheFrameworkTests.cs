@@ -1,5 +1,6 @@
 extern alias theFramework;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Threading;
@@ -168,6 +169,27 @@ namespace Braneza.Tests
             Assert.Equal("failed", completed.Error.Message);
             Assert.Null(completed.Result);
         }
+        [Fact]
+        public void AnalysisOfARawFileStopsAtTheFirstParticlesHiddenPacketLayout()
+        {
+            // RawFile's constructor sizes its records from hidden values (ConfigSite 4258-4576), so
+            // the raw file is made without it.
+            RawFile raw = (RawFile)FormatterServices.GetUninitializedObject(typeof(RawFile));
+            raw.Time = new DateTime(2024, 3, 7, 14, 25, 9);
+            raw.Channel0 = new List<Particle> { new Particle { Peak = 120, Arrival = 40, Area = 300, Half = 20 } };
+            Results5 results = new Results5();
+            results.Flags['E'] = 1;
+
+            Exception stop = Record.Exception(() => results.Analyze(raw, 0, false));
+
+            // The measurement's time is taken and the last flags cleared; packing the first
+            // particle into its pulse reads its layout (ConfigSite 4584-4644), a hidden value.
+            Assert.Equal(raw.Time, results.__Time);
+            Assert.Empty(results.Flags);
+            Assert.IsType<ArgumentNullException>(stop);
+            Assert.Contains("Particle.ToBinary", stop.StackTrace);
+        }
+
         [Fact]
         public void PulsesThatPassComeFirst()
         {
