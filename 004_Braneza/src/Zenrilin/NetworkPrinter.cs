@@ -45,11 +45,9 @@ namespace Zenrilin
                 }
                 catch (Exception ex)
                 {
-                    // Retry once with a fresh connection unless the Port setting equals "remove"
-                    // in any letter case. In that case the original exception is passed on to the
-                    // outer handler.
-                    if (Settings.Instance[SettingNames.NetworkPrinterPort].Value.ToLower() == "remove"
-                        != true)
+                    // Retry once with a fresh connection when reconnecting is on, as PrintServer
+                    // does; otherwise the original exception is passed on to the outer handler.
+                    if (Settings.Instance[SettingNames.TRY_RECONNECT].Value.ToLower() == "true")
                     {
                         if (printerSocket != PageTree.sessionInitialized)
                         {

@@ -386,10 +386,10 @@ namespace Braneza.Zenrilin.External_Interfaces
                     }
                 }
 
-                // The last-backup date and the restore file name are cleared once all pages have
-                // been saved.
+                // Once all pages have been saved, the last-backup date is now and the restore file
+                // name is cleared.
                 setting = Settings.Instance[SettingNames.LastBackupDate];
-                setting.Value = string.Empty;
+                setting.Value = DateTime.Now.ToString();
                 result = Settings.Instance.Modify(setting);
 
                 setting = Settings.Instance[SettingNames.RestoreFileName];
@@ -515,12 +515,12 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                                 // The version strings are split on a configured separator and one
                                 // configured part of each is compared as an integer. A backup
-                                // whose original version is higher than the installed current
+                                // whose current version is higher than the installed current
                                 // version is refused, and nothing has been written at that point.
-                                // This throws if the backup has no OriginalDbVersion entry or if
+                                // This throws if the backup has no CurrentDbVersion entry or if
                                 // either part is not numeric.
                                 if (int.Parse(installed.Value.Split(new char[] { (char)ProcessManager.PublishConfig(21360) })[ProcessManager.PublishConfig(21364)]) <
-                                    int.Parse(original.Value.Split(new char[] { (char)ProcessManager.PublishConfig(21376) })[ProcessManager.PublishConfig(21380)]))
+                                    int.Parse(current.Value.Split(new char[] { (char)ProcessManager.PublishConfig(21376) })[ProcessManager.PublishConfig(21380)]))
                                     throw new DowngradingNotSupporting();
 
                                 var restorablesSettings = new SettingNames[]
