@@ -107,12 +107,11 @@ namespace Braneza.Hephaestus.Misc
             }
 
             /// <summary>
-            /// Flattens the point as X*25+Y. For example, (2,3) gives 53. Distinct points map to
-            /// distinct values only while Y stays within 0..24.
+            /// Flattens the point of the 256-wide grid as X*256+Y. For example, (2,3) gives 515.
             /// </summary>
             public Int32 PLocation
             {
-                get { return ((Location.X * 25) + Location.Y); }
+                get { return ((Location.X * 256) + Location.Y); }
             }
 
             internal IEnumerable<byte> GetBytes()
@@ -158,7 +157,7 @@ namespace Braneza.Hephaestus.Misc
 
             public Int32 PLocation
             {
-                get { return ((Location.X * 25) + Location.Y); }
+                get { return ((Location.X * 256) + Location.Y); }
             }
 
             internal IEnumerable<byte> GetBytes()
