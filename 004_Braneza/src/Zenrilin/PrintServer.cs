@@ -221,10 +221,11 @@ namespace Zenrilin
 					received=Connection.Receive(buffer,buffer.Length,SocketFlags.None);
 					tries++;
 				}
-				while(tries<1999&&buffer!=null&&buffer.Length>0&&buffer[0]==15);
-				// The exception carries the received count and the bytes as hex, e.g. "2
-				// (0x0F0x0F)", which the caller shows as hint data.
-				if(tries>=1999&&buffer!=null&&buffer.Length>0&&buffer[0]==15)
+				while(tries<1999&&buffer!=null&&buffer.Length>0&&buffer[0]==0x15);
+				// A line refused (NAK, 0x15) 1999 times gives up. The exception carries the
+				// received count and the bytes as hex, e.g. "1 (0x15)", which the caller shows as
+				// hint data.
+				if(tries>=1999&&buffer!=null&&buffer.Length>0&&buffer[0]==0x15)
 				{
 					throw new Exception(PrintJobStatuses.PACKAGE_WAS_NOT_ACCEPTED,new Exception(string.Concat(received.ToString()," (",string.Join(string.Empty,buffer.Take(received).Select(b=>string.Concat("0x",b.ToString("X2"))).ToArray()),")")));
 				}
