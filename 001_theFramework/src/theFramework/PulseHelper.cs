@@ -55,15 +55,16 @@ namespace theFramework
         public Pulse() { }
 
         /// <summary>
-        /// Quality is built from Symmetry and Shape, so it must be set after both fields are
-        /// decoded. Other is left null here.
+        /// Decodes a pulse packed by Results5.PacketToPulse with Results5's decoder, which undoes
+        /// its Shape offset. Quality is built from Symmetry and Shape, so it must be set after
+        /// both fields are decoded. Other is left null here.
         /// </summary>
         public Pulse(int pulse)
         {
-            Arrival = PulseHelper.Arrival(pulse);
-            Peak = PulseHelper.Peak(pulse);
-            Symmetry = PulseHelper.Symmetry(pulse);
-            Shape = PulseHelper.Shape(pulse);
+            Arrival = Results5.Arrival(pulse);
+            Peak = Results5.Peak(pulse);
+            Symmetry = Results5.Symmetry(pulse);
+            Shape = Results5.Shape(pulse);
             Quality = new Point(Symmetry, Shape);
         }
     }

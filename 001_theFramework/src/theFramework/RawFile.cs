@@ -825,13 +825,14 @@ namespace theFramework
                 // the payload and data[position - 1] is the tag.
                 byte[] buffer = ReadBytes(data, Athene.ConfigSite.PublishConfig(1646));
                 int id = buffer[Athene.ConfigSite.PublishConfig(1650)];
-                // Handled before the main switch. The first case is the end marker: it returns
-                // immediately, so chunks collected in this call are never merged into the packet
-                // arrays. The second skips a fixed-size block without storing it.
+                // Handled before the main switch. The first case is the end marker: it ends the
+                // loop, and the chunks collected in this call are merged into the packet arrays
+                // below. The second skips a fixed-size block without storing it.
                 switch (id - Athene.ConfigSite.PublishConfig(1654))
                 {
                     case 0:
-                        return;
+                        position = (int)Athene.OutlineQueue.EnableReference(data);
+                        continue;
                     case 1:
                         ReadBytes(data, Athene.ConfigSite.PublishConfig(1662));
                         continue;
