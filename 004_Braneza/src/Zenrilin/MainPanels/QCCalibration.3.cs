@@ -129,13 +129,12 @@ namespace Braneza.Zenrilin.MainPanels
                 throw new CalibrationException(detailedMessage.Replace("\n", " "));
 
             // A rejected calibration returns null rather than throwing, so callers must treat null
-            // as "user declined".
-            if (!(AcceptCalibration(string.Format(Strings.Calibration_PopAccept.Translate(),
-                                  samplingmode.ToString(), detailedMessage))))
+            // as "user declined". Without ID:value demands AcceptCalibration takes the calibration
+            // stored above.
+            if (!(AcceptCalibration(string.Empty)))
                 return null;
-            // The prompt above receives two format arguments. This returned text receives three: a
-            // single space comes second and detailedMessage third, so the placeholders of
-            // Calibration_PopAccept are filled differently from the prompt.
+            // The returned text receives three format arguments: a single space comes second and
+            // detailedMessage third.
             return string.Format(Strings.Calibration_PopAccept.Translate(),
                   samplingmode.ToString(), " ", detailedMessage);
         }
