@@ -561,7 +561,7 @@ namespace Braneza.Zenrilin.MainPanels
         /// Date-band predicates of the group info, one per group from today to long ago;
         /// logLength is the day of the week of parentTimer.
         /// </summary>
-        private sealed class QueueTree
+        private class QueueTree
         {
             public BuilderEventArgs sessionInitialized;
             public DateTime parentTimer;
@@ -580,20 +580,8 @@ namespace Braneza.Zenrilin.MainPanels
         /// <summary>
         /// The same date bands as QueueTree, for the CALCULATIONS list.
         /// </summary>
-        private sealed class ToolboxScope
+        private sealed class ToolboxScope : QueueTree
         {
-            public BuilderEventArgs sessionInitialized;
-            public DateTime parentTimer;
-            public int logLength;
-
-            public bool UncheckSymbol(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.Today; }
-            public bool QuoteProcess(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.Yesterday; }
-            public bool SearchLine(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.TwoDaysAgo; }
-            public bool SaveProject(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.WithinWeek; }
-            public bool AddEditor(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.WithinLastWeek; }
-            public bool EnableOptions(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.WithinMonth; }
-            public bool ClearLine(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.WithinLastMonth; }
-            public bool DisconnectMenu(Outcome outcome) { return DateBand(this.parentTimer, this.logLength, outcome.Date) == DateBands.Longtime; }
         }
 
         private sealed class ComponentSite
