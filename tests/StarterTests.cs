@@ -160,6 +160,7 @@ namespace Braneza.Tests
             Assert.Equal("1.0.3.4", Field<LabelWithImage>("LabelCurrentVersion").Text);
             Assert.True(Wait(() => Started != null));
             Assert.Equal("new", Started);
+            Assert.False(File.Exists(Setup));
             Assert.False(Directory.Exists(Device("FlashDisk/TemporaryBackup")));
             Assert.Contains("Backup created.", Log);
             Assert.Contains("Upgrade process has been succeeded.", Log);

@@ -1,6 +1,8 @@
 #!/bin/bash
 # Builds every project of the solution and the stand-ins of stubs/, then runs the tests under Mono
 # with xunit's console runner, under Xvfb and with the device's path stand-in (stubs/cepaths).
+# The test classes run one at a time (-parallel none): Mono's System.Drawing is not safe for
+# parallel use here.
 set -euo pipefail
 cd "$(dirname "$0")/.."
 
@@ -12,7 +14,7 @@ results=tests/bin/results.xml
 status=0
 rm -f "$results"
 xvfb-run -a env LD_PRELOAD="$PWD/stubs/bin/libcepaths.so" \
-    mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/Braneza.Tests.dll -xml "$results" || status=$?
+    mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/Braneza.Tests.dll -parallel none -xml "$results" || status=$?
 
 # The closing line: counts of the runner's results.
 if [ ! -f "$results" ]; then
