@@ -28,8 +28,8 @@ namespace System.ComponentModel
         private bool CurrentlyRunningAsync;
 
         /// <summary>
-        /// Holds the latest progress arguments; a later report can overwrite them before an earlier
-        /// handler reads them.
+        /// Holds the latest progress arguments; each handler call receives its own report's
+        /// arguments.
         /// </summary>
         private ProgressChangedEventArgsCE progressArgs;
         private RunWorkerCompletedEventArgsCE completedArgs;
@@ -125,20 +125,24 @@ namespace System.ComponentModel
                 error = exc;
             }
 
+            // The running flag is cleared before completion is queued, so a completed handler may
+            // restart the worker.
+            CurrentlyRunningAsync = false;
+            cancellationPending = false;
             // Completion is queued as a separate work item, so it may run after a new
             // RunWorkerAsync has started.
             RunWorkerCompletedEventArgsCE a2 = new RunWorkerCompletedEventArgsCE(workResult, error, cancel);
             ThreadPool.QueueUserWorkItem(new WaitCallback(FireEventThread), a2);
-            // The running flag is cleared after completion is queued, so a completed handler that
-            // restarts the worker may still see it set and throw.
-            CurrentlyRunningAsync = false;
-            cancellationPending = false;
         }
 
         private void FireProgressChangedThread(object dummy)
             {
                 progressArgs = (ProgressChangedEventArgsCE)dummy;
-                ProgressChangedWaitHandler(null, EventArgs.Empty);
+                ProgressChangedEventHandlerCE handler = progressChanged;
+                if (handler != null)
+                {
+                    handler(this, (ProgressChangedEventArgsCE)dummy);
+                }
             }
 
         private void FireEventThread(object dummy)
