@@ -33,9 +33,9 @@ namespace theFramework
         {
             // These checks run outside the try, so a missing path reaches the caller as its own
             // exception type and is not wrapped.
-            if (!new DirectoryInfo(@"z:\").Exists) throw new DirectoryNotFoundException(@"Doesn't exist path Z:");
-            if (!new DirectoryInfo(@"z:\analyze inputfile\").Exists) throw new DirectoryNotFoundException("Doesn't exist path Z:\\analyze inputfile\\");
-            if (!new DirectoryInfo(@"z:\analyze outputfile\").Exists) throw new DirectoryNotFoundException("Doesn't exist path Z:\\analyze outputfile\\");
+            if (!new DirectoryInfo(Path.GetPathRoot(Path.GetFullPath(InputPath))).Exists) throw new DirectoryNotFoundException("Doesn't exist path " + Path.GetPathRoot(Path.GetFullPath(InputPath)));
+            if (!new DirectoryInfo(Path.GetDirectoryName(Path.GetFullPath(InputPath))).Exists) throw new DirectoryNotFoundException("Doesn't exist path " + Path.GetDirectoryName(Path.GetFullPath(InputPath)));
+            if (!new DirectoryInfo(Path.GetDirectoryName(Path.GetFullPath(OutputPath))).Exists) throw new DirectoryNotFoundException("Doesn't exist path " + Path.GetDirectoryName(Path.GetFullPath(OutputPath)));
             if (!File.Exists(InputPath)) throw new FileNotFoundException("Doesn't exist file");
 
             try
