@@ -8,7 +8,7 @@ namespace theFramework
     {
         void BuildPartition(double[] data, out double _MN, out double _LM)
         { _LM = _MN = Config.Log("sMON").Item2;
-            double n1 =Config.Log("sNEU").Item2, n2 =Config.Log("sEOS").Item2, n6;
+            double n1 = 0.0, n2 =Config.Log("sEOS").Item2, n6;
             double Xc = Config.Log("sLYM").Item2, mPos = 0.0;
             int itL;
             XmlFileCollection f = new XmlFileCollection();
