@@ -276,8 +276,9 @@ namespace Braneza.Charon.Pneumatics
 			bool result;
 			try
 			{
-				// There is no timeout here: the loop only ends when bit 0 of response byte 3 is
-				// set or SendToLIN throws.
+				// The loop ends when bit 0 of response byte 3 is set, when SendToLIN throws, or
+				// after 1.5 seconds without the bit, which is reported as a failure.
+				var start = DateTime.Now;
 				while ( true )
 				{
 					// Request LEDs
@@ -297,6 +298,8 @@ namespace Braneza.Charon.Pneumatics
 					{
 						break;
 					}
+					if ( (DateTime.Now - start).TotalSeconds > 1.5 )
+						throw new TimeoutException ();
 					Thread.Sleep ( 100 );
 				}
 
