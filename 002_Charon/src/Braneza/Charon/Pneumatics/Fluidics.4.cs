@@ -197,14 +197,14 @@ namespace Braneza.Charon.Pneumatics
             {
                 // Initialization
                 byte[] response;
-                // 45 bytes hold the 20-byte machine ID followed by the 25-byte PCB version.
-                byte[] rData = new byte[45];
+                // 50 bytes hold the 20-byte machine ID, the 25-byte PCB version and the rest of the
+                // fifth LIN1 block.
+                byte[] rData = new byte[50];
 
                 int n = 0;
 
                 // Each request returns 10 bytes. LIN1 reads 5 blocks (50 bytes), and other
-                // addresses read 3 blocks (30 bytes). 50 exceeds the 45-byte buffer, so on LIN1
-                // the last copy at n = 40 throws and the method returns false.
+                // addresses read 3 blocks (30 bytes).
                 while (n < (address == LINAddresses.LIN1 ? 50 : 30))
                 {
                     DCent.SendToLIN(address, (byte)FluidicsIDs.ID_read, (byte)n, (byte)FluidicsIDs.data_cont, (byte)FluidicsIDs.data_cont, (byte)FluidicsIDs.data_cont, (byte)FluidicsIDs.data_cont, (byte)FluidicsIDs.data_cont, out response);
@@ -266,8 +266,7 @@ namespace Braneza.Charon.Pneumatics
                 byte[] value;
 
                 // When id is null or empty, the value already stored is read back so that only the
-                // PCB field changes. If that read fails, the empty string becomes an all-zero
-                // field.
+                // PCB field changes. If that read fails, nothing is written and false is returned.
                 if (!string.IsNullOrEmpty(id))
                 {
                     value = System.Text.Encoding.ASCII.GetBytes(id);
@@ -278,7 +277,10 @@ namespace Braneza.Charon.Pneumatics
 
                     // This reads the device a second time if both arguments are empty; each branch
                     // reads on its own.
-                    DoGetMachineIDFromD5ACQ(type, out idInDCent, out pcbInDCent);
+                    if (!DoGetMachineIDFromD5ACQ(type, out idInDCent, out pcbInDCent))
+                    {
+                        return false;
+                    }
                     value = System.Text.Encoding.ASCII.GetBytes(idInDCent);
                 }
 
@@ -292,7 +294,10 @@ namespace Braneza.Charon.Pneumatics
                 {
                     string idInDCent, pcbInDCent;
 
-                    DoGetMachineIDFromD5ACQ(type, out idInDCent, out pcbInDCent);
+                    if (!DoGetMachineIDFromD5ACQ(type, out idInDCent, out pcbInDCent))
+                    {
+                        return false;
+                    }
                     pcb = System.Text.Encoding.ASCII.GetBytes(pcbInDCent);
                 }
 
@@ -380,7 +385,10 @@ namespace Braneza.Charon.Pneumatics
                 {
                     string idInDCent, pcbInDCent;
 
-                    DoGetMachineID(address, out idInDCent, out pcbInDCent);
+                    if (!DoGetMachineID(address, out idInDCent, out pcbInDCent))
+                    {
+                        return false;
+                    }
                     value = System.Text.Encoding.ASCII.GetBytes(idInDCent);
                 }
 
@@ -394,7 +402,10 @@ namespace Braneza.Charon.Pneumatics
                 {
                     string idInDCent, pcbInDCent;
 
-                    DoGetMachineID(address, out idInDCent, out pcbInDCent);
+                    if (!DoGetMachineID(address, out idInDCent, out pcbInDCent))
+                    {
+                        return false;
+                    }
                     pcb = System.Text.Encoding.ASCII.GetBytes(pcbInDCent);
                 }
 
@@ -675,7 +686,7 @@ namespace Braneza.Charon.Pneumatics
 
                 // Start SV positioning test
                 DCent.SendToLIN(LINAddresses.NL2, (byte)FluidicsIDs.Motor_Pulvalve, (byte)TestNo, (byte)FluidicsIDs.data_cont, (byte)(inParam.VAR04 >> 8 & 0x0F),
-                    (byte)((inParam.VAR04 & 0xF0) << 4), (byte)FluidicsIDs.data_cont, (byte)dataNo, out rValue);
+                    (byte)(inParam.VAR04 & 0xFF), (byte)FluidicsIDs.data_cont, (byte)dataNo, out rValue);
 
                 // This polls every 600 ms until bit 0 of status byte 2 clears. There is no
                 // timeout, so if the flag never clears, the method blocks with the mutex held.
