@@ -87,6 +87,14 @@ namespace Braneza.Charon.Pneumatics
                     (byte)LinCanCMDs.SET,
                     temp[0], temp[1],
                     (byte)TemperatureRegisters.REF1, out response);
+
+                Communication.DCent.SendToLIN(LINAddresses.PNEU,
+                    LinCanPneuIDs.TEMPERATURE,
+                    (byte)LinCanTypes.REG,
+                    (byte)TemperatureRegisters.REF1,
+                    (byte)LinCanCMDs.SET,
+                    temp1[0], temp1[1],
+                    0x00, out response);
             }
             catch (Exception e)
             {
@@ -104,8 +112,8 @@ namespace Braneza.Charon.Pneumatics
         ///     <param name="value1">Temp. Ref. Low 값</param>
         static public void ReadTemperatureReference(out int value, out int value1)
         {
-            // Both outputs stay 0 unless the reply is decoded. value1 is never filled from the
-            // reply.
+            // Both outputs stay 0 unless the reply is decoded. value1 is filled from bytes 4 and
+            // 5 of the reply.
             value = 0;
             value1 = 0;
             try
@@ -119,6 +127,7 @@ namespace Braneza.Charon.Pneumatics
                     0x00, 0x00,
                     (byte)TemperatureRegisters.REF1, out response);
                 value = response[2] * 256 + response[3];
+                value1 = response[4] * 256 + response[5];
             }
             catch (Exception e)
             {
@@ -152,7 +161,7 @@ namespace Braneza.Charon.Pneumatics
                     Communication.DCent.SendToLIN(LINAddresses.PNEU,
                         LinCanPneuIDs.HEATER,
                         (byte)LinCanTypes.REG,
-                        (byte)HeaterRegisters.TTYPE,
+                        (byte)HeaterRegisters.PROB,
                         (byte)LinCanCMDs.GET,
                         0x00, 0x00, 0x00, out response);
                     
@@ -295,9 +304,9 @@ namespace Braneza.Charon.Pneumatics
                 byte[] byteIntGain = BitConverter.GetBytes((short)integralGain);
                 Communication.DCent.SendToLIN(LINAddresses.PNEU,
                     LinCanPneuIDs.HEATER,
+                    (byte)HeaterRegisters.PGAIN,
                     (byte)byteProGain[0], (byte)byteProGain[1],
                     (byte)byteIntGain[0], (byte)byteIntGain[1],
-                    (byte)HeaterRegisters.PGAIN,
                     (byte)LinCanCMDs.SET, out response);
 
                 // When fuzzy coefficients are given, the target goes to the register 0x10 above
@@ -307,7 +316,7 @@ namespace Braneza.Charon.Pneumatics
                     LinCanPneuIDs.HEATER,
                     (byte)tempValue,
                     byteTemp[0], byteTemp[1],
-                    (byte)LinCanCMDs.SET, 0x00, 0x00, out response);
+                    0x00, 0x00, (byte)LinCanCMDs.SET, out response);
 
                 // fuzzy must hold at least six values, used as three pairs. Each pair is written
                 // to one threshold register and again to the register 0x10 above it.
@@ -591,7 +600,7 @@ namespace Braneza.Charon.Pneumatics
             ReadOptAmp(out answer);
             // Each value is a big-endian pair from the optical amplifier frame.
             lowAngle = answer[0] * 256 + answer[1];
-            highAngle = answer[2] * 256 + answer[3];
+            highAngle = answer[4] * 256 + answer[5];
             // Only the low nibble of the high byte belongs to the DC level average.
             lowAngleDCLevelAverage = (0x0f & answer[10]) * 256 + answer[11];
             highAngleDCLevelAverage = (0x0f & answer[12]) * 256 + answer[13];
@@ -602,7 +611,7 @@ namespace Braneza.Charon.Pneumatics
 
         /// <summary>
         /// This reads the same frame as ReadOptAmp, not a separate RAM read. highAngle comes from
-        /// bytes 2-3.
+        /// bytes 4-5.
         /// </summary>
         static public void ReadOptAmpRAM(out int lowAngle, out int highAngle)
         {
@@ -611,7 +620,7 @@ namespace Braneza.Charon.Pneumatics
             byte[] answer;
             ReadOptAmp(out answer);
             lowAngle = answer[0] * 256 + answer[1];
-            highAngle = answer[2] * 256 + answer[3];
+            highAngle = answer[4] * 256 + answer[5];
         }
         /// <summary>
         /// AMP 값 읽음.
