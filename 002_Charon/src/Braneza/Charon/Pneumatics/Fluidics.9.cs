@@ -82,10 +82,13 @@ namespace Braneza.Charon.Pneumatics
             {
                 #region Finalize
                 //Last Acton Do
-                GetOptoStatus(true);
-                RunOptoTest = false;//Opto Test False
-                //Monitor Release
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(true); }
+                finally
+                {
+                    RunOptoTest = false;//Opto Test False
+                    //Monitor Release
+                    mutexPrTable.ReleaseMutex();
+                }
                 #endregion
             }
         }
@@ -129,10 +132,13 @@ namespace Braneza.Charon.Pneumatics
             {
                 #region Finalize
                 //Last Acton Do
-                GetOptoStatus(true);
-                RunOptoTest = false;//Opto Test False
-                //Monitor Release
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(true); }
+                finally
+                {
+                    RunOptoTest = false;//Opto Test False
+                    //Monitor Release
+                    mutexPrTable.ReleaseMutex();
+                }
                 #endregion
             }
         }
@@ -196,7 +202,7 @@ namespace Braneza.Charon.Pneumatics
                     DCent.SendToLIN(LINAddresses.PneumaticControlBoard1, DCent.REQ_WASH_HEAD_OPTO, (byte)FluidicsInParameter.PM_LINE_NORMAL_01, 0, 0, 0, 0, 0, out dcentReadBuffer);
 
                     //2013.12.04
-                    while ((dcentReadBuffer[2] & DCent.WHM_IR1_OPTO) != DCent.WHM_SH1_NORMAL)
+                    while (RunOptoTest && (dcentReadBuffer[2] & DCent.WHM_IR1_OPTO) != DCent.WHM_SH1_NORMAL)
                     {
                         DCent.SendToLIN(LINAddresses.PneumaticControlBoard1, DCent.PM_REQ_PROBE_OPTO, (byte)FluidicsInParameter.PM_LINE_NORMAL_01, 0, 0, 0, 0, 0, out dcentReadBuffer);
                         Thread.Sleep(1);
@@ -246,10 +252,13 @@ namespace Braneza.Charon.Pneumatics
             {
                 #region Finalize
                 //Last Acton Do
-                GetOptoStatus(true);
-                RunOptoTest = false;//Opto Test False
-                //Monitor Release
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(true); }
+                finally
+                {
+                    RunOptoTest = false;//Opto Test False
+                    //Monitor Release
+                    mutexPrTable.ReleaseMutex();
+                }
                 #endregion
             }
 
@@ -311,10 +320,13 @@ namespace Braneza.Charon.Pneumatics
             {
                 #region Finalize
                 //Last Acton Do
-                GetOptoStatus(true);
-                RunOptoTest = false;//Opto Test False
-                //Monitor Release
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(true); }
+                finally
+                {
+                    RunOptoTest = false;//Opto Test False
+                    //Monitor Release
+                    mutexPrTable.ReleaseMutex();
+                }
                 #endregion
             }
         }
@@ -424,21 +436,27 @@ namespace Braneza.Charon.Pneumatics
                 }
                 Thread.Sleep(10);
 
-                //Led Turn On
-                FluidicsInParameter fluidicsInput = new FluidicsInParameter();
-                fluidicsInput.VAR00 = (byte)DCent.WHM_PRODUCTION_LED;
+                try
+                {
+                    //Led Turn On
+                    FluidicsInParameter fluidicsInput = new FluidicsInParameter();
+                    fluidicsInput.VAR00 = (byte)DCent.WHM_PRODUCTION_LED;
 
-                StartWBCDCReading(fluidicsInput);
-                DoSetValves(Valves.Wbcdiff, false);
-                //hold value
+                    StartWBCDCReading(fluidicsInput);
+                    DoSetValves(Valves.Wbcdiff, false);
+                    //hold value
 
-                StartWBCTable(new FluidicsInParameter());
+                    StartWBCTable(new FluidicsInParameter());
 
-                //Last Acton Do
-                GetOptoStatus(false);
-                RunOptoTest = false;//Opto Test False
-                //Monitor Release
-                mutexPrTable.ReleaseMutex();
+                    //Last Acton Do
+                    GetOptoStatus(false);
+                }
+                finally
+                {
+                    RunOptoTest = false;//Opto Test False
+                    //Monitor Release
+                    mutexPrTable.ReleaseMutex();
+                }
                 #endregion
             }
         }
@@ -590,10 +608,13 @@ namespace Braneza.Charon.Pneumatics
             {
                 #region Finalize
                 //Last Acton Do
-                GetOptoStatus(true);
-                RunOptoTest = false;//Opto Test False
-                //Monitor Release
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(true); }
+                finally
+                {
+                    RunOptoTest = false;//Opto Test False
+                    //Monitor Release
+                    mutexPrTable.ReleaseMutex();
+                }
                 #endregion
             }
         }
@@ -706,12 +727,12 @@ namespace Braneza.Charon.Pneumatics
 
                 ////Program Context
                 byte[] tableValues = new byte[0x100];
-                for (int valueIndex = 0; valueIndex < buffer.Length; valueIndex += 3)
+                for (int valueIndex = 0; valueIndex < buffer.Length; valueIndex += 4)
                 {
                     if (buffer[valueIndex] != 0x19)
                         continue;
 
-                    // Entries are read three bytes apart, yet each one touches offsets 0, 2 and 3.
+                    // Entries are read four bytes apart, and each one touches offsets 0, 2 and 3.
                     // Only entries whose first byte is 0x19 are kept. For such an entry, the byte
                     // at offset 2 picks the slot in the 256-entry table and the byte at offset 3
                     // is stored there. The last matching entry for a slot wins. An index past the
