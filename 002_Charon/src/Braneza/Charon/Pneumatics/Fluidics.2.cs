@@ -99,8 +99,8 @@ namespace Braneza.Charon.Pneumatics
                 // The delay, opto read and mutex release run on success and failure alike, so the
                 // mutex is always released once it was acquired.
                 System.Threading.Thread.Sleep(MAX_TRANSI_UTF16_COUNT);
-                GetOptoStatus(false);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(false); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
         /// <summary>
@@ -163,8 +163,8 @@ namespace Braneza.Charon.Pneumatics
             {
                 // 給點時間給UI讀資料
                 System.Threading.Thread.Sleep(ADC_SETTING_TIME);
-                GetOptoStatus(false);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(false); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
         /// <summary>
@@ -202,8 +202,8 @@ namespace Braneza.Charon.Pneumatics
             }
             finally
             {
-                GetOptoStatus(false);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(false); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
         /// <summary>
@@ -239,8 +239,8 @@ namespace Braneza.Charon.Pneumatics
             }
             finally
             {
-                GetOptoStatus(false);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(false); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
         /// <summary>
@@ -277,8 +277,8 @@ namespace Braneza.Charon.Pneumatics
             }
             finally
             {
-                GetOptoStatus(false);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(false); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
         /// <summary>
@@ -337,8 +337,8 @@ namespace Braneza.Charon.Pneumatics
 
                 outParam.ExitCode = (int)exitCode;
 
-                GetOptoStatus(false);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(false); }
+                finally { mutexPrTable.ReleaseMutex(); }
 
             }
         }
@@ -392,8 +392,8 @@ namespace Braneza.Charon.Pneumatics
                 }
                 outParam.ExitCode = (int)exitCode;
 
-                GetOptoStatus(false);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(false); }
+                finally { mutexPrTable.ReleaseMutex(); }
 
             }
         }
@@ -430,8 +430,8 @@ namespace Braneza.Charon.Pneumatics
             }
             finally
             {
-                GetOptoStatus(false);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(false); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
         /// <summary>
@@ -485,8 +485,8 @@ namespace Braneza.Charon.Pneumatics
             }
             finally
             {
-                GetOptoStatus(false);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(false); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
         /// <summary>

@@ -609,10 +609,10 @@ namespace Braneza.Charon.Pneumatics
             finally
             {
                 // Update WBC/RBC status in opto
-                GetOptoStatus(true);
                 // The opto status is refreshed before the mutex is released, so the next program
                 // starts with up-to-date WBC/RBC status.
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(true); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
 
@@ -656,8 +656,8 @@ namespace Braneza.Charon.Pneumatics
             finally
             {
                 // Update WBC/RBC status in opto
-                GetOptoStatus(true);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(true); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
 
@@ -713,8 +713,8 @@ namespace Braneza.Charon.Pneumatics
             finally
             {
                 // Update WBC/RBC status in opto
-                GetOptoStatus(true);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(true); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
     }

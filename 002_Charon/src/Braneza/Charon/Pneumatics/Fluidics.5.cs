@@ -52,8 +52,8 @@ namespace Braneza.Charon.Pneumatics
             {
                 // Sensor status is refreshed and announced even after a failed move, and before
                 // the mutex is freed.
-                GetOptoStatus(true);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(true); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
 

@@ -115,10 +115,10 @@ namespace Braneza.Charon.Pneumatics
             {
                 // The opto status is refreshed on both success and failure before the mutex is
                 // released, so the next holder of the mutex sees a current status.
-                GetOptoStatus(global::Charon.ComponentInfo.PublishConfig(6102) != 0);
                 // ReleaseMutex must run on the thread that acquired the mutex. Callers must not
                 // hand work between threads while an operation is in progress.
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(global::Charon.ComponentInfo.PublishConfig(6102) != 0); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
 
@@ -157,8 +157,8 @@ namespace Braneza.Charon.Pneumatics
             }
             finally
             {
-                GetOptoStatus(global::Charon.ComponentInfo.PublishConfig(6146) != 0);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(global::Charon.ComponentInfo.PublishConfig(6146) != 0); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
         /// <summary>
@@ -197,8 +197,8 @@ namespace Braneza.Charon.Pneumatics
             }
             finally
             {
-                GetOptoStatus(global::Charon.ComponentInfo.PublishConfig(6190) != 0);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(global::Charon.ComponentInfo.PublishConfig(6190) != 0); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
 
@@ -257,8 +257,8 @@ namespace Braneza.Charon.Pneumatics
             }
             finally
             {
-                GetOptoStatus(global::Charon.ComponentInfo.PublishConfig(6242) != 0);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(global::Charon.ComponentInfo.PublishConfig(6242) != 0); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
 
@@ -300,8 +300,8 @@ namespace Braneza.Charon.Pneumatics
             }
             finally
             {
-                GetOptoStatus(global::Charon.ComponentInfo.PublishConfig(6290) != 0);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(global::Charon.ComponentInfo.PublishConfig(6290) != 0); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
 
@@ -398,8 +398,8 @@ namespace Braneza.Charon.Pneumatics
 
                 outParam.ExitCode = (int)cmdEx;
 
-                GetOptoStatus(global::Charon.ComponentInfo.PublishConfig(6378) != 0);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(global::Charon.ComponentInfo.PublishConfig(6378) != 0); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
 
@@ -627,8 +627,8 @@ namespace Braneza.Charon.Pneumatics
             }
             finally
             {
-                GetOptoStatus(global::Charon.ComponentInfo.PublishConfig(6750) != 0);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(global::Charon.ComponentInfo.PublishConfig(6750) != 0); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
 
@@ -692,8 +692,8 @@ namespace Braneza.Charon.Pneumatics
             }
             finally
             {
-                GetOptoStatus(global::Charon.ComponentInfo.PublishConfig(6830) != 0);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(global::Charon.ComponentInfo.PublishConfig(6830) != 0); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
 

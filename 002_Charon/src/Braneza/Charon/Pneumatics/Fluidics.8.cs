@@ -57,8 +57,8 @@ namespace Braneza.Charon.Pneumatics
             {
                 // The opto status is read on both success and failure, while the mutex is still
                 // held, and only then is the mutex released.
-                GetOptoStatus(false);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(false); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
 
@@ -191,8 +191,8 @@ namespace Braneza.Charon.Pneumatics
             {
                 // As in FillInjector, the opto status is read before the release, including after
                 // an ignored transmission error.
-                GetOptoStatus(false);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(false); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }	
 		}
 

@@ -215,8 +215,8 @@ namespace Braneza.Charon.Pneumatics
                 MilestoneEvent -= OnMilestone;
                 flag = (inParam.MilestoneHandler != ProcessFactory.sessionInitialized);
                 if (flag) MilestoneEvent -= inParam.MilestoneHandler;
-                GetOptoStatus(ComponentInfo.PublishConfig(428) != 0);
-                mutexPrTable.ReleaseMutex();
+                try { GetOptoStatus(ComponentInfo.PublishConfig(428) != 0); }
+                finally { mutexPrTable.ReleaseMutex(); }
             }
         }
 
