@@ -17,13 +17,12 @@ namespace Braneza.Charon.Pneumatics
                 {
                     FluidicsAttribute attr, attr2 = attr = (FluidicsAttribute) attrs[0];
                     uint mask = 0;
-                    // Each public property adds one bit, the first property ending up highest;
+                    // Each public bool property adds one bit, the first property ending up highest;
                     // property order comes from reflection, and more than 32 properties shift
                     // early bits out.
-                    attr.GetType().GetProperties().ToList().ForEach(prop => {
+                    attr.GetType().GetProperties().Where(p => p.PropertyType == typeof(bool)).ToList().ForEach(prop => {
                         mask <<= 1;
-                        // Assumes every property is bool; any other type throws and the whole mask
-                        // falls back to zero.
+                        // Only bool properties are read; properties of other types add no bit.
                         mask += (bool) prop.GetValue(attr2, null) ? (uint) 0x1 : (uint) 0x0;
                     });
 
