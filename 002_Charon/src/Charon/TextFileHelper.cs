@@ -147,7 +147,7 @@ namespace Charon
                 {
                     byte[] buffer = new byte[count];
                     int read = this.sessionInitialized.Read(buffer, 0, count);
-                    this.rootManager.AddRange(buffer);
+                    this.rootManager.AddRange(buffer.Take(read));
                 }
             }
         }
@@ -278,7 +278,7 @@ namespace Charon
                 {
                     buffer = new byte [available];
                     int read = sessionInitialized.Read(buffer, 0, available);
-                    logLength.AddRange(buffer);
+                    logLength.AddRange(buffer.Take(read));
                 }
             }
             return value;
@@ -319,7 +319,7 @@ namespace Charon
                 {
                     byte[] rest = new byte[available];
                     int read = this.sessionInitialized.Read(rest, 0, available);
-                    this.logLength.AddRange(rest);
+                    this.logLength.AddRange(rest.Take(read));
                 }
             }
             return total;
