@@ -30,7 +30,7 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         DisabledReview = 1,
         DisabledSend = 2,
-        DisabledPrint = 3,
+        DisabledPrint = 4,
     }
 
     /// <summary>
