@@ -112,7 +112,10 @@ namespace Braneza.Hephaestus.Data
 
             int index = list.FindIndex(MyConstants.Zero, list.Count, o => o.Date > item.Date);
 
-            index = Math.Max(MyConstants.Zero, index);
+            if (index < MyConstants.Zero)
+            {
+                index = list.Count;
+            }
 
             list.Insert(index, item);
 
