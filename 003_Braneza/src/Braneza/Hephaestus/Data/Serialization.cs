@@ -345,10 +345,14 @@ namespace Braneza.Hephaestus.Data
                 // The whole stream is read from its current position into a buffer sized to its
                 // total length. The stream is left open.
                 byte[] b = new byte[s.Length];
-                int i = s.Read(b, 0, (int)s.Length);
+                int i = 0, n;
+                while (i < b.Length && (n = s.Read(b, i, b.Length - i)) > 0)
+                {
+                    i += n;
+                }
                 // The bytes are decoded as little-endian UTF-16, the same encoding Serialize
                 // produces.
-                string d = Encoding.Unicode.GetString(b, 0, b.Length);
+                string d = Encoding.Unicode.GetString(b, 0, i);
                 using (TextReader textReader = new StringReader(d))
                 {
                     XmlSerializer xmlSerializer = new XmlSerializer(typeof(T));
