@@ -120,7 +120,7 @@ namespace Braneza.Hephaestus.Misc
 
                 // The shift runs on an int, and the cast keeps only its low 8 bits. X and Y are
                 // also cut to one byte each, so every point takes exactly 3 bytes.
-                md[0] = (byte)(ID << ((8 - 3) + (int)Color));
+                md[0] = (byte)((ID << (8 - 3)) + (int)Color);
                 md[1] = (byte)Location.X;
                 md[2] = (byte)Location.Y;
 
@@ -164,7 +164,7 @@ namespace Braneza.Hephaestus.Misc
             {
                 byte[] md = Hephaestus.Globals.EmptyByteArray(3);
 
-                md[0] = (byte)(Maximum << ((8 - 3) + (int)Color));
+                md[0] = (byte)((Maximum << (8 - 3)) + (int)Color);
                 md[1] = (byte)Location.X;
                 md[2] = (byte)Location.Y;
 
