@@ -202,9 +202,9 @@ namespace Hephaestus
 									D38 = sqlReader.GetFloat (79),
 									T39 = sqlReader.GetFloat (80),
 									D39 = sqlReader.GetFloat (81),
-									QRCode = sqlReader.GetString (82),
+									QRCode = sqlReader.IsDBNull (82) ? null : sqlReader.GetString (82),
 									Expiration = sqlReader.GetDateTime (83),
-									FactoryID = sqlReader.GetString (84),
+									FactoryID = sqlReader.IsDBNull (84) ? null : sqlReader.GetString (84),
 									NeuX = sqlReader.GetInt32 (85),
 									NeuY = sqlReader.GetInt32 (86)
 								});
@@ -278,11 +278,11 @@ namespace Hephaestus
 						case RecycleBinStatuses.RestoreFromRecycleBin:
 							strings = new string[6];
 							strings[0] = "UPDATE QCDevice SET recyclebin = ";
-							// On restore, every matched row gets the first element's RecycleBin
-							// value, and only rows of type 0 are matched.
-							strings[1] = ((int) sessionHeader[0].RecycleBin).ToString ();
+							// On restore, every matched row is taken out of the bin, and rows are
+							// matched against the first element's Type.
+							strings[1] = "0";
 							strings[2] = " WHERE type = ";
-							strings[3] = "0";
+							strings[3] = "@Type";
 							strings[4] = " AND (";
 							if (propStoreCount == null)
 								propStoreCount = ClearMenuItem;
@@ -292,6 +292,7 @@ namespace Hephaestus
 
 							using (SqlCeCommand cmd = new SqlCeCommand (string.Concat (strings), nodeSet))
 							{
+								cmd.Parameters.AddWithValue ("@Type", (int) sessionHeader[0].Type);
 								CloseDirectory ();
 								retVal = (cmd.ExecuteNonQuery () > 0);
 							}
@@ -321,9 +322,11 @@ namespace Hephaestus
 			{
 				try
 				{
-					string command = "UPDATE QCDevice SET " + sessionHeader.DbField (x => x.ID) + " = " + sessionHeader.ID.ToString ();
+					string command = "UPDATE QCDevice SET " + sessionHeader.DbField (x => x.ID) + " = " + sessionHeader.ID.ToString () +
+						" WHERE " + sessionHeader.DbField (x => x.ID) + " = @ID";
 					using (SqlCeCommand cmd = new SqlCeCommand (command, nodeSet))
 					{
+						cmd.Parameters.AddWithValue ("@ID", sessionHeader.ID);
 						CloseDirectory ();
 						retVal = (cmd.ExecuteNonQuery () > 0);
 					}

@@ -245,11 +245,11 @@ namespace Hephaestus
                         case RecycleBinStatuses.RestoreFromRecycleBin:
                             if (lastLine == null) lastLine = ReduceNetwork;
                             if (versionList == null) versionList = DeleteAssembly;
-                            // When restoring, RecycleBin is set to the constant 1 and Type is
+                            // When restoring, RecycleBin is set to 0, out of the bin, and Type is
                             // taken from the first item's RecycleBin. Any status other than these
                             // two cases matches no branch, so nothing runs and the method returns
                             // false.
-                            string parentColor = $@"UPDATE [ResultTable] SET [Type] = {(int)outcomes[0].RecycleBin}, [RecycleBin] = {1} WHERE {outcomes.Select(lastLine).Aggregate(versionList)}";
+                            string parentColor = $@"UPDATE [ResultTable] SET [Type] = {(int)outcomes[0].RecycleBin}, [RecycleBin] = {0} WHERE {outcomes.Select(lastLine).Aggregate(versionList)}";
                             using (var sqlCommand = new SqlCeCommand(parentColor, childName))
                             {
                                 FreePciture();
