@@ -152,7 +152,7 @@ namespace Hephaestus
                 }
             }
 
-            if (!(state == ConfigList.currentSession))
+            if (!(state == ConfigList.nextPath))
             {
                 log.Type = Braneza.Hephaestus.Data.LogTypes.Error;
                 log.DataToTranslate = Strings.StatusInvalidDatabase;
