@@ -11,7 +11,7 @@ namespace Hephaestus
 	{
 		/// <summary>
 		/// Marks the existing upgrade entry that this step creates; the step only inserts when no
-		/// 'DateValue' setting exists yet, so a second run returns AlreadyUpgraded.
+		/// 'Database Upgrade' setting exists yet, so a second run returns AlreadyUpgraded.
 		/// </summary>
 		[DatabaseUpdate(22)]
 		public static DatabaseUpdateResults RemoveSolution()
@@ -29,7 +29,7 @@ namespace Hephaestus
 			try
 			{
 				flag = (1 != 0);
-				text = "select count(*) from tSetting where Name='DateValue'";
+				text = "select count(*) from tSetting where Name='Database Upgrade'";
 				sqlCeCommand = new SqlCeCommand(text, DeviceLayout.childName);
 				try
 				{
@@ -433,11 +433,11 @@ namespace Hephaestus
 							((IDisposable)sqlCeCommand).Dispose();
 						}
 					}
-					// Unlike the other steps, finding no 'LimitBVTime' rows counts as a failure,
-					// not as already upgraded.
-					if (!flag)
+					// Unlike the other steps, finding no 'LimitBVTime' rows counts as a success,
+					// not as already upgraded, so the defaults below are saved.
+					if (flag)
 					{
-						result = DatabaseUpdateResults.FailCannotUpgrade;
+						result = DatabaseUpdateResults.Success;
 					}
 					else
 					{
