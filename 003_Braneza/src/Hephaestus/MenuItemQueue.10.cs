@@ -275,9 +275,9 @@ namespace Hephaestus
                                     D38 = reader.GetFloat(79),
                                     T39 = reader.GetFloat(80),
                                     D39 = reader.GetFloat(81),
-                                    QRCode = reader.GetString(82),
+                                    QRCode = reader.IsDBNull(82) ? null : reader.GetString(82),
                                     Expiration = reader.GetDateTime(83),
-                                    FactoryID = reader.GetString(84)
+                                    FactoryID = reader.IsDBNull(84) ? null : reader.GetString(84)
                                 });
                             }
 
