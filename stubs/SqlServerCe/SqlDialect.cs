@@ -33,7 +33,7 @@ namespace System.Data.SqlServerCe
     /// (BookmarkManager.3.cs:225, 250).</item>
     /// <item>A date literal <c>'MM/dd/yyyy'</c>, which SQL Server Compact converts when comparing
     /// it with a datetime column, becomes <c>'yyyy-MM-dd'</c>, the form in which dates are stored
-    /// here, so that text comparison orders it right (MenuItemQueue.2.cs:188).</item>
+    /// here, so that text comparison orders it right (MenuItemQueue.2.cs:189).</item>
     /// </list>
     /// Not rewritten: <c>OUTPUT INSERTED.ID</c> (MenuItemQueue.3.cs:81), whose INSERT has no VALUES
     /// and fails on either engine. Square-bracket names, <c>@name</c> parameters and the column

@@ -186,7 +186,7 @@ namespace Hephaestus
                         " FROM [LOGS] WHERE "
                         + ClassExtensions.DbField<Log>(errors, item => item.Type) + "=" + (int)warningLevel
                         + " AND " + ClassExtensions.DbField<Log>(errors, item => item.Date) + " >= '"
-                            + since.ToString("MM/dd/yyyy") + @"'"
+                            + since.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + @"'"
                         + (detergentKey > 0 ? " AND " + ClassExtensions.DbField<Log>(errors, item => item.ReagentKey_Detergent) + "=" + detergentKey : string.Empty)
                         + (cleanerKey > 0 ? " AND " + ClassExtensions.DbField<Log>(errors, item => item.ReagentKey_Cleaner) + "=" + cleanerKey : string.Empty)
                         + (lyseKey > 0 ? " AND " + ClassExtensions.DbField<Log>(errors, item => item.ReagentKey_Lyse) + "=" + lyseKey : string.Empty)
