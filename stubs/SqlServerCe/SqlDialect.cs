@@ -35,8 +35,7 @@ namespace System.Data.SqlServerCe
     /// it with a datetime column, becomes <c>'yyyy-MM-dd'</c>, the form in which dates are stored
     /// here, so that text comparison orders it right (MenuItemQueue.2.cs:189).</item>
     /// </list>
-    /// Not rewritten: <c>OUTPUT INSERTED.ID</c> (MenuItemQueue.3.cs:81), whose INSERT has no VALUES
-    /// and fails on either engine. Square-bracket names, <c>@name</c> parameters and the column
+    /// Not rewritten: square-bracket names, <c>@name</c> parameters and the column
     /// types of SQL Server Compact (nvarchar(n), ntext, image, float, datetime, bit, int, ...) are
     /// SQLite SQL already. String literals are left untouched by every rule but the date one.
     /// </summary>
