@@ -88,7 +88,7 @@ namespace System.Data.SqlServerCe
         /// <summary>
         /// Begins a transaction on the open connection. SQLite's transactions are always
         /// serializable, so the level is not used (Mono.Data.Sqlite refuses the level
-        /// ReadUncommitted that the program asks for).
+        /// ReadUncommitted, for one).
         /// </summary>
         /// <param name="isolationLevel">Ignored.</param>
         public SqlCeTransaction BeginTransaction(IsolationLevel isolationLevel)

@@ -24,7 +24,7 @@ namespace Hephaestus {
         // ReduceDisk is called under the lock and before the transaction starts, so it is not part
         // of the update's commit or rollback.
         ReduceDisk();
-        using (SqlCeTransaction transaction = currentSession.BeginTransaction(System.Data.IsolationLevel.ReadUncommitted)) {
+        using (SqlCeTransaction transaction = currentSession.BeginTransaction(System.Data.IsolationLevel.ReadCommitted)) {
           try {
             // Placeholder numbers are offset by one from coefficient numbers: @Value0 is Date and
             // @ValueN is C(N-1), so C14 binds to @Value15 and C39 to @Value40, giving 41
