@@ -213,7 +213,7 @@ namespace Hephaestus
 					{
 						ReduceDisk();
 
-						errorQueue = statusHash.ExecuteReader(CommandBehavior.SequentialAccess);
+						errorQueue = statusHash.ExecuteReader(CommandBehavior.Default);
 
 						try
 						{
