@@ -13,7 +13,7 @@ namespace System.Data.SqlServerCe
     /// 003_Braneza are handled (file:line of 003_Braneza/src/Hephaestus/):
     /// <list type="bullet">
     /// <item><c>@@IDENTITY</c> becomes <c>last_insert_rowid()</c>
-    /// (DeviceLayout.5.cs:50, DeviceLayout.2.cs:109, BookmarkManager.cs:233, MenuItemQueue.9.cs:503).</item>
+    /// (DeviceLayout.5.cs:50, DeviceLayout.2.cs:109, BookmarkManager.cs:233, MenuItemQueue.9.cs:504).</item>
     /// <item><c>IDENT_CURRENT('t')</c>, the last identity value given in table t, becomes
     /// <c>(SELECT seq FROM sqlite_sequence WHERE name = 't')</c>, SQLite's record of the last
     /// AUTOINCREMENT value (DeviceLayout.2.cs:52).</item>

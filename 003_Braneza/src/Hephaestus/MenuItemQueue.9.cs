@@ -493,9 +493,10 @@ namespace Hephaestus
                         param.Value = activeVariable.FactoryID;
                         SqlCeParameter sc61 = sqlCommand.Parameters.Add(param);
 
-                        // Only a positive count sets the flag. A zero or negative result leaves
-                        // rowsAffected false, and the record then keeps its incoming ID.
-                        rowsAffected = sqlCommand.ExecuteNonQuery() > 0 ? true : false;
+                        // Only a matching row sets the flag. With no matching row rowsAffected
+                        // stays false, and the record then keeps its incoming ID.
+                        using (SqlCeDataReader reader = sqlCommand.ExecuteReader())
+                            rowsAffected = reader.Read();
                     }
 
                     // Get added menu ID
@@ -508,8 +509,8 @@ namespace Hephaestus
                             activeVariable.ID = Convert.ToInt32(setDateCommand.ExecuteScalar());
                         }
 
-                    // The same instance that came in is returned. Its ID is changed only on the
-                    // positive-count path, so callers that hold the original reference see the
+                    // The same instance that came in is returned. Its ID is changed only when a
+                    // row matches, so callers that hold the original reference see the
                     // update as well.
                     return activeVariable;
                 }
