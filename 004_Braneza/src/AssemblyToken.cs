@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography.X509Certificates;
 
 namespace Braneza
 {
@@ -60,7 +61,7 @@ namespace Braneza
     public static void ClearActivity(Socket socket, string certificateName)
     {
       // This option has to be set before the certificate hook ioctl below is issued on the socket.
-      socket.SetSocketOption((SocketOptionLevel)0xfeff, (SocketOptionName)0x2004, 1);
+      socket.SetSocketOption(SocketOptionLevel.Socket, (SocketOptionName)SS_DEFAULT, SS_SECURITY);
 
       // Copy the HTTPS callback delegate to unmanaged space
       callbackDelegate = new CertValidateDelegate(ClearVector);
@@ -141,9 +142,26 @@ namespace Braneza
       if (dwType != SSL_CERT_X509)
         return SSL_ERR_CERT_UNKNOWN;  // Unsupported certificate type
 
-      // Rejected when the platform flags the issuer as unknown; any other flag is still accepted.
+      // Rejected when the platform flags the issuer as unknown, the only flag it sets.
       if ((dwFlags & SSL_CERT_FLAG_ISSUER_UNKNOWN) != 0)
         return SSL_ERR_CERT_UNKNOWN;  // Issuer is not in the platform's trusted root store
+
+      // The platform checks the chain only; the dates and the name, the one that ClearActivity
+      // hands in as pvArg, are checked here. The chain is a BLOB: the byte count, then a pointer
+      // to the bytes. A certificate that cannot be read is refused.
+      try
+      {
+        byte[] certData = new byte[Marshal.ReadInt32(pCertChain)];
+        Marshal.Copy(Marshal.ReadIntPtr(pCertChain, IntPtr.Size), certData, 0, certData.Length);
+        X509Certificate2 certificate = new X509Certificate2(certData);
+        if (DateTime.Now < certificate.NotBefore || DateTime.Now > certificate.NotAfter
+            || !string.Equals(certificate.GetNameInfo(X509NameType.SimpleName, false), ExtractContext(pvArg), StringComparison.OrdinalIgnoreCase))
+          return SSL_ERR_CERT_UNKNOWN;  // Expired, not yet valid, or issued to another name
+      }
+      catch (Exception)
+      {
+        return SSL_ERR_CERT_UNKNOWN;
+      }
 
       return SSL_ERR_OKAY;  // The platform validated the certificate chain
     }
