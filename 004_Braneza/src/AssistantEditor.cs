@@ -119,7 +119,7 @@ namespace Braneza
 					}
 					// The same num written here is later passed to waveOutSetVolume, so the stored
 					// and applied volumes stay the same.
-					registryKey.SetValue(StreamEditor.SelectIcon(5586), num);
+					registryKey.SetValue(StreamEditor.SelectIcon(5586), num, RegistryValueKind.DWord);
 					registryKey.SetValue(StreamEditor.SelectIcon(5599), value, RegistryValueKind.DWord);
 					registryKey.SetValue(StreamEditor.SelectIcon(5612), value2, RegistryValueKind.DWord);
 					registryKey.Close();
@@ -161,9 +161,10 @@ namespace Braneza
 		/// </summary>
 		public static void AddEditor(PaneSettings sound)
 		{
+			// The flag is set before the thread starts, so a stop request made after this call is kept.
+			AssistantEditor.started = true;
 			new Thread(delegate()
 			{
-				AssistantEditor.started = true;
 				while (AssistantEditor.started)
 				{
 					try
@@ -196,7 +197,7 @@ namespace Braneza
 					}
 					catch (Exception exception)
 					{
-						// After a logged error the loop tries again at once, with no delay.
+						// A logged error ends the loop, so a lasting error is logged once.
 						Logs instance = Logs.Instance;
 						Log log = new Log
 						{
@@ -206,6 +207,7 @@ namespace Braneza
 							Level = LogLevels.Error
 						};
 						instance.Save(log);
+						break;
 					}
 				}
 			}).Start();
