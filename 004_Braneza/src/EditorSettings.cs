@@ -131,7 +131,7 @@ namespace Braneza
                             break;
                     }
 
-                    key.SetValue(Activity.ExtractIcon(3833), firstVolume);
+                    key.SetValue(Activity.ExtractIcon(3833), unchecked((int)firstVolume), Microsoft.Win32.RegistryValueKind.DWord);
                     key.SetValue(Activity.ExtractIcon(3846), secondVolume, (Microsoft.Win32.RegistryValueKind)NetworkInfo.CloneGroup(6544));
                     key.SetValue(Activity.ExtractIcon(3859), thirdVolume, (Microsoft.Win32.RegistryValueKind)NetworkInfo.CloneGroup(6548));
                     // The key is closed before AudioUpdateFromRegistry runs, so the reload sees
@@ -184,6 +184,9 @@ namespace Braneza
         {
             PathEventArgs runner = new PathEventArgs ();
             runner.sound = sound;
+            // Resets the repeat flag before the thread starts, so any earlier request to stop does
+            // not cancel this new loop, and a later one is kept.
+            EditorSettings.nextPath = NetworkInfo.CloneGroup(64492) != 0;
             new Thread(runner.Run).Start();
         }
 
@@ -201,9 +204,6 @@ namespace Braneza
 
             public void Run()
             {
-                // Resets the repeat flag at the start, so any earlier request to stop does not
-                // cancel this new loop.
-                EditorSettings.nextPath = NetworkInfo.CloneGroup(64492) != 0;
                 do
                 {
                     try
@@ -239,8 +239,8 @@ namespace Braneza
                     }
                     catch (Exception e)
                     {
-                        // A failed play is logged and the loop continues, so a persistent error
-                        // logs once per pass.
+                        // A failed play is logged and the loop ends, so a persistent error
+                        // is logged once.
                         Logs logs = Logs.Instance;
                         logs.Save(new Log
                         {
@@ -249,6 +249,7 @@ namespace Braneza
                             Data = e.Message,
                             Level = (LogLevels)NetworkInfo.CloneGroup(64508),
                         });
+                        break;
                     }
                 } while (EditorSettings.nextPath);
             }
