@@ -342,7 +342,6 @@ namespace Braneza
 
                                 try
                                 {
-                                    buffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(NetworkInfo.CloneGroup(40860));
                                     received = ExtractDialog(out buffer, out length);
                                     System.Runtime.InteropServices.Marshal.Copy(buffer, nextPath, NetworkInfo.CloneGroup(40864), (int)length);
                                     System.Runtime.InteropServices.Marshal.FreeHGlobal(buffer);
