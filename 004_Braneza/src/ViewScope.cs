@@ -143,7 +143,7 @@ namespace Braneza
 
                     // Three values are written to the registry; only playingVolume is also applied
                     // to the wave device.
-                    currentvolumeKey.SetValue(NetworkList.ResolvePane(1502), playingVolume);
+                    currentvolumeKey.SetValue(NetworkList.ResolvePane(1502), unchecked((int)playingVolume), RegistryValueKind.DWord);
                     currentvolumeKey.SetValue(NetworkList.ResolvePane(1515), midvolume, (RegistryValueKind)PackageList.IncreaseConfig(1576));
                     currentvolumeKey.SetValue(NetworkList.ResolvePane(1528), silentvolume, (RegistryValueKind)PackageList.IncreaseConfig(1580));
 
@@ -204,6 +204,8 @@ namespace Braneza
             //start a new thread
             DialogAttribute dt = new DialogAttribute();
             dt.soundId = alarmid;
+            //reset loop
+            ViewScope.intervalTimeNotSatisfied = PackageList.IncreaseConfig(91480) != 0;
             // Each call starts a new thread; two loops started together both share dtnPlayer and
             // the same loop flag.
             new Thread(dt.ResolvePane).Start();
@@ -239,9 +241,6 @@ namespace Braneza
 
             public void ResolvePane()
             {
-
-                //reset loop
-                ViewScope.intervalTimeNotSatisfied = PackageList.IncreaseConfig(91480) != 0;
 
                 string filePath;
                 do
@@ -284,8 +283,7 @@ namespace Braneza
                     }
                     catch (Exception ex)
                     {
-                        // After an error the loop goes on while the flag is set, so a lasting
-                        // fault is logged on every pass.
+                        // An error ends the loop, so a lasting fault is logged once.
                         Logs.Instance.Save(new Log()
                         {
                             Type = (LogTypes)PackageList.IncreaseConfig(91488),
@@ -293,6 +291,7 @@ namespace Braneza
                             Data = ex.Message,
                             Level = (LogLevels)PackageList.IncreaseConfig(91496)
                         });
+                        break;
                     }
                 } while (ViewScope.intervalTimeNotSatisfied);
             }
