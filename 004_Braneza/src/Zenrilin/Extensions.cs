@@ -53,8 +53,9 @@ namespace Braneza.Zenrilin {
                 if (Enum.IsDefined(typeof(T), s) == true) {
                     // Case-sensitive match, so "low" does not match a member named "Low".
                     result = (T)Enum.Parse(typeof(T), s, false);
+                    return true;
                 }
-                return true;
+                return false;
             } catch (Exception) {
 
                 return false;
