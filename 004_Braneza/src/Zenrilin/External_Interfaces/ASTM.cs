@@ -1482,6 +1482,7 @@ namespace Braneza.Zenrilin.External_Interfaces
         {
             // Frames go out strictly in list order. The LIS must acknowledge each one before the
             // next is sent.
+            ASTM.socket.ReceiveTimeout = Math.Max(Braneza.ProcessManager.PublishConfig(20196), connectionTimeout) * Braneza.ProcessManager.PublishConfig(20200);
             int i = Braneza.ProcessManager.PublishConfig(20084);
             while (i < commands.Count)
             {
@@ -1502,10 +1503,22 @@ namespace Braneza.Zenrilin.External_Interfaces
                     {
                         break;
                     }
-                    // Receive blocks until the LIS answers or the socket fails. A socket error
-                    // escapes as an exception and is reported through the general communication
-                    // hint in Send.
-                    received = ASTM.socket.Receive(inputBuffer, inputBuffer.Length, SocketFlags.None);
+                    // Receive waits for the LIS answer no longer than the connection timeout. A
+                    // timeout is reported with the message Send maps to the timeout hint; any
+                    // other socket error escapes and is reported through the general
+                    // communication hint in Send.
+                    try
+                    {
+                        received = ASTM.socket.Receive(inputBuffer, inputBuffer.Length, SocketFlags.None);
+                    }
+                    catch (SocketException ex)
+                    {
+                        if (ex.SocketErrorCode != SocketError.TimedOut && ex.SocketErrorCode != SocketError.WouldBlock)
+                        {
+                            throw;
+                        }
+                        throw new Exception(Braneza.StreamEditor.SelectIcon(8237), ex);
+                    }
                     attempts += Braneza.ProcessManager.PublishConfig(20124);
                 }
                 while (attempts < Braneza.ProcessManager.PublishConfig(20128) && inputBuffer != null && inputBuffer.Length > Braneza.ProcessManager.PublishConfig(20132) && inputBuffer[Braneza.ProcessManager.PublishConfig(20136)] != Braneza.ProcessManager.PublishConfig(20140));
