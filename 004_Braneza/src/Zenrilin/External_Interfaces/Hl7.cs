@@ -1045,8 +1045,8 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                 bool? ackSuccess = ReduceVector(recievedResponse.data, out ackHeader, out someErrorToResend);
 
-                // Null after the wait means the peer closed before a full frame arrived. No
-                // exception is raised in that case, so the message counts as sent.
+                // Null after the wait means the peer closed before a full frame arrived. That
+                // case drops the socket and reports no response.
                 if (ackSuccess.HasValue)
                 {
                     if (ackSuccess.Value)
@@ -1075,6 +1075,13 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                         throw new Exception(StreamEditor.SelectIcon(8287));
                     }
+                }
+                else
+                {
+                    socket.Close();
+                    socket = null;
+
+                    throw new Exception(StreamEditor.SelectIcon(8287));
                 }
             }
             else
