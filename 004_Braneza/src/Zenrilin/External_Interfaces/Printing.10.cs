@@ -477,8 +477,8 @@ namespace Braneza.Zenrilin.External_Interfaces
                             * 3 / 5))
                             graphics.DrawImage(scatterGraph,
                                 QuoteServer.FirstLane * 2, line * NewLine);
-                        // Both histograms are drawn at the same x and y, so the RBC/PLT histogram
-                        // is painted over the WBC/DC one in the same place.
+                        // Both histograms are drawn at the same x, and the RBC/PLT histogram is
+                        // placed directly below the WBC/DC one.
                         using (Bitmap wbcDcHistogram =
                             SelectServer
                             (outcome, NetworkService.WbcDc,
@@ -496,7 +496,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                             graphics
                                 .DrawImage(rbcPltHistogram,
                                     thermalPrinter.BodyDotsPerLine * 3 / 5,
-                                    line * NewLine);
+                                    (line + 7) * NewLine);
                     }
 
                     // This must use the same ScatterOn test as the drawing block above, so the
