@@ -19,9 +19,10 @@ namespace Braneza.Zenrilin.External_Interfaces
 
 		internal static Bitmap TestView(PCLPrinter printer, User_Interface.OutcomeView view, int logLength)
 		{
-			// The bitmap is one bit per pixel, logLength print lines tall at PrintDpi dots per
-			// line; everything drawn below the last line is clipped.
-			Bitmap resultingImage = new Bitmap(printer.DotsPerLine, logLength * PrintDpi, PixelFormat.Format1bppIndexed);
+			// The bitmap is 24 bits per pixel (Graphics cannot draw on an indexed one; the printer
+			// reduces it), logLength print lines tall at PrintDpi dots per line; everything drawn
+			// below the last line is clipped.
+			Bitmap resultingImage = new Bitmap(printer.DotsPerLine, logLength * PrintDpi, PixelFormat.Format24bppRgb);
 
 			Font courier10 = new Font(FPrintFonts.CourierNew, 9.0f, FontStyle.Regular);
 			Font arial10 = new Font(FPrintFonts.Arial, 9.0f, FontStyle.Regular);
