@@ -43,10 +43,14 @@ namespace Braneza.Zenrilin.External_Interfaces
                 new RectangleF(bounds.Left + bounds.Width*0.70f, bounds.Top, bounds.Width*0.30f,
                     bounds.Height));
 
-            // Marker positions are taken before the markers are removed, so each index counts the
-            // characters of any marker that came before it.
+            // Marker positions are taken before the markers are removed, then each index is moved
+            // back past the characters of any marker that came before it.
             var statIndex = flag.IndexOf(":STAT");
             var deltaIndex = flag.IndexOf(":Delta");
+            if (statIndex != -1 && deltaIndex > statIndex)
+                deltaIndex -= ":STAT".Length;
+            else if (deltaIndex != -1 && statIndex > deltaIndex)
+                statIndex -= ":Delta".Length;
 
             // Only the stripped flag is printed; the markers are shown as small brackets drawn
             // over it.
@@ -57,8 +61,7 @@ namespace Braneza.Zenrilin.External_Interfaces
 
             if (statIndex != -1)
             {
-                // The offset is measured on the stripped flag up to the original marker index.
-                // Substring throws if that index runs past the end of the shorter stripped text.
+                // The offset is measured on the stripped flag up to the adjusted marker index.
                 var offset = graphics.MeasureString(flag.Substring(0, statIndex), font).Width;
                 // The bracket is drawn at two thirds of the row font size, for example 12 pt
                 // becomes 8 pt.
@@ -118,10 +121,11 @@ namespace Braneza.Zenrilin.External_Interfaces
                     continue;
 
                 var useful = new List<string[]>();
-                // Enum.Parse throws if the setting is not a PrinterLanguages name. Since this is
-                // inside the loop, one bad setting aborts the whole scan.
-                var language = (PrinterLanguages)
-                    Enum.Parse(typeof(PrinterLanguages), Settings.Instance[SettingNames.IASNumber].Value);
+                // A setting that is not a PrinterLanguages name, such as a port name, leaves the
+                // language unset, so the default order is used.
+                PrinterLanguages parsedLanguage;
+                PrinterLanguages? language = Enum.TryParse(Settings.Instance[SettingNames.IASNumber].Value, out parsedLanguage)
+                    ? parsedLanguage : (PrinterLanguages?) null;
 
                 // The order of the two lists sets the priority. The first list that shares a name
                 // with the port wins, so Os216 reverses the default preference.
