@@ -363,6 +363,9 @@ namespace Braneza.Zenrilin.External_Interfaces
 													e = ProcessManager.PublishConfig(52640) != 0;
 												}
 											}
+											foreach (var group in new[] { b2, b3, b4, b5, b6, b7, b8, b9 })
+												foreach (var shadeBrush in group)
+													shadeBrush?.Dispose();
 										}
 										finally
 										{
