@@ -186,7 +186,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     };
                     // Fixed pixel positions are used here, so the centred string format above is
                     // not applied to these strings.
-                    g.DrawString(ContextLoader.EnableReference(TranslateExtension.Translate(Strings.FactoryID), StreamEditor.SelectIcon(15031), qc.FactoryID), courierFont, drawBrush, 60.0f, 132.0f);
+                    g.DrawString(ContextLoader.EnableReference(TranslateExtension.Translate(Strings.FactoryID), StreamEditor.SelectIcon(15031), qc.FactoryID), courierFont, drawBrush, 60.0f, 120.0f - courierFont.Height);
                     IEnumerable<Outcome> outcomes = Outcomes.Instance.GetItems()
                                 .Where(new Func<Outcome, bool>(outcomeFilter.SelectIcon));
                     if (rootManager == null)
