@@ -18,7 +18,7 @@ namespace Braneza.Zenrilin.External_Interfaces
             // Charts are drawn only when the target parses to a positive number; otherwise the
             // shared blank image is returned, and the caller must not dispose it as if it were a
             // new bitmap.
-            if (Convert.ToDouble(View.Target) <= 0) return Common.blank;
+            if (string.IsNullOrEmpty(View.Target) || Convert.ToDouble(View.Target) <= 0) return Common.blank;
 
             int imageWidth = Height;
             // Height is scaled by 72 / 2.56 = 28.125 and divided by 150, so Height 1000 gives an
@@ -102,7 +102,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                         x += Increment;
                     }
                     // All kept entries are joined in the order they appear in the point list.
-                    backup.DrawLines(thinPen, points.ToArray());
+                    if (points.Count > 1) backup.DrawLines(thinPen, points.ToArray());
 
                     int headerheight = 100;
                     backup.DrawString(View.Name, largeText, Brush, new RectangleF((float)(imageWidth - rightTextSize + 2), 0, (float)rightTextSize, headerheight));
