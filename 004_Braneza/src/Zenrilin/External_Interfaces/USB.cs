@@ -256,6 +256,9 @@ namespace Braneza.Zenrilin.External_Interfaces
                 setting.Value = StreamEditor.SelectIcon(875);
                 var result = Settings.Instance.Modify(setting);
 
+                if (File.Exists(StreamEditor.SelectIcon(12494)))
+                    File.Delete(StreamEditor.SelectIcon(12494));
+
                 using (var zip = new ZipFile(StreamEditor.SelectIcon(12494)))
                 {
                     zip.Password = StreamEditor.SelectIcon(12557);
