@@ -324,6 +324,7 @@ namespace Braneza.Zenrilin.MainPanels
             catch (Exception exception)
             {
                 // Any failure is logged instead of rethrown, so callers see only the null result.
+                normalStacktrace = null;
                 Logs.Instance.Save(new Log
                                        {
                                            Type = LogTypes.Management,
