@@ -107,7 +107,7 @@ namespace Braneza.Zenrilin.MainPanels
                     items.Insert(0, new System.Tuple<bool, bool, string[]>(false, false, new string[] { "RunAll", "Run All Tasks", "", "" }));
 
                     // Update ADR Date
-                    items[2].Item3[1] = cs.CleanNeedleRequired.ToString(StringTable.GetString("TrackingLogFormat"));
+                    items[1].Item3[1] = cs.CleanNeedleRequired.ToString(StringTable.GetString("TrackingLogFormat"));
                     // Update DeepProbeNeedle Date
                     items[3].Item3[1] = cs.CleanNeedleDays >= 0 ? StringTable.GetString("mgt.clean_adr") + cs.CleanNeedleDays + StringTable.GetString("Days") + " " + StringTable.GetString("mgt.clean_measurements") + cs.CleanNeedleMeasurements + StringTable.GetString("mgt.clean_measurements_detail") : StringTable.GetString("TrackingLogNever");
                     // The writes above replace Item3[1], the description key, with finished text.
