@@ -79,6 +79,7 @@ namespace Braneza.Zenrilin.MainPanels
                 {
                     // Int32.Parse throws if the text after the separator is not a whole number.
                     completionStatus = Int32.Parse(nextBound.Substring(nextBound.IndexOf(StreamEditor.SelectIcon(12748)) + 1));
+                    Int32 requestedPhase = completionStatus;
 
                     // Update Wizard
                     StringBuilder sessionCreated = new StringBuilder(StreamEditor.SelectIcon(21197));
@@ -1116,15 +1117,16 @@ namespace Braneza.Zenrilin.MainPanels
                     }
 
                     // Whatever happened above, a second wizard update is posted. The phase it
-                    // announces depends only on keepCurrentPhase: when it is true the wizard is
-                    // told to move to completionStatus + 1, and when it is false it gets -1. So a
-                    // phase that ran its fluidics call and got false reports -1, even if
-                    // completionStatus was lowered on the way. A phase number with no case in its
+                    // announces depends on keepCurrentPhase: when it is true, or when
+                    // completionStatus was lowered for a retry, the wizard is told to move to
+                    // completionStatus + 1; otherwise it gets -1. So a phase that ran its fluidics
+                    // call and got false reports -1 unless completionStatus was lowered on the
+                    // way. A phase number with no case in its
                     // mode leaves keepCurrentPhase false and also reports -1. Phase 1 is such a
                     // number in every mode.
                     System.Text.StringBuilder captionValue = new System.Text.StringBuilder(StreamEditor.SelectIcon(21197));
                     orderedWizard = new MaintenanceWizardView(ManageMaintenanceModes(primaryCat.GetType().GetField(primaryCat.ToString()), 
-                        keepCurrentPhase ? (completionStatus + 1) : (-1)));
+                        (keepCurrentPhase || completionStatus < requestedPhase) ? (completionStatus + 1) : (-1)));
                     orderedWizard.Header = TranslateExtension.Translate(TranslateExtension.GetTranslateAttribute(primaryCat));
                     orderedWizard.MaintenanceMode = MaintenanceModes.Clean.ToString();
                     orderedWizard.MaintenanceSubMode = ((int)primaryCat).ToString();
