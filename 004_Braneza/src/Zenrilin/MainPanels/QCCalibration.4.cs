@@ -202,11 +202,10 @@ namespace Braneza.Zenrilin.MainPanels
                     measurements = Outcomes.Instance.GetItems().Where(v => v.QCPath == item.QCPath && v.QC.FactoryID == item.FactoryID && v.QCMeasurement == true);
                 if (measurements != null)
                 {
-                    // Only flagged measurements whose SampleID equals rootManager under Equals are
-                    // deleted. For the CBC and MD modes the flag list differs, and MD also
-                    // includes the turbidity flag. Any other mode matches all measurements of the
-                    // lot.
-                    bool flag = Outcomes.Instance.Delete(measurements.Where(v => rootManager.Equals(v.SampleID)).ToList());
+                    // The selected measurements of the lot are deleted. For the CBC and MD
+                    // modes they are the flagged ones, and MD also includes the turbidity flag.
+                    // Any other mode matches all measurements of the lot.
+                    bool flag = Outcomes.Instance.Delete(measurements.ToList());
                 }
                 CyclopsInterface.PostMessage<UIData>(new StringBuilder("HistTrend"), GetCurrentQCRadarAndLineCharts());
                 var sb = new StringBuilder("QCItemsChange");
