@@ -591,10 +591,10 @@ namespace Braneza.Zenrilin.MainPanels
 
                     Func<Reagent, bool> finder;
                     // Opening a kit deactivates every active single bottle and every active
-                    // reagent of the kit's first container type. Opening a single bottle
+                    // reagent of any container type in the kit. Opening a single bottle
                     // deactivates every active reagent.
                     if (opened[0].Pack == false)
-                        finder = r => r.Active == true && (r.Pack == true || r.ContainerType == opened[0].ContainerType);
+                        finder = r => r.Active == true && (r.Pack == true || opened.Any(o => o.ContainerType == r.ContainerType));
                     else
                         finder = r => r.Active;
 
