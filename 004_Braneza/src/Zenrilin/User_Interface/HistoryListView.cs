@@ -69,7 +69,7 @@ namespace Braneza.Zenrilin.User_Interface
                     String text = listItems[num].Data;
                     PropertyInfo property = this.lineProperties[num];
                     HistoryListView obj = this;
-                    String[] array = new String[12];
+                    String[] array = new String[13];
                     array[0] = "<Item Icon=\"";
                     array[1] = listItems[num].Type.GetTranslateAttribute().Translate();
                     array[2] = "\" Type=\"";
@@ -84,6 +84,7 @@ namespace Braneza.Zenrilin.User_Interface
                     array[9] = text.Replace('"', '\'');
                     array[10] = "\" Level=\"";
                     array[11] = ((Object)listItems[num].Level).ToString();
+                    array[12] = "\" />";
                     property.SetValue(obj, String.Concat(array), null);
                 } else {
                     // Unused lines are set to an empty string rather than left null, so all ten
