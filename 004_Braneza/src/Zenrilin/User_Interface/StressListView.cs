@@ -27,16 +27,16 @@ namespace Braneza.Zenrilin.User_Interface
             // Each entry is a PropertyInfo for one of the OL1..OL9 attributes on this class,
             // resolved by name through StreamEditor.SelectIcon. Setting root[i] through reflection
             // fills the matching page slot.
-            root = new PropertyInfo[ 40 ];
-            root[ 4 ] = typeof( StressListItem ).GetProperty( StreamEditor.SelectIcon(162) );
-            root[ 5 ] = typeof( StressListItem ).GetProperty( StreamEditor.SelectIcon(169) );
-            root[ 6 ] = typeof( StressListItem ).GetProperty( StreamEditor.SelectIcon(176) );
-            root[ 7 ] = typeof( StressListItem ).GetProperty( StreamEditor.SelectIcon(183) );
-            root[ 8 ] = typeof( StressListItem ).GetProperty( StreamEditor.SelectIcon(190) );
-            root[ 9 ] = typeof( StressListItem ).GetProperty( StreamEditor.SelectIcon(197) );
-            root[ 10 ] = typeof( StressListItem ).GetProperty( StreamEditor.SelectIcon(204) );
-            root[ 11 ] = typeof( StressListItem ).GetProperty( StreamEditor.SelectIcon(211) );
-            root[ 12 ] = typeof( StressListItem ).GetProperty( StreamEditor.SelectIcon(218) );
+            root = new PropertyInfo[ 9 ];
+            root[ 0 ] = typeof( StressListView ).GetProperty( StreamEditor.SelectIcon(162) );
+            root[ 1 ] = typeof( StressListView ).GetProperty( StreamEditor.SelectIcon(169) );
+            root[ 2 ] = typeof( StressListView ).GetProperty( StreamEditor.SelectIcon(176) );
+            root[ 3 ] = typeof( StressListView ).GetProperty( StreamEditor.SelectIcon(183) );
+            root[ 4 ] = typeof( StressListView ).GetProperty( StreamEditor.SelectIcon(190) );
+            root[ 5 ] = typeof( StressListView ).GetProperty( StreamEditor.SelectIcon(197) );
+            root[ 6 ] = typeof( StressListView ).GetProperty( StreamEditor.SelectIcon(204) );
+            root[ 7 ] = typeof( StressListView ).GetProperty( StreamEditor.SelectIcon(211) );
+            root[ 8 ] = typeof( StressListView ).GetProperty( StreamEditor.SelectIcon(218) );
 
             // Only a null array is rejected here. An empty array is accepted and gives empty
             // slots.
