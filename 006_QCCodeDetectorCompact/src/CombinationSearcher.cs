@@ -142,7 +142,7 @@ namespace QCCodeDetectorCompact
                     num = this.FindNextList(this.indices, null);
                     if (num != -1)
                     {
-                        this.states.Add(text2, new SearchState(this.currentError, num, this.currentError + (float)this.costSteps[num][0], this.costSteps.Length));
+                        this.states.Add(text2, new SearchState(this.currentError, num, this.currentError + (float)this.costSteps[num][this.indices[num]], this.costSteps.Length));
                     }
                 }
             }
