@@ -265,7 +265,7 @@ namespace QCCodeDetectorCompact
                         // Fixed-point colour-difference terms scaled by 256. The added 128 rounds
                         // before the >> 8.
                         int o = (409 * vValue) + 128;
-                        int p = (100 * uValue) - (208 * vValue) + 128;
+                        int p = (100 * uValue) + (208 * vValue) - 128;
                         int s = (516 * uValue) + 128;
 
                         int r = 298 * yValue;
