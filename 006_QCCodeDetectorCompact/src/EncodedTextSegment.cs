@@ -27,8 +27,9 @@ namespace QCCodeDetectorCompact
 		}
 		public override string ToString()
 		{
-			// Needs the Encoding set, which the one-argument constructor leaves null.
-			return Encoding.GetString(Bytes, 0, Bytes.Length);
+			// Falls back to ISO-8859-1, the QR code standard's default character set, when the
+			// one-argument constructor left Encoding null.
+			return (Encoding ?? Encoding.GetEncoding(28591)).GetString(Bytes, 0, Bytes.Length);
 		}
 	}
 }
