@@ -327,8 +327,8 @@ namespace QCCodeDetectorCompact {
 				"0111"
 			}) 
             {
-                // Throws when bits is shorter than 1 plus the pattern length.
-                if (bits.Substring(1, text.Length) == text) 
+                // Patterns longer than the bits after the first one are skipped.
+                if (bits.Length >= 1 + text.Length && bits.Substring(1, text.Length) == text) 
                 {
                     string2 = text;
                     break;
