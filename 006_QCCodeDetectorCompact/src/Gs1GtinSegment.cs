@@ -23,8 +23,8 @@ namespace QCCodeDetectorCompact
 				3,
 				3
 			});
-			// The general field starts at bit 44, right after the GTIN groups.
-			string generalField = DecodeGeneralField(44);
+			// The general field starts at bit 48, right after the GTIN groups.
+			string generalField = DecodeGeneralField(48);
 			decodedInformation = "(01)" + remainder + CalculateCheckDigit(remainder) + generalField;
 		}
 	}
