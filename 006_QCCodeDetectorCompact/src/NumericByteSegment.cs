@@ -13,7 +13,7 @@ namespace QCCodeDetectorCompact
 		{
 			get
 			{
-				return SegmentMode.Alphanumeric;
+				return SegmentMode.Numeric;
 			}
 		}
 		public NumericByteSegment(byte[] bytes)
