@@ -35,10 +35,10 @@ namespace QCCodeDetectorCompact
             hArcs = new LinkedList<ScanLineBase>();
 
             int y = 0;
-            // Every second row is scanned, and only through the top half of the image; the scan
+            // Every second row is scanned, through the whole height of the image; the scan
             // stops at the first row that yields a symbol, so at most the symbols found while that
             // row's finished arcs are processed are returned.
-            while (y < Height / 2 && FoundQCS.Count == 0)
+            while (y < Height && FoundQCS.Count == 0)
             {
                 DecodeRow(y, CustomImageInstance.InitRow(y));
                 y += 2;
