@@ -190,19 +190,21 @@ namespace QCCodeDetectorCompact
 				if (this.blocks[i].Accumulate(position, pixel))
 				{
 					int num;
-					// The key is the width array itself, so lookups depend on how Hashtable
-					// compares and hashes int arrays. A clone is stored so later changes to the
-					// block do not alter stored keys.
-					if (this.cache.ContainsKey(this.blocks[i].runWidths))
+					// The key is a string built from the width values, so equal widths share one
+					// entry and later changes to the block do not alter stored keys.
+					string key = RunPatternFinder.CacheKey(this.blocks[i].runWidths);
+					if (this.cache.ContainsKey(key))
 					{
-						num = (int)this.cache[this.blocks[i].runWidths];
+						num = (int)this.cache[key];
 					}
 					else
 					{
-						this.cache.Add(this.blocks[i].runWidths.Clone(), num = this.Classify(i));
+						this.cache.Add(key, num = this.Classify(i));
 					}
 					if (num != -1)
 					{
+						// A cached result did not run Classify, so the block takes its pattern here.
+						this.blocks[i].MatchedPattern = num;
 						this.currentBlock = i;
 						return num;
 					}
@@ -218,22 +220,34 @@ namespace QCCodeDetectorCompact
 				if (this.blocks[i].IsComplete())
 				{
 					int num;
-					if (this.cache.ContainsKey(this.blocks[i].runWidths))
+					string key = RunPatternFinder.CacheKey(this.blocks[i].runWidths);
+					if (this.cache.ContainsKey(key))
 					{
-						num = (int)this.cache[this.blocks[i].runWidths];
+						num = (int)this.cache[key];
 					}
 					else
 					{
-						this.cache.Add(this.blocks[i].runWidths.Clone(), num = this.Classify(i));
+						this.cache.Add(key, num = this.Classify(i));
 					}
 					if (num != -1)
 					{
+						this.blocks[i].MatchedPattern = num;
 						this.currentBlock = i;
 						return num;
 					}
 				}
 			}
 			return -1;
+		}
+		private static string CacheKey(int[] widths)
+		{
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+			for (int i = 0; i < widths.Length; i++)
+			{
+				sb.Append(widths[i]);
+				sb.Append(',');
+			}
+			return sb.ToString();
 		}
 		/// <summary>
 		/// Scales the observed pair sums to the pattern's total and accumulates the signed
