@@ -82,6 +82,18 @@ namespace Braneza.Tests
         }
 
         [Fact]
+        public void UpgradeStep11DeletesTheLimitBVTimeRowsAndTheUpgradeGoesOn()
+        {
+            Open();
+            Scalar("UPDATE [Setting] SET [Value] = '10' WHERE [Name] = 'DBVersion'");
+            Scalar("INSERT INTO [tLimit] ([Type]) VALUES ('LimitBVTime')");
+            Limits.Instance = null;
+            Open();
+            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM [tLimit] WHERE [Type] = 'LimitBVTime'")));
+            Assert.Equal("14", Convert.ToString(Scalar("SELECT [Value] FROM [Setting] WHERE [Name] = 'DBVersion'")));
+        }
+
+        [Fact]
         public void ASettingsLevelComesFromItsAttributeAndIsUnchangeableWithoutOne()
         {
             // What a backup restore (004 USB) keeps of the device's settings rests on these levels.
@@ -322,6 +334,8 @@ namespace Braneza.Tests
 
             read.Comment1 = "changed";
             Assert.True(Outcomes.Instance.Modify(read));
+            // The changed outcome keeps its place in the date order.
+            Assert.Equal(new[] { "S2", "S1" }, Outcomes.Instance.GetItems().Select(o => o.SampleID));
             Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM [ResultTable] WHERE [Comment1] = 'changed' AND [OutcomeID] = " + queued.ID)));
 
             // The recycle bin and the list delete of DeviceLayout.9 join their fragments through
@@ -368,6 +382,22 @@ namespace Braneza.Tests
                 back = XMLSerializer.Deserialize<Factor>(stream);
             Assert.NotNull(back);
             Assert.Equal(factor.ToString(';'), back.ToString(';'));
+            // A stream may give fewer bytes a read than asked for.
+            using (ShortReadStream stream = new ShortReadStream(System.Text.Encoding.Unicode.GetBytes(xml)))
+                Assert.Equal(factor.ToString(';'), XMLSerializer.Deserialize<Factor>(stream).ToString(';'));
+        }
+
+        /// <summary>
+        /// A stream that gives at most 64 bytes a read.
+        /// </summary>
+        class ShortReadStream : MemoryStream
+        {
+            public ShortReadStream(byte[] buffer) : base(buffer) { }
+
+            public override int Read(byte[] buffer, int offset, int count)
+            {
+                return base.Read(buffer, offset, Math.Min(count, 64));
+            }
         }
     }
 }

@@ -58,6 +58,21 @@ namespace Braneza.Tests
         }
 
         [Fact]
+        public void QrCodeInTheLowerHalfOfTheFrameIsFound()
+        {
+            using (Bitmap code = Load("qr.png"))
+            using (Bitmap bitmap = new Bitmap(code.Width, code.Height * 3))
+            {
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                {
+                    graphics.Clear(Color.White);
+                    graphics.DrawImageUnscaled(code, 0, code.Height * 2);
+                }
+                Assert.Equal("Braneza QR test 123", Assert.Single(ReadQR(bitmap)).Value);
+            }
+        }
+
+        [Fact]
         public void Interleaved2Of5GivesItsDigits()
         {
             using (Bitmap bitmap = Load("itf.png"))
