@@ -8,10 +8,10 @@ namespace Braneza
 {
   /// <summary>Enables HTTPS on a socket.
   /// </summary>
-  class AssemblyToken : IDisposable
+  class SecureSocket : IDisposable
   {
-    private const ushort SS_DEFAULT = 0x2001;
-    private const ushort SS_SECURITY = 0x2004;
+    private const ushort SO_SECURE = 0x2001;
+    private const ushort SO_SEC_SSL = 0x2004;
     private const int SO_STARTAUTH = 2; 
     private const int SS_STREAM = 8;
     private const int SslIoctlFamily = 0x00730000;
@@ -48,7 +48,7 @@ namespace Braneza
 
     /// <summary>Constructor
     /// </summary>
-    public AssemblyToken(Socket socket, string certName)
+    public SecureSocket(Socket socket, string certName)
     {
     }
 
@@ -58,20 +58,20 @@ namespace Braneza
     /// </param>
     /// <param name="certificateName">Name of the certificate to use; copied to the unmanaged heap.
     /// </param>
-    public static void ClearActivity(Socket socket, string certificateName)
+    public static void EnableSsl(Socket socket, string certificateName)
     {
       // This option has to be set before the certificate hook ioctl below is issued on the socket.
-      socket.SetSocketOption(SocketOptionLevel.Socket, (SocketOptionName)SS_DEFAULT, SS_SECURITY);
+      socket.SetSocketOption(SocketOptionLevel.Socket, (SocketOptionName)SO_SECURE, SO_SEC_SSL);
 
       // Copy the HTTPS callback delegate to unmanaged space
-      callbackDelegate = new CertValidateDelegate(ClearVector);
+      callbackDelegate = new CertValidateDelegate(ValidateCertificate);
       // The delegate is held in a static field so the collector cannot reclaim it while native
       // code may still call the pointer.
       callbackHandle = Marshal.GetFunctionPointerForDelegate(callbackDelegate);
 
       // Copy the name of the certificate to use to unmanaged memory
       memoryHandle = Marshal.AllocHGlobal(Encoding.ASCII.GetByteCount(certificateName) + 1);
-      SelectMemory(memoryHandle, certificateName);
+      CopyCertificateName(memoryHandle, certificateName);
 
       // Eight bytes, the callback pointer then the name pointer, each as 32 bits; this layout
       // relies on 32-bit pointers, and ToInt32 throws on larger addresses.
@@ -91,7 +91,7 @@ namespace Braneza
     /// </param>
     /// <param name="certName">certificate name
     /// </param>
-    private static void SelectMemory(IntPtr unmanagedData, string certName)
+    private static void CopyCertificateName(IntPtr unmanagedData, string certName)
     {
       byte[] certNameBytes = Encoding.ASCII.GetBytes(certName);
       for (int i = 0; i < certNameBytes.Length; i += 1)
@@ -101,9 +101,9 @@ namespace Braneza
       Marshal.WriteByte(unmanagedData, certNameBytes.Length, 0);
     }
 
-    ~AssemblyToken()
+    ~SecureSocket()
     {
-      ExitPlugin();
+      FreeCertificateName();
     }
 
     public void Dispose()
@@ -111,15 +111,15 @@ namespace Braneza
       // Finalization is suppressed first so the finalizer cannot release the shared buffer again
       // later.
       GC.SuppressFinalize(this);
-      ExitPlugin();
+      FreeCertificateName();
     }
 
-    /// <summary>Frees unmanaged memory allocated in ClearActivity
+    /// <summary>Frees unmanaged memory allocated in EnableSsl
     /// </summary>
-    private void ExitPlugin()
+    private void FreeCertificateName()
     {
       // The handle is static, so disposing any instance frees the name buffer last set by
-      // ClearActivity for every socket; resetting to zero prevents a second free from the
+      // EnableSsl for every socket; resetting to zero prevents a second free from the
       // finalizer.
       if (memoryHandle != IntPtr.Zero)
       {
@@ -132,7 +132,7 @@ namespace Braneza
     /// Windows CE Socket Security API. When a Windows CE secure socket encounters a certificate, this callback will be
     /// triggered to determine if the certificate is trustworthy.
     /// </summary>
-    private static int ClearVector(uint dwType,           // Certificate type
+    private static int ValidateCertificate(uint dwType,           // Certificate type
                                             IntPtr pvArg,           // Certificate arguments
                                             uint dwChainLen,        // Length of the certificate chain
                                             IntPtr pCertChain,      // Pointer to the certificate data
@@ -146,7 +146,7 @@ namespace Braneza
       if ((dwFlags & SSL_CERT_FLAG_ISSUER_UNKNOWN) != 0)
         return SSL_ERR_CERT_UNKNOWN;  // Issuer is not in the platform's trusted root store
 
-      // The platform checks the chain only; the dates and the name, the one that ClearActivity
+      // The platform checks the chain only; the dates and the name, the one that EnableSsl
       // hands in as pvArg, are checked here. The chain is a BLOB: the byte count, then a pointer
       // to the bytes. A certificate that cannot be read is refused.
       try
@@ -155,7 +155,7 @@ namespace Braneza
         Marshal.Copy(Marshal.ReadIntPtr(pCertChain, IntPtr.Size), certData, 0, certData.Length);
         X509Certificate2 certificate = new X509Certificate2(certData);
         if (DateTime.Now < certificate.NotBefore || DateTime.Now > certificate.NotAfter
-            || !string.Equals(certificate.GetNameInfo(X509NameType.SimpleName, false), ExtractContext(pvArg), StringComparison.OrdinalIgnoreCase))
+            || !string.Equals(certificate.GetNameInfo(X509NameType.SimpleName, false), ReadCertificateName(pvArg), StringComparison.OrdinalIgnoreCase))
           return SSL_ERR_CERT_UNKNOWN;  // Expired, not yet valid, or issued to another name
       }
       catch (Exception)
@@ -171,7 +171,7 @@ namespace Braneza
     /// <param name="unmanagedStorage">unmanaged space pointer
     /// </param>
     /// <returns></returns>
-    private static string ExtractContext(IntPtr unmanagedStorage)
+    private static string ReadCertificateName(IntPtr unmanagedStorage)
     {
       // Buffer of 64 bytes: a name of 64 or more bytes before its terminator runs past the end and
       // throws IndexOutOfRangeException.
