@@ -57,7 +57,7 @@ namespace Braneza.Zenrilin.MainPanels
             switch (sessionInitialized)
             {
                 case OutcomeTypes.Calibration:
-                    return rootManager.ID;
+                    return currentCalibration.ID;
                 case OutcomeTypes.QC:
                     return fontInitialized.ID;
                 default:
@@ -343,7 +343,7 @@ namespace Braneza.Zenrilin.MainPanels
                     // list; ind must fall inside that window or the indexer throws.
                     if (keywordsDisposed < calibration.Count && keywordsDisposed >= 0 && !(calibration.Count <= 0))
                     {
-                        rootManager = calibration.GetRange(keywordsDisposed, Math.Min(parentTimer, calibration.Count - keywordsDisposed))[ind];
+                        currentCalibration = calibration.GetRange(keywordsDisposed, Math.Min(parentTimer, calibration.Count - keywordsDisposed))[ind];
                     }
                     break;
                 case OutcomeTypes.QC:

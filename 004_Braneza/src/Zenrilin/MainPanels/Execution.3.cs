@@ -80,7 +80,7 @@ namespace Braneza.Zenrilin.MainPanels
                 case OutcomeTypes.Milestones:
                     // Milestones are loaded only while a selection is active, and otherwise the
                     // list stays empty.
-                    if (rootManager != LineSettings.sessionInitialized)
+                    if (currentCalibration != LineSettings.sessionInitialized)
                      {
                          List<Outcome> outcomes = Hephaestus.Data.Outcomes.Instance.GetItems();
                          tmp = outcomes.Where(ClearPage).ToList();

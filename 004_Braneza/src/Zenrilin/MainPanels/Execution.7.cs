@@ -356,7 +356,7 @@ namespace Braneza.Zenrilin.MainPanels
                 SpecialIntIdentifier = AttachPath(),
                 SpecialStrIdentifier = FreePciture()
             };
-        private static bool DeployTreeNode(DatabaseToken token) => token.SpecialIntIdentifier == rootManager.ID;
+        private static bool DeployTreeNode(DatabaseToken token) => token.SpecialIntIdentifier == currentCalibration.ID;
         private static bool UncheckView(DatabaseToken token) => token.SpecialIntIdentifier == fontInitialized.ID;
         private static bool SortRegistry(DatabaseToken token) => false;
         private static Int32 UnregisterDeployment(DatabaseToken token) => token.ID;
@@ -401,10 +401,10 @@ namespace Braneza.Zenrilin.MainPanels
         private static Braneza.Zenrilin.User_Interface.OutcomeListItemView DetachBuilder(Braneza.Hephaestus.Data.Outcome outcome) => new Braneza.Zenrilin.User_Interface.OutcomeListItemView(outcome);
         private static int SortVector(DatabaseToken token) => token.ID;
         /// <summary>
-        /// Matches only outcomes of OutcomeType tied to the current rootManager record through
+        /// Matches only outcomes of OutcomeType tied to the current calibration through
         /// CalibrationKey.
         /// </summary>
-        private static bool ClearPage(Braneza.Hephaestus.Data.Outcome outcome) => outcome.Type == OutcomeType && outcome.CalibrationKey == rootManager.ID;
+        private static bool ClearPage(Braneza.Hephaestus.Data.Outcome outcome) => outcome.Type == OutcomeType && outcome.CalibrationKey == currentCalibration.ID;
         private static bool TestSymbol(Outcome outcome) => outcome.Type == OutcomeType && outcome.QCKey == fontInitialized.ID;
         private static int ClearPlugin(DatabaseToken token) => token.ID;
         private static DateTime UpdateAspect(Braneza.Hephaestus.Data.Outcome outcome) => outcome.Date;

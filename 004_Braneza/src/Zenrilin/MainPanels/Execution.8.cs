@@ -11,11 +11,11 @@ namespace Braneza.Zenrilin.MainPanels
         private static bool ClonePciture(Outcome outcome)
         {
             // An outcome whose Type differs from the selected kind always gets the constant from
-            // the last branch. For a matching kind, the first two checks read rootManager.ID and
+            // the last branch. For a matching kind, the first two checks read currentCalibration.ID and
             // fontInitialized.ID only when the kind equals the matching configured value, because
             // || short-circuits. So either field may be null while any other kind is selected.
             return outcome.Type == Execution.sessionInitialized
-                ? (Execution.sessionInitialized != default(OutcomeTypes) && ((int)Execution.sessionInitialized != ProcessManager.PublishConfig(25368) || Execution.rootManager.ID != outcome.CalibrationKey) && ((int)Execution.sessionInitialized != ProcessManager.PublishConfig(25372) || Execution.fontInitialized.ID != outcome.QCKey) && (int)Execution.sessionInitialized != ProcessManager.PublishConfig(25376)
+                ? (Execution.sessionInitialized != default(OutcomeTypes) && ((int)Execution.sessionInitialized != ProcessManager.PublishConfig(25368) || Execution.currentCalibration.ID != outcome.CalibrationKey) && ((int)Execution.sessionInitialized != ProcessManager.PublishConfig(25372) || Execution.fontInitialized.ID != outcome.QCKey) && (int)Execution.sessionInitialized != ProcessManager.PublishConfig(25376)
                     ? (int)Execution.sessionInitialized == ProcessManager.PublishConfig(25380)
                     : ProcessManager.PublishConfig(25384) != 0)
                 : ProcessManager.PublishConfig(25388) != 0;
@@ -31,7 +31,7 @@ namespace Braneza.Zenrilin.MainPanels
             // Same rule as ClonePciture with its own set of configured values. Keep the two in
             // step if the kind-to-key rules change.
             return outcome.Type == Execution.sessionInitialized
-                ? (Execution.sessionInitialized != default(OutcomeTypes) && ((int)Execution.sessionInitialized != ProcessManager.PublishConfig(25392) || Execution.rootManager.ID != outcome.CalibrationKey) && ((int)Execution.sessionInitialized != ProcessManager.PublishConfig(25396) || Execution.fontInitialized.ID != outcome.QCKey) && (int)Execution.sessionInitialized != ProcessManager.PublishConfig(25400)
+                ? (Execution.sessionInitialized != default(OutcomeTypes) && ((int)Execution.sessionInitialized != ProcessManager.PublishConfig(25392) || Execution.currentCalibration.ID != outcome.CalibrationKey) && ((int)Execution.sessionInitialized != ProcessManager.PublishConfig(25396) || Execution.fontInitialized.ID != outcome.QCKey) && (int)Execution.sessionInitialized != ProcessManager.PublishConfig(25400)
                     ? (int)Execution.sessionInitialized == ProcessManager.PublishConfig(25404)
                     : ProcessManager.PublishConfig(25408) != 0)
                 : ProcessManager.PublishConfig(25412) != 0;
@@ -53,7 +53,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             // A third copy of the same kind and key filter, again with separate configured values.
             return outcome.Type == Execution.sessionInitialized
-                ? (Execution.sessionInitialized != default(OutcomeTypes) && ((int)Execution.sessionInitialized != ProcessManager.PublishConfig(25416) || Execution.rootManager.ID != outcome.CalibrationKey) && ((int)Execution.sessionInitialized != ProcessManager.PublishConfig(25420) || Execution.fontInitialized.ID != outcome.QCKey) && (int)Execution.sessionInitialized != ProcessManager.PublishConfig(25424)
+                ? (Execution.sessionInitialized != default(OutcomeTypes) && ((int)Execution.sessionInitialized != ProcessManager.PublishConfig(25416) || Execution.currentCalibration.ID != outcome.CalibrationKey) && ((int)Execution.sessionInitialized != ProcessManager.PublishConfig(25420) || Execution.fontInitialized.ID != outcome.QCKey) && (int)Execution.sessionInitialized != ProcessManager.PublishConfig(25424)
                     ? (int)Execution.sessionInitialized == ProcessManager.PublishConfig(25428)
                     : ProcessManager.PublishConfig(25432) != 0)
                 : ProcessManager.PublishConfig(25436) != 0;

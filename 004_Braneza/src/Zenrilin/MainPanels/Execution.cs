@@ -27,7 +27,7 @@ namespace Braneza.Zenrilin.MainPanels
         /// <summary>
         /// Gets or sets the current calibration.
         /// </summary>
-        public static Hephaestus.Data.Calibration CurrentCalibration { get => rootManager; set => rootManager = value; }
+        public static Hephaestus.Data.Calibration CurrentCalibration { get => currentCalibration; set => currentCalibration = value; }
 
         /// <summary>
         /// Gets or sets the current qc.
@@ -48,7 +48,7 @@ namespace Braneza.Zenrilin.MainPanels
         /// Starts from the calibration held in LineSettings, while the gift calibration starts
         /// unset.
         /// </summary>
-        private static Hephaestus.Data.Calibration rootManager = LineSettings.sessionInitialized;
+        private static Hephaestus.Data.Calibration currentCalibration = LineSettings.sessionInitialized;
         private static Hephaestus.Data.Calibration logAvailable;
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace Braneza.Zenrilin.MainPanels
         /// <summary>
         /// Start offset of the QC lot page; it starts at the first lot and moves by whole pages.
         /// </summary>
-        private static int rootManager;
+        private static int pageOffset;
 
         /// <summary>
         /// Takes the single selected QC and the outcomes that match it. It enforces the warning and

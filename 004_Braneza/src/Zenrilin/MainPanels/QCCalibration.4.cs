@@ -28,10 +28,10 @@ namespace Braneza.Zenrilin.MainPanels
             // Total page count is a ceiling division of the lot count by the page size. For
             // example, 23 lots with a page size of 10 gives 2 + 1 = 3 pages, and 20 lots gives
             // exactly 2 pages. No lots gives 0.
-            int unsuccessfulCount = count / keywordsDisposed + (count % keywordsDisposed == 0 ? 0 : 1);
+            int unsuccessfulCount = count / pageSize + (count % pageSize == 0 ? 0 : 1);
             // This is the one-based number of the current page, derived from the start offset
-            // rootManager. An offset of 20 with a page size of 10 gives page 3.
-            int successfulCount = rootManager / keywordsDisposed + 1;
+            // pageOffset. An offset of 20 with a page size of 10 gives page 3.
+            int successfulCount = pageOffset / pageSize + 1;
             return new QCListView(items, successfulCount, unsuccessfulCount);
         }
 
@@ -80,10 +80,10 @@ namespace Braneza.Zenrilin.MainPanels
         internal static QCListView ExitAddin()
         {
             // This steps back one page. The offset is only reduced when a full page lies before
-            // it, so it never goes below zero. An offset between 1 and keywordsDisposed - 1 is
+            // it, so it never goes below zero. An offset between 1 and pageSize - 1 is
             // left as it is.
-            if (rootManager >= keywordsDisposed) rootManager -= keywordsDisposed;
-            else if (rootManager <= 0) rootManager = 0;
+            if (pageOffset >= pageSize) pageOffset -= pageSize;
+            else if (pageOffset <= 0) pageOffset = 0;
             return RemoveSolution();
         }
 
@@ -95,7 +95,7 @@ namespace Braneza.Zenrilin.MainPanels
         {
             // This moves forward one page only while more lots remain past the current page. With
             // 23 lots and a page size of 10, the offset goes 0, 10, 20 and then stops.
-            if (rootManager < Hephaestus.Data.QCs.Instance.GetItems().Count - keywordsDisposed) rootManager += keywordsDisposed;
+            if (pageOffset < Hephaestus.Data.QCs.Instance.GetItems().Count - pageSize) pageOffset += pageSize;
             return RemoveSolution();
         }
 
@@ -103,12 +103,12 @@ namespace Braneza.Zenrilin.MainPanels
         {
             var data = new List<QC>();
             List<QC> list = Hephaestus.Data.QCs.Instance.GetItems();
-            if (rootManager >= 0 && rootManager < list.Count)
+            if (pageOffset >= 0 && pageOffset < list.Count)
             {
                 // Taking the smaller of the page size and the remaining count keeps GetRange
                 // inside the list on the last, partial page. An offset outside the list yields an
                 // empty page.
-                if (list.Count > 0) data = list.GetRange(rootManager, Math.Min(keywordsDisposed, list.Count - rootManager));
+                if (list.Count > 0) data = list.GetRange(pageOffset, Math.Min(pageSize, list.Count - pageOffset));
             }
             return data;
         }
@@ -309,9 +309,9 @@ namespace Braneza.Zenrilin.MainPanels
         /// The page size of the QC lot list. Its value is not shown in the code, so it is a hidden
         /// value: a read throws, and no value is guessed.
         /// </summary>
-        private static int keywordsDisposed
+        private static int pageSize
         {
-            get { throw new InvalidOperationException("QCCalibration.keywordsDisposed is a hidden value; it is not in this build."); }
+            get { throw new InvalidOperationException("QCCalibration.pageSize is a hidden value; it is not in this build."); }
         }
 
         /// <summary>
