@@ -267,7 +267,7 @@ namespace Braneza.Tests
         {
             Open();
             Scalar("INSERT INTO [Factor] ([Date], [Level], " + string.Join(", ", Enumerable.Range(0, 40).Select(i => "[F" + i + "]")) + ") VALUES ('2024-01-01 00:00:00', 0, " + string.Join(", ", Enumerable.Repeat("1", 40)) + ")");
-            // The read, insert and read by level of DeviceLayout.4 take their SQL from the missing
+            // The read, insert and read by level of DeviceLayout.CalibrationFactors take their SQL from the missing
             // Thalia.DB.Strings; Fill swallows the failure.
             Assert.Empty(Factors.Instance.GetItems());
             Assert.Throws<NotSupportedException>(() => Factors.Instance.Save(new Factor()));
@@ -287,13 +287,13 @@ namespace Braneza.Tests
             Open();
             Calibration calibration = Calibrations.Instance.Save(new Calibration { C0 = 1.5, C39 = 4 });
             Assert.True(calibration.ID > 0);
-            // The read of DeviceLayout.4 takes its SQL from the missing Thalia.DB.Strings, so the
+            // The read of DeviceLayout.CalibrationFactors takes its SQL from the missing Thalia.DB.Strings, so the
             // cache stays empty.
             Assert.Empty(Calibrations.Instance.GetItems());
             calibration.C0 = 2.5;
             Assert.True(Calibrations.Instance.Modify(calibration));
             Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM [Calibration] WHERE [C0] = 2.5 AND [C39] = 4 AND [CalibrationID] = " + calibration.ID)));
-            // The delete of DeviceLayout.3 FreeGroup is built from hidden strings.
+            // The delete of DeviceLayout.Logs FreeGroup is built from hidden strings.
             Assert.ThrowsAny<Exception>(() => Calibrations.Instance.Delete(calibration));
         }
 
@@ -328,7 +328,7 @@ namespace Braneza.Tests
             Assert.Equal(4.5, read.P0);
             Assert.Equal(SamplingModes.Discrete, read.SamplingMode);
             Assert.Equal(new[] { "S1" }, Outcomes.Instance.GetLISUnsent().Select(o => o.SampleID));
-            // The curves come with FromRow (DeviceLayout.10 UnregisterPath).
+            // The curves come with FromRow (DeviceLayout.Outcomes UnregisterPath).
             read.RBCHisto = null;
             Assert.Equal(new byte[] { 1, 2, 3 }, read.RBCHisto);
 
@@ -338,8 +338,8 @@ namespace Braneza.Tests
             Assert.Equal(new[] { "S2", "S1" }, Outcomes.Instance.GetItems().Select(o => o.SampleID));
             Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM [ResultTable] WHERE [Comment1] = 'changed' AND [OutcomeID] = " + queued.ID)));
 
-            // The recycle bin and the list delete of DeviceLayout.9 join their fragments through
-            // CheckPackage and DeviceLayout.11, whose Constants and DataExtensions are not in the
+            // The recycle bin and the list delete of DeviceLayout.QCRecords join their fragments through
+            // CheckPackage and DeviceLayout.StatementFragments, whose Constants and DataExtensions are not in the
             // repository.
             Assert.Throws<DatabaseException>(() => Outcomes.Instance.ModifyRecycleBin(new System.Collections.Generic.List<Outcome> { read }, RecycleBinStatuses.MoveToRecycleBin));
             Assert.Equal(OutcomeTypes.Vet, read.Type);
@@ -365,7 +365,7 @@ namespace Braneza.Tests
             read.T1 = 7;
             Assert.True(QCs.Instance.Modify(read));
             Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM [QCTable] WHERE [T1] = 7 AND [QCID] = " + qc.ID)));
-            // The list delete joins its fragments through DeviceLayout.11's missing Constants.
+            // The list delete joins its fragments through DeviceLayout.StatementFragments's missing Constants.
             Assert.Throws<DatabaseException>(() => QCs.Instance.Delete(new System.Collections.Generic.List<QC> { read }));
             Assert.True(QCs.Instance.Delete(read));
             Assert.Empty(QCs.Instance.GetItems());

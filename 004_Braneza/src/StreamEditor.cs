@@ -44,7 +44,7 @@ namespace Braneza {
     }
     /// <summary>
     /// The text that a section of the globalization texts holds for a key and an entry
-    /// (Management.5 reads a LogTypes name by maintenance mode this way). The member comes from
+    /// (Management.PrimeDrainWizard reads a LogTypes name by maintenance mode this way). The member comes from
     /// another version of this class; neither those texts nor their layout are part of this
     /// build, so there is no text to read: it returns null, and a caller that parses the result
     /// fails there.

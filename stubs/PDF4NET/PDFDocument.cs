@@ -1,5 +1,5 @@
 // Replacement of O2S PDF4NET's API over PDFsharp: the document, which 004 creates (PDF.cs Generate,
-// PDF.2 GenerateQC), fills with AddPage (PDF.2 ReduceVector, PDF.8) and writes with Save(Stream).
+// PDF.OutcomePage GenerateQC), fills with AddPage (PDF.OutcomePage ReduceVector, PDF.QCReport) and writes with Save(Stream).
 using System.Collections.Generic;
 using System.IO;
 using System.Text;

@@ -1,5 +1,5 @@
 // Replacement of O2S PDF4NET's API over PDFsharp: the page with its size, orientation and canvas,
-// which every 004 PDF layout draws on (PDF.2 to PDF.11).
+// which every 004 PDF layout draws on (the PDF partial files).
 using O2S.Components.PDF4NET.Graphics;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
@@ -7,7 +7,7 @@ using PdfSharp.Pdf;
 namespace O2S.Components.PDF4NET
 {
     /// <summary>
-    /// The standard page sizes that 004 sets (PDF.2 ReduceVector, PDF.8 SaveMenu).
+    /// The standard page sizes that 004 sets (PDF.OutcomePage ReduceVector, PDF.QCReport SaveMenu).
     /// </summary>
     public enum PDFPageSize
     {
@@ -16,7 +16,7 @@ namespace O2S.Components.PDF4NET
     }
 
     /// <summary>
-    /// The page orientations that 004 sets (PDF.8 SaveMenu, from configured numbers).
+    /// The page orientations that 004 sets (PDF.QCReport SaveMenu, from configured numbers).
     /// </summary>
     public enum PDFPageOrientation
     {

@@ -13,27 +13,27 @@ namespace System.Data.SqlServerCe
     /// 003_Braneza are handled (file:line of 003_Braneza/src/Hephaestus/):
     /// <list type="bullet">
     /// <item><c>@@IDENTITY</c> becomes <c>last_insert_rowid()</c>
-    /// (DeviceLayout.5.cs:50, DeviceLayout.2.cs:109, BookmarkManager.cs:233, MenuItemQueue.9.cs:504).</item>
+    /// (DeviceLayout.Settings.cs:50, DeviceLayout.LogInsert.cs:109, BookmarkManager.cs:233, MenuItemQueue.QCLookup.cs:504).</item>
     /// <item><c>IDENT_CURRENT('t')</c>, the last identity value given in table t, becomes
     /// <c>(SELECT seq FROM sqlite_sequence WHERE name = 't')</c>, SQLite's record of the last
-    /// AUTOINCREMENT value (DeviceLayout.2.cs:52).</item>
+    /// AUTOINCREMENT value (DeviceLayout.LogInsert.cs:52).</item>
     /// <item><c>SELECT TOP n ...</c> / <c>SELECT TOP (n) ...</c> becomes <c>SELECT ... LIMIT n</c>
-    /// (MenuItemQueue.8.cs:29).</item>
-    /// <item><c>WITH (NOLOCK)</c> is dropped (DeviceLayout.5.cs:143).</item>
+    /// (MenuItemQueue.LimitByType.cs:29).</item>
+    /// <item><c>WITH (NOLOCK)</c> is dropped (DeviceLayout.Settings.cs:143).</item>
     /// <item><c>DELETE t WHERE</c> becomes <c>DELETE FROM t WHERE</c> and <c>INSERT t (...)</c>
     /// becomes <c>INSERT INTO t (...)</c> (DeviceLayout.cs:79, 166, 278, 333, 388, 444, 525).</item>
     /// <item>In CREATE TABLE: a table named <c>#name</c> (a T-SQL temporary table) is made a
     /// <c>TEMP</c> table, and <c>INT IDENTITY(s, i)</c> becomes
     /// <c>INTEGER PRIMARY KEY AUTOINCREMENT</c>, SQLite's only counting column (the seed and step
     /// are not kept: the code has only (1, 1)); <c>ON [PRIMARY]</c> after CREATE TABLE and CREATE
-    /// INDEX is dropped (DeviceLayout.5.cs:184, 187, 207).</item>
-    /// <item><c>DROP INDEX [t].[i]</c> becomes <c>DROP INDEX [i]</c> (DeviceLayout.5.cs:202).</item>
+    /// INDEX is dropped (DeviceLayout.Settings.cs:184, 187, 207).</item>
+    /// <item><c>DROP INDEX [t].[i]</c> becomes <c>DROP INDEX [i]</c> (DeviceLayout.Settings.cs:202).</item>
     /// <item><c>ALTER TABLE t ALTER COLUMN c IDENTITY(s, i)</c>, which reseeds the counter so that
     /// the next row gets s, becomes a rewrite of t's row in <c>sqlite_sequence</c> to s - 1
-    /// (BookmarkManager.3.cs:225, 250).</item>
+    /// (BookmarkManager.SettingsLimits.cs:225, 250).</item>
     /// <item>A date literal <c>'MM/dd/yyyy'</c>, which SQL Server Compact converts when comparing
     /// it with a datetime column, becomes <c>'yyyy-MM-dd'</c>, the form in which dates are stored
-    /// here, so that text comparison orders it right (MenuItemQueue.2.cs:189).</item>
+    /// here, so that text comparison orders it right (MenuItemQueue.Logs.cs:189).</item>
     /// </list>
     /// Not rewritten: square-bracket names, <c>@name</c> parameters and the column
     /// types of SQL Server Compact (nvarchar(n), ntext, image, float, datetime, bit, int, ...) are

@@ -1,4 +1,4 @@
-// Replacement of Microsoft.WindowsCE.Forms' LogFont and its enums, which 004 (Printing.5) fills.
+// Replacement of Microsoft.WindowsCE.Forms' LogFont and its enums, which 004 (Printing.PCLPrinters) fills.
 // The Compact Framework's Font.FromLogFont(LogFont) has no counterpart: the framework's
 // Font.FromLogFont(object) takes only its own LOGFONT under Mono, so that call needs a mend where
 // it stands (printing).

@@ -3,7 +3,7 @@ using System;
 namespace Database
 {
     /// <summary>
-    /// The database limits that DeviceLayout.2 reads: the longest log text and the length of the
+    /// The database limits that DeviceLayout.LogInsert reads: the longest log text and the length of the
     /// end kept when a longer one is cut. The type and its values are not in the repository, so
     /// reading either throws.
     /// </summary>

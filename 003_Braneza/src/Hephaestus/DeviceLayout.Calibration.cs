@@ -13,7 +13,7 @@ namespace Hephaestus
     {
         /// <summary>
         /// The columns of a calibration after its ID, in the order of the reader BatchBuildStub
-        /// (DeviceLayout.4): Date, C0-C39.
+        /// (DeviceLayout.CalibrationFactors): Date, C0-C39.
         /// </summary>
         static List<string> CalibrationColumns(Calibration calibration)
         {

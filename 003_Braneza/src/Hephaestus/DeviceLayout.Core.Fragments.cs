@@ -5,10 +5,10 @@ using Braneza.Hephaestus.Data;
 namespace Hephaestus
 {
     /// <summary>
-    /// The helpers that DeviceLayout.3, DeviceLayout.5, DeviceLayout.6 and DeviceLayout.9 call and no file in the build holds. Their
-    /// counterparts in DeviceLayout.11 join the fragments of statements through
+    /// The helpers that DeviceLayout.Logs, DeviceLayout.Settings, DeviceLayout.Limits and DeviceLayout.QCRecords call and no file in the build holds. Their
+    /// counterparts in DeviceLayout.StatementFragments join the fragments of statements through
     /// DataExtensions.Encrypt and Constants.Password, which are not in the repository (stand-ins
-    /// below that throw); the statements of DeviceLayout.3 and DeviceLayout.6 they feed are hidden
+    /// below that throw); the statements of DeviceLayout.Logs and DeviceLayout.Limits they feed are hidden
     /// values, read before any helper runs.
     /// </summary>
     internal static partial class DeviceLayout
@@ -19,7 +19,7 @@ namespace Hephaestus
         static Func<Limit, int> pathDisposed;
 
         /// <summary>
-        /// The cached selector and joiner of ExtractControl (DeviceLayout.6).
+        /// The cached selector and joiner of ExtractControl (DeviceLayout.Limits).
         /// </summary>
         static Func<Limit, string> firstSession;
 
@@ -62,15 +62,15 @@ namespace Hephaestus
         }
 
         /// <summary>
-        /// The cached selector and joiner of AddPlugin (DeviceLayout.4).
+        /// The cached selector and joiner of AddPlugin (DeviceLayout.CalibrationFactors).
         /// </summary>
         static Func<Factor, string> managerID;
 
         static Func<string, string, string> pathEnabled;
 
         /// <summary>
-        /// The cached selectors and joiners of DeviceLayout.9 (the QC and result deletes and the
-        /// recycle bin) and the sort keys of UpdateOptions and EnablePackage (DeviceLayout.10).
+        /// The cached selectors and joiners of DeviceLayout.QCRecords (the QC and result deletes and the
+        /// recycle bin) and the sort keys of UpdateOptions and EnablePackage (DeviceLayout.Outcomes).
         /// </summary>
         static Func<QC, string> pathCollection;
 
@@ -93,8 +93,8 @@ namespace Hephaestus
         static Func<Outcome, long> cancelCollection;
 
         /// <summary>
-        /// A result's fragment of the move to the recycle bin (DeviceLayout.9 ProcessView). No
-        /// version holds it; its siblings in DeviceLayout.11 go through Constants.CleanString and
+        /// A result's fragment of the move to the recycle bin (DeviceLayout.QCRecords ProcessView). No
+        /// version holds it; its siblings in DeviceLayout.StatementFragments go through Constants.CleanString and
         /// Constants.Password, which are not in the repository, so it throws.
         /// </summary>
         static string CheckPackage(Outcome sessionInitialized)
@@ -105,7 +105,7 @@ namespace Hephaestus
     }
 
     /// <summary>
-    /// The joiner that DeviceLayout.11 hands the fragments of DeviceLayout's statements to. The
+    /// The joiner that DeviceLayout.StatementFragments hands the fragments of DeviceLayout's statements to. The
     /// type is not in the repository, so it throws.
     /// </summary>
     internal static class DataExtensions
@@ -117,7 +117,7 @@ namespace Hephaestus
     }
 
     /// <summary>
-    /// The password and the fragment maker of DeviceLayout.11. The type and the password are not
+    /// The password and the fragment maker of DeviceLayout.StatementFragments. The type and the password are not
     /// in the repository, so both throw.
     /// </summary>
     internal static class Constants

@@ -13,7 +13,7 @@ namespace Hephaestus
     internal static partial class DeviceLayout
     {
         /// <summary>
-        /// Logs the repaired database as invalid, through the log insert of DeviceLayout.2.
+        /// Logs the repaired database as invalid, through the log insert of DeviceLayout.LogInsert.
         /// </summary>
         static partial void LogInvalidDatabase()
         {

@@ -13,7 +13,7 @@ namespace Hephaestus
     {
         /// <summary>
         /// The columns of a factor set after its ID, in the order of the readers ListToolbox and
-        /// JoinMenu (DeviceLayout.4): Date, Level, F0-F39.
+        /// JoinMenu (DeviceLayout.CalibrationFactors): Date, Level, F0-F39.
         /// </summary>
         static List<string> FactorColumns(Factor factor)
         {

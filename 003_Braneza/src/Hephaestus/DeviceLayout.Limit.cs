@@ -57,7 +57,7 @@ namespace Hephaestus
 
         /// <summary>
         /// Inserts one limit set into LimitContainer, the table of CloneDockingPane, and returns it
-        /// with its new ID. No version of the code holds this insert (DeviceLayout.5
+        /// with its new ID. No version of the code holds this insert (DeviceLayout.Settings
         /// SearchDeployment and Limits.Save call it).
         /// </summary>
         internal static Limit CloneQueue(Limit sessionInitialized)

@@ -14,7 +14,7 @@ namespace Hephaestus
     {
         /// <summary>
         /// The properties of an outcome after its ID, in the order of the ResultTable columns:
-        /// those DeviceLayout.10 EnablePackage reads (columns 1 and 3 to 77), then the curves that
+        /// those DeviceLayout.Outcomes EnablePackage reads (columns 1 and 3 to 77), then the curves that
         /// UnregisterPath reads.
         /// </summary>
         static readonly string[] OutcomeProperties =
@@ -112,7 +112,7 @@ namespace Hephaestus
         /// <summary>
         /// The columns of an outcome after its ID (the DatabaseField names of OutcomeProperties) as
         /// parameters named after the columns with the outcome's values, typed as the readers of
-        /// DeviceLayout.10 take them; SamplingMode is the bit that EnablePackage reads.
+        /// DeviceLayout.Outcomes take them; SamplingMode is the bit that EnablePackage reads.
         /// </summary>
         static List<SqlCeParameter> OutcomeParameters(Outcome outcome)
         {

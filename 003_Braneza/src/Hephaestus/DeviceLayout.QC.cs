@@ -12,7 +12,7 @@ namespace Hephaestus
     {
         /// <summary>
         /// The columns of a QC record after its ID, in the order of the reader UpdateOptions
-        /// (DeviceLayout.9): Date, the forty T/D pairs, QRCode, Expiration, FactoryID, NeuX, NeuY.
+        /// (DeviceLayout.QCRecords): Date, the forty T/D pairs, QRCode, Expiration, FactoryID, NeuX, NeuY.
         /// </summary>
         static List<string> QCColumns(QC qc)
         {
@@ -59,7 +59,7 @@ namespace Hephaestus
 
         /// <summary>
         /// Inserts the QC record into QCTable and returns it with its new ID. The insert of
-        /// DeviceLayout.8 ReduceXmlFile takes its statement and parameter names from about 90
+        /// DeviceLayout.QCInsert ReduceXmlFile takes its statement and parameter names from about 90
         /// members of Resources that are not in the repository, so this one is written here
         /// (QCs.Save calls it).
         /// </summary>

@@ -6,18 +6,18 @@ namespace Hephaestus
         /// <summary>
         /// The tables of a new database, made by <see cref="ConnectStub"/> when the file does not
         /// exist (the device's template database is not in the repository). The columns are those
-        /// of the code's SQL and readers: Setting and Log of DeviceLayout.5 and DeviceLayout.2 (in
-        /// the order the readers take them), Calibration and Factor of DeviceLayout.4 BatchBuildStub and ListToolbox (in
-        /// the order they read; the tables' names are those of BookmarkManager.2's reads, since
-        /// DeviceLayout.4's statements are not in the repository), tSetting and tLimit of the upgrade steps in
-        /// DeviceLayout.cs, and LimitContainer of DeviceLayout.7 CloneDockingPane (in the order
+        /// of the code's SQL and readers: Setting and Log of DeviceLayout.Settings and DeviceLayout.LogInsert (in
+        /// the order the readers take them), Calibration and Factor of DeviceLayout.CalibrationFactors BatchBuildStub and ListToolbox (in
+        /// the order they read; the tables' names are those of BookmarkManager.CalibrationFactors's reads, since
+        /// DeviceLayout.CalibrationFactors's statements are not in the repository), tSetting and tLimit of the upgrade steps in
+        /// DeviceLayout.cs, and LimitContainer of DeviceLayout.LimitByType CloneDockingPane (in the order
         /// that it and PublishIcon read; the limits' insert and update write it), and Reagent of
         /// BookmarkManager.UncheckXmlFile (in the order it reads; the table is named after the
         /// entity and its ReagentID column, as the reagent statements are hidden), ResultTable of
-        /// DeviceLayout.9 and DeviceLayout.10 (in the order EnablePackage reads, then the curves of
+        /// DeviceLayout.QCRecords and DeviceLayout.Outcomes (in the order EnablePackage reads, then the curves of
         /// UnregisterPath; column 0, which every version's reader skips and no statement names,
-        /// stands as Column0, and the ID is OutcomeID, the column DeviceLayout.9 deletes by), and
-        /// QCTable of DeviceLayout.9 UpdateOptions (in the order it reads).
+        /// stands as Column0, and the ID is OutcomeID, the column DeviceLayout.QCRecords deletes by), and
+        /// QCTable of DeviceLayout.QCRecords UpdateOptions (in the order it reads).
         /// </summary>
         internal static readonly string[] Schema =
         {

@@ -1,6 +1,6 @@
 namespace Hephaestus {
   /// <summary>
-  /// The reader of the hidden strings of DeviceLayout.3 and DeviceLayout.6 under another name:
+  /// The reader of the hidden strings of DeviceLayout.Logs and DeviceLayout.Limits under another name:
   /// it reads the table of ResourceStrings (resource Hephaestus$), whose loader
   /// MenuItemProvider.ClearLine decodes nothing, so every SelectIcon call throws.
   /// </summary>

@@ -1,7 +1,7 @@
 namespace Hephaestus
 {
     /// <summary>
-    /// The reader of the hidden numbers of DeviceLayout.3 and DeviceLayout.6 under another name:
+    /// The reader of the hidden numbers of DeviceLayout.Logs and DeviceLayout.Limits under another name:
     /// it reads the table of ResourceConstants (resource Hephaestus%), whose loader
     /// MenuItemProvider.ClearLine decodes nothing, so every PublishConfig call throws.
     /// </summary>

@@ -99,7 +99,7 @@ namespace Braneza.Zenrilin
 
         #region members
         /// <summary>
-        /// The sample ID of the self-test's blank outcome (MainPage.5). Its text is a hidden value
+        /// The sample ID of the self-test's blank outcome (MainPage.Selftest). Its text is a hidden value
         /// that is not in this build, so reading it throws.
         /// </summary>
         public static string Source

@@ -1,6 +1,6 @@
 // Replacement of O2S PDF4NET's API over PDFsharp: the canvas of a page, whose drawing calls 004
-// makes for its reports (text in PDF.3 to PDF.11, lines everywhere, the histogram path in PDF.6,
-// scatter cells in PDF.7, the radar chart in PDF.8, the QC line chart in PDF.9).
+// makes for its reports (text in the page layouts of the PDF partial files, lines everywhere, the histogram path in PDF.PageParts,
+// scatter cells in PDF.Scatter, the radar chart in PDF.QCReport, the QC line chart in PDF.LineChart).
 using System;
 using System.Collections.Generic;
 using System.Text;

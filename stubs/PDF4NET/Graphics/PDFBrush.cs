@@ -1,5 +1,5 @@
 // Replacement of O2S PDF4NET's API over PDFsharp: the solid brush that fills 004's text and
-// shapes (PDF.3 to PDF.10; also the slots in SolutionType, DomainConverter, Explorer_Bar, ActResult).
+// shapes (the layouts of the PDF partial files; also the slots in SolutionType, DomainConverter, Explorer_Bar, ActResult).
 using PdfSharp.Drawing;
 
 namespace O2S.Components.PDF4NET.Graphics
@@ -12,7 +12,7 @@ namespace O2S.Components.PDF4NET.Graphics
         private readonly XSolidBrush brush;
 
         /// <summary>
-        /// Creates a black brush (PDF.8 CloseControl).
+        /// Creates a black brush (PDF.QCReport CloseControl).
         /// </summary>
         public PDFBrush()
         {

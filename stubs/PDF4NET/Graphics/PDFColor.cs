@@ -1,5 +1,5 @@
 // Replacement of O2S PDF4NET's API over PDFsharp: colours, which 004 builds from System.Drawing
-// colours for every pen and brush (PDF.3 to PDF.10).
+// colours for every pen and brush (the layouts of the PDF partial files).
 using System.Drawing;
 using PdfSharp.Drawing;
 

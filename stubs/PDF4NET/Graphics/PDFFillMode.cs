@@ -1,5 +1,5 @@
 // Replacement of O2S PDF4NET's API over PDFsharp: the fill rule for 004's polygons and paths
-// (PDF.6 DrawPath, PDF.8 DrawPolygon, both from configured numbers).
+// (PDF.PageParts DrawPath, PDF.QCReport DrawPolygon, both from configured numbers).
 namespace O2S.Components.PDF4NET.Graphics
 {
     /// <summary>

@@ -1,11 +1,11 @@
 // Replacement of O2S PDF4NET's API over PDFsharp: the pen with colour, width and dash style that
-// draws 004's lines and outlines (PDF.3 to PDF.9; also the slot in Methods.cs).
+// draws 004's lines and outlines (the layouts and charts of the PDF partial files; also the slot in Methods.cs).
 using PdfSharp.Drawing;
 
 namespace O2S.Components.PDF4NET.Graphics
 {
     /// <summary>
-    /// The dash styles that 004 gives its pens (PDF.8 from configured numbers, PDF.9 by name).
+    /// The dash styles that 004 gives its pens (PDF.QCReport from configured numbers, PDF.LineChart by name).
     /// </summary>
     public enum PDFDashStyle
     {
@@ -47,7 +47,7 @@ namespace O2S.Components.PDF4NET.Graphics
         /// <summary>
         /// Gets or sets the dash and gap lengths in points, alternating and starting with a dash.
         /// It is used by <see cref="PDFDashStyle.Custom"/>, and by <see cref="PDFDashStyle.Dash"/>
-        /// when set (PDF.9 sets it for both); Dash without a pattern is PDFsharp's standard dash.
+        /// when set (PDF.LineChart sets it for both); Dash without a pattern is PDFsharp's standard dash.
         /// </summary>
         public double[] DashPattern { get; set; }
 

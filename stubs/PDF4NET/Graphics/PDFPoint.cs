@@ -1,5 +1,5 @@
 // Replacement of O2S PDF4NET's API over PDFsharp: a point, which 004 collects for polylines and
-// polygons (PDF.8 radar chart, PDF.9 QC line chart).
+// polygons (PDF.QCReport radar chart, PDF.LineChart QC line chart).
 using PdfSharp.Drawing;
 
 namespace O2S.Components.PDF4NET.Graphics

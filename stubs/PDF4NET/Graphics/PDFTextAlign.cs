@@ -1,5 +1,5 @@
 // Replacement of O2S PDF4NET's API over PDFsharp: text alignment for 004's DrawText and
-// DrawTextBox calls (PDF.3 to PDF.11).
+// DrawTextBox calls (the PDF partial files).
 namespace O2S.Components.PDF4NET.Graphics
 {
     /// <summary>

@@ -1,5 +1,5 @@
 // Replacement of O2S PDF4NET's API over PDFsharp: the layout options of 004's text boxes
-// (DrawTextBox in PDF.3 to PDF.9).
+// (DrawTextBox in the layouts and charts of the PDF partial files).
 namespace O2S.Components.PDF4NET.Graphics
 {
     /// <summary>

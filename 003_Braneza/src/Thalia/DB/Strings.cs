@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Thalia.DB
 {
     /// <summary>
-    /// The SQL text and messages that DeviceLayout.4 reads (the calibrations' and the factors'
+    /// The SQL text and messages that DeviceLayout.CalibrationFactors reads (the calibrations' and the factors'
     /// statements). The class and its values are not in the repository, so reading any of them
     /// throws.
     /// </summary>

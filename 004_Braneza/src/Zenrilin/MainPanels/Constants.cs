@@ -5,7 +5,7 @@ namespace Braneza.Zenrilin
     /// <summary>
     /// The constants that the QC and calibration panels read: list delimiters, the default
     /// calibration values, the empty-list count, and the property-name prefixes of outcome and QC
-    /// values (QCCalibration.2 and .6). The program declares them nowhere and their values are not
+    /// values (QCCalibration.CalibrationRun and .6). The program declares them nowhere and their values are not
     /// shown in the code, so they are hidden values: a read throws, and no value is guessed.
     /// Partial, so that other files may add the members they read.
     /// </summary>

@@ -1,7 +1,7 @@
 namespace Braneza
 {
     /// <summary>
-    /// A reader of hidden strings, the twin of StreamEditor, used by MainPage.2 for the texts of
+    /// A reader of hidden strings, the twin of StreamEditor, used by MainPage.UnitCharacteristics for the texts of
     /// the analysis profile check and of the hint path. Its table is loaded by
     /// StreamContext.ClearLine, which decodes nothing, so there is no table and every read throws.
     /// </summary>

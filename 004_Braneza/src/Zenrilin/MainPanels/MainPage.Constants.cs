@@ -130,7 +130,7 @@ namespace Braneza.Zenrilin.MainPanels
 namespace Braneza.Zenrilin.MainPanels
 {
     /// <summary>
-    /// The key an outcome carries when no limit is tied to it (MainPage.3). The program declares
+    /// The key an outcome carries when no limit is tied to it (MainPage.MeasurePreparation). The program declares
     /// it nowhere and its value is not shown in the code, so it is a hidden value: a read throws.
     /// </summary>
     internal static class OutcomeController

@@ -4,7 +4,7 @@ using Braneza.Hephaestus.Data;
 namespace Braneza.Zenrilin.MainPanels
 {
     /// <summary>
-    /// Holds the constants that the calibration summary of Execution.6 reads: the separators and
+    /// Holds the constants that the calibration summary of Execution.CalibrationStatistics reads: the separators and
     /// unit texts of its rows, the number of runs a calibration takes and the log level that
     /// hides the extra rows. The program declares them nowhere and their values are not shown in
     /// the code, so they are hidden values: a read throws, and no value is guessed.

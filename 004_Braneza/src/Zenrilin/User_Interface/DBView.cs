@@ -97,7 +97,7 @@ namespace Braneza.Zenrilin.User_Interface
 
         /// <summary>
         /// Stored values are kept in the default unit; entered ones are divided by ChangeRatio
-        /// (QCCalibration.7), so shown ones are multiplied by it.
+        /// (QCCalibration.QCImport), so shown ones are multiplied by it.
         /// </summary>
         protected static string FormatValue(UnitCharacteristicsAttribute unitCharacteristics, double value)
         {

@@ -73,7 +73,7 @@ namespace Braneza.Zenrilin.User_Interface
         }
 
         /// <summary>
-        /// A row that is not checked (Execution.7 sets IsChecked afterwards).
+        /// A row that is not checked (Execution.LISOrders sets IsChecked afterwards).
         /// </summary>
         public LISOrderView(Outcome o)
             : this(o, false)

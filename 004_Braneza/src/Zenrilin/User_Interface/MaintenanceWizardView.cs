@@ -7,7 +7,7 @@ using Braneza.Hephaestus.Data;
 namespace Braneza.Zenrilin.User_Interface
 {
     /// <summary>
-    /// A step of a maintenance wizard (Management.5/6/7): the steps of the mode, from
+    /// A step of a maintenance wizard (Management.PrimeDrainWizard, CleaningWizard, BatteryFileWizard): the steps of the mode, from
     /// Management.ManageMaintenanceModes, in the slots of MaintenanceActionView, plus the header,
     /// the mode, the sub-mode and the phase being processed.
     /// </summary>

@@ -1,5 +1,5 @@
 // Replacement of O2S PDF4NET's API over PDFsharp: the font base type that 004's DrawText and
-// DrawTextBox calls take and whose MeasureString it calls (PDF.3, PDF.4, PDF.5, PDF.11).
+// DrawTextBox calls take and whose MeasureString it calls (PDF.DefaultLayout, PDF.Format1Layout, PDF.Format2Layout, PDF.GenerateClosures).
 using PdfSharp.Drawing;
 
 namespace O2S.Components.PDF4NET.Graphics.Fonts

@@ -1,5 +1,5 @@
 // Replacement of O2S PDF4NET's API over PDFsharp: the TrueType font that 004 creates for all its
-// text (PDF.2 to PDF.11; also the slot in DriveEditor.cs).
+// text (the PDF partial files; also the slot in DriveEditor.cs).
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 
@@ -27,7 +27,7 @@ namespace O2S.Components.PDF4NET.Graphics.Fonts
         /// <param name="subset">Whether to embed only the glyphs used; PDFsharp always does.</param>
         /// <remarks>
         /// The two flags are not bold and italic: 004 sets <see cref="Bold"/> on its own after
-        /// passing true (PDF.2 ReduceVector), so the face is regular until Bold is set.
+        /// passing true (PDF.OutcomePage ReduceVector), so the face is regular until Bold is set.
         /// </remarks>
         public TrueTypeFont(string fontName, double size, bool embed, bool subset)
         {
@@ -37,7 +37,7 @@ namespace O2S.Components.PDF4NET.Graphics.Fonts
         }
 
         /// <summary>
-        /// Creates a copy of a font at another size (PDF.11 RemoveServer).
+        /// Creates a copy of a font at another size (PDF.GenerateClosures RemoveServer).
         /// </summary>
         /// <param name="font">The font to copy: its face and boldness are kept.</param>
         /// <param name="size">The size in points.</param>

@@ -1,5 +1,5 @@
 // Replacement of O2S PDF4NET's API over PDFsharp: the path of straight segments that 004 builds
-// for the histogram curve (PDF.6 OpenMethod) and hands to PDFBasicCanvas.DrawPath.
+// for the histogram curve (PDF.PageParts OpenMethod) and hands to PDFBasicCanvas.DrawPath.
 using System.Collections.Generic;
 using PdfSharp.Drawing;
 

@@ -637,115 +637,115 @@ namespace Braneza.Charon.Pneumatics
         // collides with none, and no LIN attribute.
 
         /// <summary>
-        /// The LIN bus address of the pneumatics node that holds the heater and the temperature sensor (Fluidics.6).
+        /// The LIN bus address of the pneumatics node that holds the heater and the temperature sensor (Fluidics.Heater).
         /// </summary>
         PNEU = 30,
         /// <summary>
-        /// The LIN bus address of the right LED node and the HGB green reader (Fluidics.3).
+        /// The LIN bus address of the right LED node and the HGB green reader (Fluidics.Leds).
         /// </summary>
         Charon = 31,
         /// <summary>
-        /// The LIN bus address of the left LED node (Fluidics.3).
+        /// The LIN bus address of the left LED node (Fluidics.Leds).
         /// </summary>
         LightStars = 32,
         /// <summary>
-        /// The LIN bus address of the node of the pressures, the start button, the motor status and the shutdown (Fluidics.4).
+        /// The LIN bus address of the node of the pressures, the start button, the motor status and the shutdown (Fluidics.MachineId).
         /// </summary>
         NL1 = 33,
         /// <summary>
-        /// The LIN bus address of the second pressure node and the pulse valve (Fluidics.4).
+        /// The LIN bus address of the second pressure node and the pulse valve (Fluidics.MachineId).
         /// </summary>
         NL2 = 34,
         /// <summary>
-        /// The LIN bus address of the node whose machine ID is 50 bytes long (Fluidics.4).
+        /// The LIN bus address of the node whose machine ID is 50 bytes long (Fluidics.MachineId).
         /// </summary>
         LIN1 = 35,
         /// <summary>
-        /// The LIN bus address of the first pneumatic control board: wash-head, probe and prism optos (Fluidics.9).
+        /// The LIN bus address of the first pneumatic control board: wash-head, probe and prism optos (Fluidics.HardwareTests).
         /// </summary>
         PneumaticControlBoard1 = 36,
         /// <summary>
-        /// The LIN bus address of the second pneumatic control board: hole block (Fluidics.9).
+        /// The LIN bus address of the second pneumatic control board: hole block (Fluidics.HardwareTests).
         /// </summary>
         PneumaticControlBoard2 = 37,
         /// <summary>
-        /// The LIN bus address of the chassis core board (Fluidics.9).
+        /// The LIN bus address of the chassis core board (Fluidics.HardwareTests).
         /// </summary>
         ChassisCoreBoard = 38,
         /// <summary>
-        /// The LIN bus address of the sample detect head (Fluidics.9).
+        /// The LIN bus address of the sample detect head (Fluidics.HardwareTests).
         /// </summary>
         SampleDetectHead = 39,
         /// <summary>
-        /// The LIN bus address of the sample injector (Fluidics.9).
+        /// The LIN bus address of the sample injector (Fluidics.HardwareTests).
         /// </summary>
         SampleInjector = 40,
         /// <summary>
-        /// The LIN bus address of the magnet locator and its temperature (Fluidics.5).
+        /// The LIN bus address of the magnet locator and its temperature (Fluidics.OptoStatus).
         /// </summary>
         MagLocator = 41,
         /// <summary>
-        /// The LIN bus address of the pump, whose encoder Fluidics.5 reads.
+        /// The LIN bus address of the pump, whose encoder Fluidics.OptoStatus reads.
         /// </summary>
         FluidicsPump = 42,
         /// <summary>
-        /// The LIN bus address of valve controller 1 (Fluidics.2).
+        /// The LIN bus address of valve controller 1 (Fluidics.ServicePrograms).
         /// </summary>
         LIN_ADDRESS_VALVE_UC_1 = 43,
         /// <summary>
-        /// The LIN bus address of valve controller 2 (Fluidics.2).
+        /// The LIN bus address of valve controller 2 (Fluidics.ServicePrograms).
         /// </summary>
         LIN_ADDRESS_VALVE_UC_2 = 44,
         /// <summary>
-        /// The LIN bus address of valve controller 3 (Fluidics.2).
+        /// The LIN bus address of valve controller 3 (Fluidics.ServicePrograms).
         /// </summary>
         LIN_ADDRESS_VALVE_UC_3 = 45,
         /// <summary>
-        /// The LIN bus address of valve controller 4 (Fluidics.2).
+        /// The LIN bus address of valve controller 4 (Fluidics.ServicePrograms).
         /// </summary>
         LIN_ADDRESS_VALVE_UC_4 = 46,
         /// <summary>
-        /// The LIN bus address of valve controller 5 (Fluidics.2).
+        /// The LIN bus address of valve controller 5 (Fluidics.ServicePrograms).
         /// </summary>
         LIN_ADDRESS_VALVE_UC_5 = 47,
         /// <summary>
-        /// The LIN bus address of valve controller 6 (Fluidics.2).
+        /// The LIN bus address of valve controller 6 (Fluidics.ServicePrograms).
         /// </summary>
         LIN_ADDRESS_VALVE_UC_6 = 48,
         /// <summary>
-        /// The LIN bus address of valve controller 7 (Fluidics.2).
+        /// The LIN bus address of valve controller 7 (Fluidics.ServicePrograms).
         /// </summary>
         LIN_ADDRESS_VALVE_UC_7 = 49,
         /// <summary>
-        /// The LIN bus address of valve controller 8 (Fluidics.2).
+        /// The LIN bus address of valve controller 8 (Fluidics.ServicePrograms).
         /// </summary>
         LIN_ADDRESS_VALVE_UC_8 = 50,
         /// <summary>
-        /// The LIN bus address of valve controller 9 (Fluidics.2).
+        /// The LIN bus address of valve controller 9 (Fluidics.ServicePrograms).
         /// </summary>
         LIN_ADDRESS_VALVE_UC_9 = 51,
         /// <summary>
-        /// The LIN bus address of the IM node (Fluidics.8).
+        /// The LIN bus address of the IM node (Fluidics.HydraTables).
         /// </summary>
         IM = 52,
         /// <summary>
-        /// The LIN bus address of the IM1 node (Fluidics.8).
+        /// The LIN bus address of the IM1 node (Fluidics.HydraTables).
         /// </summary>
         IM1 = 53,
         /// <summary>
-        /// The LIN bus address of the IM2 node (Fluidics.8).
+        /// The LIN bus address of the IM2 node (Fluidics.HydraTables).
         /// </summary>
         IM2 = 54,
         /// <summary>
-        /// The LIN bus address of the WBC node (Fluidics.8).
+        /// The LIN bus address of the WBC node (Fluidics.HydraTables).
         /// </summary>
         WBC = 55,
         /// <summary>
-        /// The LIN bus address of the WBC1 node (Fluidics.8).
+        /// The LIN bus address of the WBC1 node (Fluidics.HydraTables).
         /// </summary>
         WBC1 = 56,
         /// <summary>
-        /// The LIN bus address of the WBC2 node (Fluidics.8).
+        /// The LIN bus address of the WBC2 node (Fluidics.HydraTables).
         /// </summary>
         WBC2 = 57,
 
@@ -951,7 +951,7 @@ namespace Braneza.Charon.Pneumatics
         Orange,
 
         /// <summary>
-        /// White at full strength, of another version's self-test (004 MainPage.5); its number is
+        /// White at full strength, of another version's self-test (004 MainPage.Selftest); its number is
         /// not in the repository.
         /// </summary>
         While100
@@ -976,7 +976,7 @@ namespace Braneza.Charon.Pneumatics
         // repository; they take the next implicit ones.
 
         /// <summary>
-        /// The left LED, driven at LINAddresses.LightStars (Fluidics.3).
+        /// The left LED, driven at LINAddresses.LightStars (Fluidics.Leds).
         /// </summary>
         Left,
 
@@ -991,7 +991,7 @@ namespace Braneza.Charon.Pneumatics
         CAPPING_TARGET,
 
         /// <summary>
-        /// The white LED of another version's self-test (004 MainPage.5, the dark-current step);
+        /// The white LED of another version's self-test (004 MainPage.Selftest, the dark-current step);
         /// its number is not in the repository.
         /// </summary>
         Ledweiss
@@ -1051,32 +1051,32 @@ namespace Braneza.Charon.Pneumatics
         Drain_Full,
 
         /// <summary>
-        /// Mode that drains the fluid with the Drain program; a malfunction is logged and hinted (Management.5).
+        /// Mode that drains the fluid with the Drain program; a malfunction is logged and hinted (Management.PrimeDrainWizard).
         /// </summary>
         DrainFluid,
 
         /// <summary>
-        /// Mode that flushes all chambers with the Drain program (Management.5).
+        /// Mode that flushes all chambers with the Drain program (Management.PrimeDrainWizard).
         /// </summary>
         FlushAllChambers,
 
         /// <summary>
-        /// Mode that runs the PrimeReference program (Management.5).
+        /// Mode that runs the PrimeReference program (Management.PrimeDrainWizard).
         /// </summary>
         PrimeReference,
 
         /// <summary>
-        /// Mode that runs the PrimeApply program (Management.5).
+        /// Mode that runs the PrimeApply program (Management.PrimeDrainWizard).
         /// </summary>
         PrimeApply,
 
         /// <summary>
-        /// Mode that removes the waste with the RemoveWaste program (Management.5).
+        /// Mode that removes the waste with the RemoveWaste program (Management.PrimeDrainWizard).
         /// </summary>
         WasteRemoval,
 
         /// <summary>
-        /// Mode that purges the system with the PurgeSystem program (Management.5).
+        /// Mode that purges the system with the PurgeSystem program (Management.PrimeDrainWizard).
         /// </summary>
         PurgeSystem,
     };
@@ -1105,12 +1105,12 @@ namespace Braneza.Charon.Pneumatics
         // are not in the repository; they take the next implicit ones.
 
         /// <summary>
-        /// The table of the primes, drains, stops and self-tests (Fluidics.2).
+        /// The table of the primes, drains, stops and self-tests (Fluidics.ServicePrograms).
         /// </summary>
         FLUIDICS_TYPE,
 
         /// <summary>
-        /// The table of the needle, path and bubble cleaning programs (Fluidics.7).
+        /// The table of the needle, path and bubble cleaning programs (Fluidics.Cleaning).
         /// </summary>
         MEASUREMENT,
 
@@ -1120,17 +1120,17 @@ namespace Braneza.Charon.Pneumatics
         H3,
 
         /// <summary>
-        /// The table run on the MAIN port (Fluidics.8).
+        /// The table run on the MAIN port (Fluidics.HydraTables).
         /// </summary>
         Hydra10green,
 
         /// <summary>
-        /// The table run on the WBC port (Fluidics.8).
+        /// The table run on the WBC port (Fluidics.HydraTables).
         /// </summary>
         Hydra16green,
 
         /// <summary>
-        /// The service table (Fluidics.10).
+        /// The service table (Fluidics.HydraHelpers).
         /// </summary>
         Service,
 
@@ -1235,17 +1235,17 @@ namespace Braneza.Charon.Pneumatics
         // masks 0x03 and 0x04.
 
         /// <summary>
-        /// The WBC differential block valve (Fluidics.9).
+        /// The WBC differential block valve (Fluidics.HardwareTests).
         /// </summary>
         Wbcdiff,
 
         /// <summary>
-        /// The WBC differential ratio valve (Fluidics.9).
+        /// The WBC differential ratio valve (Fluidics.HardwareTests).
         /// </summary>
         WbcdiffRtc,
 
         /// <summary>
-        /// The laser valve of another version's self-test (004 MainPage.5, laser on and off); its
+        /// The laser valve of another version's self-test (004 MainPage.Selftest, laser on and off); its
         /// code is not in the repository.
         /// </summary>
         Valve1
@@ -1883,12 +1883,12 @@ namespace Braneza.Charon.Pneumatics
         Shutdown,
 
         /// <summary>
-        /// Maintenance mode run phase by phase on the battery (Management.7).
+        /// Maintenance mode run phase by phase on the battery (Management.BatteryFileWizard).
         /// </summary>
         BATTERY,
 
         /// <summary>
-        /// Maintenance mode run phase by phase with a multi-phase count (Management.7).
+        /// Maintenance mode run phase by phase with a multi-phase count (Management.BatteryFileWizard).
         /// </summary>
         FILE,
     };

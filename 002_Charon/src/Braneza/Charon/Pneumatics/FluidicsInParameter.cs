@@ -11,7 +11,7 @@ namespace Braneza.Charon.Pneumatics
     public class FluidicsInParameter
     {
         /// <summary>
-        /// The line codes of the pneumatic control board's normal requests (Fluidics.9). Their
+        /// The line codes of the pneumatic control board's normal requests (Fluidics.HardwareTests). Their
         /// values are not in this build and are not guessed, so a read throws.
         /// </summary>
         public static byte PM_LINE_NORMAL_01

@@ -357,17 +357,17 @@ namespace Braneza.Hephaestus.Data
         [Translate(Strings.Failure_ReagentState_ExpireInWeek)]ExpireWithinOneWeek,
 
         /// <summary>
-        /// Reagent state that lets a measurement go on (MainPage.3).
+        /// Reagent state that lets a measurement go on (MainPage.MeasurePreparation).
         /// </summary>
         [Translate(Strings.NOTRANSLATION)]Valid,
 
         /// <summary>
-        /// Reagent state that lets a measurement go on with a warning (MainPage.3).
+        /// Reagent state that lets a measurement go on with a warning (MainPage.MeasurePreparation).
         /// </summary>
         [Translate(Strings.NOTRANSLATION)]Warning,
 
         /// <summary>
-        /// Reagent state that stops a measurement with its own hint (MainPage.3).
+        /// Reagent state that stops a measurement with its own hint (MainPage.MeasurePreparation).
         /// </summary>
         [Translate(Strings.NOTRANSLATION)]Unavailable,
     }
@@ -683,37 +683,37 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         Error,
         /// <summary>
-        /// Level of a log entry (MainPage.2 when Ugly_Girl is not "1"; QCCalibration.2 without
+        /// Level of a log entry (MainPage.UnitCharacteristics when Ugly_Girl is not "1"; QCCalibration.CalibrationRun without
         /// isLogCalibrationActive). Its number is not in the repository.
         /// </summary>
         Info,
 
         /// <summary>
-        /// Level of a log entry: fluidics process destroyed (Management.6), printout file data
-        /// (Printing.3), calibration with isLogCalibrationActive (QCCalibration.2). Its number is
+        /// Level of a log entry: fluidics process destroyed (Management.CleaningWizard), printout file data
+        /// (Printing.Histogram), calibration with isLogCalibrationActive (QCCalibration.CalibrationRun). Its number is
         /// not in the repository.
         /// </summary>
         Warning,
 
         /// <summary>
-        /// Level of a log entry (MainPage.2 when Ugly_Girl is "1"). Its number is not in the
+        /// Level of a log entry (MainPage.UnitCharacteristics when Ugly_Girl is "1"). Its number is not in the
         /// repository.
         /// </summary>
         Attention,
 
         /// <summary>
-        /// Level of a log entry: the main-board ID changed (Management.2), MainPage.2. Its number
+        /// Level of a log entry: the main-board ID changed (Management.MachineIDs), MainPage.UnitCharacteristics. Its number
         /// is not in the repository.
         /// </summary>
         Critical,
 
         /// <summary>
-        /// Level of the log of a failed printout (Printing.6). Its number is not in the repository.
+        /// Level of the log of a failed printout (Printing.ZJSPrinter). Its number is not in the repository.
         /// </summary>
         Fatal,
 
         /// <summary>
-        /// Level of the malfunction logs of prime, drain and purge runs (Management.5). Its number
+        /// Level of the malfunction logs of prime, drain and purge runs (Management.PrimeDrainWizard). Its number
         /// is not in the repository.
         /// </summary>
         Hardware,
@@ -735,23 +735,23 @@ namespace Braneza.Hephaestus.Data
         System,
 
         /// <summary>
-        /// Level of the maintenance run logs (Management.4). Its number is not in the repository.
+        /// Level of the maintenance run logs (Management.EmulatorReset). Its number is not in the repository.
         /// </summary>
         Verbose,
 
         /// <summary>
-        /// Level of the printing error logs (Printing.5). Its number is not in the repository.
+        /// Level of the printing error logs (Printing.PCLPrinters). Its number is not in the repository.
         /// </summary>
         high,
 
         /// <summary>
-        /// Level of the action logs of MainPage.4 when the EnableLog setting is not true. Its
+        /// Level of the action logs of MainPage.QRReader when the EnableLog setting is not true. Its
         /// number is not in the repository.
         /// </summary>
         Release,
 
         /// <summary>
-        /// Level of the action logs of MainPage.4 when the EnableLog setting is true; as the
+        /// Level of the action logs of MainPage.QRReader when the EnableLog setting is true; as the
         /// viewer's level (Supervision.LogLevel) it also logs the LIS traffic (LIS). Its number is
         /// not in the repository.
         /// </summary>
@@ -929,14 +929,14 @@ namespace Braneza.Hephaestus.Data
         Calibration = 3001,
 
         /// <summary>
-        /// Log of an automatic maintenance run (Management.4). Its number is not in the repository:
+        /// Log of an automatic maintenance run (Management.EmulatorReset). Its number is not in the repository:
         /// the next free one of the Operation group.
         /// </summary>
         [Translate(Strings.OPERATION)]
         Auto = 34,
 
         /// <summary>
-        /// Log of a manually started maintenance run (Management.4). Its number is not in the
+        /// Log of a manually started maintenance run (Management.EmulatorReset). Its number is not in the
         /// repository: the next free one of the Operation group.
         /// </summary>
         [Translate(Strings.OPERATION)]
@@ -944,7 +944,7 @@ namespace Braneza.Hephaestus.Data
 
         /// <summary>
         /// General information: the log of a bulk, QC, calibration or print action that succeeded
-        /// (MainPage.4) and the default header of a hint (HintView). Its number is not in the
+        /// (MainPage.QRReader) and the default header of a hint (HintView). Its number is not in the
         /// repository: the next free one of the Information group.
         /// </summary>
         [Translate(Strings.INFORMATION)]
@@ -979,14 +979,14 @@ namespace Braneza.Hephaestus.Data
         Manager = 1011,
 
         /// <summary>
-        /// Header of the action-result hint of the options page (Options.3). Its number is not in
+        /// Header of the action-result hint of the options page (Options.ExteriorPage). Its number is not in
         /// the repository: the next free one of the Information group.
         /// </summary>
         [Translate(Strings.INFORMATION)]
         IgncStghInd = 1012,
 
         /// <summary>
-        /// Header of the cleaning hint (Management.2). Its number is not in the repository: the
+        /// Header of the cleaning hint (Management.MachineIDs). Its number is not in the repository: the
         /// next free one of the Information group.
         /// </summary>
         [Translate(Strings.INFORMATION)]
@@ -1001,14 +1001,14 @@ namespace Braneza.Hephaestus.Data
 
         /// <summary>
         /// General error: the log of a bulk, QC, calibration or print action that failed
-        /// (MainPage.4), printing, HL7 and USB errors. Its number is not in the repository: the
+        /// (MainPage.QRReader), printing, HL7 and USB errors. Its number is not in the repository: the
         /// next free one of the Error group.
         /// </summary>
         [Translate(Strings.ERROR)]
         Error = 2009,
 
         /// <summary>
-        /// Header of the hint that the sample ID was not found (MainPage.3). Its number is not in
+        /// Header of the hint that the sample ID was not found (MainPage.MeasurePreparation). Its number is not in
         /// the repository: the next free one of the Error group.
         /// </summary>
         [Translate(Strings.ERROR)]
@@ -1016,13 +1016,13 @@ namespace Braneza.Hephaestus.Data
 
         /// <summary>
         /// Header of the hints that the operator ID is missing or a required cleaning was not done
-        /// (MainPage.3). Its number is not in the repository: the next free one of the Error group.
+        /// (MainPage.MeasurePreparation). Its number is not in the repository: the next free one of the Error group.
         /// </summary>
         [Translate(Strings.ERROR)]
         ApplicationManualError = 2011,
 
         /// <summary>
-        /// Header of the hint that the scanner capture failed (MainPage.3). Its number is not in
+        /// Header of the hint that the scanner capture failed (MainPage.MeasurePreparation). Its number is not in
         /// the repository: the next free one of the Error group.
         /// </summary>
         [Translate(Strings.ERROR)]
@@ -1043,14 +1043,14 @@ namespace Braneza.Hephaestus.Data
         Failures = 2014,
 
         /// <summary>
-        /// Log and hint of a malfunction during a prime, drain or purge (Management.5). Its number
+        /// Log and hint of a malfunction during a prime, drain or purge (Management.PrimeDrainWizard). Its number
         /// is not in the repository: the next free one of the Error group.
         /// </summary>
         [Translate(Strings.ERROR)]
         IntegrityMalfunction = 2015,
 
         /// <summary>
-        /// Header of the action-result hint of the options page when the action failed (Options.3).
+        /// Header of the action-result hint of the options page when the action failed (Options.ExteriorPage).
         /// Its number is not in the repository: the next free one of the Error group.
         /// </summary>
         [Translate(Strings.ERROR)]
@@ -1065,7 +1065,7 @@ namespace Braneza.Hephaestus.Data
         Print = 2017,
 
         /// <summary>
-        /// Log of a failed printout (Printing.6). Its number is not in the repository: the next
+        /// Log of a failed printout (Printing.ZJSPrinter). Its number is not in the repository: the next
         /// free one of the Error group.
         /// </summary>
         [Translate(Strings.ERROR)]
@@ -1086,7 +1086,7 @@ namespace Braneza.Hephaestus.Data
         Validation = 2020,
 
         /// <summary>
-        /// Header of the hint that the detected reagents are unavailable (MainPage.3). Its number
+        /// Header of the hint that the detected reagents are unavailable (MainPage.MeasurePreparation). Its number
         /// is not in the repository: the next free one of the Error group.
         /// </summary>
         [Translate(Strings.ERROR)]
@@ -1101,35 +1101,35 @@ namespace Braneza.Hephaestus.Data
 
         /// <summary>
         /// Log of an error while playing audio or showing the quick view (AssistantEditor,
-        /// MainPage.6). Its number is not in the repository: the next free one of the Error group.
+        /// MainPage.Closures). Its number is not in the repository: the next free one of the Error group.
         /// </summary>
         [Translate(Strings.ERROR)]
         App = 2023,
 
         /// <summary>
         /// Log and hint of the fluidics process being destroyed, and header of the outcome history
-        /// hints (Management.6). Its number is not in the repository: the next free one of the
+        /// hints (Management.CleaningWizard). Its number is not in the repository: the next free one of the
         /// Error group.
         /// </summary>
         [Translate(Strings.ERROR)]
         CE = 2024,
 
         /// <summary>
-        /// Log and hint of the fluidics process being destroyed (Management.6). Its number is not
+        /// Log and hint of the fluidics process being destroyed (Management.CleaningWizard). Its number is not
         /// in the repository: the next free one of the Error group.
         /// </summary>
         [Translate(Strings.ERROR)]
         Performance = 2025,
 
         /// <summary>
-        /// Log written with a printout file's data (Printing.3). Its number is not in the
+        /// Log written with a printout file's data (Printing.Histogram). Its number is not in the
         /// repository: the next free one of the Error group.
         /// </summary>
         [Translate(Strings.ERROR)]
         InstrumentMessage = 2026,
 
         /// <summary>
-        /// Header of the hint of an invalid QC factory ID (QCCalibration.7). Its number is not in
+        /// Header of the hint of an invalid QC factory ID (QCCalibration.QCImport). Its number is not in
         /// the repository: the next free one of the Error group.
         /// </summary>
         [Translate(Strings.ERROR)]
@@ -1295,12 +1295,12 @@ namespace Braneza.Hephaestus.Data
 
         /// <summary>
         /// LJInformation value: the Levey-Jennings outcome properties leave the mean out
-        /// (QCCalibration.6). Its number is not in the repository.
+        /// (QCCalibration.LeveyJennings). Its number is not in the repository.
         /// </summary>
         Target,
 
         /// <summary>
-        /// Name of the mean among the Levey-Jennings outcome properties (QCCalibration.6). Its
+        /// Name of the mean among the Levey-Jennings outcome properties (QCCalibration.LeveyJennings). Its
         /// number is not in the repository.
         /// </summary>
         Mean,
@@ -1387,7 +1387,7 @@ namespace Braneza.Hephaestus.Data
         DifR,
 
         /// <summary>
-        /// Limit type named in the fluidics input of the self-test blank run (MainPage.5). Its number is not in the repository.
+        /// Limit type named in the fluidics input of the self-test blank run (MainPage.Selftest). Its number is not in the repository.
         /// </summary>
         NCarryover,
 
@@ -1408,12 +1408,12 @@ namespace Braneza.Hephaestus.Data
         Closed,
 
         /// <summary>
-        /// The mode that DeviceLayout.10 EnablePackage reads for a set SamplingMode bit.
+        /// The mode that DeviceLayout.Outcomes EnablePackage reads for a set SamplingMode bit.
         /// </summary>
         Discrete,
 
         /// <summary>
-        /// Mode of an outcome measured from the automatic sampler after a scanned ID (MainPage.3).
+        /// Mode of an outcome measured from the automatic sampler after a scanned ID (MainPage.MeasurePreparation).
         /// </summary>
         Automatic,
 
@@ -1425,13 +1425,13 @@ namespace Braneza.Hephaestus.Data
 
         /// <summary>
         /// QC/calibration mode of a CBC-only run: CBC factors, CBC outcomes (QCCalibration,
-        /// QCCalibration.4).
+        /// QCCalibration.QCList).
         /// </summary>
         CBC,
 
         /// <summary>
         /// QC/calibration mode of a CBC with differential run: CBC_DIFF factors (QCCalibration,
-        /// QCCalibration.4).
+        /// QCCalibration.QCList).
         /// </summary>
         CBC_DIFF,
 
@@ -1441,53 +1441,53 @@ namespace Braneza.Hephaestus.Data
         Change,
 
         /// <summary>
-        /// Selected QC mode whose filter picks the last matching outcome (QCCalibration.3).
+        /// Selected QC mode whose filter picks the last matching outcome (QCCalibration.QCCharts).
         /// </summary>
         Conservative,
 
         /// <summary>
-        /// Mode of the blank outcome of the self-test (MainPage.5).
+        /// Mode of the blank outcome of the self-test (MainPage.Selftest).
         /// </summary>
         IP,
 
         /// <summary>
-        /// Selected QC mode with its own outcome filter (QCCalibration.3).
+        /// Selected QC mode with its own outcome filter (QCCalibration.QCCharts).
         /// </summary>
         Intermediate,
 
         /// <summary>
-        /// Selected QC mode: the outcomes of lot 1 (QCCalibration.6).
+        /// Selected QC mode: the outcomes of lot 1 (QCCalibration.LeveyJennings).
         /// </summary>
         Lot1,
 
         /// <summary>
-        /// Selected QC mode: the outcomes of lot 2 (QCCalibration.6).
+        /// Selected QC mode: the outcomes of lot 2 (QCCalibration.LeveyJennings).
         /// </summary>
         Lot2,
 
         /// <summary>
-        /// Selected QC mode with its own outcome list (QCCalibration.4).
+        /// Selected QC mode with its own outcome list (QCCalibration.QCList).
         /// </summary>
         MD,
 
         /// <summary>
-        /// Selected mode of the first manual capillary calibration (QCCalibration.5).
+        /// Selected mode of the first manual capillary calibration (QCCalibration.ChartData).
         /// </summary>
         ManualCapillaryOne,
 
         /// <summary>
-        /// Selected mode of the second manual capillary calibration (QCCalibration.5).
+        /// Selected mode of the second manual capillary calibration (QCCalibration.ChartData).
         /// </summary>
         ManualCapillaryTwo,
 
         /// <summary>
         /// Mode that takes the NIGHT_IN_SITU_FACTOR factors, any other the DAY_IN_SITU_FACTOR ones
-        /// (QCCalibration.2).
+        /// (QCCalibration.CalibrationRun).
         /// </summary>
         NIGHT,
 
         /// <summary>
-        /// Selected mode of patient samples: no QC is applied (QCCalibration.6).
+        /// Selected mode of patient samples: no QC is applied (QCCalibration.LeveyJennings).
         /// </summary>
         Patient,
 
@@ -1497,7 +1497,7 @@ namespace Braneza.Hephaestus.Data
         Predilute,
 
         /// <summary>
-        /// Mode of the outcomes of the maintenance measurements (Management.6).
+        /// Mode of the outcomes of the maintenance measurements (Management.CleaningWizard).
         /// </summary>
         PrimaryTube,
 
@@ -1519,7 +1519,7 @@ namespace Braneza.Hephaestus.Data
         IDPreAnalysis,
 
         /// <summary>
-        /// Selected QC mode: the outcomes of lot 3 (QCCalibration.6, after Lot1 and Lot2).
+        /// Selected QC mode: the outcomes of lot 3 (QCCalibration.LeveyJennings, after Lot1 and Lot2).
         /// </summary>
         Lot3,
     }
@@ -1755,7 +1755,7 @@ namespace Braneza.Hephaestus.Data
         OK,
 
         /// <summary>
-        /// State of an outcome while its measurement runs (MainPage.3). Its number is not in the
+        /// State of an outcome while its measurement runs (MainPage.MeasurePreparation). Its number is not in the
         /// repository.
         /// </summary>
         Running,
@@ -1803,12 +1803,12 @@ namespace Braneza.Hephaestus.Data
         RecycleBin,
 
         /// <summary>
-        /// Type of the blank outcome of the self-test (MainPage.5).
+        /// Type of the blank outcome of the self-test (MainPage.Selftest).
         /// </summary>
         AutomatedTest,
 
         /// <summary>
-        /// Outcome list of verification reports; like Calibration and QC it ignores the sample filter (Execution.2).
+        /// Outcome list of verification reports; like Calibration and QC it ignores the sample filter (Execution.ResultList).
         /// </summary>
         VerificationReport,
 
@@ -1823,52 +1823,52 @@ namespace Braneza.Hephaestus.Data
         Versatile,
 
         /// <summary>
-        /// Type of a normal result; its name is compared with the view's type text (Printing.11).
+        /// Type of a normal result; its name is compared with the view's type text (Printing.OutcomeBodyGrid).
         /// </summary>
         Normal,
 
         /// <summary>
-        /// Outcome list loaded only while a selection is active (Execution.3).
+        /// Outcome list loaded only while a selection is active (Execution.ListRows).
         /// </summary>
         Milestones,
 
         /// <summary>
-        /// Outcome list loaded only while its own selection is active (Execution.3).
+        /// Outcome list loaded only while its own selection is active (Execution.ListRows).
         /// </summary>
         CoreProjects,
 
         /// <summary>
-        /// Outcome list of Execution.3.
+        /// Outcome list of Execution.ListRows.
         /// </summary>
         Countries,
 
         /// <summary>
-        /// Outcome list of Execution.3.
+        /// Outcome list of Execution.ListRows.
         /// </summary>
         States,
 
         /// <summary>
-        /// Outcome list paged through a filter, like GANTT (Execution.4).
+        /// Outcome list paged through a filter, like GANTT (Execution.GroupInfo).
         /// </summary>
         TEXT,
 
         /// <summary>
-        /// Outcome list paged through a filter, like TEXT (Execution.4).
+        /// Outcome list paged through a filter, like TEXT (Execution.GroupInfo).
         /// </summary>
         GANTT,
 
         /// <summary>
-        /// Outcome list of Execution.4.
+        /// Outcome list of Execution.GroupInfo.
         /// </summary>
         STYLES,
 
         /// <summary>
-        /// Outcome list of Execution.4.
+        /// Outcome list of Execution.GroupInfo.
         /// </summary>
         DYNAMICS,
 
         /// <summary>
-        /// Outcome list of Execution.4.
+        /// Outcome list of Execution.GroupInfo.
         /// </summary>
         CALCULATIONS,
     }
@@ -2001,7 +2001,7 @@ namespace Braneza.Hephaestus.Data
 
         /// <summary>
         /// The language under which the printer-port scan prefers the second list of port names
-        /// (Printing.3). Its number is not in the repository.
+        /// (Printing.Histogram). Its number is not in the repository.
         /// </summary>
         Os216,
     }
@@ -2038,32 +2038,32 @@ namespace Braneza.Hephaestus.Data
         RestoreFromRecycleBin,
 
         /// <summary>
-        /// Recycle-bin change of the analysis outcomes (Execution.7).
+        /// Recycle-bin change of the analysis outcomes (Execution.LISOrders).
         /// </summary>
         Analysis,
 
         /// <summary>
-        /// Recycle-bin change of the calibration outcomes (Execution.7).
+        /// Recycle-bin change of the calibration outcomes (Execution.LISOrders).
         /// </summary>
         Calibration,
 
         /// <summary>
-        /// Recycle-bin change of the QC outcomes (Execution.7).
+        /// Recycle-bin change of the QC outcomes (Execution.LISOrders).
         /// </summary>
         QualityControl,
 
         /// <summary>
-        /// Recycle-bin change of the CBC outcomes (Execution.7).
+        /// Recycle-bin change of the CBC outcomes (Execution.LISOrders).
         /// </summary>
         CBCData,
 
         /// <summary>
-        /// Recycle-bin change of one outcome, or of the rebuilt store (Execution.7).
+        /// Recycle-bin change of one outcome, or of the rebuilt store (Execution.LISOrders).
         /// </summary>
         Full,
 
         /// <summary>
-        /// Recycle-bin change of one outcome with all its data (Execution.7).
+        /// Recycle-bin change of one outcome with all its data (Execution.LISOrders).
         /// </summary>
         All,
     }
@@ -2223,317 +2223,317 @@ namespace Braneza.Hephaestus.Data
         BASP,
 
         /// <summary>
-        /// Parameter of the printout of Printing.11 labelled Strings.A_LYMPH_UPPERCASE.
+        /// Parameter of the printout of Printing.OutcomeBodyGrid labelled Strings.A_LYMPH_UPPERCASE.
         /// </summary>
         ALYMPH,
 
         /// <summary>
-        /// Parameter of the printout of Printing.11 labelled Strings.ALYMPHPC_UPPERCASE.
+        /// Parameter of the printout of Printing.OutcomeBodyGrid labelled Strings.ALYMPHPC_UPPERCASE.
         /// </summary>
         ALYMPHPC,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.AbnormalLymphocytes.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.AbnormalLymphocytes.
         /// </summary>
         AbnormalLymphocytes,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.AbnormalMonocytes.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.AbnormalMonocytes.
         /// </summary>
         AbnormalMonocytes,
 
         /// <summary>
-        /// Parameter of the printout of Printing.11 labelled Strings.BASO_UPPERCASE.
+        /// Parameter of the printout of Printing.OutcomeBodyGrid labelled Strings.BASO_UPPERCASE.
         /// </summary>
         BASO,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.Bas.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.Bas.
         /// </summary>
         Bas,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.Blasts.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.Blasts.
         /// </summary>
         Blasts,
 
         /// <summary>
-        /// Row of the printout of Printing.9, its label a hidden value.
+        /// Row of the printout of Printing.OutcomeBody, its label a hidden value.
         /// </summary>
         Conductivity,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterContainerInfo.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterContainerInfo.
         /// </summary>
         ContainerInfo,
 
         /// <summary>
-        /// Row of the printout of Printing.9, its label a hidden value.
+        /// Row of the printout of Printing.OutcomeBody, its label a hidden value.
         /// </summary>
         Count,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.WBCCount.
         /// </summary>
         DESeriesOfLimitsExtendedNoDefined,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.WBCCount.
         /// </summary>
         DataReducedToLimits,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.WBCCount.
         /// </summary>
         DataReducedToLimitsNoDefined,
 
         /// <summary>
-        /// Parameter of the printout of Printing.11 labelled Strings.EO_UPPERCASE.
+        /// Parameter of the printout of Printing.OutcomeBodyGrid labelled Strings.EO_UPPERCASE.
         /// </summary>
         EO,
 
         /// <summary>
-        /// Row of the printout of Printing.9, its label a hidden value.
+        /// Row of the printout of Printing.OutcomeBody, its label a hidden value.
         /// </summary>
         EXAngle,
 
         /// <summary>
-        /// Row of the printout of Printing.9, its label a hidden value.
+        /// Row of the printout of Printing.OutcomeBody, its label a hidden value.
         /// </summary>
         EXFluo,
 
         /// <summary>
-        /// Row of the printout of Printing.9, its label a hidden value.
+        /// Row of the printout of Printing.OutcomeBody, its label a hidden value.
         /// </summary>
         EXPrimary,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.Eos.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.Eos.
         /// </summary>
         Eos,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.EosAtypical.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.EosAtypical.
         /// </summary>
         Eos_atypical,
 
         /// <summary>
-        /// Parameter of the printout of Printing.11 labelled Strings.IMM_GRAN_UPPERCASE.
+        /// Parameter of the printout of Printing.OutcomeBodyGrid labelled Strings.IMM_GRAN_UPPERCASE.
         /// </summary>
         IMMGRAN,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.Ig.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.Ig.
         /// </summary>
         Ig,
 
         /// <summary>
-        /// Row of the printout of Printing.9, its label a hidden value.
+        /// Row of the printout of Printing.OutcomeBody, its label a hidden value.
         /// </summary>
         Imped,
 
         /// <summary>
-        /// Parameter of the printout of Printing.11 labelled Strings.LYMPH_UPPERCASE.
+        /// Parameter of the printout of Printing.OutcomeBodyGrid labelled Strings.LYMPH_UPPERCASE.
         /// </summary>
         LYMPH,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.Lym.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.Lym.
         /// </summary>
         Lym,
 
         /// <summary>
-        /// Parameter of the printout of Printing.11 labelled Strings.MONO_UPPERCASE.
+        /// Parameter of the printout of Printing.OutcomeBodyGrid labelled Strings.MONO_UPPERCASE.
         /// </summary>
         MONO,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.Mon.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.Mon.
         /// </summary>
         Mon,
 
         /// <summary>
-        /// Parameter of the printout of Printing.11 labelled Strings.NEUT_UPPERCASE.
+        /// Parameter of the printout of Printing.OutcomeBodyGrid labelled Strings.NEUT_UPPERCASE.
         /// </summary>
         NEUT,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.Neu.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.Neu.
         /// </summary>
         Neu,
 
         /// <summary>
-        /// Row of the printout of Printing.9, its label a hidden value.
+        /// Row of the printout of Printing.OutcomeBody, its label a hidden value.
         /// </summary>
         None,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.Nrbc.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.Nrbc.
         /// </summary>
         Nrbc,
 
         /// <summary>
-        /// Row of the printout of Printing.9, its label a hidden value.
+        /// Row of the printout of Printing.OutcomeBody, its label a hidden value.
         /// </summary>
         Opacity,
 
         /// <summary>
-        /// Row of the printout of Printing.9, its label a hidden value.
+        /// Row of the printout of Printing.OutcomeBody, its label a hidden value.
         /// </summary>
         Percent,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterPrepReagBeadDur.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterPrepReagBeadDur.
         /// </summary>
         PreparedReagentBeadsDuration,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterPrepReagDur.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterPrepReagDur.
         /// </summary>
         PreparedReagentDuration,
 
         /// <summary>
-        /// Row of the printout of Printing.9, its label a hidden value.
+        /// Row of the printout of Printing.OutcomeBody, its label a hidden value.
         /// </summary>
         Relative,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease1.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterRelease1.
         /// </summary>
         Release1,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease2.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterRelease2.
         /// </summary>
         Release2,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease3.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterRelease3.
         /// </summary>
         Release3,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease4.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterRelease4.
         /// </summary>
         Release4,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseSlimC1h.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterReleaseSlimC1h.
         /// </summary>
         ReleaseSlimCh1,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseSlimC2h.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterReleaseSlimC2h.
         /// </summary>
         ReleaseSlimCh2,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseSlimC3h.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterReleaseSlimC3h.
         /// </summary>
         ReleaseSlimCh3,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseSlimC4h.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterReleaseSlimC4h.
         /// </summary>
         ReleaseSlimCh4,
 
         /// <summary>
-        /// Row of the printout of Printing.9, its label a hidden value.
+        /// Row of the printout of Printing.OutcomeBody, its label a hidden value.
         /// </summary>
         Volume,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.WBCCount.
         /// </summary>
         WBCCountWithLatexDefined,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.WBCCount.
         /// </summary>
         WBCCountWithLatexExtended,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.WBCCount.
         /// </summary>
         WBCCountWithLatexExtendedNoDefined,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.WBCCount.
         /// </summary>
         WBCCountWithLatexNotDefined,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.WBCCount.
         /// </summary>
         WBCCountWithoutLatex,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.WBCCount.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.WBCCount.
         /// </summary>
         WBCCountWithoutLatexExtended,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         WBC_ATYPICAL_LYMPHO,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         WBC_Atypicals,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         WBC_BLAST_LYMPHO,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         WBC_Blast,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         WBC_Blood_Clots,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         WBC_DC0,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         WBC_DC1,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         WBC_DC2,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         WBC_LeftShift,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         WBC_Lympholysed,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         WBC_Normal,
 
         /// <summary>
-        /// Parameter of the printout of Printing.11 labelled Strings.XBL_DB_UPPERCASE.
+        /// Parameter of the printout of Printing.OutcomeBodyGrid labelled Strings.XBL_DB_UPPERCASE.
         /// </summary>
         XBL,
 
         /// <summary>
-        /// Parameter of the printout of Printing.11 labelled Strings.XBM_DM_UPPERCASE.
+        /// Parameter of the printout of Printing.OutcomeBodyGrid labelled Strings.XBM_DM_UPPERCASE.
         /// </summary>
         XBM,
     }
@@ -2563,187 +2563,187 @@ namespace Braneza.Hephaestus.Data
         RDWcv,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.Counter.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.Counter.
         /// </summary>
         Counter,
 
         /// <summary>
-        /// Row of the printout of Printing.9, its label a hidden value.
+        /// Row of the printout of Printing.OutcomeBody, its label a hidden value.
         /// </summary>
         EFA,
 
         /// <summary>
-        /// Row of the printout of Printing.9, its label a hidden value.
+        /// Row of the printout of Printing.OutcomeBody, its label a hidden value.
         /// </summary>
         EFAA,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.Fragments.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.Fragments.
         /// </summary>
         Fragments,
 
         /// <summary>
-        /// Parameter of the printout of Printing.11 labelled Strings.H_PLUS_C_UPPERCASE.
+        /// Parameter of the printout of Printing.OutcomeBodyGrid labelled Strings.H_PLUS_C_UPPERCASE.
         /// </summary>
         HPLUSC,
 
         /// <summary>
-        /// Parameter of the printout of Printing.11 labelled Strings.MPV_UPPERCASE.
+        /// Parameter of the printout of Printing.OutcomeBodyGrid labelled Strings.MPV_UPPERCASE.
         /// </summary>
         MPV,
 
         /// <summary>
-        /// Row of the printout of Printing.9, its label a hidden value.
+        /// Row of the printout of Printing.OutcomeBody, its label a hidden value.
         /// </summary>
         None,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.RBCProbeV.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.RBCProbeV.
         /// </summary>
         RBCAbnormalProbe,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.RBCCount.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.RBCCount.
         /// </summary>
         RBCCount,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.RBCElipticity.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.RBCElipticity.
         /// </summary>
         RBCElipticity,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.RBCCount.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.RBCCount.
         /// </summary>
         RBCExtended,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.RBCProbeV.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.RBCProbeV.
         /// </summary>
         RBCExtendedAbnormalProbe,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.RBCProbeV.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.RBCProbeV.
         /// </summary>
         RBCExtendedProbe,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.RBCCount.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.RBCCount.
         /// </summary>
         RBCExtendedWithoutHGB,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.RBCProbeV.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.RBCProbeV.
         /// </summary>
         RBCExtendedWithoutHGBProbe,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.RBCInclusionFlag.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.RBCInclusionFlag.
         /// </summary>
         RBCInclusionFlag,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.RBCInclusions.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.RBCInclusions.
         /// </summary>
         RBCInclusions,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.RBCMorph.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.RBCMorph.
         /// </summary>
         RBCMorph,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.RBCProbeV.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.RBCProbeV.
         /// </summary>
         RBCNormalProbe,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.RBCPolicilies.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.RBCPolicilies.
         /// </summary>
         RBCPolicilies,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         RBC_Clumped,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         RBC_FewSchist,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         RBC_MarkedAniso,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         RBC_MarkedHypochromia,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         RBC_MarkedMacro,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         RBC_MarkedPoik,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         RBC_Normal,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         RBC_OccSchist,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease1.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterRelease1.
         /// </summary>
         Release1,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease2.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterRelease2.
         /// </summary>
         Release2,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease3.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterRelease3.
         /// </summary>
         Release3,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease4.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterRelease4.
         /// </summary>
         Release4,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseC1h.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterReleaseC1h.
         /// </summary>
         ReleaseCh1,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseC2h.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterReleaseC2h.
         /// </summary>
         ReleaseCh2,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseC3h.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterReleaseC3h.
         /// </summary>
         ReleaseCh3,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterReleaseC4h.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterReleaseC4h.
         /// </summary>
         ReleaseCh4,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.Reticulocytes.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.Reticulocytes.
         /// </summary>
         Reticulocytes,
     }
@@ -2771,163 +2771,163 @@ namespace Braneza.Hephaestus.Data
         PLCC,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.ActivatedPlt.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.ActivatedPlt.
         /// </summary>
         ActivatedPlt,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.ActivatedPltFraction.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.ActivatedPltFraction.
         /// </summary>
         ActivatedPltFraction,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.PltBlasts.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.PltBlasts.
         /// </summary>
         Blasts,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.LargeImGrCount.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.LargeImGrCount.
         /// </summary>
         LargeImGrCount,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.LargeImGrFraction.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.LargeImGrFraction.
         /// </summary>
         LargeImGrFraction,
 
         /// <summary>
-        /// Row of the printout of Printing.9, its label a hidden value.
+        /// Row of the printout of Printing.OutcomeBody, its label a hidden value.
         /// </summary>
         Mpv,
 
         /// <summary>
-        /// Row of the printout of Printing.9, its label a hidden value.
+        /// Row of the printout of Printing.OutcomeBody, its label a hidden value.
         /// </summary>
         None,
 
         /// <summary>
-        /// Parameter of the printout of Printing.11 labelled Strings.PDW_UPPERCASE; Row of the
-        /// printout of Printing.9, its label a hidden value.
+        /// Parameter of the printout of Printing.OutcomeBodyGrid labelled Strings.PDW_UPPERCASE; Row of the
+        /// printout of Printing.OutcomeBody, its label a hidden value.
         /// </summary>
         PDW,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.PLTProbeD.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.PLTProbeD.
         /// </summary>
         PLTAbnormalProbe,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.PLTCount.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.PLTCount.
         /// </summary>
         PLTCount,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.PLTCount.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.PLTCount.
         /// </summary>
         PLTExtended,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.PLTProbeD.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.PLTProbeD.
         /// </summary>
         PLTExtendedAbnormalProbe,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.PLTProbeD.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.PLTProbeD.
         /// </summary>
         PLTExtendedProbe,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.PLTCount.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.PLTCount.
         /// </summary>
         PLTExtendedWithoutMPV,
 
         /// <summary>
-        /// Block of the thermal printout (Printing.10) labelled Strings.PLTProbeD.
+        /// Block of the thermal printout (Printing.OutcomeBodyThermal) labelled Strings.PLTProbeD.
         /// </summary>
         PLTNormalProbe,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         PLT_Branched,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         PLT_Clumped,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         PLT_GiantPlt,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         PLT_LargePlt,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         PLT_NoPltEst,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         PLT_Normal,
 
         /// <summary>
-        /// Section of the PDF printout (PDF.4), its label a hidden value.
+        /// Section of the PDF printout (PDF.Format1Layout), its label a hidden value.
         /// </summary>
         PLT_Schistocytes,
 
         /// <summary>
-        /// Row of the printout of Printing.9, its label a hidden value.
+        /// Row of the printout of Printing.OutcomeBody, its label a hidden value.
         /// </summary>
         Pct,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.PltClumps.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.PltClumps.
         /// </summary>
         PltClumps,
 
         /// <summary>
-        /// Row of the PDF printout (PDF.5) labelled Strings.Plts.
+        /// Row of the PDF printout (PDF.Format2Layout) labelled Strings.Plts.
         /// </summary>
         Plts,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease1.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterRelease1.
         /// </summary>
         Release1,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease1A.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterRelease1A.
         /// </summary>
         Release1ADA,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease2.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterRelease2.
         /// </summary>
         Release2,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease2A.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterRelease2A.
         /// </summary>
         Release2ADA,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease3.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterRelease3.
         /// </summary>
         Release3,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease3A.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterRelease3A.
         /// </summary>
         Release3ADA,
 
         /// <summary>
-        /// Row of the tester PDF printout (PDF.3) labelled Strings.Id_TesterRelease4.
+        /// Row of the tester PDF printout (PDF.DefaultLayout) labelled Strings.Id_TesterRelease4.
         /// </summary>
         Release4,
     }

@@ -4,7 +4,7 @@ namespace Braneza.Hephaestus.Data
     /// The named numbers of Outcomes and MyExtensionMethods; the type is not in the repository.
     /// Zero, One and OneThousand are the numbers of their names. None is the ID of an outcome
     /// without a row (Outcome's curve getters and Save treat ID 0 so) and the type that
-    /// DeviceLayout.9 ProcessView writes into a moved result. TenTimesMore, the number of outcomes
+    /// DeviceLayout.QCRecords ProcessView writes into a moved result. TenTimesMore, the number of outcomes
     /// per statement in Outcomes, is not in the code; it is taken as ten.
     /// </summary>
     public static class MyConstants

@@ -791,7 +791,7 @@ namespace Braneza.Hephaestus.Data
         }
 
         /// <summary>
-        /// Loads the curves of the stored row (DeviceLayout.10 UnregisterPath).
+        /// Loads the curves of the stored row (DeviceLayout.Outcomes UnregisterPath).
         /// </summary>
         internal bool FromRow()
         {

@@ -3,7 +3,7 @@ using System;
 namespace Braneza.Hephaestus.Data
 {
 	/// <summary>
-	/// One stored QC record, shaped like Factor: its columns are those DeviceLayout.9 UpdateOptions
+	/// One stored QC record, shaped like Factor: its columns are those DeviceLayout.QCRecords UpdateOptions
 	/// reads (ID, Date, the forty T/D pairs, QRCode, Expiration, FactoryID, NeuX, NeuY).
 	/// </summary>
 	public class QC : DBEntity<QC>

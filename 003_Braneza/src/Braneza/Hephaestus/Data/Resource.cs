@@ -66,13 +66,13 @@ namespace Braneza.Hephaestus.Data
 		None = 3,
 
 		/// <summary>
-		/// Binding of a setting shown as a read-only entry on the options page (Options.3). Number not in
+		/// Binding of a setting shown as a read-only entry on the options page (Options.ExteriorPage). Number not in
 		/// the repository: the next free one.
 		/// </summary>
 		Resource = 4,
 
 		/// <summary>
-		/// Binding of a value posted to the QC page (QCCalibration.6). Number not in the repository: the
+		/// Binding of a value posted to the QC page (QCCalibration.LeveyJennings). Number not in the repository: the
 		/// next free one.
 		/// </summary>
 		Value = 5,
@@ -267,100 +267,100 @@ namespace Braneza.Hephaestus.Data
 		DIFF = 14,
 
 		/// <summary>
-		/// Day in-situ factors (QCCalibration.2). Number not in the repository: the next free one.
+		/// Day in-situ factors (QCCalibration.CalibrationRun). Number not in the repository: the next free one.
 		/// </summary>
 		DAY_IN_SITU_FACTOR = 15,
 
 		/// <summary>
-		/// Night in-situ factors (QCCalibration.2). Number not in the repository: the next free one.
+		/// Night in-situ factors (QCCalibration.CalibrationRun). Number not in the repository: the next free one.
 		/// </summary>
 		NIGHT_IN_SITU_FACTOR = 16,
 
 		/// <summary>
-		/// Base factor set (Management.4). Number not in the repository: the next free one.
+		/// Base factor set (Management.EmulatorReset). Number not in the repository: the next free one.
 		/// </summary>
 		Base = 17,
 
 		/// <summary>
-		/// Cell factor set (Management.4). Number not in the repository: the next free one.
+		/// Cell factor set (Management.EmulatorReset). Number not in the repository: the next free one.
 		/// </summary>
 		Cell = 18,
 
 		/// <summary>
-		/// EL factor set (Management.4). Number not in the repository: the next free one.
+		/// EL factor set (Management.EmulatorReset). Number not in the repository: the next free one.
 		/// </summary>
 		EL = 19,
 
 		/// <summary>
-		/// EM factor set; its name also heads the EM log entries (Management.4). Number not in the
+		/// EM factor set; its name also heads the EM log entries (Management.EmulatorReset). Number not in the
 		/// repository: the next free one.
 		/// </summary>
 		EM = 20,
 
 		/// <summary>
-		/// EF2 factor set saved by Management.4. Number not in the repository: the next free one.
+		/// EF2 factor set saved by Management.EmulatorReset. Number not in the repository: the next free one.
 		/// </summary>
 		EF2 = 21,
 
 		/// <summary>
-		/// EF3 factor set saved by Management.4. Number not in the repository: the next free one.
+		/// EF3 factor set saved by Management.EmulatorReset. Number not in the repository: the next free one.
 		/// </summary>
 		EF3 = 22,
 
 		/// <summary>
-		/// EF4 factor set (Management.4). Number not in the repository: the next free one.
+		/// EF4 factor set (Management.EmulatorReset). Number not in the repository: the next free one.
 		/// </summary>
 		EF4 = 23,
 
 		/// <summary>
-		/// PL factor set (Management.4). Number not in the repository: the next free one.
+		/// PL factor set (Management.EmulatorReset). Number not in the repository: the next free one.
 		/// </summary>
 		PL = 24,
 
 		/// <summary>
-		/// AF factor set saved by Management.4. Number not in the repository: the next free one.
+		/// AF factor set saved by Management.EmulatorReset. Number not in the repository: the next free one.
 		/// </summary>
 		AF = 25,
 
 		/// <summary>
-		/// Manually entered factor set saved by Management.4. Number not in the repository: the next free
+		/// Manually entered factor set saved by Management.EmulatorReset. Number not in the repository: the next free
 		/// one.
 		/// </summary>
 		Manual = 26,
 
 		/// <summary>
-		/// Target CU factors (QCCalibration.8). Number not in the repository: the next free one.
+		/// Target CU factors (QCCalibration.CalibrationHistory). Number not in the repository: the next free one.
 		/// </summary>
 		LevelTargetCU = 27,
 
 		/// <summary>
-		/// Target CF factors (QCCalibration.8). Number not in the repository: the next free one.
+		/// Target CF factors (QCCalibration.CalibrationHistory). Number not in the repository: the next free one.
 		/// </summary>
 		LevelTargetCF = 28,
 
 		/// <summary>
-		/// PU CV factors, listed with LevelPUMean (QCCalibration.8). Number not in the repository: the
+		/// PU CV factors, listed with LevelPUMean (QCCalibration.CalibrationHistory). Number not in the repository: the
 		/// next free one.
 		/// </summary>
 		LevelPUCV = 29,
 
 		/// <summary>
-		/// PU mean factors (QCCalibration.8). Number not in the repository: the next free one.
+		/// PU mean factors (QCCalibration.CalibrationHistory). Number not in the repository: the next free one.
 		/// </summary>
 		LevelPUMean = 30,
 
 		/// <summary>
-		/// PF mean factors (QCCalibration.8). Number not in the repository: the next free one.
+		/// PF mean factors (QCCalibration.CalibrationHistory). Number not in the repository: the next free one.
 		/// </summary>
 		LevelPFMean = 31,
 
 		/// <summary>
-		/// OF mean factors (QCCalibration.8). Number not in the repository: the next free one.
+		/// OF mean factors (QCCalibration.CalibrationHistory). Number not in the repository: the next free one.
 		/// </summary>
 		LevelOFMean = 32,
 
 		/// <summary>
-		/// OF entry factors (QCCalibration.8). Number not in the repository: the next free one.
+		/// OF entry factors (QCCalibration.CalibrationHistory). Number not in the repository: the next free one.
 		/// </summary>
 		LevelOFEntry = 33,
 	};

@@ -363,7 +363,7 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         ChartType,
         /// <summary>
-        /// Text checked against a pattern and for a marker before printing (Printing.3).
+        /// Text checked against a pattern and for a marker before printing (Printing.Histogram).
         /// </summary>
         ClinicalMaterialCity,
         /// <summary>
@@ -390,7 +390,7 @@ namespace Braneza.Hephaestus.Data
         CurrentDbVersion,
         /// <summary>
         /// Stored identifier of the main control board, overwritten when the board reports another
-        /// (Management.2).
+        /// (Management.MachineIDs).
         /// </summary>
         D5MCBID,
         /// <summary>
@@ -419,25 +419,25 @@ namespace Braneza.Hephaestus.Data
         DeviceVolume,
         /// <summary>
         /// "true" leaves out the technical flags and limits block; "false" prints the scatter,
-        /// charts and footer (Printing.11).
+        /// charts and footer (Printing.OutcomeBodyGrid).
         /// </summary>
         ENABLE_INVERSE,
         /// <summary>
         /// Board emulation: StaticData.False runs the real boards, StaticData.EmulatorFiles plays
-        /// recorded files (Management.4).
+        /// recorded files (Management.EmulatorReset).
         /// </summary>
         Emulator,
         /// <summary>
         /// The true text logs the bulk, QC, calibration and print actions at Debug level, otherwise
-        /// Release (MainPage.4).
+        /// Release (MainPage.QRReader).
         /// </summary>
         EnableLog,
         /// <summary>
-        /// Current factory identifier, posted to the QC page after a QC is saved (QCCalibration.6).
+        /// Current factory identifier, posted to the QC page after a QC is saved (QCCalibration.LeveyJennings).
         /// </summary>
         FactoryName,
         /// <summary>
-        /// Second factory identifier, posted to the QC page after a QC is saved (QCCalibration.6).
+        /// Second factory identifier, posted to the QC page after a QC is saved (QCCalibration.LeveyJennings).
         /// </summary>
         FactoryName2,
         /// <summary>
@@ -450,7 +450,7 @@ namespace Braneza.Hephaestus.Data
         HistogramPath,
         /// <summary>
         /// Text checked against a pattern before printing and parsed as PrinterLanguages
-        /// (Printing.3).
+        /// (Printing.Histogram).
         /// </summary>
         IASNumber,
         /// <summary>
@@ -458,7 +458,7 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         Intervals,
         /// <summary>
-        /// Switch read in ER mode for the sample and operator IDs (MainPage.3).
+        /// Switch read in ER mode for the sample and operator IDs (MainPage.MeasurePreparation).
         /// </summary>
         IsEnabled,
         /// <summary>
@@ -467,11 +467,11 @@ namespace Braneza.Hephaestus.Data
         LISSoftware,
         /// <summary>
         /// QCParameters name: Target leaves the mean out of the Levey-Jennings outcome properties
-        /// (QCCalibration.6).
+        /// (QCCalibration.LeveyJennings).
         /// </summary>
         LJInformation,
         /// <summary>
-        /// Date stamp: only tables dated after it are taken (Management.8).
+        /// Date stamp: only tables dated after it are taken (Management.Predicates).
         /// </summary>
         LastAssistantIssueProvider,
         /// <summary>
@@ -519,7 +519,7 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         MinimumAbsorbance,
         /// <summary>
-        /// Alignment text read with the header alignment of the printout (Printing.8).
+        /// Alignment text read with the header alignment of the printout (Printing.PageParts).
         /// </summary>
         NotePadAlignment,
         /// <summary>
@@ -528,16 +528,16 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         OriginalDbVersion,
         /// <summary>
-        /// Switch: the side tables are drawn beside the WBC, RBC and PLT rows of the PDF (PDF.3).
+        /// Switch: the side tables are drawn beside the WBC, RBC and PLT rows of the PDF (PDF.DefaultLayout).
         /// </summary>
         OutcomesDrawAllTables,
         /// <summary>
         /// Switch: the footer (differential levels, original flags, signature lines) is drawn on
-        /// the PDF (PDF.3).
+        /// the PDF (PDF.DefaultLayout).
         /// </summary>
         OutcomesDrawFooters,
         /// <summary>
-        /// Switch of the technical flags line of the PDF (PDF.3).
+        /// Switch of the technical flags line of the PDF (PDF.DefaultLayout).
         /// </summary>
         OutcomesRemoveTechFlags,
         /// <summary>
@@ -553,7 +553,7 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         PlateVis,
         /// <summary>
-        /// "true" sends the printout to the print emulator instead of the printer (Printing.2).
+        /// "true" sends the printout to the print emulator instead of the printer (Printing.Outcome80mm).
         /// </summary>
         PrintEmulator,
         /// <summary>
@@ -561,43 +561,43 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         PrintFormatPath,
         /// <summary>
-        /// Switch: the graphs are drawn on the PDF (PDF.5).
+        /// Switch: the graphs are drawn on the PDF (PDF.Format2Layout).
         /// </summary>
         PrintGraphs,
         /// <summary>
-        /// Switch: the limits block is drawn under the flags of the PDF (PDF.5).
+        /// Switch: the limits block is drawn under the flags of the PDF (PDF.Format2Layout).
         /// </summary>
         PrintLimits,
         /// <summary>
-        /// Switch: the technical flags line is drawn on the PDF (PDF.5).
+        /// Switch: the technical flags line is drawn on the PDF (PDF.Format2Layout).
         /// </summary>
         PrintTechnicalFlags,
         /// <summary>
-        /// Printer kind; "sdk" prints the header and footers of the 80 mm printout (Printing.2).
+        /// Printer kind; "sdk" prints the header and footers of the 80 mm printout (Printing.Outcome80mm).
         /// </summary>
         Printer,
         /// <summary>
         /// The translated True text prints the technical errors on the thermal printout
-        /// (Printing.10).
+        /// (Printing.OutcomeBodyThermal).
         /// </summary>
         Printout3ErrorDescription,
         /// <summary>
-        /// The translated True text prints the statistics on the thermal printout (Printing.10).
+        /// The translated True text prints the statistics on the thermal printout (Printing.OutcomeBodyThermal).
         /// </summary>
         PrintoutShowStatistics,
         /// <summary>
         /// QCParameters name: Standard takes the standard PLT parameters of a QC test, else all
-        /// (QCCalibration.4).
+        /// (QCCalibration.QCList).
         /// </summary>
         QCPLTTestParameters,
         /// <summary>
         /// QCParameters name: Standard takes the standard RBC parameters of a QC test, else all
-        /// (QCCalibration.4).
+        /// (QCCalibration.QCList).
         /// </summary>
         QCRBCTestParameters,
         /// <summary>
         /// QCParameters name: Standard takes the standard WBC parameters of a QC test, else all
-        /// (QCCalibration.4).
+        /// (QCCalibration.QCList).
         /// </summary>
         QCWBCTestParameters,
         /// <summary>
@@ -610,7 +610,7 @@ namespace Braneza.Hephaestus.Data
         RegressionMode,
         /// <summary>
         /// The translated True text draws both signature rules and texts at the foot of the thermal
-        /// printout (Printing.10).
+        /// printout (Printing.OutcomeBodyThermal).
         /// </summary>
         ReportDiscriminatorField4,
         /// <summary>
@@ -633,16 +633,16 @@ namespace Braneza.Hephaestus.Data
         ResultBrowserLastDateTo,
         /// <summary>
         /// The graphs of the thermal printout are drawn unless it holds the translated False text
-        /// (Printing.10).
+        /// (Printing.OutcomeBodyThermal).
         /// </summary>
         ScatterOn,
         /// <summary>
         /// Compared with a Languages name for the QC PDF font and with QCParameters.optimusError to
-        /// hide rows (PDF.10).
+        /// hide rows (PDF.QCTargetSheet).
         /// </summary>
         SentinelRecord,
         /// <summary>
-        /// Name of the table left out when tables are taken (Management.8).
+        /// Name of the table left out when tables are taken (Management.Predicates).
         /// </summary>
         ServerDatabase,
         /// <summary>
@@ -666,11 +666,11 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         TRY_RECONNECT,
         /// <summary>
-        /// Height of the QC template image, stored after a QC is saved (QCCalibration.6).
+        /// Height of the QC template image, stored after a QC is saved (QCCalibration.LeveyJennings).
         /// </summary>
         TemplateImageHeight,
         /// <summary>
-        /// Width of the QC template image, stored after a QC is saved (QCCalibration.6).
+        /// Width of the QC template image, stored after a QC is saved (QCCalibration.LeveyJennings).
         /// </summary>
         TemplateImageWidth,
         /// <summary>
@@ -687,7 +687,7 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         UTPConfigDirectory,
         /// <summary>
-        /// "1" or not picks the level of two log entries (MainPage.2).
+        /// "1" or not picks the level of two log entries (MainPage.UnitCharacteristics).
         /// </summary>
         Ugly_Girl,
         /// <summary>
@@ -724,7 +724,7 @@ namespace Braneza.Hephaestus.Data
         Values,
         /// <summary>
         /// Switch: the calibration log entries are written at WARNING level, otherwise INFORMATION
-        /// (QCCalibration.2).
+        /// (QCCalibration.CalibrationRun).
         /// </summary>
         isLogCalibrationActive
     }

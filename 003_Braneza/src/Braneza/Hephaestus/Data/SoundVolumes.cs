@@ -12,7 +12,7 @@ namespace Braneza.Hephaestus.Data
         Loud,
 
         /// <summary>
-        /// The sound of a failed self-test (004 MainPage.5, step 15); it is not in the repository.
+        /// The sound of a failed self-test (004 MainPage.Selftest, step 15); it is not in the repository.
         /// </summary>
         SelftestError
     }

@@ -12,7 +12,7 @@ namespace Braneza.Zenrilin.External_Interfaces
     public partial class PDF
     {
         #region page metrics
-        // The page layouts (PDF.3/4/5, PDF.10) share these. Their values were set where the class
+        // The page layouts (PDF.DefaultLayout, PDF.Format1Layout, PDF.Format2Layout, PDF.QCTargetSheet) share these. Their values were set where the class
         // reads its hidden constants, a part that is missing: until it is found they start at 0.
 
         /// <summary>
@@ -31,12 +31,12 @@ namespace Braneza.Zenrilin.External_Interfaces
         private static float rootManager;
 
         /// <summary>
-        /// Top of an outcome page's body: set by the header (PDF.6) below its text.
+        /// Top of an outcome page's body: set by the header (PDF.PageParts) below its text.
         /// </summary>
         private static float childName;
 
         /// <summary>
-        /// Top margin: where the header (PDF.6) and a QC page start.
+        /// Top margin: where the header (PDF.PageParts) and a QC page start.
         /// </summary>
         private static float logLength;
 

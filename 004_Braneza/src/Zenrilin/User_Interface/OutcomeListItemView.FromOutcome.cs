@@ -14,7 +14,7 @@ namespace Braneza.Zenrilin.User_Interface
         /// <summary>
         /// A row of the latest-results list: each of its columns takes the text of the OutcomeView
         /// of the same outcome under the same name. GroupInfo is set by the list afterwards
-        /// (Execution.3).
+        /// (Execution.ListRows).
         /// </summary>
         public OutcomeListItemView(Outcome o, List<UnitCharacteristicsAttribute> UnitCharacteristicsProperties, int PageCount, int ActualPage)
         {

@@ -259,7 +259,7 @@ namespace Braneza.Zenrilin.External_Interfaces
         {
             // Printout format names are matched case-insensitively. Chart (Format1) and Table
             // (Format2) had their own views and every other format the calculation view; of these
-            // generations of the body one is built, InsertStub (Printing.9), and draws them all.
+            // generations of the body one is built, InsertStub (Printing.OutcomeBody), and draws them all.
             PrintoutFormats newFormat = (PrintoutFormats)Enum.Parse(typeof(PrintoutFormats), Settings.Instance[SettingNames.PrintoutFormat].Value, true);
             switch (newFormat)
             {

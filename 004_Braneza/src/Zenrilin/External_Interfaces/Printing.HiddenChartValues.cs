@@ -4,7 +4,7 @@ using System.Drawing;
 namespace Braneza.Zenrilin.External_Interfaces
 {
     /// <summary>
-    /// Stands where Printing.DrawGraph (Printing.8) reads <c>Common.blank</c>, the shared blank
+    /// Stands where Printing.DrawGraph (Printing.PageParts) reads <c>Common.blank</c>, the shared blank
     /// image it returns for a chart without a positive target. Its size is not in this build and is
     /// not guessed, so a read throws.
     /// </summary>
@@ -17,7 +17,7 @@ namespace Braneza.Zenrilin.External_Interfaces
     }
 
     /// <summary>
-    /// Stands where Printing.DrawGraph (Printing.8) compares a chart point's code with
+    /// Stands where Printing.DrawGraph (Printing.PageParts) compares a chart point's code with
     /// <c>TargetCodes.RED</c>, the code of a point drawn filled. Its value is not in this build and
     /// is not guessed, so a read throws.
     /// </summary>

@@ -753,7 +753,7 @@ namespace Braneza.Charon.Pneumatics
         {
             try
             {
-                // The reader class of another version's name; Fluidics.10 holds three of its
+                // The reader class of another version's name; Fluidics.HydraHelpers holds three of its
                 // shape (low, middle and high optos) and nothing shows which one this is: the low
                 // optos' reader is taken.
                 var tableValues = new LowOptoReader();

@@ -28,7 +28,7 @@ namespace Hephaestus
                 try
                 {
                     // SELECT * ties every ordinal read below to the physical column order of the
-                    // ResultTable table, where DeviceLayout.9 moves and deletes the results.
+                    // ResultTable table, where DeviceLayout.QCRecords moves and deletes the results.
                     // Adding, dropping or reordering a column shifts all later indices and reads
                     // the wrong field or throws a cast error.
                     using (SqlCeCommand cmd = new SqlCeCommand(@"SELECT * FROM ResultTable", childName))
@@ -166,7 +166,7 @@ namespace Hephaestus
                 try
                 {
                     // Column names come from DbField, so the SELECT follows property renames, the
-                    // ID's column too (OutcomeID, as DeviceLayout.9 deletes by). The ID is
+                    // ID's column too (OutcomeID, as DeviceLayout.QCRecords deletes by). The ID is
                     // concatenated into the SQL text rather than passed as a parameter.
                     using (SqlCeCommand cmd = new SqlCeCommand("SELECT " + sessionInitialized.DbField(e => e.RBCHisto) + ", " +
                                                                     sessionInitialized.DbField(e => e.PLTHisto) + ", " +

@@ -12,7 +12,7 @@ using System.Reflection;
 namespace Braneza.Zenrilin.MainPanels
 {
     /// <summary>
-    /// The names of the two halves of a sample's results, as Execution.9's completion handlers pass
+    /// The names of the two halves of a sample's results, as Execution.Closures's completion handlers pass
     /// them to CleanAssistant (hidden texts of StreamEditor).
     /// </summary>
     internal static class StateManager
@@ -118,7 +118,7 @@ namespace Braneza.Zenrilin.MainPanels
             // So a repeated call after both flags are set invokes completed again.
             switch (dataType)
             {
-                // The two halves' names are hidden texts (the callers of Execution.9 pass them), so
+                // The two halves' names are hidden texts (the callers of Execution.Closures pass them), so
                 // they are matched by guards.
                 case string half when half == StateManager.parentTimer:
                     parentFilter = true;
