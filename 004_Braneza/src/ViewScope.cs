@@ -174,7 +174,7 @@ namespace Braneza
                         finally
                         {
                             if (endSoundPlayer != null)
-                                ((IDisposable)endSoundPlayer).Dispose();
+                                endSoundPlayer.Dispose();
                         }
                     }
                 }

@@ -28,7 +28,7 @@ namespace Hephaestus
 			System.Threading.Monitor.Enter(obj = DeviceLayout.childName);
 			try
 			{
-				flag = (1 != 0);
+				flag = true;
 				text = "select count(*) from tSetting where Name='Database Upgrade'";
 				sqlCeCommand = new SqlCeCommand(text, DeviceLayout.childName);
 				try
@@ -42,7 +42,7 @@ namespace Hephaestus
 				{
 					if (sqlCeCommand != null)
 					{
-						((IDisposable)sqlCeCommand).Dispose();
+						sqlCeCommand.Dispose();
 					}
 				}
 				if (!flag)
@@ -70,7 +70,7 @@ namespace Hephaestus
 				{
 					if (sqlCeCommand != null)
 					{
-						((IDisposable)sqlCeCommand).Dispose();
+						sqlCeCommand.Dispose();
 					}
 				}
 				// The value read from the TimedUpdate setting is pasted unquoted into the Id
@@ -86,7 +86,7 @@ namespace Hephaestus
 				{
 					if (sqlCeCommand != null)
 					{
-						((IDisposable)sqlCeCommand).Dispose();
+						sqlCeCommand.Dispose();
 					}
 				}
 			}
@@ -141,7 +141,7 @@ namespace Hephaestus
 			System.Threading.Monitor.Enter(obj = DeviceLayout.childName);
 			try
 			{
-				flag = (1 != 0);
+				flag = true;
 				text = "select count(*) from tSetting where Name='Left1'";
 				sqlCeCommand = new SqlCeCommand(text, DeviceLayout.childName);
 				try
@@ -153,7 +153,7 @@ namespace Hephaestus
 				{
 					if (sqlCeCommand != null)
 					{
-						((IDisposable)sqlCeCommand).Dispose();
+						sqlCeCommand.Dispose();
 					}
 				}
 				// This step is inverted from step 22: a count of zero for 'Left1' means it is
@@ -173,7 +173,7 @@ namespace Hephaestus
 				{
 					if (sqlCeCommand != null)
 					{
-						((IDisposable)sqlCeCommand).Dispose();
+						sqlCeCommand.Dispose();
 					}
 				}
 			}
@@ -253,7 +253,7 @@ namespace Hephaestus
 			System.Threading.Monitor.Enter(obj = DeviceLayout.childName);
 			try
 			{
-				flag = (1 != 0);
+				flag = true;
 				text = "select count(*) from tSetting where Name = 'SplitterDistanceOuter'";
 				sqlCeCommand = new SqlCeCommand(text, DeviceLayout.childName);
 				try
@@ -265,7 +265,7 @@ namespace Hephaestus
 				{
 					if (sqlCeCommand != null)
 					{
-						((IDisposable)sqlCeCommand).Dispose();
+						sqlCeCommand.Dispose();
 					}
 				}
 				// A 'SplitterDistanceOuter' row must exist before the 'SplitterDistanceMainMid'
@@ -285,7 +285,7 @@ namespace Hephaestus
 				{
 					if (sqlCeCommand != null)
 					{
-						((IDisposable)sqlCeCommand).Dispose();
+						sqlCeCommand.Dispose();
 					}
 				}
 			}
@@ -309,7 +309,7 @@ namespace Hephaestus
 			System.Threading.Monitor.Enter(obj = DeviceLayout.childName);
 			try
 			{
-				flag = (1 != 0);
+				flag = true;
 				text = "select count(*) from tSetting where Name = 'FormPositionDifR'";
 				sqlCeCommand = new SqlCeCommand(text, DeviceLayout.childName);
 				try
@@ -321,7 +321,7 @@ namespace Hephaestus
 				{
 					if (sqlCeCommand != null)
 					{
-						((IDisposable)sqlCeCommand).Dispose();
+						sqlCeCommand.Dispose();
 					}
 				}
 				// Gated on 'FormPositionDifR' being present, while the row deleted is
@@ -340,7 +340,7 @@ namespace Hephaestus
 				{
 					if (sqlCeCommand != null)
 					{
-						((IDisposable)sqlCeCommand).Dispose();
+						sqlCeCommand.Dispose();
 					}
 				}
 			}
@@ -364,7 +364,7 @@ namespace Hephaestus
 			System.Threading.Monitor.Enter(obj = DeviceLayout.childName);
 			try
 			{
-				flag = (1 != 0);
+				flag = true;
 				text = "select count(*) from tLimit where Type = 'LimitBV'";
 				sqlCeCommand = new SqlCeCommand(text, DeviceLayout.childName);
 				try
@@ -376,7 +376,7 @@ namespace Hephaestus
 				{
 					if (sqlCeCommand != null)
 					{
-						((IDisposable)sqlCeCommand).Dispose();
+						sqlCeCommand.Dispose();
 					}
 				}
 				// Here the checked and deleted entry are the same, so after one run the count is
@@ -395,7 +395,7 @@ namespace Hephaestus
 				{
 					if (sqlCeCommand != null)
 					{
-						((IDisposable)sqlCeCommand).Dispose();
+						sqlCeCommand.Dispose();
 					}
 				}
 			}
@@ -418,7 +418,7 @@ namespace Hephaestus
 			{
 				try
 				{
-					bool flag = 1 != 0;
+					bool flag = true;
 					string text = "select count(*) from tLimit where Type = 'LimitBVTime'";
 					SqlCeCommand sqlCeCommand = new SqlCeCommand(text, DeviceLayout.childName);
 					try
@@ -430,7 +430,7 @@ namespace Hephaestus
 					{
 						if (sqlCeCommand != null)
 						{
-							((IDisposable)sqlCeCommand).Dispose();
+							sqlCeCommand.Dispose();
 						}
 					}
 					// Unlike the other steps, finding no 'LimitBVTime' rows counts as a success,
@@ -451,7 +451,7 @@ namespace Hephaestus
 						{
 							if (sqlCeCommand != null)
 							{
-								((IDisposable)sqlCeCommand).Dispose();
+								sqlCeCommand.Dispose();
 							}
 						}
 					}
@@ -501,7 +501,7 @@ namespace Hephaestus
 			System.Threading.Monitor.Enter(obj = DeviceLayout.childName);
 			try
 			{
-				flag = (1 != 0);
+				flag = true;
 				text = "select count(*) from tSetting where Name = 'StartAutomatic'";
 				sqlCeCommand = new SqlCeCommand(text, DeviceLayout.childName);
 				try
@@ -513,7 +513,7 @@ namespace Hephaestus
 				{
 					if (sqlCeCommand != null)
 					{
-						((IDisposable)sqlCeCommand).Dispose();
+						sqlCeCommand.Dispose();
 					}
 				}
 				// The check and the delete use the same 'StartAutomatic' name, so this step
@@ -532,7 +532,7 @@ namespace Hephaestus
 				{
 					if (sqlCeCommand != null)
 					{
-						((IDisposable)sqlCeCommand).Dispose();
+						sqlCeCommand.Dispose();
 					}
 				}
 			}
@@ -568,7 +568,7 @@ namespace Hephaestus
 				{
 					if (fileStream != null)
 					{
-						((IDisposable)fileStream).Dispose();
+						fileStream.Dispose();
 					}
 				}
 			}

@@ -241,7 +241,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                     {
                         if (streamWriter != null)
                         {
-                            ((IDisposable)streamWriter).Dispose();
+                            streamWriter.Dispose();
                         }
                     }
                 }
@@ -249,7 +249,7 @@ namespace Braneza.Zenrilin.External_Interfaces
                 {
                     if (fs != null)
                     {
-                        ((IDisposable)fs).Dispose();
+                        fs.Dispose();
                     }
                 }
             }
