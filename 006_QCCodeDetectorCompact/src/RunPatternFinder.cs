@@ -241,13 +241,7 @@ namespace QCCodeDetectorCompact
 		}
 		private static string CacheKey(int[] widths)
 		{
-			System.Text.StringBuilder sb = new System.Text.StringBuilder();
-			for (int i = 0; i < widths.Length; i++)
-			{
-				sb.Append(widths[i]);
-				sb.Append(',');
-			}
-			return sb.ToString();
+			return string.Join(",", widths);
 		}
 		/// <summary>
 		/// Scales the observed pair sums to the pattern's total and accumulates the signed

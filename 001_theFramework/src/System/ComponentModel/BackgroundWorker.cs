@@ -27,11 +27,6 @@ namespace System.ComponentModel
         /// </summary>
         private bool CurrentlyRunningAsync;
 
-        /// <summary>
-        /// Holds the latest progress arguments; each handler call receives its own report's
-        /// arguments.
-        /// </summary>
-        private ProgressChangedEventArgsCE progressArgs;
         private RunWorkerCompletedEventArgsCE completedArgs;
 
         public event DoWorkEventHandler DoWork
@@ -137,7 +132,6 @@ namespace System.ComponentModel
 
         private void FireProgressChangedThread(object dummy)
             {
-                progressArgs = (ProgressChangedEventArgsCE)dummy;
                 ProgressChangedEventHandlerCE handler = progressChanged;
                 if (handler != null)
                 {
@@ -156,14 +150,6 @@ namespace System.ComponentModel
             if (runWorkerCompleted != null)
             {
                 this.runWorkerCompleted(this, completedArgs);
-            }
-        }
-
-        private void ProgressChangedWaitHandler(object sender, EventArgs e)
-        {
-            if (progressChanged != null)
-            {
-                this.progressChanged(this, progressArgs);
             }
         }
 

@@ -122,10 +122,9 @@ namespace Braneza.Zenrilin.External_Interfaces
 
                 var useful = new List<string[]>();
                 // A setting that is not a PrinterLanguages name, such as a port name, leaves the
-                // language unset, so the default order is used.
-                PrinterLanguages parsedLanguage;
-                PrinterLanguages? language = Enum.TryParse(Settings.Instance[SettingNames.IASNumber].Value, out parsedLanguage)
-                    ? parsedLanguage : (PrinterLanguages?) null;
+                // first language, so the default order is used.
+                PrinterLanguages language;
+                Enum.TryParse(Settings.Instance[SettingNames.IASNumber].Value, out language);
 
                 // The order of the two lists sets the priority. The first list that shares a name
                 // with the port wins, so Os216 reverses the default preference.
