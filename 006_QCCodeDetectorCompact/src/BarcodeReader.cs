@@ -242,9 +242,9 @@ namespace QCCodeDetectorCompact
             }
             for (int i = 0; i < counters.Length; i++)
             {
-                // counters[i] / num is integer division, so the result is already truncated before
-                // Math.Round; num stays 0 when every run is 0.
-                counters[i] = (int)Math.Round((double)(counters[i] / num));
+                // Each run becomes its length in smallest runs, rounded to the nearest whole
+                // number: 8 with a smallest run of 3 gives 3; num stays 0 when every run is 0.
+                counters[i] = (int)Math.Round((double)counters[i] / num);
             }
         }
         /// <summary>
