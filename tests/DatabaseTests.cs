@@ -125,7 +125,10 @@ namespace Braneza.Tests
             Assert.True(Limits.Instance.Modify(limit));
             // The delete's statement (DeviceLayout.ExtractControl) is built from hidden values.
             Assert.ThrowsAny<Exception>(() => Limits.Instance.Delete(limit));
+            // Replacing the limits (004's USB restore) saves them as new rows.
+            Limits.Instance.ReplaceLimits(new[] { new Limit { Type = LimitTypes.Camel, Name = "Restored" } });
             Assert.Equal(1, LimitCount("WHERE [Name] = 'Changed' AND [L0] = 1.5 AND [B39] = 2 AND [Type] = " + ((int)LimitTypes.Camel).ToString()));
+            Assert.Equal(1, LimitCount("WHERE [Name] = 'Restored'"));
         }
 
         [Fact]

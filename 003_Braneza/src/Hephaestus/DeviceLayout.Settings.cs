@@ -181,7 +181,7 @@ namespace Hephaestus
                 {
                     // Creating the table and its index share one lock, so no other call can see
                     // the table without its index.
-                    using (SqlCeCommand putExit = new SqlCeCommand(@"CREATE TABLE [#limit] ([Index] INT IDENTITY(1, 1), [Interval] INT, [Testomonial] INT, [Type] INT, CONSTRAINT [C] CHECK ([Off] - [Interval] >= 0 AND [Interval] - [On] >= 0)) ON [PRIMARY]", childName))
+                    using (SqlCeCommand putExit = new SqlCeCommand(@"CREATE TABLE [#limit] ([Index] INT IDENTITY(1, 1), [On] INT, [Interval] INT, [Off] INT, [Testomonial] INT, [Type] INT, CONSTRAINT [C] CHECK ([Off] - [Interval] >= 0 AND [Interval] - [On] >= 0)) ON [PRIMARY]", childName))
                         putExit.ExecuteNonQuery();
 
                     using (SqlCeCommand putExit = new SqlCeCommand(@"CREATE INDEX [I] ON [#limit] ([Testomonial], [Type]) ON [PRIMARY]", childName))
