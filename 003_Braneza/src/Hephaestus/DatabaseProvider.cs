@@ -28,12 +28,12 @@ namespace Hephaestus
                 {
                     using (System.Data.SqlServerCe.SqlCeCommand command = new System.Data.SqlServerCe.SqlCeCommand(string.Concat(new[]
                     {
-                        "SELECT ", Braneza.Hephaestus.Misc.ClassExtensions.DbField<Braneza.Hephaestus.Data.Reagent>(new Braneza.Hephaestus.Data.Reagent(), reagent => reagent.Active),
-                        ", ", Braneza.Hephaestus.Misc.ClassExtensions.DbField<Braneza.Hephaestus.Data.Reagent>(new Braneza.Hephaestus.Data.Reagent(), reagent => reagent.Pack),
-                        " = ", activeVariable == Braneza.Hephaestus.Data.ReagentTypes.Microtube ? " " : ", ",
-                        "] WHERE ", Braneza.Hephaestus.Misc.ClassExtensions.DbField<Braneza.Hephaestus.Data.Reagent>(new Braneza.Hephaestus.Data.Reagent(), reagent => reagent.ContainerType),
+                        "SELECT * FROM [Reagent] WHERE ", Braneza.Hephaestus.Misc.ClassExtensions.DbField<Braneza.Hephaestus.Data.Reagent>(new Braneza.Hephaestus.Data.Reagent(), reagent => reagent.Active),
+                        " = 1 AND ", Braneza.Hephaestus.Misc.ClassExtensions.DbField<Braneza.Hephaestus.Data.Reagent>(new Braneza.Hephaestus.Data.Reagent(), reagent => reagent.Pack),
+                        " = ", activeVariable == Braneza.Hephaestus.Data.ReagentTypes.Pack ? "1" : "0",
+                        " AND ", Braneza.Hephaestus.Misc.ClassExtensions.DbField<Braneza.Hephaestus.Data.Reagent>(new Braneza.Hephaestus.Data.Reagent(), reagent => reagent.ContainerType),
                         " = ", ((byte)nextPath).ToString(),
-                        "] WHERE ", Braneza.Hephaestus.Misc.ClassExtensions.DbField<Braneza.Hephaestus.Data.Reagent>(new Braneza.Hephaestus.Data.Reagent(), reagent => reagent.Browsable),
+                        " AND ", Braneza.Hephaestus.Misc.ClassExtensions.DbField<Braneza.Hephaestus.Data.Reagent>(new Braneza.Hephaestus.Data.Reagent(), reagent => reagent.Browsable),
                         " = 1 "
                     }), currentSession))
                     {
