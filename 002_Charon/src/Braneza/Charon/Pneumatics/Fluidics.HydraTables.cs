@@ -569,8 +569,8 @@ namespace Braneza.Charon.Pneumatics
                         // This path copies a full row with no bound check, so the program length
                         // must be a multiple of the row length.
                         Array.Copy(program, row * WayPointTableRowLength, startTableLine, Settings.Default.LoadCommonTable_Not_GIS_Copy, WayPointTableRowLength);
-                        // The high part of the row index is stored after the data bytes.
-                        startTableLine[Settings.Default.LoadCommonTable_Raw_Range + WayPointTableRowLength] = (byte)(row >> Settings.Default.LoadCommonTable_Raw_Shift);
+                        // The high part of the row index is stored in the last byte, after the data bytes.
+                        startTableLine[Settings.Default.LoadCommonTable_Raw_Range + WayPointTableRowLength - 1] = (byte)(row >> Settings.Default.LoadCommonTable_Raw_Shift);
                         // Передача собранной таблицы в DCENT
                         DCent.WriteWayPoint(fluidicsCommPort, startTableLine);
                     }
