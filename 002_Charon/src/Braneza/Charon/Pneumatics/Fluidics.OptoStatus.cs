@@ -140,7 +140,7 @@ namespace Braneza.Charon.Pneumatics
                 List<Optos> optoStatus = new List<Optos>();
 
                 // A null result from one injector makes AddRange throw ArgumentNullException,
-                // which the PneuException handler does not catch.
+                // which the handler below catches, so null is returned.
                 addresses.ToList().ForEach(address => optoStatus.AddRange(GetInjectorOptoStatus(address)));
 
                 return optoStatus;
@@ -154,6 +154,10 @@ namespace Braneza.Charon.Pneumatics
                     Data = e.ToString(),
                     Level = LogLevels.Error
                 });
+            }
+            catch (ArgumentNullException)
+            {
+                // One injector read failed: GetInjectorOptoStatus has logged it and returned null.
             }
             // Null is returned only after a logged bus failure.
             return null;
@@ -260,6 +264,10 @@ namespace Braneza.Charon.Pneumatics
                     Data = e.ToString(),
                     Level = LogLevels.Error
                 });
+            }
+            catch (ArgumentNullException)
+            {
+                // One injector read failed: GetInjectorOptoStatus has logged it and returned null.
             }
         }
 
