@@ -62,7 +62,7 @@ namespace Braneza.Hephaestus.Data
             // An ID of -1 marks a failed insert, so only rows that reached the database are added
             // to the cache.
             if (l.ID != -1)
-                list.Insert(0, l);
+                lock (list) list.Insert(0, l);
 
             return l;
         }
@@ -76,16 +76,19 @@ namespace Braneza.Hephaestus.Data
                 Log l = DeviceLayout.EditAssistant(log);
 
                 if (l.ID != -1)
-                    list.Insert(0, l);
+                    lock (list) list.Insert(0, l);
             }).Start();
         }
 
         public override bool Modify(Log item)
         {
             bool result = DeviceLayout.ExtractNode(item);
-            Log l = list.SingleOrDefault(log => log.ID == item.ID);
+            lock (list)
+            {
+                Log l = list.SingleOrDefault(log => log.ID == item.ID);
 
-            if (l != null) list[list.IndexOf(l)] = item;
+                if (l != null) list[list.IndexOf(l)] = item;
+            }
 
             return result;
         }
