@@ -241,10 +241,10 @@ namespace Braneza.Zenrilin.MainPanels
                                      ProcessComponent(data,
                                                 QCCalibration.LineChartTypes.T13)
                              });
-            // When a QC ID is already selected, the summary labels are filled with General_NO and
-            // empty day counts, and the method returns early. SelectedQCPath is set to General_NO
-            // on this path, so it is not numeric afterwards.
-            if (!(string.IsNullOrEmpty(SelectedQCID)))
+            // When no QC ID is selected, the summary labels are filled with General_NO and empty
+            // day counts, and the method returns early. SelectedQCPath is set to General_NO on
+            // this path, so it is not numeric afterwards.
+            if (string.IsNullOrEmpty(SelectedQCID))
             {
                 returned.Add(new UIData
                                  {
