@@ -46,10 +46,9 @@ namespace Braneza.Zenrilin.MainPanels
                 {
                     string[] factorDetails = calibrationValueDemand.Split(App.FACTOR_DETAILS_SEPARATOR2);
 
-                    // Entries with two or more parts are read as an ID and a target. The else
-                    // branch can only see arrays shorter than two, so its Length == 2 test never
-                    // holds and the sampling mode is never taken from the string here.
-                    if (!(factorDetails.Length < 2))
+                    // Entries with two or more parts are read as an ID and a target, except the
+                    // sampling-mode entry, which the else branch reads.
+                    if (!(factorDetails.Length < 2) && !factorDetails[0].StartsWith(StreamEditor.SelectIcon(6023)))
                     {
                         // Enum.Parse ignores case, but throws on an unknown ID; double.Parse
                         // throws on a bad number and follows the current culture's decimal
@@ -179,10 +178,9 @@ namespace Braneza.Zenrilin.MainPanels
                 {
                     string[] factorDetails = calibrationValueDemand.Split(App.FACTOR_DETAILS_SEPARATOR2);
 
-                    // As in AcceptCalibration, the else branch only receives arrays shorter than
-                    // two, so the Length == 2 test inside it never matches and samplingMode keeps its
-                    // earlier value.
-                    if (!(factorDetails.Length < 2))
+                    // As in AcceptCalibration, the sampling-mode entry goes to the else branch,
+                    // which reads samplingMode from it.
+                    if (!(factorDetails.Length < 2) && !factorDetails[0].StartsWith(StreamEditor.SelectIcon(6023)))
                     {
                         // The CompactInfo property named by the prefix plus the ID must exist
                         // exactly once, otherwise Single throws. Its name, with the prefix
