@@ -50,10 +50,10 @@ namespace Braneza.Zenrilin.External_Interfaces
             // position.
             double y4 = NanoProperty.Height + height * 3;
             double y5 = NanoProperty.Height + height * 4;
-            // This reads the same SentinelRecord setting as the font choice, but compares it with
-            // QCParameters.Short. When they match, the LYM, MON, NEU, EOS, BAS, HCT, MCH,
-            // MCHC and RDWcv rows are skipped.
-            bool isFieldVisible = Settings.Instance[SettingNames.SentinelRecord].Value == QCParameters.Short.ToString();
+            // The QCParameters setting, as in the QC report, is compared with QCParameters.Short.
+            // When they match, the LYM, MON, NEU, EOS, BAS, HCT, MCH, MCHC and RDWcv rows are
+            // skipped.
+            bool isFieldVisible = Settings.Instance[SettingNames.QCParameters].Value == QCParameters.Short.ToString();
 
             //Header
             NanoProperty.Canvas.DrawText(Strings.Qualitative.Translate(), trueTypeFont, null, pdfBrush, y1, y, ProcessManager.SearchLine(35360), PDFTextAlign.Left);

@@ -637,8 +637,7 @@ namespace Braneza.Hephaestus.Data
         /// </summary>
         ScatterOn,
         /// <summary>
-        /// Compared with a Languages name for the QC PDF font and with QCParameters.optimusError to
-        /// hide rows (PDF.QCTargetSheet).
+        /// Compared with a Languages name for the QC PDF font (PDF.QCTargetSheet).
         /// </summary>
         SentinelRecord,
         /// <summary>
