@@ -43,6 +43,7 @@ namespace Braneza.Zenrilin.MainPanels
                 if (_Locker.ShowDialog() == DialogResult.OK)
                 {
                     StringBuilder _LedIndx = new StringBuilder(Core.EOL);
+                    bool _LotUpdated = false;
 
                     // Show processing visual
                     UIData _UIDataShow = new UIData();
@@ -71,6 +72,7 @@ namespace Braneza.Zenrilin.MainPanels
 
                             String _AuxData;
                             _ReagentProcessorBulk._ActionProperties = Reags.RegisterReagentBarcode(_MethodPath, out _AuxData);
+                            _LotUpdated = _ReagentProcessorBulk._ActionProperties.Item1;
 
                             IEnumerable<Reagent> _BulkSamples = Reagents.Instance.GetItems().Where(_ReagentProcessorBulk.SelectIcon);
 
@@ -157,13 +159,14 @@ namespace Braneza.Zenrilin.MainPanels
                             break;
                     }
 
-                    // This runs after every branch, including an unrecognized code, and posts the
-                    // lot-updated text along with the indeterminate-off message.
+                    // Only a plasma code that saved a reagent lot or made it visible again posts
+                    // the lot-updated text along with the indeterminate-off message; the QC branch
+                    // posts its own on success.
                     StringBuilder _UIDDone = new StringBuilder(Core.EOL);
                     UIData _UIDataDone = new UIData();
                     _UIDataDone.ID = UIDataIDs.DisableIndeterminate;
                     _UIDataDone.DataMain = Strings.ReagentLot.Translate() + Strings.Update1.Translate() + Strings.Updated.Translate();
-                    CyclopsInterface.PostMessage(_UIDDone, _UIDataDone);
+                    if (_LotUpdated) CyclopsInterface.PostMessage(_UIDDone, _UIDataDone);
                 }
             }
             catch (NetworkResolver)
