@@ -78,9 +78,11 @@ namespace Braneza.Tests
             // Platelets in channels 20-39, a few counts in 60-79 that move the discriminator
             // estimate to channel 69 (bin 17), red cells in 140-179.
             byte[] histo = Histogram(20, 39, 50, 60, 79, 2, 140, 179, 100);
-            EvaluationOutcome o = Outcome();
+            EvaluationOutcome o = Outcome(), next = Outcome();
 
-            EvaluationOutcome result = Completed(done => Evaluation.EvaluateRBC(histo, Hgb(10000, 1000), ref o, 60, Unity, null, done));
+            // A second run started straight away waits for this one and leaves its inputs alone.
+            EvaluationOutcome result = Completed(done => Evaluation.EvaluateRBC(histo, Hgb(10000, 1000), ref o, 60, Unity, null, done)
+                && Evaluation.EvaluateRBC(new byte[512], Hgb(10000, 1000), ref next, 60, Unity, null, (s, e) => { }));
 
             Assert.Same(o, result);
             Assert.Equal(17, o.RBCDiscriminator);
@@ -118,9 +120,10 @@ namespace Braneza.Tests
         {
             // Gates 80 and 250 (half-channels): small cells below bin 10, large from bin 31.
             byte[] histo = Histogram(24, 27, 25, 80, 83, 50, 160, 163, 25);
-            EvaluationOutcome o = Outcome();
+            EvaluationOutcome o = Outcome(), next = Outcome();
 
-            Completed(done => Evaluation.EvaluateWBC(histo, ref o, 80, 250, Unity, null, done));
+            Completed(done => Evaluation.EvaluateWBC(histo, ref o, 80, 250, Unity, null, done)
+                && Evaluation.EvaluateWBC(new byte[512], ref next, 80, 250, Unity, null, (s, e) => { }));
 
             Assert.Equal(4.0, o.P13, 6);
             Assert.Equal(25.0, o.P15, 6);

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace Braneza.Athene
@@ -20,11 +21,15 @@ namespace Braneza.Athene
         static int Discriminator0;
         static int Discriminator1;
         static int Discriminator2;
+        // Created once and signalled while no worker of that kind runs, so a second run waits for
+        // the first to finish with the static fields above.
+        static readonly AutoResetEvent rbcIdle = new AutoResetEvent(true);
+        static readonly AutoResetEvent wbcIdle = new AutoResetEvent(true);
 
         /// <summary>
         /// Checks the inputs, copies them to static fields and starts a BackgroundWorker that runs
-        /// h_doWork. It returns true straight away, and the results reach the caller through
-        /// workerCompletedCallBack.
+        /// h_doWork. It returns true once the worker is started, after any run still in progress
+        /// has finished, and the results reach the caller through workerCompletedCallBack.
         /// </summary>
         public static bool EvaluateRBC(byte[] histo, byte[] hgb, ref EvaluationOutcome o, int Discriminator,
             EvaluationFactor factors, ProgressChangedEventHandlerCE reportProgressCallBack, RunWorkerCompletedEventHandlerCE workerCompletedCallBack)
@@ -39,8 +44,9 @@ namespace Braneza.Athene
             // Accepts discriminators from 50 to 70 inclusive.
             if (Discriminator < 50 || Discriminator > 70) throw new ArgumentNullException("Discriminator undefined");
 
-            lock (Evaluation.histo)
+            lock (rbcIdle)
             {
+                rbcIdle.WaitOne();
                 Evaluation.histo = histo;
                 Evaluation.hgb = hgb;
                 Evaluation.o = o;
@@ -74,8 +80,9 @@ namespace Braneza.Athene
             if (Discriminator1 < 60 || Discriminator1 > 100) throw new ArgumentNullException("Gate1 undefined");
             if (Discriminator2 < 200 || Discriminator2 > 300) throw new ArgumentNullException("Gate2 undefined");
 
-            lock (histo1)
+            lock (wbcIdle)
             {
+                wbcIdle.WaitOne();
                 histo1 = histo;
                 Evaluation.outcome = o;
                 Evaluation.Discriminator1 = Discriminator1;
@@ -300,6 +307,7 @@ namespace Braneza.Athene
                 // completed callback as an error.
                 DialogResult dr = MessageBox.Show("histogram analysis" + Environment.NewLine + ex.Message);
             }
+            finally { rbcIdle.Set(); }
         }
 
         private static void w_doWork(object sender, DoWorkEventArgs e)
@@ -382,6 +390,7 @@ namespace Braneza.Athene
                 // Exceptions are shown here and never reach the completed callback as an error.
                 DialogResult dr = MessageBox.Show("WBC histogram analysis" + Environment.NewLine + ex.Message);
             }
+            finally { wbcIdle.Set(); }
         }
     }
 }
