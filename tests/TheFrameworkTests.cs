@@ -1,6 +1,7 @@
 extern alias theFramework;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Threading;
@@ -191,6 +192,32 @@ namespace Braneza.Tests
             Assert.Empty(results.Flags);
             Assert.IsType<ArgumentNullException>(stop);
             Assert.Contains("Particle.ToBinary", stop.StackTrace);
+        }
+
+        [Fact]
+        public void ReferencesAreReadFromTheInputFile()
+        {
+            string input = Analysis5Test.InputPath, output = Analysis5Test.OutputPath;
+            try
+            {
+                // The header, a second row that holds no item, and one item.
+                Analysis5Test.InputPath = Analysis5Test.OutputPath = Path.GetTempFileName();
+                File.WriteAllText(Analysis5Test.InputPath, string.Join(Environment.NewLine,
+                    "#Index,#Level of concern,WBC", ",,", "7,3,5.5"));
+
+                Reference item = Assert.Single(Analysis5Test.GetReferences());
+
+                Assert.Equal(7, item.Index);
+                Assert.Equal(3, item.LevelOfConcern);
+                Assert.Equal(5.5, item.Results.WBC);
+                Assert.Equal(new[] { "WBC" }, item.EvaluationParameters);
+            }
+            finally
+            {
+                File.Delete(Analysis5Test.InputPath);
+                Analysis5Test.InputPath = input;
+                Analysis5Test.OutputPath = output;
+            }
         }
 
         [Fact]

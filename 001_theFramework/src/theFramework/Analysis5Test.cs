@@ -56,9 +56,9 @@ namespace theFramework
                 var result = records
                     .Select(x => x.Split(','))
                     .Where(x => x.Length > 1).ToArray();
-                // The header row is split on whitespace, not commas, so each header name must be a
-                // single word to line up with the comma-separated cells below it.
-                var segments = records[0].Split();
+                // The header row is split on commas like the cells below it, so a header name may
+                // hold spaces, as "#Level of concern" does.
+                var segments = records[0].Split(',');
                 var order = new List<Reference>();
                 // The first two comma rows are not items, so item row N uses parameter list N-2.
                 // For example, 5 rows with more than one field give 3 lists.
