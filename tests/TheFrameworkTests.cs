@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
 using Braneza.Athene;
@@ -238,6 +239,17 @@ namespace Braneza.Tests
         public void FilterSmoothsEveryInnerBin()
         {
             Assert.Equal(new[] { 0.0, 1.0, 2.0, 1.0, 0.0 }, Results5.Filter(new[] { 0.0, 0.0, 4.0, 0.0, 0.0 }, 1));
+        }
+
+        [Fact]
+        public void GapsAreFilledFromTheirNeighbours()
+        {
+            // Positions 1-3 are unflagged: they run from the value before (10) to the one after (50).
+            object[] arguments = { new[] { 10, 0, 0, 0, 50, 50 }, null, new[] { true, false, false, false, true, true }, 1 };
+            object filled = typeof(Results5).GetMethod("ChangeDisk", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, arguments);
+
+            Assert.Equal(3, filled);
+            Assert.Equal(new[] { 10, 10, 30, 50, 50, 50 }, (int[])arguments[1]);
         }
 
         [Fact]

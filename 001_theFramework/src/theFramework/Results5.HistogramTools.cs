@@ -267,7 +267,7 @@ namespace theFramework
                     }
                     if (xsltError == 1) parentTimer[fontInitialized] = (Int32)uniformMessage;
                     else
-                        for (Int32 selectAddin = 0; selectAddin < xsltError; selectAddin += 2)
+                        for (Int32 selectAddin = 0; selectAddin < xsltError; selectAddin++)
                             parentTimer[fontInitialized + selectAddin] = (Int32)(((xsltError - 1 - selectAddin) * uniformMessage + selectAddin * rowAtom) / (xsltError - 1));
                     rootManager += xsltError;
                     fontInitialized += xsltError;
@@ -275,7 +275,7 @@ namespace theFramework
                 else
                 {
                     parentTimer[fontInitialized] = sessionInitialized[fontInitialized];
-                    fontInitialized += 2;
+                    fontInitialized++;
                 }
             }
             return rootManager;
