@@ -73,11 +73,11 @@ namespace theFramework
                     // further down.
                     result.mask[i + (j * Document.mMax)] = 0;
 
-                    // Cells inside both bounds get class 3, which the tally counts as EOS.
-                    if (SplitCommand(i, j, _BX, _BY, _MN, // section _LYM 
+                    // Cells inside both monocyte bounds get class 1, which the tally counts as MON.
+                    if (SplitCommand(i, j, _BX, _BY, _MN, // section _MON 
                         Config.Log("mMON").Item1) &&
                         SplitCommand(i, j, 0, _LM, _BX, _BY))
-                        result.mask[i + (j * Document.mMax)] = 3;
+                        result.mask[i + (j * Document.mMax)] = 1;
 
                     // section _LYMм_BX_BY - init stela mask
                     else if (SplitCommand(i, j, _LX, _LY, _BX, _BY) &&
