@@ -331,8 +331,9 @@ namespace Braneza.Tests
             Assert.Equal(4.5, read.P0);
             Assert.Equal(SamplingModes.Discrete, read.SamplingMode);
             Assert.Equal(new[] { "S1" }, Outcomes.Instance.GetLISUnsent().Select(o => o.SampleID));
-            // The curves come with FromRow (DeviceLayout.Outcomes UnregisterPath).
-            read.RBCHisto = null;
+            // Released after a PDF page (Reset), the curves come back with FromRow (DeviceLayout.Outcomes
+            // UnregisterPath).
+            read.Reset();
             Assert.Equal(new byte[] { 1, 2, 3 }, read.RBCHisto);
 
             read.Comment1 = "changed";

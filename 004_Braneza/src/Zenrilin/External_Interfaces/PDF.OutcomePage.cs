@@ -114,8 +114,8 @@ namespace Braneza.Zenrilin.External_Interfaces
                 }
                 InsertStub(page);
 
-                // The outcome is reset only after its page has been fully drawn, so a failure
-                // part-way leaves it unchanged.
+                // The outcome's curves are released only after its page has been fully drawn; a
+                // stored outcome reloads them from its row when they are read again.
                 outcome.Reset();
             }
             finally

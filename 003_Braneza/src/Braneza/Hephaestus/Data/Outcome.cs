@@ -799,23 +799,24 @@ namespace Braneza.Hephaestus.Data
         }
 
         /// <summary>
-        /// Puts every curve and scatter array back to an empty array. Because the fields are then
-        /// non-null, later reads return the empty arrays and do not call FromRow.
+        /// Releases every curve and scatter array, as the USB backup does after writing outcomes.
+        /// Because the fields are then null, a stored outcome reloads them through FromRow on
+        /// its next read.
         /// </summary>
         public void Reset()
         {
-            RBCHisto = new byte[0];
-            PLTHisto = new byte[0];
-            RBCProbeV = new byte[0];
-            HGBGreen = new byte[0];
-            HGBGreenBase = new byte[0];
-            SPLT = new byte[0];
-            WbcScatter = new byte[0];
-            WbcDCLevel0 = new byte[0];
-            WbcDCLevel1 = new byte[0];
-            WbcDCLevel2 = new byte[0];
-            WbcWhale = new byte[0];
-            WbcPressure = new byte[0];
+            RBCHisto = null;
+            PLTHisto = null;
+            RBCProbeV = null;
+            HGBGreen = null;
+            HGBGreenBase = null;
+            SPLT = null;
+            WbcScatter = null;
+            WbcDCLevel0 = null;
+            WbcDCLevel1 = null;
+            WbcDCLevel2 = null;
+            WbcWhale = null;
+            WbcPressure = null;
         }
 
     } // Outcome class
