@@ -244,12 +244,13 @@ namespace Braneza.Tests
         [Fact]
         public void GapsAreFilledFromTheirNeighbours()
         {
-            // Positions 1-3 are unflagged: they run from the value before (10) to the one after (50).
-            object[] arguments = { new[] { 10, 0, 0, 0, 50, 50 }, null, new[] { true, false, false, false, true, true }, 1 };
+            // Positions 1-3 are unflagged: they run from the nearest value before (10) to the nearest
+            // one after (50).
+            object[] arguments = { new[] { 10, 0, 0, 0, 50, 90 }, null, new[] { true, false, false, false, true, true }, 1 };
             object filled = typeof(Results5).GetMethod("ChangeDisk", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, arguments);
 
             Assert.Equal(3, filled);
-            Assert.Equal(new[] { 10, 10, 30, 50, 50, 50 }, (int[])arguments[1]);
+            Assert.Equal(new[] { 10, 10, 30, 50, 50, 90 }, (int[])arguments[1]);
         }
 
         [Fact]

@@ -252,7 +252,7 @@ namespace theFramework
                     }
                     for (Int32 selectAddin = 1; propFile.Count() < keywordsDisposed && fontInitialized - selectAddin >= 0; selectAddin++)
                         if (logLength[fontInitialized - selectAddin]) propFile.Add(sessionInitialized[fontInitialized - selectAddin]);
-                    for (Int32 selectAddin = 1; initialPath.Count() < keywordsDisposed && publishConnection + selectAddin < sessionInitialized.Length; selectAddin++)
+                    for (Int32 selectAddin = 0; initialPath.Count() < keywordsDisposed && publishConnection + selectAddin < sessionInitialized.Length; selectAddin++)
                         if (logLength[publishConnection + selectAddin]) initialPath.Add(sessionInitialized[publishConnection + selectAddin]);
 
                     // With no flagged neighbours after the run, the right side counts as 0. With
