@@ -88,7 +88,7 @@ namespace theFramework
                     // section _Mss_EXEY - neut mask
                     else if (SplitCommand(i, j, _EX, 0, _EX, _EY) &&
                         SplitCommand(i, j, _EX, _EY, _BX, _BY))
-                        result.mask[i + (j * Document.mMax)] = 0;
+                        result.mask[i + (j * Document.mMax)] = 2;
 
                     // section _NE - eosi mask 1
                     else if ((_EX == _NE && _EY == _NEY &&
@@ -128,7 +128,7 @@ namespace theFramework
                         SplitCommand(i, j, _EX, _EY, _EX, 255)) ||
                         (SplitCommand(i, j, _NE, _NEY, _EX, _EY) &&
                         SplitCommand(i, j, _EX, _EY, _EX, 255)))))
-                        result.mask[i + (j * Document.mMax)] = 2;
+                        result.mask[i + (j * Document.mMax)] = 3;
                 }
 
             // One percent of low intensity breach.
