@@ -74,16 +74,19 @@ namespace Braneza.Hephaestus.Data
             // The record joins the list only if the database gave it an ID other than None.
             if (saved.ID != MyConstants.None)
             {
-                // Inserts before the first later date, so equal dates go after existing ones. For
-                // dates 1, 3, 5, a new 3 lands at index 2.
-                int index = list.FindIndex(MyConstants.Zero, list.Count, o => o.Date > outcome.Date);
-
-                if (index < MyConstants.Zero)
+                lock (list)
                 {
-                    // if inserting the biggest one
-                    index = list.Count;
+                    // Inserts before the first later date, so equal dates go after existing
+                    // ones. For dates 1, 3, 5, a new 3 lands at index 2.
+                    int index = list.FindIndex(MyConstants.Zero, list.Count, o => o.Date > outcome.Date);
+
+                    if (index < MyConstants.Zero)
+                    {
+                        // if inserting the biggest one
+                        index = list.Count;
+                    }
+                    list.Insert(index, saved);
                 }
-                list.Insert(index, saved);
             }
             return saved;
         }
@@ -108,16 +111,19 @@ namespace Braneza.Hephaestus.Data
             bool dbRes = DeviceLayout.UpdateOutcome(item);
 
             // The list is updated even when the database update failed.
-            list.RemoveAll(o => o.ID == item.ID);
-
-            int index = list.FindIndex(MyConstants.Zero, list.Count, o => o.Date > item.Date);
-
-            if (index < MyConstants.Zero)
+            lock (list)
             {
-                index = list.Count;
-            }
+                list.RemoveAll(o => o.ID == item.ID);
 
-            list.Insert(index, item);
+                int index = list.FindIndex(MyConstants.Zero, list.Count, o => o.Date > item.Date);
+
+                if (index < MyConstants.Zero)
+                {
+                    index = list.Count;
+                }
+
+                list.Insert(index, item);
+            }
 
             return dbRes;
         }
