@@ -230,7 +230,7 @@ namespace QCCodeDetectorCompact
             {
                 if (num > 0)
                 {
-                    if (num > num2)
+                    if (num > num2 && num2 > 0)
                     {
                         num = num2;
                     }
@@ -240,10 +240,16 @@ namespace QCCodeDetectorCompact
                     num = num2;
                 }
             }
+            // Empty runs (as ShiftRuns leaves at the end) are not the smallest run; when every
+            // run is empty, there is nothing to scale.
+            if (num == 0)
+            {
+                return;
+            }
             for (int i = 0; i < counters.Length; i++)
             {
                 // Each run becomes its length in smallest runs, rounded to the nearest whole
-                // number: 8 with a smallest run of 3 gives 3; num stays 0 when every run is 0.
+                // number: 8 with a smallest run of 3 gives 3.
                 counters[i] = (int)Math.Round((double)counters[i] / num);
             }
         }
