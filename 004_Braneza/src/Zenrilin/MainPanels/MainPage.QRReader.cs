@@ -57,7 +57,7 @@ namespace Braneza.Zenrilin.MainPanels
                     CyclopsInterface.PostMessage(_LedIndx, _UIDataShow);
 
                     // Drops the last Offset characters of the scanned text before parsing. A code
-                    // shorter than Offset throws here, and the general catch handles it.
+                    // shorter than Offset throws here, and the general catch shows it in a hint.
                     String _MethodPath = _Locker.QRCodeString.Remove(_Locker.QRCodeString.Length - Offset, Offset);
 
                     // The character at IndexHTML selects the handler. All three plasma identifiers
@@ -174,8 +174,10 @@ namespace Braneza.Zenrilin.MainPanels
                 // Show hint
                 SendHint(new HintView() { Type = HintType.Toast, Header = LogTypes.Error, DataToTranslate = Strings.MachineNotSet }, true);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                // Show hint
+                SendHint(new HintView() { Type = HintType.Toast, Header = LogTypes.Error, DataToTranslate = Strings.ErrorOccured, Data = ex.Message });
             }
             finally
             {
