@@ -419,10 +419,10 @@ namespace Braneza.Charon.Pneumatics
                 Array.Copy(pcb, 0, val2Sent, 21, Math.Min(25, (int)pcb.LongLength));
 
                 // Each frame carries the block index shifted left by 3 and four bytes taken from
-                // offset n * 9. LIN1 sends 5 frames and other addresses send 3.
+                // that offset, n * 8. LIN1 sends 5 frames and other addresses send 3.
                 for (var n = 0; n < (address == LINAddresses.LIN1 ? 5 : 3); n++)
                 {
-                    DCent.SendToLIN(address, (byte)FluidicsIDs.ID_write, (byte)(n << 3), val2Sent[n * 9], val2Sent[(n * 9) + 1], val2Sent[(n * 9) + 2], val2Sent[(n * 9) + 3], (byte)FluidicsIDs.data_cont, out rValue);
+                    DCent.SendToLIN(address, (byte)FluidicsIDs.ID_write, (byte)(n << 3), val2Sent[n * 8], val2Sent[(n * 8) + 1], val2Sent[(n * 8) + 2], val2Sent[(n * 8) + 3], (byte)FluidicsIDs.data_cont, out rValue);
                 }
 
                 done = true;
