@@ -257,9 +257,10 @@ namespace Braneza.Charon.Pneumatics
                 {
                     byte[] table_row = new byte[ProgramTableRowLength + 1];
                     // The leading row byte is simply the row counter i. As a byte it wraps after
-                    // 255, so tables longer than 256 rows reuse row numbers.
+                    // 255, so tables longer than 256 rows reuse row numbers; the row's data is
+                    // taken from its own offset n.
                     table_row[0] = (byte)((i * ProgramTableRowLength) / ProgramTableRowLength);
-                    Array.Copy(cv, i * ProgramTableRowLength, table_row, 1, ProgramTableRowLength);
+                    Array.Copy(cv, n, table_row, 1, ProgramTableRowLength);
                     // The row length decides which controller call carries the row.
                     if (ProgramTableRowLength == 64)
                         DCent.WriteProgramLine(this.commState, table_row);
