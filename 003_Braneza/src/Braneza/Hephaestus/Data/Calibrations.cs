@@ -69,11 +69,17 @@ namespace Braneza.Hephaestus.Data
         {
             // Control returns before the save happens. Its result and any reload failure are not
             // reported, and the background thread replaces list while other code may be reading
-            // it.
+            // it. A failed save is caught on that thread, so it does not end the process.
             new Thread(() =>
             {
-                Calibration tempItem = DeviceLayout.SaveDialog(calibration);
-                bool tempBool = this.Fill();
+                try
+                {
+                    Calibration tempItem = DeviceLayout.SaveDialog(calibration);
+                    bool tempBool = this.Fill();
+                }
+                catch (Exception)
+                {
+                }
             }).Start();
         }
 

@@ -2196,16 +2196,19 @@ namespace Braneza.Hephaestus.Data {
         public override void SaveAsync(Limit limit) {
             // The work runs on a newly created thread that is not marked as background, so the
             // process keeps running until it finishes. The caller gets neither the stored result
-            // nor any exception thrown inside.
+            // nor any exception thrown inside; a failed save is caught there, so it does not end
+            // the process.
             System.Threading.Thread saveThread = new System.Threading.Thread(delegate() {
                 // The caller's object is changed from the other thread, so code still holding the
                 // limit can see its ID turn to -1 at any moment after Start.
                 limit.ID = -1;
 
-                var retVal = DeviceLayout.CloneQueue(limit);
+                try {
+                    var retVal = DeviceLayout.CloneQueue(limit);
 
-                // The field is replaced from this thread while other code may be reading it.
-                this.Fill();
+                    // The field is replaced from this thread while other code may be reading it.
+                    this.Fill();
+                } catch (System.Exception) {}
             });
 
             // The method returns immediately after starting the thread and keeps no handle to it,

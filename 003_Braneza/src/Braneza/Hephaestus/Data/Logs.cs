@@ -70,13 +70,20 @@ namespace Braneza.Hephaestus.Data
         public override void SaveAsync(Log log)
         {
             // Runs the insert on a new thread and returns at once; the result is not reported to
-            // the caller, and a failed insert leaves the list unchanged.
+            // the caller, and a failed insert leaves the list unchanged. Its exception is caught
+            // there, so it does not end the process.
             new System.Threading.Thread(() =>
             {
-                Log l = DeviceLayout.EditAssistant(log);
+                try
+                {
+                    Log l = DeviceLayout.EditAssistant(log);
 
-                if (l.ID != -1)
-                    lock (list) list.Insert(0, l);
+                    if (l.ID != -1)
+                        lock (list) list.Insert(0, l);
+                }
+                catch (Exception)
+                {
+                }
             }).Start();
         }
 

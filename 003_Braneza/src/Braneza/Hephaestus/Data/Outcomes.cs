@@ -96,9 +96,15 @@ namespace Braneza.Hephaestus.Data
             Thread thread;
 
             // The saved record is not returned; it appears in the list once Save completes on this
-            // thread.
+            // thread. A failed save is caught there, so it does not end the process.
             thread = new Thread(() => {
-                Outcome saved = this.Save(outcome);
+                try
+                {
+                    Outcome saved = this.Save(outcome);
+                }
+                catch (Exception)
+                {
+                }
             });
 
             thread.Start();

@@ -213,9 +213,14 @@ namespace Braneza.Hephaestus.Data
 		/// </summary>
 		public override void SaveAsync (Factor factor)
 		{
+			// A failed save is caught on its thread, so it does not end the process.
 			new System.Threading.Thread(delegate () {
-				bool saved = DeviceLayout.AddPlugin(new List<Factor> { factor });
-				bool filled = Fill();
+				try {
+					bool saved = DeviceLayout.AddPlugin(new List<Factor> { factor });
+					bool filled = Fill();
+				}
+				catch (Exception) {
+				}
 			} ).Start();
 		}
 		public override bool Modify (Factor item)

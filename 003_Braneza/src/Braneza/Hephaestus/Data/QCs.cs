@@ -56,9 +56,14 @@ namespace Braneza.Hephaestus.Data
 		}
 		public override void SaveAsync (QC qc)
 		{
+			// A failed save is caught on its thread, so it does not end the process.
 			new System.Threading.Thread(delegate () {
-				QC saved = DeviceLayout.InsertQC(qc);
-				bool filled = Fill();
+				try {
+					QC saved = DeviceLayout.InsertQC(qc);
+					bool filled = Fill();
+				}
+				catch (Exception) {
+				}
 			} ).Start();
 		}
 		public override bool Modify (QC item)

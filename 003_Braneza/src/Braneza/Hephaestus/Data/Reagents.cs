@@ -65,11 +65,18 @@ namespace Braneza.Hephaestus.Data
 		public override void SaveAsync(Reagent reagent)
 		{
 			// Starts a new thread on every call and gives no completion signal. Callers can't tell
-			// when the save and reload have finished.
+			// when the save and reload have finished. A failed save is caught on that thread, so
+			// it does not end the process.
 			new Thread(delegate()
 			{
-				Reagent saved = DeviceLayout.InsertReagent(reagent);
-				bool flag = this.Fill();
+				try
+				{
+					Reagent saved = DeviceLayout.InsertReagent(reagent);
+					bool flag = this.Fill();
+				}
+				catch (Exception)
+				{
+				}
 			}).Start();
 		}
 

@@ -62,11 +62,18 @@ namespace Braneza.Hephaestus.Data
         public override void SaveAsync(Setting setting)
         {
             // Runs on a new thread and returns at once. The cache refreshes only after that
-            // thread's save completes, and exceptions there never reach this caller.
+            // thread's save completes. A failed save is caught there, so it neither reaches this
+            // caller nor ends the process.
             new Thread(() => 
             {
-            Setting returnValue = DeviceLayout.PrintEditor(setting);
-            Fill();
+                try
+                {
+                    Setting returnValue = DeviceLayout.PrintEditor(setting);
+                    Fill();
+                }
+                catch (Exception)
+                {
+                }
             }).Start();
         }
         public override bool Modify(Setting item)
