@@ -36,7 +36,7 @@ namespace Hephaestus
                     {
                         SqlCeParameter recognizer = putExit.Parameters.Add(new SqlCeParameter(@"Date", SqlDbType.DateTime) {Value = sessionInitialized.Date});
                         SqlCeParameter setController = putExit.Parameters.Add(new SqlCeParameter(@"Type", SqlDbType.SmallInt) {Value = (Int32)sessionInitialized.Type});
-                        SqlCeParameter procedure = putExit.Parameters.Add(new SqlCeParameter(@"Value", SqlDbType.NVarChar) {Value = sessionInitialized.Value});
+                        SqlCeParameter procedure = putExit.Parameters.Add(new SqlCeParameter(@"Value", SqlDbType.NVarChar) {Value = (object)sessionInitialized.Value ?? DBNull.Value});
                         SqlCeParameter downloadDirectoryPath = putExit.Parameters.Add(new SqlCeParameter(@"Name", SqlDbType.NVarChar) {Value = sessionInitialized.Name});
 
                         isBack = putExit.ExecuteNonQuery() > 0;
