@@ -125,7 +125,9 @@ namespace Braneza.Tests
             Assert.True(Limits.Instance.Modify(limit));
             // The delete's statement (DeviceLayout.ExtractControl) is built from hidden values.
             Assert.ThrowsAny<Exception>(() => Limits.Instance.Delete(limit));
-            // Replacing the limits (004's USB restore) saves them as new rows.
+            // Replacing the limits (004's USB restore) saves them as new rows. An empty array
+            // fails, and drops the work table that the next replacement makes again.
+            Assert.ThrowsAny<Exception>(() => Limits.Instance.ReplaceLimits(new Limit[0]));
             Limits.Instance.ReplaceLimits(new[] { new Limit { Type = LimitTypes.Camel, Name = "Restored" } });
             Assert.Equal(1, LimitCount("WHERE [Name] = 'Changed' AND [L0] = 1.5 AND [B39] = 2 AND [Type] = " + ((int)LimitTypes.Camel).ToString()));
             Assert.Equal(1, LimitCount("WHERE [Name] = 'Restored'"));

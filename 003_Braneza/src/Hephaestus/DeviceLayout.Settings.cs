@@ -173,6 +173,9 @@ namespace Hephaestus
 
         public static Boolean SearchDeployment(Limit[] sessionInitialized)
         {
+            // The lock is held from creating the work table to dropping it, so a second call waits
+            // for the first instead of colliding with its table.
+            lock (childName)
             try
             {
                 FreePciture();
@@ -217,6 +220,17 @@ namespace Hephaestus
             }
             catch (Exception caught)
             {
+                // The work table is dropped on a failure too (an empty array fails at Max), so the
+                // next call can make it again; when it was not made, the drop fails and is ignored.
+                try
+                {
+                    using (SqlCeCommand putExit = new SqlCeCommand(@"DROP TABLE [#limit]", childName))
+                        putExit.ExecuteNonQuery();
+                }
+                catch (Exception)
+                {
+                }
+
                 // Errors from creating, updating or dropping the table are rethrown wrapped in a
                 // DatabaseException.
                 throw new DatabaseException(@"SelectLoyaltySerializations: Unable to calculate.", caught);
