@@ -189,6 +189,7 @@ namespace Charon
                 throw error;
             }
             childName = command;
+            int readTimeout = this.sessionInitialized.ReadTimeout;
             try
             {
                 this.sessionInitialized.DiscardInBuffer();
@@ -247,9 +248,9 @@ namespace Charon
             }
             finally
             {
-                // Always restores ReadTimeout to keywordsDisposed and releases the mutex, even
-                // when the exchange throws.
-                this.sessionInitialized.ReadTimeout = keywordsDisposed;
+                // Always restores the ReadTimeout that the exchange began with and releases the
+                // mutex, even when the exchange throws.
+                this.sessionInitialized.ReadTimeout = readTimeout;
                 this.categorySet.ReleaseMutex();
             }
             return (DCentAnswers)answerCode;
