@@ -167,7 +167,7 @@ namespace theFramework
             // reaches the end.
             for (Int32 n = 0; n < buf1.Length; n += parentTimer)
             {
-                for (Int32 i = n + 1; i < buf1.Length - 1; i += 2)
+                for (Int32 i = n + 1; i < buf1.Length - 1; i++)
                     buf2[i] = (buf1[i - 1] + buf1[i] * 2 + buf1[i + 1]) / 4;
                 Double[] tmp = buf2;
                 buf2 = buf1;
