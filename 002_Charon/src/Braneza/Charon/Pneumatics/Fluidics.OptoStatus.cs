@@ -372,9 +372,8 @@ namespace Braneza.Charon.Pneumatics
                 Braneza.Charon.Communication.DCent.GetData(commType, out results);
 
                 // Byte 16 is cleared for every call that is not the end of a run, so subscribers
-                // only see that byte set on the final milestone read; a null result throws before
-                // the null check below.
-                if (!end)
+                // only see that byte set on the final milestone read; a null result sends nothing.
+                if (!end && results != null)
                     results[16] = (byte)0x00;
 
                 if (MilestoneEvent != null && results != null)
