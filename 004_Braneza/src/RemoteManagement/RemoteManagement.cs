@@ -94,9 +94,9 @@ namespace RemoteManagement
 
                 // Setup Route Message
                 m_updateSocketHelper = new Braneza.PluginSettings(true);
-                // Handshake order on the secure socket: connect sends the secure registration,
-                // finishing the send starts the route socket, and a received reply may carry the
-                // session ID and key.
+                // Handshake order on the secure socket: connect sends the secure registration, a
+                // received reply may carry the session ID and key, and closing the socket after
+                // it starts the route socket.
                 m_updateSocketHelper.keywordsDisposed += UpdateRouteMessage;
                 m_updateSocketHelper.categorySet += UpdateConfigInProgress;
                 m_updateSocketHelper.fontInitialized += UpdateRouteResult;
@@ -436,7 +436,7 @@ namespace RemoteManagement
         }
 
         /// <summary>
-        /// Event which is called when the secure socket completes sending
+        /// Event which is called when the secure socket is closed
         /// </summary>
         void UpdateConfigInProgress(Braneza.PluginSettings helper)
         {
@@ -456,7 +456,7 @@ namespace RemoteManagement
         }
 
         /// <summary>
-        /// Event which is called when the Route socket completes sending
+        /// Event which is called when the Route socket is closed
         /// </summary>
         void RegisterRouteIsUnblocked(Braneza.PluginSettings helper)
         {
