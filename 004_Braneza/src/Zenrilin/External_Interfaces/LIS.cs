@@ -190,10 +190,13 @@ namespace Braneza.Zenrilin.External_Interfaces
 
 
                             // A null result means the message is still incomplete, so the data is
-                            // kept and the next read adds to it. A false result with no response
-                            // drops the accumulated bytes.
+                            // kept and the next read adds to it. A handled message with no reply to
+                            // send drops the accumulated bytes, so the next message starts afresh;
+                            // a reply does the same through HideAssistant's new state.
                             if (result != null)
                             {
+                                if (string.IsNullOrEmpty(packetExtern)) state.data.Clear();
+
                                 if (response == null)
                                 {
                                     if (result.Value == false) state.data.Clear();
