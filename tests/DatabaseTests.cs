@@ -195,6 +195,11 @@ namespace Braneza.Tests
             Assert.True(Settings.Instance.Modify(setting));
             Settings.Instance = null;
             Assert.Equal("9", Settings.Instance[SettingNames.CleanFrequency].Value);
+            // A setting without a value is stored as NULL and read back as null.
+            setting.Value = null;
+            Assert.True(Settings.Instance.Modify(setting));
+            Settings.Instance = null;
+            Assert.Null(Settings.Instance[SettingNames.CleanFrequency].Value);
         }
 
         [Fact]

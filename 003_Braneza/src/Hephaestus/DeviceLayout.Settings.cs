@@ -154,7 +154,7 @@ namespace Hephaestus
                                 if (!Enum.IsDefined(typeof(SettingNames), insert.GetString(4)))
                                     continue;
 
-                                concurrent.Add(new Setting {ID = insert.GetInt32(0), Date = insert.GetDateTime(1), Type = (SettingTypes)insert.GetInt16(2), Value = insert.GetString(3), Name = (SettingNames)Enum.Parse(typeof(SettingNames), insert.GetString(4), false) });
+                                concurrent.Add(new Setting {ID = insert.GetInt32(0), Date = insert.GetDateTime(1), Type = (SettingTypes)insert.GetInt16(2), Value = insert.IsDBNull(3) ? null : insert.GetString(3), Name = (SettingNames)Enum.Parse(typeof(SettingNames), insert.GetString(4), false) });
                             }
                             insert.Close();
                         }
