@@ -195,21 +195,15 @@ namespace Braneza.Zenrilin.External_Interfaces
                             // a reply does the same through HideAssistant's new state.
                             if (result != null)
                             {
-                                if (string.IsNullOrEmpty(packetExtern)) state.data.Clear();
-
-                                if (response == null)
-                                {
-                                    if (result.Value == false) state.data.Clear();
-                                }
+                                if (string.IsNullOrEmpty(packetExtern))
+                                    state.data.Clear();
                                 else
-                                    if (string.IsNullOrEmpty(packetExtern) == false)
-                                    {
-                                        // The reply is framed for MLLP: 0x0B before the payload,
-                                        // then 0x1C and 0x0D after it.
-                                        DisconnectMenu(handler, (new byte[] { 0x0B }).Concat(Encoding.UTF8.GetBytes(packetExtern)).Concat(new byte[] { 0x1C, 0x0D }).ToArray());
-                                        answered = true;
-                                    }
-
+                                {
+                                    // The reply is framed for MLLP: 0x0B before the payload,
+                                    // then 0x1C and 0x0D after it.
+                                    DisconnectMenu(handler, (new byte[] { 0x0B }).Concat(Encoding.UTF8.GetBytes(packetExtern)).Concat(new byte[] { 0x1C, 0x0D }).ToArray());
+                                    answered = true;
+                                }
                             }
                             break;
                         case LISServerTypes.ASTM:
