@@ -176,67 +176,70 @@ namespace Hephaestus
             // The lock is held from creating the work table to dropping it, so a second call waits
             // for the first instead of colliding with its table.
             lock (childName)
-            try
             {
-                FreePciture();
-
-                lock (childName)
-                {
-                    // Creating the table and its index share one lock, so no other call can see
-                    // the table without its index.
-                    using (SqlCeCommand putExit = new SqlCeCommand(@"CREATE TABLE [#limit] ([Index] INT IDENTITY(1, 1), [On] INT, [Interval] INT, [Off] INT, [Testomonial] INT, [Type] INT, CONSTRAINT [C] CHECK ([Off] - [Interval] >= 0 AND [Interval] - [On] >= 0)) ON [PRIMARY]", childName))
-                        putExit.ExecuteNonQuery();
-
-                    using (SqlCeCommand putExit = new SqlCeCommand(@"CREATE INDEX [I] ON [#limit] ([Testomonial], [Type]) ON [PRIMARY]", childName))
-                        putExit.ExecuteNonQuery();
-                }
-
-                foreach (Limit limit in sessionInitialized)
-                {
-                    Limit interval = CloneQueue(limit);
-                }
-
-                lock (childName)
-                {
-                    // The selector is assigned once and then reused by later calls.
-                    if (pathDisposed == null)
-                        pathDisposed = UncheckView;
-
-                    String statement = @"DROP INDEX [#limit].[I]; UPDATE [#limit] SET [Testomonial] = ";
-
-                    // The index is dropped before the update and rebuilt after it. The new value
-                    // is one above the highest selected limit; for example, limits whose highest
-                    // value is 7 get 8.
-                    using (SqlCeCommand putExit = new SqlCeCommand(statement + (sessionInitialized.Max(pathDisposed) + 1).ToString() + @" WHERE [Type] = '875'; CREATE INDEX [I] ON [#limit] ([Testomonial], [Type]) ON [PRIMARY];", childName))
-                        putExit.ExecuteNonQuery();
-
-                    // The temporary table is dropped at the end, so it exists only for the length
-                    // of this call.
-                    statement = @"DROP TABLE [#limit]";
-
-                    using (SqlCeCommand putExit = new SqlCeCommand(statement, childName))
-                        putExit.ExecuteNonQuery();
-                }
-            }
-            catch (Exception caught)
-            {
-                // The work table is dropped on a failure too (an empty array fails at Max), so the
-                // next call can make it again; when it was not made, the drop fails and is ignored.
                 try
                 {
-                    using (SqlCeCommand putExit = new SqlCeCommand(@"DROP TABLE [#limit]", childName))
-                        putExit.ExecuteNonQuery();
+                    FreePciture();
+
+                    lock (childName)
+                    {
+                        // Creating the table and its index share one lock, so no other call can see
+                        // the table without its index.
+                        using (SqlCeCommand putExit = new SqlCeCommand(@"CREATE TABLE [#limit] ([Index] INT IDENTITY(1, 1), [On] INT, [Interval] INT, [Off] INT, [Testomonial] INT, [Type] INT, CONSTRAINT [C] CHECK ([Off] - [Interval] >= 0 AND [Interval] - [On] >= 0)) ON [PRIMARY]", childName))
+                            putExit.ExecuteNonQuery();
+
+                        using (SqlCeCommand putExit = new SqlCeCommand(@"CREATE INDEX [I] ON [#limit] ([Testomonial], [Type]) ON [PRIMARY]", childName))
+                            putExit.ExecuteNonQuery();
+                    }
+
+                    foreach (Limit limit in sessionInitialized)
+                    {
+                        Limit interval = CloneQueue(limit);
+                    }
+
+                    lock (childName)
+                    {
+                        // The selector is assigned once and then reused by later calls.
+                        if (pathDisposed == null)
+                            pathDisposed = UncheckView;
+
+                        String statement = @"DROP INDEX [#limit].[I]; UPDATE [#limit] SET [Testomonial] = ";
+
+                        // The index is dropped before the update and rebuilt after it. The new value
+                        // is one above the highest selected limit; for example, limits whose highest
+                        // value is 7 get 8.
+                        using (SqlCeCommand putExit = new SqlCeCommand(statement + (sessionInitialized.Max(pathDisposed) + 1).ToString() + @" WHERE [Type] = '875'; CREATE INDEX [I] ON [#limit] ([Testomonial], [Type]) ON [PRIMARY];", childName))
+                            putExit.ExecuteNonQuery();
+
+                        // The temporary table is dropped at the end, so it exists only for the length
+                        // of this call.
+                        statement = @"DROP TABLE [#limit]";
+
+                        using (SqlCeCommand putExit = new SqlCeCommand(statement, childName))
+                            putExit.ExecuteNonQuery();
+                    }
                 }
-                catch (Exception)
+                catch (Exception caught)
+                {
+                    // The work table is dropped on a failure too (an empty array fails at Max), so
+                    // the next call can make it again; when it was not made, the drop fails and is
+                    // ignored.
+                    try
+                    {
+                        using (SqlCeCommand putExit = new SqlCeCommand(@"DROP TABLE [#limit]", childName))
+                            putExit.ExecuteNonQuery();
+                    }
+                    catch (Exception)
+                    {
+                    }
+
+                    // Errors from creating, updating or dropping the table are rethrown wrapped in a
+                    // DatabaseException.
+                    throw new DatabaseException(@"SelectLoyaltySerializations: Unable to calculate.", caught);
+                }
+                finally
                 {
                 }
-
-                // Errors from creating, updating or dropping the table are rethrown wrapped in a
-                // DatabaseException.
-                throw new DatabaseException(@"SelectLoyaltySerializations: Unable to calculate.", caught);
-            }
-            finally
-            {
             }
             return true;
         }
